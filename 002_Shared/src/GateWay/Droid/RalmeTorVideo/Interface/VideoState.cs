@@ -1,0 +1,7 @@
+namespace GateWay.Droid.RalmeTorVideo.Interface
+{
+    public interface VideoState
+    {
+        void onPhoneEvent(string msg);
+    }
+}

@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+
+
+
+namespace Shared.Phone.TemplateData
+{
+    /// <summary>
+    /// Lazily created singleton; creation is not locked.
+    /// </summary>
+    public class TemplateDataFormLogic
+    {
+        private static TemplateDataFormLogic m_Current = null;
+        public static TemplateDataFormLogic Current
+        {
+            get
+            {
+                if (m_Current == null)
+                {
+                    m_Current = new TemplateDataFormLogic();
+                }
+                return m_Current;
+            }
+        }
+        /// <summary>
+        /// Shows a picker of local templates; finishEvent gets the chosen display name and file
+        /// name.
+        /// </summary>
+        public void ShowBottomSelectTemplateForm(string nowSelectFile, Action<string, string> finishEvent)
+        {
+            List<LocalModelBaseInfo> listLocal = TemplateCommonLogic.Current.GetLocalAllModelList();
+            if (listLocal.Count == 0)
+            {
+                // Shows a tip and returns without a picker when nothing is saved locally.
+                RenvetoMessageLogic.Current.ShowMassage(ShowMsgType.Tip, Language.StringByID(13671), null, null);
+                return;
+            }
+
+            HashSet<string> hashName = new HashSet<string>();
+            List<string> listText1 = new List<string>();
+            List<string> listText2 = new List<string>();
+
+            int index = -1;
+            for (int i = 0; i < listLocal.Count; ++i)
+            {
+                string[] nameStringList = listLocal[i].FileName.Split(new string[] { "_" }, StringSplitOptions.RemoveEmptyEntries);
+
+                // Only names with four underscore parts are listed, and parts three and four must
+                // hold at least 8 and 4 characters; for example "20240105" and "1430" show as
+                // "2024.01.05 14:30".
+                if (nameStringList.Length == 4)
+                {
+                    listText1.Add(listLocal[i].ModelName);
+
+                    string dataString = nameStringList[2].Substring(0, 4) + ".";
+                    dataString += nameStringList[2].Substring(4, 2) + ".";
+                    dataString += nameStringList[2].Substring(6, 2) + " ";
+
+                    dataString += nameStringList[3].Substring(0, 2) + ":";
+                    dataString += nameStringList[3].Substring(2, 2);
+
+                    listText2.Add(dataString);
+                    if (nowSelectFile == listLocal[i].FileName)
+                    {
+                        // Uses the index in listLocal, which differs from the row index once any
+                        // file has been skipped.
+                        index = i;
+                    }
+
+                    hashName.Add(listLocal[i].ModelName);
+                }
+            }
+
+            Shared.Phone.UserCenter.BottomItemSelectForm bottomItemSelectForm = new Phone.UserCenter.BottomItemSelectForm();
+            bottomItemSelectForm.SelectRowCanCancel = false;
+            bottomItemSelectForm.AddForm(new object[] 
+                {Language.StringByID(13672),
+            listText1, listText2, index});
+            bottomItemSelectForm.FinishSelectEvent += (select) =>
+            {
+                if (finishEvent != null)
+                {
+                    // select indexes the shown rows but also listLocal, so they only match when no
+                    // file was skipped.
+                    finishEvent(listText1[select], listLocal[select].FileName);
+                }
+            };
+
+        }
+    }
+}

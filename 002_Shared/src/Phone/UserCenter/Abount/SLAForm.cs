@@ -1,0 +1,30 @@
+using Shared;
+using Shared.Common;
+using Shared.Unit;
+
+
+namespace Shared.Phone.UserCenter.Abount
+{
+	public class SLAForm : EditorCommonForm
+	{
+		public void ShowForm()
+		{
+			SetTitleText(Language.StringByID(10167));
+			InitMiddleFrame();
+		}
+
+		void InitMiddleFrame()
+		{
+
+			//TelvotoHome隐私政策
+			string path = "https://privacy.example/PrivacyPolicy.html";
+
+
+			WebView WebV = new WebView();
+			WebV.Width = bodyFrameLayout.Width;
+			WebV.Height = bodyFrameLayout.Height;
+			bodyFrameLayout.AddChidren(WebV);
+			WebV.LoadRequest(path);
+		}
+	}
+}

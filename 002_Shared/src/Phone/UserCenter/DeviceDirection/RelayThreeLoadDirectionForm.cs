@@ -1,0 +1,107 @@
+using System;
+using System.Linq;
+using Shared;
+namespace Shared.Phone.UserCenter.DeviceDirection
+{
+
+
+	/// <summary>
+	///继电器3火线
+	/// </summary>
+	public class RelayThreeLoadDirectionForm:DirectionCommonForm
+	{
+
+		public void ShowForm()
+		{
+			SetTitleText(Language.StringByID(15074));
+			InitMiddleFrame();
+		}
+
+
+		/// <summary>
+		/// Same layout and label positions as the dimmable light guide; only the picture differs.
+		/// </summary>
+		private void InitMiddleFrame()
+		{
+
+
+			FrameLayout aa = new FrameLayout();
+			aa.Width = GetPictrueRealSize( 873);
+			aa.Height = GetPictrueRealSize (665);
+			aa.Gravity=Gravity.CENTER_HORIZONTAL;
+			aa.Y = Application.GetRealHeight (144);
+			bodyFrameLayout.AddChidren(aa);
+
+
+			PicViewControl picViewLight = new PicViewControl(aa.Width, aa.Height, false);
+			picViewLight.UnSelectedImagePath = "Instruct/RelayThreeLoad.png";
+			aa.AddChidren(picViewLight);
+
+			
+			NormalViewControl aa_1 = new NormalViewControl(GetPictrueRealSize(360), GetPictrueRealSize(45), false);
+			aa_1.X =GetPictrueRealSize(442);
+			aa_1.Y=GetPictrueRealSize(368);
+			aa_1.TextAlignment=TextAlignment.CENTER;
+			aa_1.TextColor = UserCenterColor.Current.TextGrayColor3;
+			aa_1.TextSize = 10f;
+			aa_1.TextID = 15652;
+			aa.AddChidren(aa_1);
+			
+
+
+
+			NormalViewControl aa_2 = new NormalViewControl(GetPictrueRealSize(250), GetPictrueRealSize(45), false);
+			aa_2.X =GetPictrueRealSize(340);
+			aa_2.Y=GetPictrueRealSize(514);
+			aa_2.TextColor = UserCenterColor.Current.TextGrayColor3;
+			aa_2.TextSize = 10f;
+			aa_2.TextID = 15651;
+			aa.AddChidren(aa_2);
+			
+
+
+			// The "{0}" slot, if any, is filled with "5"; without the slot the text is used
+			// unchanged.
+			string bb_1_content=Language.StringByID(15653);
+			
+			if(bb_1_content.Contains("{0}"))
+			{
+				bb_1_content=string.Format(bb_1_content,"5");
+			}
+
+			NormalViewControl aa_3 = new NormalViewControl(GetPictrueRealSize(400), GetPictrueRealSize(45), false);
+			aa_3.X =GetPictrueRealSize(518);
+			aa_3.Y=GetPictrueRealSize(545);
+			aa_3.TextColor = UserCenterColor.Current.TextGrayColor3;
+			aa_3.TextSize = 10f;
+			aa_3.Text=bb_1_content;
+			aa.AddChidren(aa_3);
+			
+			// Footer is split on "{0}" into up to two lines; the first piece must exist or cc[0]
+			// throws.
+			string []cc=Language.StringByID(21001).Split(new string[]{"{0}"}, StringSplitOptions.RemoveEmptyEntries);
+			
+			NormalViewControl dd_2 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
+			dd_2.Y =Application.GetRealHeight(1037);
+			dd_2.Text=cc[0];
+			dd_2.TextColor = UserCenterColor.Current.TextGrayColor3;
+			dd_2.TextAlignment=TextAlignment.CENTER;
+			bodyFrameLayout.AddChidren(dd_2);
+			
+			NormalViewControl dd_3 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
+			dd_3.Y =dd_2.Bottom;
+			if(cc.Length>1)
+			{
+				dd_3.Text=cc[1];
+			}
+			dd_3.TextColor = UserCenterColor.Current.TextGrayColor3;
+			dd_3.TextAlignment=TextAlignment.CENTER;
+			bodyFrameLayout.AddChidren(dd_3);
+
+		}
+
+
+
+
+	}
+}
