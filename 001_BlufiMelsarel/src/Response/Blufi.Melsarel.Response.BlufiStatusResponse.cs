@@ -103,7 +103,7 @@ namespace Blufi.Melsarel.Response {
 		/// This is read-only on the managed side. A false result is whatever the Java object
 		/// reports; nothing here derives it from StaConnectionStatus.
 		/// </summary>
-		public virtual bool IsStaConnectWifi {
+		public virtual unsafe bool IsStaConnectWifi {
 			[global::Android.Runtime.Register ("isStaConnectWifi", "()Z", "GetIsStaConnectWifiHandler")]
 			get {
 				const string __id = "isStaConnectWifi.()Z";
@@ -505,7 +505,7 @@ namespace Blufi.Melsarel.Response {
 		/// SetSoftAPSecrity, and subclasses that want to intercept writes must override that method
 		/// under that spelling.
 		/// </summary>
-		public virtual int SoftAPSecurity {
+		public virtual unsafe int SoftAPSecurity {
 			[global::Android.Runtime.Register ("getSoftAPSecurity", "()I", "GetGetSoftAPSecurityHandler")]
 			get {
 				const string __id = "getSoftAPSecurity.()I";

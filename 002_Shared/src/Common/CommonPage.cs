@@ -1,14 +1,10 @@
 using System;
 using Newtonsoft.Json;
 using Shared.Phone.UserCenter;
-using Shared.NetClient;
 using System.Text;
-using CommonAPI;
 using Shared.Common.ResponseEntity;
-using Shared.Common.PostEntity;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Shared.Phone.UserCenter.Entity;
 using System.Net;
 
 namespace Shared.Common

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Shared.Net.Http;
 using Shared.IO;
 using Shared.Phone.UserCenter;
-using Shared.Phone.Utils;
 using Newtonsoft.Json;
-using Galaxy.SimpleIO;
 using System.Security.Cryptography;
 
 namespace Shared.Common

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Galaxy.SimpleIO;
 using Shared.Phone.UserCenter;
 
 namespace Shared.Common

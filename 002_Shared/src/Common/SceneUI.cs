@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using Shared.Phone.UserCenter;
 using Newtonsoft.Json;
-using Shared.Logic;
 
 #if GATEWAY
 using Shared.Gateway.Logic;

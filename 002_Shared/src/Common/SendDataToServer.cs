@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Shared.NetClient;
 using Newtonsoft.Json;
 using Shared.Common;
 namespace Shared.Common

@@ -5,8 +5,8 @@ using Shared.Phone.MainPage.Controls;
 using Shared.Phone.UserCenter;
 using Shared.Phone.UserCenter.Safety;
 using ZigBee.Device;
-using ZigBee.Device.Safeguard;
-using ZigBee.Device.Scene;
+using static ZigBee.Device.Safeguard;
+using static ZigBee.Device.Scene;
 
 namespace Shared.Phone.Category
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ZigBee.Device.Scene;
+using static ZigBee.Device.Scene;
 using Shared.Common;
 using Shared.Phone.UserCenter;
 

@@ -5,16 +5,12 @@ using Shared.Common;
 using Shared.Phone.UserCenter;
 using ZigBee.Device;
 using Shared.Phone.MainPage.Controls;
-using ZigBee.WindowCovering;
-using Shared.Phone.Device.DeviceList;
 using Android.OS;
 using System.Threading;
 using Shared.Phone.Category.Controls;
 using Shared.Phone.UserView;
-using Shared.Phone.ScenePresetting;
 using Shared.Phone.Device.CommonForm;
 using Shared.Phone.Device.Logic;
-using Shared.Phone.Device.DeviceControl;
 using Shared.Phone.MainPage;
 
 namespace Shared.Phone.Category
@@ -153,7 +149,7 @@ namespace Shared.Phone.Category
                     var floorForm = new SelectFloorForm();
                     floorForm.CurFloorId = Config.Instance.Home.CurrentFloorId;
                     AddChidren(floorForm);
-                    floorForm.Init(580, 330, CommonForm.Direction.Right);
+                    floorForm.Init(580, 330, Device.CommonForm.Direction.Right);
                     // Changing floor resets the selected room to the favourite room and flags the
                     // main page for a refresh, so both pages agree on the floor.
                     floorForm.FloorAction += (floorId) =>

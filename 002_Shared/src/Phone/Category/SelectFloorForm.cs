@@ -2,6 +2,7 @@ using Shared.Phone.Device.CommonForm;
 using Shared.Phone.UserCenter;
 using System;
 using Shared.Common;
+using StringId = Shared.R.MyInternationalizationString;
 
 namespace Shared.Phone.Category
 {

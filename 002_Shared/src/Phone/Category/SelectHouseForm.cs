@@ -2,6 +2,7 @@ using System;
 using Shared.Common;
 using Shared.Phone.Device.CommonForm;
 using Shared.Phone.UserCenter;
+using StringId = Shared.R.MyInternationalizationString;
 
 namespace Shared.Phone.Category
 {

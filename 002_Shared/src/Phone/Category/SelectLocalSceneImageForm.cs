@@ -2,6 +2,7 @@ using System;
 using ZigBee.Device;
 using Shared.Phone.UserCenter;
 using Android.Text;
+using StringId = Shared.R.MyInternationalizationString;
 
 namespace Shared.Phone.Category
 {

@@ -1,13 +1,12 @@
 using Newtonsoft.Json;
 using Shared.Common;
 using Shared.Common.ResponseEntity;
-using Shared.Common.SendDataToServer;
+using static Shared.Common.SendDataToServer;
 using Shared.Phone.Device.CommonForm;
 using Shared.Phone.UserCenter;
 using System;
 using System.Text;
 using System.Text.RegularExpressions;
-using UI;
 
 namespace Shared.Phone.Login
 {
@@ -97,7 +96,7 @@ namespace Shared.Phone.Login
             // This must run before resetBtn is built below, because resetBtn reads codeRow to set
             // its initial state, and codeRow is only created here. The phone tab is shown by
             // default.
-            AddPhoneOrEmailFL(accountCodeFL, nameof(public_string.Phone));
+            AddPhoneOrEmailFL(accountCodeFL, "Phone");
 
             errorBtn = new Button
             {
@@ -106,7 +105,7 @@ namespace Shared.Phone.Login
                 Width = Application.GetRealWidth(700),
                 Height = Application.GetRealHeight(58),
                 TextColor = ZigbeeColor.Current.GXCTextRed,
-                TextAlignment = TextAlignment.VerticalCenter,
+                TextAlignment = TextAlignment.CenterVertical,
                 TextSize = 14,
                 IsBold = true
             };
@@ -143,7 +142,7 @@ namespace Shared.Phone.Login
             // Any tag other than the phone tag loads the email rows. Rebuilding the rows recreates
             // the code field empty, which is why the reset button and error text are cleared
             // above.
-            AddPhoneOrEmailFL(accountCodeFL, (sender as Button).Tag.ToString() == nameof(public_string.Phone) ? nameof(public_string.Phone) : "Email");
+            AddPhoneOrEmailFL(accountCodeFL, (sender as Button).Tag.ToString() == "Phone" ? "Phone" : "Email");
 
         }
 
@@ -155,7 +154,7 @@ namespace Shared.Phone.Login
             //每次对换的清空account
             account = string.Empty;
             //手機框
-            if (phoneOrEmail == nameof(public_string.Phone))
+            if (phoneOrEmail == "Phone")
             {
                 phoneRow = new PhoneRowForm();
                 phoneRow.Init(accountCodeFrameLayout, this, account, 29, 29);
@@ -490,6 +489,10 @@ namespace Shared.Phone.Login
 
     public class AccountLogic
     {
+        /// <summary>
+        /// 地理围栏服务的地址(RequestHttpsZigbeeBytesResultAsync的请求都发到这里)
+        /// </summary>
+        public static string GeofenceServiceUrl { get; set; } = "https://global.service.example/GeofenceService";
 
         private static AccountLogic _instance;
 
@@ -672,7 +675,7 @@ namespace Shared.Phone.Login
         }
         public byte[] RequestHttpsZigbeeBytesResultAsync(string requestUrl, byte[] byteData, string requestMethod = "POST")
         {
-            string baseUrl = "https://global.service.example/GeofenceService";
+            string baseUrl = GeofenceServiceUrl;
             string fullUrl = baseUrl + "/" + requestUrl;
             // The relative path is appended after a "/" to the fixed base URL, and the request is
             // sent with the current Config token.

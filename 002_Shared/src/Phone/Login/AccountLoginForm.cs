@@ -4,7 +4,7 @@ using com.renveto.home;
 using Newtonsoft.Json;
 using Shared.Common;
 using Shared.Common.ResponseEntity;
-using Shared.Common.SendDataToServer;
+using static Shared.Common.SendDataToServer;
 using Shared.Phone.UserCenter;
 using Shared.Phone.UserView;
 using ZigBee.Common;
@@ -733,7 +733,7 @@ namespace Shared.Phone.Login
             authObj.AccessToken = revertObj.access_token;
             authObj.RefreshToken = revertObj.refresh_token;
             authObj.OpenID = revertObj.openid;
-            string reqActionUserInfo = "https://api.weixin.qq.com/sns/userinfo?access_token=" + revertObj.access_token;
+            string reqActionUserInfo = com.renveto.home.Application.WeChatApiHost + "/sns/userinfo?access_token=" + revertObj.access_token;
             reqActionUserInfo += "&openid=" + revertObj.openid;
             byte[] nicknameMsgByte = CommonPage.Instance.DoRequestZigbeeHttpsInterface(reqActionUserInfo,null,null,"GET");
             //与服务器端通讯失败..?

@@ -1,7 +1,7 @@
 using System;
 
 using Shared.Common;
-using Shared.Common.SendDataToServer;
+using static Shared.Common.SendDataToServer;
 using Shared.Phone.Device.CommonForm;
 using Shared.Phone.UserCenter;
 

@@ -3,7 +3,7 @@ using System.Threading;
 
 using Newtonsoft.Json;
 using Shared.Common;
-using Shared.Common.SendDataToServer;
+using static Shared.Common.SendDataToServer;
 using Shared.Phone.UserCenter;
 using Shared.Phone.UserView;
 

@@ -37,7 +37,7 @@ namespace Shared.Phone.Login
                 X = Application.GetRealWidth(29),
                 Width = GetPictrueRealSize(Button_Height),
                 Height = GetPictrueRealSize(Button_Height),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
+                Gravity = Gravity.Left | Gravity.CenterVertical,
                 UnSelectedImagePath = "Account/Account.png"
             };
             frame.AddChidren(accountBtn);
@@ -47,8 +47,8 @@ namespace Shared.Phone.Login
                 X = Application.GetRealWidth(222),
                 Width = Application.GetRealWidth(700),
                 Height = Application.GetRealHeight(Button_Height),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
-                PlaceholderText = Language.StringByID(StringId.ID10107),
+                Gravity = Gravity.Left | Gravity.CenterVertical,
+                PlaceholderText = Language.StringByID(R.MyInternationalizationString.PleaseInputEmail),
                 PlaceholderTextColor = ZigbeeColor.Current.GXCPlaceHolderTextColor,
                 TextColor = ZigbeeColor.Current.GXCTextBlackColor,
                 Text = account,
@@ -118,7 +118,7 @@ namespace Shared.Phone.Login
                 X = Application.GetRealWidth(69),
                 Width = GetPictrueRealSize(Button_Height),
                 Height = GetPictrueRealSize(Button_Height),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
+                Gravity = Gravity.Left | Gravity.CenterVertical,
                 UnSelectedImagePath = "Account/Account.png"
             };
             this.AddChidren(accountBtn);
@@ -128,8 +128,8 @@ namespace Shared.Phone.Login
                 X = Application.GetRealWidth(193),
                 Width = Application.GetRealWidth(700),
                 Height = Application.GetRealHeight(Button_Height),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
-                PlaceholderText = Language.StringByID(StringId.ID10107),
+                Gravity = Gravity.Left | Gravity.CenterVertical,
+                PlaceholderText = Language.StringByID(R.MyInternationalizationString.PleaseInputEmail),
                 PlaceholderTextColor = ZigbeeColor.Current.GXCPlaceHolderTextColor,
                 TextColor = ZigbeeColor.Current.GXCTextBlackColor,
                 Text = account,
@@ -201,8 +201,8 @@ namespace Shared.Phone.Login
                 X = Application.GetRealWidth(29),
                 Width = Application.GetRealWidth(700),
                 Height = Application.GetRealHeight(Button_Height),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
-                PlaceholderText = Language.StringByID(StringId.ID10107),
+                Gravity = Gravity.Left | Gravity.CenterVertical,
+                PlaceholderText = Language.StringByID(R.MyInternationalizationString.PleaseInputEmail),
                 PlaceholderTextColor = ZigbeeColor.Current.GXCPlaceHolderTextColor,
                 TextColor = ZigbeeColor.Current.GXCTextBlackColor,
                 Text = account,

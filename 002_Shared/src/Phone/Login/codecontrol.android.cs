@@ -46,7 +46,7 @@ namespace Shared.Phone.Login
                 X = Application.GetRealWidth(29),
                 Width = GetPictrueRealSize(Button_Height),
                 Height = GetPictrueRealSize(Button_Height),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
+                Gravity = Gravity.Left | Gravity.CenterVertical,
                 UnSelectedImagePath = "Account/Code.png"
             };
             frame.AddChidren(codeBtn);
@@ -56,8 +56,8 @@ namespace Shared.Phone.Login
                 X = Application.GetRealWidth(222),
                 Width = Application.GetRealWidth(300),
                 Height = Application.GetRealHeight(Button_Height),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
-                PlaceholderText = Language.StringByID(StringId.ID10133),
+                Gravity = Gravity.Left | Gravity.CenterVertical,
+                PlaceholderText = Language.StringByID(R.MyInternationalizationString.PleaseInputVerificationCode),
                 TextAlignment = TextAlignment.Left,
                 PlaceholderTextColor = ZigbeeColor.Current.GXCPlaceHolderTextColor,
                 TextColor = ZigbeeColor.Current.GXCTextBlackColor,
@@ -70,8 +70,8 @@ namespace Shared.Phone.Login
             SendCodeBtn = new UserCenter.NormalViewControl(300, 127, true)
             {
                 X = Application.GetRealWidth(584),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
-                TextID = StringId.ID10111,
+                Gravity = Gravity.Left | Gravity.CenterVertical,
+                TextID = R.MyInternationalizationString.SendVerificationCode,
                 TextColor = ZigbeeColor.Current.GXCTextWhiteColor,
                 TextAlignment = TextAlignment.Center,
                 BackgroundColor = 0xFFFEBCA9,
@@ -122,7 +122,7 @@ namespace Shared.Phone.Login
             this.SendCodeBtn.TextColor = ZigbeeColor.Current.GXCTextBlackColor;
             RenvetoThreadLogic.Current.RunThread(() =>
             {
-                string txtValue = Language.StringByID(StringId.ID10112);
+                string txtValue = Language.StringByID(R.MyInternationalizationString.SendVerificationCodeAgain);
                 int timeOut = 60;
                 // The loop also ends early once the button has no parent. That stops a removed row
                 // from ticking, but the restore block below still runs.
@@ -142,7 +142,7 @@ namespace Shared.Phone.Login
                 // clicking so a new code can be requested.
                 RenvetoThreadLogic.Current.RunMain(() =>
                 {
-                    this.SendCodeBtn.TextID = StringId.ID10111;
+                    this.SendCodeBtn.TextID = R.MyInternationalizationString.SendVerificationCode;
                     this.SendCodeBtn.BackgroundColor = 0xFFFC744B;
                     this.SendCodeBtn.TextColor = ZigbeeColor.Current.GXCTextWhiteColor;
                     this.SendCodeBtn.CanClick = true;
@@ -193,8 +193,8 @@ namespace Shared.Phone.Login
                 X = Application.GetRealWidth(29),
                 Width = Application.GetRealWidth(536),
                 Height = Application.GetRealHeight(Button_Height),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
-                PlaceholderText = Language.StringByID(StringId.ID10133),
+                Gravity = Gravity.Left | Gravity.CenterVertical,
+                PlaceholderText = Language.StringByID(R.MyInternationalizationString.PleaseInputVerificationCode),
                 TextAlignment = TextAlignment.Left,
                 PlaceholderTextColor = ZigbeeColor.Current.GXCPlaceHolderTextColor,
                 TextColor = ZigbeeColor.Current.GXCTextBlackColor,
@@ -207,8 +207,8 @@ namespace Shared.Phone.Login
                 X = Application.GetRealWidth(584),
                 Width = Application.GetRealWidth(300),
                 Height = Application.GetRealHeight(127),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
-                TextID = StringId.ID10111,
+                Gravity = Gravity.Left | Gravity.CenterVertical,
+                TextID = R.MyInternationalizationString.SendVerificationCode,
                 TextColor = ZigbeeColor.Current.GXCTextWhiteColor,
                 SelectedTextColor = ZigbeeColor.Current.GXCTextWhiteColor,
                 TextAlignment = TextAlignment.Center,
@@ -263,7 +263,7 @@ namespace Shared.Phone.Login
             {
                 Application.RunOnMainThread(() =>
                 {
-                    this.SendCodeBtn.Text = Convert.ToInt16(60 - ts1.TotalSeconds).ToString()+"s" + Language.StringByID(StringId.ID10112);
+                    this.SendCodeBtn.Text = Convert.ToInt16(60 - ts1.TotalSeconds).ToString()+"s" + Language.StringByID(R.MyInternationalizationString.SendVerificationCodeAgain);
                     this.SendCodeBtn.Enable = this.SendCodeBtn.IsSelected = false;
                     this.SendCodeBtn.BackgroundColor = ZigbeeColor.Current.GXCClearColor;
                     this.SendCodeBtn.SelectedBackgroundColor = ZigbeeColor.Current.GXCClearColor;
@@ -274,7 +274,7 @@ namespace Shared.Phone.Login
             {
                 Application.RunOnMainThread(() =>
                 {
-                    this.SendCodeBtn.TextID = StringId.ID10111;
+                    this.SendCodeBtn.TextID = R.MyInternationalizationString.SendVerificationCode;
                     this.SendCodeBtn.BackgroundColor =ZigbeeColor.Current.GXCButtonDisableColor;
                     this.SendCodeBtn.SelectedBackgroundColor = ZigbeeColor.Current.GXCButtonSelectedColor;
                     this.SendCodeBtn.TextColor = ZigbeeColor.Current.GXCTextWhiteColor;

@@ -34,7 +34,7 @@ namespace Shared.Phone.Login
                 X = Application.GetRealWidth(29),
                 Width = GetPictrueRealSize(Button_Height),
                 Height = GetPictrueRealSize(Button_Height),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
+                Gravity = Gravity.Left | Gravity.CenterVertical,
                 UnSelectedImagePath ="Account/Code.png"
             };
             frame.AddChidren(codeBtn);
@@ -44,8 +44,8 @@ namespace Shared.Phone.Login
                 X = Application.GetRealWidth(222),
                 Width = Application.GetRealWidth(350),
                 Height = Application.GetRealHeight(Button_Height),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
-                PlaceholderText = Language.StringByID(StringId.ID10133),
+                Gravity = Gravity.Left | Gravity.CenterVertical,
+                PlaceholderText = Language.StringByID(R.MyInternationalizationString.PleaseInputVerificationCode),
                 TextAlignment = TextAlignment.Left,
                 PlaceholderTextColor = ZigbeeColor.Current.GXCPlaceHolderTextColor,
                 TextColor = ZigbeeColor.Current.GXCTextBlackColor,
@@ -60,7 +60,7 @@ namespace Shared.Phone.Login
                 X= Application.GetRealWidth(611),                  
                 Width = 1,
                 Height = Application.GetRealHeight(Button_Height),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
+                Gravity = Gravity.Left | Gravity.CenterVertical,
                 BackgroundColor =ZigbeeColor.Current.GXCLineColor,
             };
             frame.AddChidren(cubeLine);
@@ -72,8 +72,8 @@ namespace Shared.Phone.Login
                 X = cubeLine.Right+Application.GetRealWidth(20),
                 Width = Application.GetRealWidth(250),
                 Height = Application.GetRealHeight(Button_Height),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
-                TextID = StringId.ID10111,
+                Gravity = Gravity.Left | Gravity.CenterVertical,
+                TextID = R.MyInternationalizationString.SendVerificationCode,
                 TextColor = ZigbeeColor.Current.GXCTextGrayColor,
                 SelectedTextColor = ZigbeeColor.Current.GXCTextColor,
                 TextAlignment = TextAlignment.Right,
@@ -148,7 +148,7 @@ namespace Shared.Phone.Login
                 X = Application.GetRealWidth(29),
                 Width = GetPictrueRealSize(Button_Height),
                 Height = GetPictrueRealSize(Button_Height),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
+                Gravity = Gravity.Left | Gravity.CenterVertical,
                 UnSelectedImagePath = "Account/Password.png"
             };
             frame.AddChidren(pwdBtn);
@@ -159,8 +159,8 @@ namespace Shared.Phone.Login
                 X = Application.GetRealWidth(222),
                 Width = Application.GetRealWidth(550),
                 Height = Application.GetRealHeight(Button_Height),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
-                PlaceholderText = Language.StringByID(StringId.ID10103),
+                Gravity = Gravity.Left | Gravity.CenterVertical,
+                PlaceholderText = Language.StringByID(R.MyInternationalizationString.PleaseInputPWD),
                 PlaceholderTextColor = ZigbeeColor.Current.GXCPlaceHolderTextColor,
                 TextColor = ZigbeeColor.Current.GXCTextBlackColor,
                 Text = password,
@@ -177,7 +177,7 @@ namespace Shared.Phone.Login
                 X = Application.GetRealWidth(775),
                 Width = Application.GetMinReal(Button_Height),
                 Height = Application.GetMinReal(Button_Height),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
+                Gravity = Gravity.Left | Gravity.CenterVertical,
                 SelectedImagePath= "Account/HidePwd.png",
                 UnSelectedImagePath="Account/UnhidePwd.png",
                 IsSelected=true
@@ -259,7 +259,7 @@ namespace Shared.Phone.Login
                 X = Application.GetRealWidth(69),
                 Width = GetPictrueRealSize(Button_Height),
                 Height = GetPictrueRealSize(Button_Height),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
+                Gravity = Gravity.Left | Gravity.CenterVertical,
                 UnSelectedImagePath = "Account/Password.png"
             };
             this.AddChidren(pwdBtn);
@@ -271,8 +271,8 @@ namespace Shared.Phone.Login
                 X = Application.GetRealWidth(193),
                 Width = Application.GetRealWidth(600),
                 Height = Application.GetRealHeight(Button_Height),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
-                PlaceholderText = Language.StringByID(StringId.ID10103),
+                Gravity = Gravity.Left | Gravity.CenterVertical,
+                PlaceholderText = Language.StringByID(R.MyInternationalizationString.PleaseInputPWD),
                 PlaceholderTextColor = ZigbeeColor.Current.GXCPlaceHolderTextColor,
                 TextColor = ZigbeeColor.Current.GXCTextBlackColor,
                 Text = password,
@@ -287,7 +287,7 @@ namespace Shared.Phone.Login
                 X = Application.GetRealWidth(775),
                 Width = Application.GetMinReal(Button_Height),
                 Height = Application.GetMinReal(Button_Height),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
+                Gravity = Gravity.Left | Gravity.CenterVertical,
                 SelectedImagePath = "Account/HidePwd.png",
                 UnSelectedImagePath = "Account/UnhidePwd.png",
                 IsSelected = true
@@ -372,8 +372,8 @@ namespace Shared.Phone.Login
                 X = Application.GetRealWidth(29),
                 Width = Application.GetRealWidth(700),
                 Height = Application.GetRealHeight(Button_Height),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
-                PlaceholderText = Language.StringByID(StringId.ID10103),
+                Gravity = Gravity.Left | Gravity.CenterVertical,
+                PlaceholderText = Language.StringByID(R.MyInternationalizationString.PleaseInputPWD),
                 PlaceholderTextColor = ZigbeeColor.Current.GXCPlaceHolderTextColor,
                 TextColor = ZigbeeColor.Current.GXCTextBlackColor,
                 Text = password,
@@ -388,7 +388,7 @@ namespace Shared.Phone.Login
                 X = Application.GetRealWidth(775),
                 Width = Application.GetMinReal(Button_Height),
                 Height = Application.GetMinReal(Button_Height),
-                Gravity = GravityFlags.Left | GravityFlags.CenterVertical,
+                Gravity = Gravity.Left | Gravity.CenterVertical,
                 SelectedImagePath = "Account/HidePwd.png",
                 UnSelectedImagePath = "Account/UnhidePwd.png",
                 IsSelected = true

@@ -8,6 +8,10 @@ namespace Shared.Phone.MainPage
 	/// </summary>
 	public class AppNoticeForm : FrameLayout
 	{
+		/// <summary>
+		/// 公告页面的地址
+		/// </summary>
+		public static string NoticeUrl { get; set; } = "https://portal.example/AnnouncementAndriod.html";
 		public Action FinishEvent;
 		public void Show()
 		{
@@ -36,7 +40,7 @@ namespace Shared.Phone.MainPage
 			webView.Width = bottomLayout.Width - Application.GetRealWidth(23)*2;
 			webView.Gravity = Gravity.CenterHorizontal;
 			bottomLayout.AddChidren(webView);
-			webView.LoadRequest("https://portal.example/AnnouncementAndriod.html");
+			webView.LoadRequest(NoticeUrl);
 			
 			BottomClickButton comfirmBtn = new BottomClickButton(907);
 			comfirmBtn.Width = bottomLayout.Width - Application.GetRealWidth(173);

@@ -2,7 +2,6 @@ using System;
 using Android.Widget;
 using Shared.Common;
 using ZigBee.Device;
-using ZigBee.Data;
 using Android.Graphics;
 using ZXing;
 using ZXing.Common;

@@ -72,7 +72,7 @@ namespace Shared.Phone.MainPage
             //楼层图
             var btnFloor = new IconViewControl(69, true);
             btnFloor.X = ControlCommonResourse.XXLeft;
-            btnFloor.Gravity = GravityFlags.CenterVertical;
+            btnFloor.Gravity = Gravity.CenterVertical;
             btnFloor.UnSelectedImagePath = "Item/Floor.png";
             topFrameLayout.AddChidren(btnFloor);
 
@@ -88,7 +88,7 @@ namespace Shared.Phone.MainPage
                 //楼层名字
                 btnFloorName = new NormalViewControl(500, 100, true);
                 btnFloorName.X = btnFloor.Right;
-                btnFloorName.Gravity = GravityFlags.CenterVertical;
+                btnFloorName.Gravity = Gravity.CenterVertical;
                 btnFloorName.TextColor = ZigbeeColor.Current.GXCTextColor;
                 btnFloorName.Text = Config.Instance.Home.GetCurrentFloorName;
                 btnFloorName.IsBold = true;
@@ -110,14 +110,14 @@ namespace Shared.Phone.MainPage
                 //新类型家居安防
                 var btnSafetyShortCut = new Controls.SafetyShortcutControl();
                 btnSafetyShortCut.X = Application.GetRealWidth(860);
-                btnSafetyShortCut.Gravity = GravityFlags.CenterVertical;
+                btnSafetyShortCut.Gravity = Gravity.CenterVertical;
                 topFrameLayout.AddChidren(btnSafetyShortCut);
             }
 
             //消息中心
             var btnMessage = new MessageManagementControl();
             btnMessage.X = Application.GetRealWidth(953);
-            btnMessage.Gravity = GravityFlags.CenterVertical;
+            btnMessage.Gravity = Gravity.CenterVertical;
             btnMessage.UnSelectedImagePath = "Item/Message.png";
             btnMessage.SelectedImagePath = "Item/MessageSelected.png";
             topFrameLayout.AddChidren(btnMessage);
@@ -183,7 +183,7 @@ namespace Shared.Phone.MainPage
             sceneFunctionSwitchBackGround.Y = Application.GetRealHeight(861);
             sceneFunctionSwitchBackGround.Width = Application.GetRealWidth(832);
             sceneFunctionSwitchBackGround.Height = Application.GetRealHeight(167);
-            sceneFunctionSwitchBackGround.Gravity = GravityFlags.CenterHorizontal;
+            sceneFunctionSwitchBackGround.Gravity = Gravity.CenterHorizontal;
             sceneFunctionSwitchBackGround.BackgroundImagePath = "Item/SceneFunctionBG.png";
             listBodyContr.frameTable.AddChidren(sceneFunctionSwitchBackGround);
 
@@ -269,13 +269,13 @@ namespace Shared.Phone.MainPage
         {
             var btnNoBindGW = new PicViewControl(717, 478, true);
             btnNoBindGW.Y = Application.GetRealHeight(302);
-            btnNoBindGW.Gravity = GravityFlags.CenterHorizontal;
+            btnNoBindGW.Gravity = Gravity.CenterHorizontal;
             btnNoBindGW.UnSelectedImagePath = "Item/NoBindGW.png";
             listBodyContr.frameTable.AddChidren(btnNoBindGW);
 
             var labelTip = new NormalViewControl(GetPictrueRealSize(717), GetPictrueRealSize(58), false);
             labelTip.Y = btnNoBindGW.Bottom + Application.GetRealHeight(35);
-            labelTip.Gravity = GravityFlags.CenterHorizontal;
+            labelTip.Gravity = Gravity.CenterHorizontal;
             labelTip.TextID = 13103;
             labelTip.TextColor = ZigbeeColor.Current.GXCTextGrayColor;
             labelTip.TextAlignment = TextAlignment.Center;
@@ -285,13 +285,13 @@ namespace Shared.Phone.MainPage
             var sceneFunctionSwitchBackGround = new PicViewControl(971, 366, true);
             sceneFunctionSwitchBackGround.Y = labelTip.Bottom + Application.GetRealHeight(176);
             sceneFunctionSwitchBackGround.UnSelectedImagePath = "Item/VirtualFrame.png";
-            sceneFunctionSwitchBackGround.Gravity = GravityFlags.CenterHorizontal;
+            sceneFunctionSwitchBackGround.Gravity = Gravity.CenterHorizontal;
             listBodyContr.frameTable.AddChidren(sceneFunctionSwitchBackGround);
 
             var btnAddGW = new IconViewControl(89, true);
             btnAddGW.Y = labelTip.Bottom + Application.GetRealHeight(271);
             btnAddGW.UnSelectedImagePath = "Item/Add_GW.png";
-            btnAddGW.Gravity = GravityFlags.CenterHorizontal;
+            btnAddGW.Gravity = Gravity.CenterHorizontal;
             listBodyContr.frameTable.AddChidren(btnAddGW);
             btnAddGW.ButtonClickEvent += (sender, e) =>
             {
@@ -301,7 +301,7 @@ namespace Shared.Phone.MainPage
 
             var btnNoBindGWTip = new PicViewControl(717, 58, true);            
             btnNoBindGWTip.Y = btnAddGW.Bottom + Application.GetRealHeight(23);
-            btnNoBindGWTip.Gravity = GravityFlags.CenterHorizontal;
+            btnNoBindGWTip.Gravity = Gravity.CenterHorizontal;
             btnNoBindGWTip.TextID = 13104;
             btnNoBindGWTip.TextColor = ZigbeeColor.Current.GXCTextBlackColor;
             btnNoBindGWTip.TextAlignment = TextAlignment.Center;
@@ -341,7 +341,7 @@ namespace Shared.Phone.MainPage
             //底部的阴影
             var btnRoomBottomShadow = new NormalViewControl(717, 81, true);
             btnRoomBottomShadow.Y = frameBack.Bottom;
-            btnRoomBottomShadow.Gravity = GravityFlags.CenterHorizontal;
+            btnRoomBottomShadow.Gravity = Gravity.CenterHorizontal;
             btnRoomBottomShadow.UnSelectedImagePath = "Room/RoomCardShadow.png";
             listBodyContr.frameTable.AddChidren(btnRoomBottomShadow);
 
@@ -377,7 +377,7 @@ namespace Shared.Phone.MainPage
             // The side shadows span the page height minus the top and bottom page margins (JMBJ on
             // each side), so they line up with the card images.
             btnRoomLeftShadow.Height = roomPageView.Height - roomPageView.JMBJ * 2;
-            btnRoomLeftShadow.Gravity = GravityFlags.CenterVertical;
+            btnRoomLeftShadow.Gravity = Gravity.CenterVertical;
             // This is a translucent black overlay over the partly visible neighbouring pages.
             btnRoomLeftShadow.BackgroundColor = 0x1c000000;
             btnRoomLeftShadow.SetCornerWithSameRadius(Application.GetRealHeight(12), RENVETOUtils.RectCornerTopRight | RENVETOUtils.RectCornerBottomRight);
@@ -386,7 +386,7 @@ namespace Shared.Phone.MainPage
             btnRoomRightShadow.Width = btnRoomLeftShadow.Width;
             btnRoomRightShadow.Height = btnRoomLeftShadow.Height;
             btnRoomRightShadow.X = Application.GetRealWidth(956);
-            btnRoomRightShadow.Gravity = GravityFlags.CenterVertical;
+            btnRoomRightShadow.Gravity = Gravity.CenterVertical;
             btnRoomRightShadow.BackgroundColor = btnRoomLeftShadow.BackgroundColor;
             btnRoomRightShadow.SetCornerWithSameRadius(Application.GetRealHeight(12), RENVETOUtils.RectCornerTopLeft | RENVETOUtils.RectCornerBottomLeft);
 

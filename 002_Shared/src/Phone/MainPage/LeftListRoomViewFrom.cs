@@ -96,7 +96,7 @@ namespace Shared.Phone.MainPage {
                 form.CurFloorId = curFloorId;
                 this.AddChidren (form);
                 form.CurFloorId = curFloorId;
-                form.Init (599, 161, CommonForm.Direction.Right);
+                form.Init (599, 161, Device.CommonForm.Direction.Right);
                 form.FloorAction += (string floorId) => {
                     curFloorId = floorId;
                     // Uses the dictionary captured when the top frame was built, so a floor id

@@ -80,7 +80,7 @@ namespace Shared.Phone.MainPage
         {
             InitTopFrameLayout();
             InitBodyFrameLayout();
-            SetTitleText(Language.StringByID(R.@string.ID_13117_添加设备和场景到房间));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.Unallocated));
             InitAllSelectControl();
             InitMiddleFrame();
         }
@@ -117,8 +117,8 @@ namespace Shared.Phone.MainPage
                 }
             };
             List<string> titles = new List<string>();
-            titles.Add(Language.StringByID(R.@string.ID_15287_场景));
-            titles.Add(Language.StringByID(R.@string.ID_15070_设备));
+            titles.Add(Language.StringByID(R.MyInternationalizationString.uScence));
+            titles.Add(Language.StringByID(R.MyInternationalizationString.uFunction));
             // InitControl is called after the handler is attached, so that starting on tab 0
             // builds the scene table at once, assuming the control raises the event for the
             // initial tab.
@@ -361,10 +361,10 @@ namespace Shared.Phone.MainPage
         void InitAllSelectControl()
         {
             btnAllSelect = new NormalViewControl(150, 70, true);
-            btnAllSelect.TextAlignment = TextAlignment.ViewStart;
+            btnAllSelect.TextAlignment = TextAlignment.CenterLeft;
             btnAllSelect.X = this.topFrameLayout.Width - Application.GetRealWidth(265);
-            btnAllSelect.Gravity = ViewGravity.CenterRight;
-            btnAllSelect.TextID = R.@string.ID_13118_全部;
+            btnAllSelect.Gravity = Gravity.CenterRight;
+            btnAllSelect.TextID = R.MyInternationalizationString.AllSelect;
             btnAllSelect.IsBold = true;
             this.topFrameLayout.AddChidren(btnAllSelect);
 
@@ -441,17 +441,17 @@ namespace Shared.Phone.MainPage
             this.frameAddBackGroud = new FrameLayoutStatuControl(0);
             this.frameAddBackGroud.UseClickStatu = false;
             this.frameAddBackGroud.Height = Application.GetRealHeight(202);
-            this.frameAddBackGroud.Gravity = ViewGravity.Bottom;
+            this.frameAddBackGroud.Gravity = Gravity.Bottom;
             this.frameAddBackGroud.BackgroundImagePath = "Room/AddBackground.png";
             this.bodyFrameLayout.AddChidren(this.frameAddBackGroud);
             this.frameAddBackGroud.Visible = false;
 
             NormalViewControl btnAdd = new NormalViewControl(1034, 156, true);
-            btnAdd.Gravity = ViewGravity.Center;
+            btnAdd.Gravity = Gravity.Center;
             btnAdd.BackgroundColor = UserCenterColor.Current.White;
             btnAdd.TextColor = ZigbeeColor.Current.GXCTextSelectedColor4;
             btnAdd.TextAlignment = TextAlignment.Center;
-            btnAdd.TextID = R.@string.ID_13119_添加到房间;
+            btnAdd.TextID = R.MyInternationalizationString.AddTo;
             btnAdd.TextSize = 17;
             btnAdd.Radius = (uint)Application.GetRealHeight(35);
             this.frameAddBackGroud.AddChidren(btnAdd, ChidrenBindMode.BindEvent);
@@ -459,7 +459,7 @@ namespace Shared.Phone.MainPage
 
             this.frameAddBackGroud.ButtonClickEvent += (sender, e) =>
             {
-                RenvetoControlLogic.Current.ShowBottomListRoomView(string.Empty, Language.StringByID(R.@string.ID_13119_添加到房间), (id, name) =>
+                RenvetoControlLogic.Current.ShowBottomListRoomView(string.Empty, Language.StringByID(R.MyInternationalizationString.AddTo), (id, name) =>
                 {
                     // An empty id means no room was picked, and nothing is saved.
                     if (id == string.Empty) return;
@@ -507,7 +507,7 @@ namespace Shared.Phone.MainPage
             // the next tap on the button selects instead of cancels.
             this.dicSelectScene.Clear();
             this.dicSelectDevice.Clear();
-            this.btnAllSelect.TextID = R.@string.ID_13118_全部;
+            this.btnAllSelect.TextID = R.MyInternationalizationString.AllSelect;
             this.canSelectAll = true;
 
             // The scene list is rebuilt from the unallocated scenes so that scenes just moved to a
@@ -613,12 +613,12 @@ namespace Shared.Phone.MainPage
             {
                 if (dicSelectScene.Count > 0)
                 {
-                    this.btnAllSelect.TextID = R.@string.ID_11023_取消;
+                    this.btnAllSelect.TextID = R.MyInternationalizationString.Cancel;
                     this.canSelectAll = false;
                 }
                 else
                 {
-                    this.btnAllSelect.TextID = R.@string.ID_13118_全部;
+                    this.btnAllSelect.TextID = R.MyInternationalizationString.AllSelect;
                     this.canSelectAll = true;
                 }
             }
@@ -630,12 +630,12 @@ namespace Shared.Phone.MainPage
                 {
                     if (this.dicSelectDevice.ContainsKey(key))
                     {
-                        this.btnAllSelect.TextID = R.@string.ID_11023_取消;
+                        this.btnAllSelect.TextID = R.MyInternationalizationString.Cancel;
                         this.canSelectAll = false;
                         return;
                     }
                 }
-                this.btnAllSelect.TextID = R.@string.ID_13118_全部;
+                this.btnAllSelect.TextID = R.MyInternationalizationString.AllSelect;
                 this.canSelectAll = true;
 
             }

@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using Shared.Phone.UserCenter;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using ZigBee.Device.Panel;
+using static ZigBee.Device.Panel;
 
-using ZigBee.Device.BindObj;
+using static ZigBee.Device.BindObj;
 namespace Shared.Phone.TemplateData
 {
     /// <summary>

@@ -3,7 +3,7 @@ using Shared.Phone.UserCenter;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using ZigBee.Device.Panel;
+using static ZigBee.Device.Panel;
 namespace Shared.Phone.TemplateData
 {
     /// <summary>

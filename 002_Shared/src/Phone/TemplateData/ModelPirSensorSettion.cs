@@ -3,7 +3,7 @@ using Shared.Phone.UserCenter;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using ZigBee.Device.IASZone;
+using static ZigBee.Device.IASZone;
 namespace Shared.Phone.TemplateData
 {
     /// <summary>

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using ZigBee.Device.BindObj;
-using ZigBee.Device.Panel;
-using ZigBee.Device.IASZone;
+using static ZigBee.Device.BindObj;
+using static ZigBee.Device.Panel;
+using static ZigBee.Device.IASZone;
 using Shared.Common;
 using Shared.Phone.UserCenter;
 

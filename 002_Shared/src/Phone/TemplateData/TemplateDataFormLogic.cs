@@ -32,7 +32,7 @@ namespace Shared.Phone.TemplateData
             if (listLocal.Count == 0)
             {
                 // Shows a tip and returns without a picker when nothing is saved locally.
-                RenvetoMessageLogic.Current.ShowMassage(ShowMsgType.Tip, Language.StringByID(13671), null, null);
+                RenvetoMessageLogic.Current.ShowMassage(UserCenter.ShowMsgType.Tip, Language.StringByID(13671), null, null);
                 return;
             }
 

@@ -1,19 +1,14 @@
 using Android.Util;
-using Shared.Common.ModelData;
+using Shared.Common;
 using Shared.Phone.UserCenter;
-using Shared.Phone.UserCenter.CartainLogic;
-using Shared.Phone.UserCenter.RenvetoDevicePanelLogic;
+using static Shared.Phone.UserCenter.RenvetoDevicePanelLogic;
 using System;
 using System.Collections.Generic;
 using ZigBee.Device;
-using ZigBee.Device.BindObj;
-using ZigBee.Device.CommonDevice;
-using ZigBee.Device.IASZone;
-using ZigBee.Device.Panel;
-using static Shared.Phone.UserCenter.CartainLogic.CurtainLogicCommonData;
-using static Shared.Phone.UserCenter.RenvetoDevicePanelLogic.RenvetoDevicePanelLogicCommonData;
-using static ZigBee.Device.AcControllerClusterBinary;
-using static ZigBee.Device.Panel.ModelPanelBrightnessAdjustInfo;
+using static ZigBee.Device.BindObj;
+using static ZigBee.Device.CommonDevice;
+using static ZigBee.Device.IASZone;
+using static ZigBee.Device.Panel;
 
 namespace Shared.Phone.TemplateData
 {

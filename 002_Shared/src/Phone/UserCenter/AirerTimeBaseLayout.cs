@@ -4,7 +4,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Shared.AdapterInterface;
 using Shared.Phone.UserCenter;
 using Android.Graphics;
 using Android.Graphics.Drawables;

@@ -4,8 +4,6 @@ using System.Text;
 using System.Threading;
 using Newtonsoft.Json;
 using Shared.Common;
-using Shared.Phone.Common;
-using Shared.Phone.Common.ShareControl;
 using Shared.Phone.UserCenter;
 
 namespace Shared.Phone.UserCenter
@@ -465,6 +463,19 @@ namespace Shared.Phone.UserCenter
             /// 主键
             /// </summary>
             public string Id = string.Empty;
+        }
+
+        /// <summary>
+        /// 只带请求版本号的请求参数(由版本号字符串直接转换)
+        /// </summary>
+        private class RequestPageVersionHandle
+        {
+            public string RequestVersion = string.Empty;
+
+            public static implicit operator RequestPageVersionHandle(string i_requestVersion)
+            {
+                return new RequestPageVersionHandle { RequestVersion = i_requestVersion };
+            }
         }
     }
 }

@@ -38,7 +38,7 @@ namespace Shared.Phone.UserCenter
             btnBack.Gravity = Gravity.Center;
             // BindEvent passes the child's clicks to this frame, so the whole 110-square area
             // responds.
-            this.AddChidren(btnBack, FrameLayoutStatuControl.ChidrenBindMode.BindEvent);
+            this.AddChidren(btnBack, ChidrenBindMode.BindEvent);
             // Nudged 5 units down after Gravity.Center has placed it.
             btnBack.Y += Application.GetRealHeight(5);
             return;

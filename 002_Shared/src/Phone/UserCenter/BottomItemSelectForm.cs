@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Shared.Common;
-using Shared.Phone.Common;
 using Shared.Phone.UserCenter;
 
 namespace Shared.Phone.UserCenter

@@ -1,6 +1,6 @@
 using Shared.Common;
 using Shared.Phone.UserCenter;
-using Shared.ZigBee.Device;
+using ZigBee.Device;
 
 namespace Shared.Phone.UserCenter
 {

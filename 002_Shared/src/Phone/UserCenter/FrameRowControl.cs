@@ -1,5 +1,4 @@
 using Shared.Common;
-using Shared.Phone.UserCenter.Phone.Control;
 
 namespace Shared.Phone.UserCenter
 {
@@ -8,6 +7,17 @@ namespace Shared.Phone.UserCenter
     /// </summary>
     public class FrameRowControl : FrameLayoutStatuControl
     {
+        /// <summary>
+        /// 子控件的Y轴偏移量(构造函数的i_ChidrenYaxis)
+        /// </summary>
+        public enum DistanceType
+        {
+            /// <summary>
+            /// 不偏移
+            /// </summary>
+            Normal = 0
+        }
+
         /// <summary>
         /// 左侧偏移
         /// </summary>
@@ -66,7 +76,7 @@ namespace Shared.Phone.UserCenter
         /// </summary>
         /// <param name="i_width"></param>
         /// <returns></returns>
-        public NormalViewControl AddLeftCaption(string i_caption, int i_width, bool real = true)
+        public NormalViewControl AddLeftCaption(string i_caption, int i_width = 600, bool real = true)
         {
             if (real)
             {
@@ -260,7 +270,7 @@ namespace Shared.Phone.UserCenter
         /// <summary>
         /// 控件性顶部文字控件
         /// </summary>
-        public NormalViewControl AddTopView(string i_caption, int i_width, bool real = true)
+        public NormalViewControl AddTopView(string i_caption, int i_width = 800, bool real = true)
         {
             if (real)
             {
@@ -278,7 +288,7 @@ namespace Shared.Phone.UserCenter
         /// <summary>
         /// 控件性底部文字控件
         /// </summary>
-        public NormalViewControl AddBottomView(string i_caption, int i_width, bool real = true)
+        public NormalViewControl AddBottomView(string i_caption, int i_width = 800, bool real = true)
         {
             if (real)
             {

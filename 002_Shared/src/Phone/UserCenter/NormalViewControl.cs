@@ -5,7 +5,7 @@ namespace Shared.Phone.UserCenter
     /// </summary>
     public class NormalViewControl : ButtonBase
     { 
-        public NormalViewControl(int i_Width,int i_Height, bool real)
+        public NormalViewControl(int i_Width,int i_Height, bool real = false)
         {
             InitSize(i_Width, i_Height, real);
         }

@@ -4,8 +4,6 @@ using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Text;
 using Shared.Common;
-using RENVETO_DEVICE_ID;
-using Minimodules.RenvetoFileLogics;
 
 namespace Shared.Phone.UserCenter
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Android.Content.Res;
 using System.IO;
-using Shared.AdapterInterface;
 using Shared.Common;
 using Shared.Phone.UserCenter.Safety;
 using ZigBee.Device;
@@ -113,7 +112,7 @@ namespace Shared.Phone.UserCenter
                 safeAlarm.RoomName = RenvetoRoomLogic.Current.GetRoomNameByDevice(device);
                 // An empty alarm text falls back to a generic message, so every sensor entry has a
                 // main line.
-                safeAlarm.AlarmMsg = reportInfo.AlarmMsg != String.Empty ? reportInfo.AlarmMsg : Shared.Common.Language.StringByID(15454);
+                safeAlarm.AlarmMsg = reportInfo.AlarmMsg != String.Empty ? reportInfo.AlarmMsg : Shared.Language.StringByID(15454);
                 safeAlarm.BatteryMsg = reportInfo.BatteryMsg;
                 safeAlarm.DemolishmentMsg = reportInfo.DemolishmenMsg;
                 // Newest entry goes first. When the count passes the daily cap, the oldest entry
@@ -161,22 +160,22 @@ namespace Shared.Phone.UserCenter
                     //本地无内防区域
                     if (!RenvetoSafeguardLogic.Current.IsHadInternalDefenseArea())
                     {
-                        safeAlarm.AlarmMsg = Shared.Common.Language.StringByID(15458);
+                        safeAlarm.AlarmMsg = Shared.Language.StringByID(15458);
                     }
                     else
                     {
-                        safeAlarm.AlarmMsg = Shared.Common.Language.StringByID(15455);
+                        safeAlarm.AlarmMsg = Shared.Language.StringByID(15455);
                     }                   
                 }
                 else if (garrison == GarrisonMode.RemoveHome)
                 {
                     safeAlarm.AlarmType = SafeguardAlarmType.RemoveHome;
-                    safeAlarm.AlarmMsg = Shared.Common.Language.StringByID(15456);
+                    safeAlarm.AlarmMsg = Shared.Language.StringByID(15456);
                 }
                 else if (garrison == GarrisonMode.RemoveGarrison)
                 {
                     safeAlarm.AlarmType = SafeguardAlarmType.RemoveGarrison;
-                    safeAlarm.AlarmMsg = Shared.Common.Language.StringByID(15457);
+                    safeAlarm.AlarmMsg = Shared.Language.StringByID(15457);
                 }
                 else
                 {
@@ -279,70 +278,70 @@ namespace Shared.Phone.UserCenter
             // message.
             if (iaszone.iASInfo.Battery == 1)
             {
-                info.BatteryMsg = Shared.Common.Language.StringByID(15518);
+                info.BatteryMsg = Shared.Language.StringByID(15518);
             }
             if (iaszone.iASInfo.Tamper == 1)
             {
-                info.DemolishmenMsg = Shared.Common.Language.StringByID(15519);
+                info.DemolishmenMsg = Shared.Language.StringByID(15519);
             }
             if (device.IasDeviceType == 13 || device.IasDeviceType == 541)
             {
                 if (iaszone.iASInfo.Alarm1 == 1)
                 {
-                    info.AlarmMsg = Shared.Common.Language.StringByID(15394);
+                    info.AlarmMsg = Shared.Language.StringByID(15394);
                 }
             }
             else if (device.IasDeviceType == 40)
             {
                 if (iaszone.iASInfo.Alarm1 == 1)
                 {
-                    info.AlarmMsg =  Shared.Common.Language.StringByID(15439);
+                    info.AlarmMsg =  Shared.Language.StringByID(15439);
                 }
             }
             else if (device.IasDeviceType == 42)
             {
                 if (iaszone.iASInfo.Alarm1 == 1)
                 {
-                    info.AlarmMsg = Shared.Common.Language.StringByID(15440);
+                    info.AlarmMsg = Shared.Language.StringByID(15440);
                 }
             }
             else if (device.IasDeviceType == 43)
             {
                 if (iaszone.iASInfo.Alarm1 == 1)
                 {
-                    info.AlarmMsg = Shared.Common.Language.StringByID(15393);
+                    info.AlarmMsg = Shared.Language.StringByID(15393);
                 }
             }
             else if (device.IasDeviceType == 44)
             {
                 if (iaszone.iASInfo.Alarm1 == 1)
                 {
-                    info.AlarmMsg = Shared.Common.Language.StringByID(15395);
+                    info.AlarmMsg = Shared.Language.StringByID(15395);
                 }
             }
             else if (device.IasDeviceType == 277)
             {
                 if (iaszone.iASInfo.Alarm1 == 1)
                 {
-                    info.AlarmMsg = Shared.Common.Language.StringByID(15441);
+                    info.AlarmMsg = Shared.Language.StringByID(15441);
                 }
             }
             else if (device.IasDeviceType == 21 || device.IasDeviceType == 22)
             {
                 if (iaszone.iASInfo.Alarm1 == 1)
                 {
-                    info.AlarmMsg = Shared.Common.Language.StringByID(15442);
+                    info.AlarmMsg = Shared.Language.StringByID(15442);
                 }
                 else
                 {
-                    info.AlarmMsg = Shared.Common.Language.StringByID(15443);
+                    info.AlarmMsg = Shared.Language.StringByID(15443);
                 }
             }
             else
             {
                 if (iaszone.iASInfo.Alarm1 == 1)
                 {
-                    info.AlarmMsg = Shared.Common.Language.StringByID(15396);
+                    info.AlarmMsg = Shared.Language.StringByID(15396);
                 }
             }
           
@@ -379,7 +378,7 @@ namespace Shared.Phone.UserCenter
         public bool SaveDoorLockAlarmInfo(JObject jobject)
         {
             var device = LocalDevice.Current.GetDevice(jobject.Value<string>("DeviceAddr"), jobject.Value<int>("Epoint"));
-            if (!(device is DoorLock))
+            if (!(device is ZigBee.Device.DoorLock))
             {
                 return false;
             }
@@ -460,7 +459,7 @@ namespace Shared.Phone.UserCenter
                 //低电量警报
                 if (result.AlarmCode == 0x10)
                 {
-                    info.AlarmMsg = Shared.Common.Language.StringByID(15518);
+                    info.AlarmMsg = Shared.Language.StringByID(15518);
                 }
             }
             //报警
@@ -468,49 +467,49 @@ namespace Shared.Phone.UserCenter
             {
                 if (result.AlarmCode == 0x00)
                 {
-                    info.AlarmMsg = Shared.Common.Language.StringByID(15695);
+                    info.AlarmMsg = Shared.Language.StringByID(15695);
                 }
                 else if (result.AlarmCode == 0x01)
                 {
-                    info.AlarmMsg = Shared.Common.Language.StringByID(15696);
+                    info.AlarmMsg = Shared.Language.StringByID(15696);
                 }
                 else if (result.AlarmCode == 0x03)
                 {
-                    info.AlarmMsg = Shared.Common.Language.StringByID(15697);
+                    info.AlarmMsg = Shared.Language.StringByID(15697);
                 }
                 else if (result.AlarmCode == 0x04)
                 {
-                    info.AlarmMsg = Shared.Common.Language.StringByID(15698);
+                    info.AlarmMsg = Shared.Language.StringByID(15698);
                 }
                 else if (result.AlarmCode == 0x06)
                 {
-                    info.AlarmMsg =Shared.Common.Language.StringByID(15699);
+                    info.AlarmMsg =Shared.Language.StringByID(15699);
                 }
                 else if (result.AlarmCode == 0xD8)
                 {
-                    info.AlarmMsg = Shared.Common.Language.StringByID(15700);
+                    info.AlarmMsg = Shared.Language.StringByID(15700);
                     // These codes are marked with MsgDiv 9000, which sets them apart from the
                     // other lock alarms.
                     info.MsgDiv = 9000;
                 }
                 else if (result.AlarmCode == 0xD9)
                 {
-                    info.AlarmMsg = Shared.Common.Language.StringByID(15701);
+                    info.AlarmMsg = Shared.Language.StringByID(15701);
                     info.MsgDiv = 9000;
                 }
                 else if (result.AlarmCode == 0xDA)
                 {
-                    info.AlarmMsg = Shared.Common.Language.StringByID(16088);
+                    info.AlarmMsg = Shared.Language.StringByID(16088);
                     info.MsgDiv = 9000;
                 }
                 else if (result.AlarmCode == 0xDB)
                 {
-                    info.AlarmMsg = Shared.Common.Language.StringByID(16089);
+                    info.AlarmMsg = Shared.Language.StringByID(16089);
                     info.MsgDiv = 9000;
                 }
                 else if (result.AlarmCode == 0xE8)
                 {
-                    info.AlarmMsg = Shared.Common.Language.StringByID(15702);
+                    info.AlarmMsg = Shared.Language.StringByID(15702);
                 }
             }
             if (info.AlarmMsg != String.Empty)

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Shared.Common;
 using Shared.Phone.TemplateData;
-using Shared.Phone.UserCenter.RenvetoShare;
 using System;
 using System.Collections.Generic;
 using System.IO;

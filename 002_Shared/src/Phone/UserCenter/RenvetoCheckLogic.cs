@@ -213,11 +213,11 @@ namespace Shared.Phone.UserCenter
 
             // Fingerprint is used only when the hardware supports it and the user enabled it;
             // otherwise password, then gesture.
-            if (supportType == TouchIDUtils.TouchIDSupperType.touchID && UserCenterResourse.AccountOption.FingerprintAuthentication)
+            if (supportType == TouchIDUtils.TouchIDSupperType.TouchIDType && UserCenterResourse.AccountOption.FingerprintAuthentication)
             {
                 TouchIDUtils.Instance.OnRENVETOTouchIDStateBackEvent += (object sender2, TouchIDUtils.TouchIDState e2) =>
                 {
-                    if (e2 == TouchIDUtils.TouchIDState.success)
+                    if (e2 == TouchIDUtils.TouchIDState.Success)
                     {
                         SuccessAction?.Invoke();
                         // Nulled after one call so repeated success events do not run the action
@@ -228,7 +228,7 @@ namespace Shared.Phone.UserCenter
                         // check.
                         TouchIDUtils.Instance.OnRENVETOTouchIDStateBackEvent = null;
                     }
-                    else if (e2 == TouchIDUtils.TouchIDState.failed)
+                    else if (e2 == TouchIDUtils.TouchIDState.Failed)
                     {
                         // After a failed fingerprint it falls back to password, then gesture,
                         // otherwise a tip.
@@ -244,7 +244,7 @@ namespace Shared.Phone.UserCenter
                         }
                         else
                         {
-                            Shared.Common.ShowMsgControl messageText3 = new Shared.Common.ShowMsgControl(ShowMsgType.Tip, Language.StringByID(15751));
+                            ShowMsgControl messageText3 = new ShowMsgControl(ShowMsgType.Tip, Language.StringByID(15751));
                             messageText3.Show();
                         }
                     }

@@ -4,9 +4,9 @@ using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Shared.Common;
-using Shared.Droid;
 using Shared.Phone.TemplateData;
 using ZigBee.Device;
+using static ZigBee.Device.CommonDevice;
 
 namespace Shared.Phone.UserCenter
 {
@@ -169,7 +169,7 @@ namespace Shared.Phone.UserCenter
 
         private void ShowErrorMsg(string msg)
         {
-            Shared.Droid.Application.RunOnMainThread(() =>
+            Shared.Application.RunOnMainThread(() =>
             {
                 ShowMsgControl showMsg = new ShowMsgControl(ShowMsgType.Error, msg);
                 showMsg.Show();
@@ -182,7 +182,7 @@ namespace Shared.Phone.UserCenter
         /// </summary>
         private void ShowTipMsg(string msg)
         {
-            Shared.Droid.Application.RunOnMainThread(() =>
+            Shared.Application.RunOnMainThread(() =>
             {
                 ShowMsgControl showMsg = new ShowMsgControl(ShowMsgType.Tip, msg);
                 showMsg.Show();

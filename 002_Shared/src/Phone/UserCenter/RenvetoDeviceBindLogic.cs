@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using ZigBee.Device;
-using ZigBee.Device.BindObj;
+using static ZigBee.Device.BindObj;
 
 namespace Shared.Phone.UserCenter
 {
@@ -743,7 +743,7 @@ namespace Shared.Phone.UserCenter
         {
             // Bind calls block on a waiting loop, so message boxes are marshalled to the main
             // thread.
-            Shared.Common.Application.RunOnMainThread(() =>
+            Shared.Application.RunOnMainThread(() =>
             {
                 var show = new ShowMsgControl(ShowMsgType.Error, msg);
                 show.Show();
@@ -757,7 +757,7 @@ namespace Shared.Phone.UserCenter
         /// <param name="msg"></param>
         private void ShowTipMsg(string msg)
         {
-            Shared.Common.Application.RunOnMainThread(() =>
+            Shared.Application.RunOnMainThread(() =>
             {
                 var show = new ShowMsgControl(ShowMsgType.Tip, msg);
                 show.Show();

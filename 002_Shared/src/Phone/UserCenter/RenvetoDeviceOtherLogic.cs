@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Shared.Common;
-using Shared.Phone.UserCenter.pages;
 using ZigBee.Device;
 
 namespace Shared.Phone.UserCenter

@@ -233,7 +233,7 @@ namespace Shared.Phone.UserCenter
             //虚拟设备
             if (Common.Config.Instance.Home.IsVirtually)
             {
-                return TemplateData.TemplateDeviceDataLogic.Current.SetPanelColorInfo(device.DeviceAddr, device.DeviceEpoint, keyColorData, keyNumStatus);
+                return TemplateData.TemplateDeviceDataLogic.Current.SetPanelColorInfo(device.DeviceAddr, device.DeviceEpoint, keyColorData, keyNumStatus, null);
             }
 
             var passdata = GetPanelColorCommandText(device.DeviceAddr, keyColorData, keyNumStatus);
@@ -504,7 +504,7 @@ namespace Shared.Phone.UserCenter
             //虚拟设备
             if (Common.Config.Instance.Home.IsVirtually)
             {
-                return TemplateData.TemplateDeviceDataLogic.Current.SetDeviceLightSettion(device.DeviceAddr, 200, directionsLevel, backlightLevel);
+                return TemplateData.TemplateDeviceDataLogic.Current.SetDeviceLightSettion(device.DeviceAddr, 200, directionsLevel, backlightLevel, null);
             }
 
             var passdata = GetPanelLevelCommadText(device.DeviceAddr, directionsLevel, backlightLevel);
@@ -825,7 +825,7 @@ namespace Shared.Phone.UserCenter
             //虚拟设备
             if (Common.Config.Instance.Home.IsVirtually)
             {
-                return TemplateData.TemplateDeviceDataLogic.Current.SetDeviceEnergyConservationMode(device.DeviceAddr, 200, modeEnable, modeTime, level);
+                return TemplateData.TemplateDeviceDataLogic.Current.SetDeviceEnergyConservationMode(device.DeviceAddr, 200, modeEnable, modeTime, level, null);
             }
 
             var passdata = GetDeviceEnergyConservationModeCommandText(device.DeviceAddr, modeEnable, modeTime, level);
@@ -1218,7 +1218,7 @@ namespace Shared.Phone.UserCenter
             //虚拟设备
             if (Common.Config.Instance.Home.IsVirtually)
             {
-                return TemplateData.TemplateDeviceDataLogic.Current.SetPanelVibrationInfo(device.DeviceAddr, 200, datainfo);
+                return TemplateData.TemplateDeviceDataLogic.Current.SetPanelVibrationInfo(device.DeviceAddr, 200, datainfo, null);
             }
 
             var passdata = GetPanelVibrationCommandText(device.DeviceAddr, datainfo);

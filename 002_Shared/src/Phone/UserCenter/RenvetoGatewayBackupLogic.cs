@@ -711,7 +711,7 @@ namespace Shared.Phone.UserCenter
         /// </summary>
         private void ShowErrorMsg(string msg)
         {
-            Shared.Common.Application.RunOnMainThread(() =>
+            Shared.Application.RunOnMainThread(() =>
             {
                 var showMsg = new ShowMsgControl(ShowMsgType.Error, msg);
                 showMsg.Show();
@@ -720,7 +720,7 @@ namespace Shared.Phone.UserCenter
 
         private void ShowTipMsg(string msg)
         {
-            Shared.Common.Application.RunOnMainThread(() =>
+            Shared.Application.RunOnMainThread(() =>
             {
                 var showMsg = new ShowMsgControl(ShowMsgType.Tip, msg);
                 showMsg.Show();

@@ -7,7 +7,6 @@ using System.Threading;
 using ZigBee.Device;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Shared.UserView.Controls.CommonForm;
 using ZigBee.Common;
 using Shared.Phone.UserView;
 

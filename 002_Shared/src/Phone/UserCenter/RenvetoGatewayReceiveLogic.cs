@@ -9,7 +9,6 @@ using Android.Widget;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Shared.Common;
-using Shared.BLL;
 using Shared.Phone.UserCenter.Safety;
 using Shared.Phone.UserCenter.DoorLock;
 

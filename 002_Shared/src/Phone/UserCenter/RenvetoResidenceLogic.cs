@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 
 using Shared.Common;
-using Shared.Common.SendDataToServer;
+using static Shared.Common.SendDataToServer;
 using Shared.Common.ResponseEntity;
 using Shared.IO;
 

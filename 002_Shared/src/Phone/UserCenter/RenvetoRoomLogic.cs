@@ -1395,6 +1395,21 @@ namespace Shared.Phone.UserCenter
             public string mac = string.Empty;
         }
 
+        /// <summary>
+        /// space.json的内容：区域列表(住宅,楼层,房间)与网关
+        /// </summary>
+        private class z<T1, T2>
+        {
+            public T1 spaces;
+            public T2 gateway;
+
+            public z(T1 i_spaces, T2 i_gateway)
+            {
+                spaces = i_spaces;
+                gateway = i_gateway;
+            }
+        }
+
         private class GatewayHwInfo {
             public string brand = "MIPS";
             public string model = "MT7688";

@@ -1219,7 +1219,7 @@ namespace Shared.Phone.UserCenter
 
             if (isShowingProgressBar)
             {
-               Shared.Common.Application.RunOnMainThread(() =>
+               Shared.Application.RunOnMainThread(() =>
                 {
                     CommonPage.Loading.Start(ProgressBarText);
                 });

@@ -8,7 +8,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 using ZigBee.Device;
-using ZigBee.Device.Scene;
+using static ZigBee.Device.Scene;
 
 namespace Shared.Phone.UserCenter
 {
@@ -1643,6 +1643,57 @@ namespace Shared.Phone.UserCenter
         {
             public string ShareName = string.Empty;
             public string DistributedMark = string.Empty;
+        }
+
+        /// <summary>
+        /// 获取一个共享内容(ZigbeeDataShare/GetOneShareData)
+        /// </summary>
+        private class GetOneShardByKeysAndIdPackInfo
+        {
+            public string DistributedMark;
+            public string HouseDistributedMark;
+            public bool IsOtherAccountCtrl;
+
+            public GetOneShardByKeysAndIdPackInfo(string i_DistributedMark, string i_HouseDistributedMark, bool i_IsOtherAccountCtrl)
+            {
+                DistributedMark = i_DistributedMark;
+                HouseDistributedMark = i_HouseDistributedMark;
+                IsOtherAccountCtrl = i_IsOtherAccountCtrl;
+            }
+        }
+
+        /// <summary>
+        /// 获取共享给当前用户的内容列表(ZigbeeDataShare/GetShareDataBySubAccount)
+        /// </summary>
+        private class GetShardInfoByUserIdAndHomeId
+        {
+            public string SubAccountDistributedMark;
+            public string HouseDistributedMark;
+            public bool IsOtherAccountCtrl;
+
+            public GetShardInfoByUserIdAndHomeId(string i_UserId, string i_HouseDistributedMark, bool i_IsOtherAccountCtrl)
+            {
+                SubAccountDistributedMark = i_UserId;
+                HouseDistributedMark = i_HouseDistributedMark;
+                IsOtherAccountCtrl = i_IsOtherAccountCtrl;
+            }
+        }
+
+        /// <summary>
+        /// 获取共享给某个成员的内容列表(ZigbeeDataShare/GetShareDataBySubAccount)
+        /// </summary>
+        private class GetShardInfoBySubAccount
+        {
+            public string SubAccountDistributedMark;
+            public string HouseDistributedMark;
+            public bool IsOtherAccountCtrl;
+
+            public GetShardInfoBySubAccount(string i_SubAccountDistributedMark, string i_HouseDistributedMark, bool i_IsOtherAccountCtrl)
+            {
+                SubAccountDistributedMark = i_SubAccountDistributedMark;
+                HouseDistributedMark = i_HouseDistributedMark;
+                IsOtherAccountCtrl = i_IsOtherAccountCtrl;
+            }
         }
         #endregion
     }

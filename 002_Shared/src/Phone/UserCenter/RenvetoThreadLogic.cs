@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using Shared.Phone.Common;
 using Shared.Phone.UserCenter;
 
 namespace Shared.Phone.UserCenter

@@ -1,7 +1,6 @@
 using Newtonsoft.Json.Linq;
 using Shared.Common;
 using Shared.Net;
-using Shared.Phone.Common;
 using Shared.Phone.UserCenter;
 using System;
 using System.Net.Sockets;

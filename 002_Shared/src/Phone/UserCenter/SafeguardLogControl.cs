@@ -29,7 +29,7 @@ namespace Shared.Phone.UserCenter{
             frameTable.Height = Application.GetRealHeight(260);
             frameTable.Width = Application.GetRealWidth(968);
             frameTable.BackgroundColor = UserCenterColor.Current.White;
-            Add(frameTable);
+            AddChidren(frameTable);
 
             btnTime = new Shared.Phone.UserCenter.NormalViewControl(300, 58,true);
             btnTime.X = Application.GetRealWidth(35);

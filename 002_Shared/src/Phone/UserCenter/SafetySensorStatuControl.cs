@@ -29,7 +29,7 @@ namespace Shared.Phone.UserCenter
         NormalViewControl btnMsg;
         #endregion
         //初始化
-        public void InitControl(Shared.ZigBee.Device.CommonDevice device)
+        public void InitControl(ZigBee.Device.CommonDevice device)
         {
             //设备的位置
             NormalViewControl textboxLoction = new NormalViewControl(400, 49, true);

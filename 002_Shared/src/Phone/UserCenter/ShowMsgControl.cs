@@ -192,14 +192,14 @@ namespace Shared.Phone.UserCenter
 
             NormalViewControl btnTopTemp = new NormalViewControl(frameConfirm.Width, Application.GetRealHeight(35), false);
             btnTopTemp.BackgroundColor = UserCenterColor.Current.ClickButtonDefultColor;
-            frameConfirm.AddChidren(btnTopTemp, FrameLayoutStatuControl.ChidrenBindMode.BindEvent);
+            frameConfirm.AddChidren(btnTopTemp, ChidrenBindMode.BindEvent);
 
             NormalViewControl btnConfirm = new NormalViewControl(frameConfirm.Width - Application.GetRealWidth(10), Application.GetRealHeight(60), false);
             btnConfirm.Gravity = Gravity.Center;
             btnConfirm.TextColor = UserCenterColor.Current.White;
             btnConfirm.Text = this.buttonOkText;
             btnConfirm.TextAlignment = TextAlignment.Center;
-            frameConfirm.AddChidren(btnConfirm, FrameLayoutStatuControl.ChidrenBindMode.BindEvent);
+            frameConfirm.AddChidren(btnConfirm, ChidrenBindMode.BindEvent);
 
             frameConfirm.ButtonClickEvent += delegate(object sender, MouseEventArgs e)
             {

@@ -481,6 +481,31 @@ namespace Shared.Phone.UserCenter
         public byte[] ShareDataBytes = null;
     }
 
+    /// <summary>
+    /// 获取分享住宅的主账号连接信息(App/GetSharedHomeApiControl)
+    /// </summary>
+    public class MemberAdministratorPra
+    {
+        public string RequestVersion;
+        public string LoginAccessToken;
+        /// <summary>
+        /// 主账号的DistributedMark
+        /// </summary>
+        public string MainAccountId;
+        /// <summary>
+        /// 分享的住宅ID
+        /// </summary>
+        public string SharedHid;
+
+        public MemberAdministratorPra(string i_RequestVersion, string i_LoginAccessToken, string i_MainAccountId, string i_SharedHid)
+        {
+            RequestVersion = i_RequestVersion;
+            LoginAccessToken = i_LoginAccessToken;
+            MainAccountId = i_MainAccountId;
+            SharedHid = i_SharedHid;
+        }
+    }
+
     public class MemberAdministratorResult
     {
         public string RequestBaseUrl = string.Empty;

@@ -360,7 +360,7 @@ namespace Shared.Phone.UserCenter
                   int state = afterForm.FormActionAgainEvent();
                   if (state == 1)
                   {
-                     RenvetoLogLogic.Current.WriteLog(RenvetoLogType.Log_AppLog, afterForm.FormID + " 被激活"); 
+                     RenvetoLogLogic.Current.WriteLog(RenvetoLogCore.EnumLogLevel.PrintParameter, afterForm.FormID + " 被激活"); 
                   }
                }
                catch (Exception ex)
@@ -562,7 +562,7 @@ namespace Shared.Phone.UserCenter
       /// <summary>
       /// 合并信息为请求网关执行失败但的状态
       /// </summary>
-      public static string CombineGatewayTimeOutMsg(string errorMsg, object resultData, string strResultData = null, bool addBrackets = true)
+      public static string CombineGatewayTimeOutMsg(string errorMsg, object resultData = null, string strResultData = null, bool addBrackets = true)
       {
          if (resultData == null &&  strResultData == null) { return (errorMsg); }
 

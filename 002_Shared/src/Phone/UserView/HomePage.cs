@@ -15,11 +15,7 @@ using Shared.Common;
 using Shared.Phone.Category;
 using Shared.Phone.Login;
 using Shared.Phone.MainPage;
-using Shared.Phone.PublicForm;
 using Shared.Phone.UserCenter;
-using Shared.Phone.UserCenter.AccountManageForm;
-using Shared.Phone.UserCenter.AccountManageForm.Member;
-using Shared.Phone.UserCenter.PhoneHelpForm;
 using Shared.Phone.UserCenter.UserMain;
 using Shared.R;
 using ZigBee.Common;
@@ -77,7 +73,7 @@ namespace Shared.Phone.UserView
 
                 // The login request blocks, so it runs on a worker thread while the loading
                 // animation shows; UI changes go back through RunMain.
-                Loading.Start();
+                CommonPage.Loading.Start();
                 //首先去云端确认帐号是否真正存在，而且匹配用户信息            
                 RenvetoThreadLogic.Current.RunThread(new Action(() =>
                 {
@@ -101,7 +97,7 @@ namespace Shared.Phone.UserView
                         RenvetoThreadLogic.Current.RunMain(new Action(() =>
                         {
                             CommonPage.Instance.RemoveViewByTag("Login");
-                            Loading.Hide();
+                            CommonPage.Loading.Hide();
                             // The bottom-menu pages are rebuilt only when initialisation succeeds;
                             // otherwise the existing controls stay as they are.
                             if (r)
@@ -118,7 +114,7 @@ namespace Shared.Phone.UserView
                         RenvetoThreadLogic.Current.RunMain(new Action(() =>
                         {
                             //关闭动画
-                            Loading.Hide();
+                            CommonPage.Loading.Hide();
                             CommonPage.Instance.RemoveViewByTag("Login");
 
                             AccountLoginForm ut = new AccountLoginForm();

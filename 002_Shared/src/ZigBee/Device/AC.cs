@@ -283,7 +283,7 @@ namespace ZigBee.Device
                 DateTime currentTime = DateTime.Now;
 
                 // Polls every 10 ms up to WaitReceiveDataTime milliseconds.
-                while ((DateTime.Now - currentTime).TotalMilliseconds < CommonDevice.WaitReceiveDataTime)
+                while ((DateTime.Now - currentTime).TotalMilliseconds < WaitReceiveDataTime)
                 {
                     await Task.Delay(10);
 
@@ -297,7 +297,7 @@ namespace ZigBee.Device
 
                 // A reply that came in and broke the loop early is not replaced here, because the
                 // elapsed time is still under the limit.
-                if ((DateTime.Now - currentTime).TotalMilliseconds > CommonDevice.WaitReceiveDataTime)
+                if ((DateTime.Now - currentTime).TotalMilliseconds > WaitReceiveDataTime)
                 {
                     result = new SetWritableValueResponAllData
                     {
@@ -400,7 +400,7 @@ namespace ZigBee.Device
                 }
                 DateTime currentTime = DateTime.Now;
 
-                while ((DateTime.Now - currentTime).TotalMilliseconds < CommonDevice.WaitReceiveDataTime)
+                while ((DateTime.Now - currentTime).TotalMilliseconds < WaitReceiveDataTime)
                 {
                     await Task.Delay(10);
 
@@ -412,7 +412,7 @@ namespace ZigBee.Device
                 }
 
 
-                if ((DateTime.Now - currentTime).TotalMilliseconds > CommonDevice.WaitReceiveDataTime)
+                if ((DateTime.Now - currentTime).TotalMilliseconds > WaitReceiveDataTime)
                 {
                     result = new SetWritableValueResponAllData
                     {
@@ -510,7 +510,7 @@ namespace ZigBee.Device
                 }
                 DateTime currentTime = DateTime.Now;
 
-                while ((DateTime.Now - currentTime).TotalMilliseconds < CommonDevice.WaitReceiveDataTime)
+                while ((DateTime.Now - currentTime).TotalMilliseconds < WaitReceiveDataTime)
                 {
                     await Task.Delay(10);
 
@@ -522,7 +522,7 @@ namespace ZigBee.Device
                 }
 
 
-                if ((DateTime.Now - currentTime).TotalMilliseconds > CommonDevice.WaitReceiveDataTime)
+                if ((DateTime.Now - currentTime).TotalMilliseconds > WaitReceiveDataTime)
                 {
                     result = new SetWritableValueResponAllData
                     {
@@ -621,7 +621,7 @@ namespace ZigBee.Device
                 }
                 DateTime currentTime = DateTime.Now;
 
-                while ((DateTime.Now - currentTime).TotalMilliseconds < CommonDevice.WaitReceiveDataTime)
+                while ((DateTime.Now - currentTime).TotalMilliseconds < WaitReceiveDataTime)
                 {
                     await Task.Delay(10);
 
@@ -633,7 +633,7 @@ namespace ZigBee.Device
                 }
 
 
-                if ((DateTime.Now - currentTime).TotalMilliseconds > CommonDevice.WaitReceiveDataTime)
+                if ((DateTime.Now - currentTime).TotalMilliseconds > WaitReceiveDataTime)
                 {
                     result = new SetWritableValueResponAllData
                     {
@@ -731,7 +731,7 @@ namespace ZigBee.Device
                 }
                 DateTime currentTime = DateTime.Now;
 
-                while ((DateTime.Now - currentTime).TotalMilliseconds < CommonDevice.WaitReceiveDataTime)
+                while ((DateTime.Now - currentTime).TotalMilliseconds < WaitReceiveDataTime)
                 {
                     await Task.Delay(10);
 
@@ -743,7 +743,7 @@ namespace ZigBee.Device
                 }
 
 
-                if ((DateTime.Now - currentTime).TotalMilliseconds > CommonDevice.WaitReceiveDataTime)
+                if ((DateTime.Now - currentTime).TotalMilliseconds > WaitReceiveDataTime)
                 {
                     result = new SetWritableValueResponAllData
                     {
@@ -841,7 +841,7 @@ namespace ZigBee.Device
                 }
                 DateTime currentTime = DateTime.Now;
 
-                while ((DateTime.Now - currentTime).TotalMilliseconds < CommonDevice.WaitReceiveDataTime)
+                while ((DateTime.Now - currentTime).TotalMilliseconds < WaitReceiveDataTime)
                 {
                     await Task.Delay(10);
 
@@ -853,7 +853,7 @@ namespace ZigBee.Device
                 }
 
 
-                if ((DateTime.Now - currentTime).TotalMilliseconds > CommonDevice.WaitReceiveDataTime)
+                if ((DateTime.Now - currentTime).TotalMilliseconds > WaitReceiveDataTime)
                 {
                     result = new SetWritableValueResponAllData
                     {

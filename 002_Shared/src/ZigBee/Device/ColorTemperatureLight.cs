@@ -5,7 +5,6 @@ using ZigBee.Internal;
 using ZigBee.Cluster;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using DroidLib;
 
 namespace ZigBee.Device
 {

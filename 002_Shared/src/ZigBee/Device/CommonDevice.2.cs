@@ -239,7 +239,7 @@ namespace ZigBee.Device
             if (IconPath == String.Empty) //如果iconPath已经存在就跳过
             {
 
-                if (this.Type == DeviceType.DryContact)
+                if (this.Type == DeviceType.OnOffSwitch)
                 {
                     IconPath = "Device/DryContact.png";
 
@@ -312,7 +312,7 @@ namespace ZigBee.Device
                     LocalDevice.Current.GetDeviceObjectIcon(new List<CommonDevice>()
                     {
                         this
-                    }, out iconpath, out saveName);
+                    }, ref iconpath, ref saveName);
                     IconPath = iconpath;
                 }
                 // The file is written even when no icon was found.

@@ -4,7 +4,6 @@ using ZigBee.Cluster;
 using ZigBee.Internal;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using DroidLib;
 using ZigBee;
 
 namespace ZigBee.Device

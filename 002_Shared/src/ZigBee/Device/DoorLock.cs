@@ -9,16 +9,10 @@ using Newtonsoft.Json.Linq;
 
 using Shared.Common.ResponseEntity;
 
-using Shared.Phone.MessageEnt;
 using Shared.Phone.UserCenter;
-using Shared.Phone.UserCenter.DeviceJsonStu;
 using Shared.Phone.UserCenter.DoorLock;
-using Shared.Phone.Message;
 
-using Shared.Phone.UserCenter.UserCenterResEntity;
 using static Shared.Common.CommonPage;
-using static Shared.Phone.MessageEnt.Common;
-using Shared.Phone.UserCenter.UserCenterManaging;
 
 namespace ZigBee.Device
 {
@@ -2126,6 +2120,15 @@ namespace ZigBee.Device
 		#endregion
 
 		#region 枚举
+		/// <summary>
+		/// 门锁回复的控制状态(defaultControlResponseData.status)
+		/// </summary>
+		public enum DoorLockControllStatus
+		{
+			Success = 0,
+			Verifying = 2
+		}
+
 		public enum AccessType
 		{
 			DelAllUsers = 0,

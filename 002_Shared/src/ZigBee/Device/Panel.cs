@@ -9,7 +9,6 @@ using MQTTnet;
 using MQTTnet.Protocol;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using static testLibs.ByteConver;
 
 namespace ZigBee.Device
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Threading.Tasks;
-using CommonDevice;
+using static ZigBee.Device.CommonDevice;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

@@ -1,4 +1,4 @@
-using CommonDevice;
+using static ZigBee.Device.CommonDevice;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Shared.Phone.UserCenter;

@@ -1,11 +1,10 @@
-using CommonDevice;
+using static ZigBee.Device.CommonDevice;
 using GateWay.Droid;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Text;
 using System.Threading.Tasks;
-using Zigbee.Device;
 
 namespace ZigBee.Device
 {

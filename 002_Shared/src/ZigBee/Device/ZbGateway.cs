@@ -4,8 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using MQTTnet.Client;
-using MQTTnet.Client.Options;
 using ZigBee.Common;
 using System.Threading.Tasks;
 using Shared.Common;
@@ -17,8 +15,8 @@ using System.Net.Http.Headers;
 using System.Security.Cryptography;
 using Newtonsoft.Json.Serialization;
 using Shared.Common.ResponseEntity;
-using MQTTnet.Client.Disconnecting;
-using MQTTnet.Client.Receiving;
+using System.Buffers;
+using static ZigBee.Device.CommonDevice;
 
 namespace ZigBee.Device
 {
@@ -1560,7 +1558,7 @@ namespace ZigBee.Device
         /// </summary>
         /// <param name="distributedMark"></param>
         /// <param name="imageName"></param>
-        public async Task<DownloadFileResponAllData> DownloadFileAsync(string distributedMark, string imageName)
+        public async Task<CommonDevice.DownloadFileResponAllData> DownloadFileAsync(string distributedMark, string imageName)
         {
             CommonDevice.DownloadFileResponAllData dataRes = await Task.Run(async () =>
             {
@@ -2693,15 +2691,21 @@ namespace ZigBee.Device
         }
         #endregion
         #region 通讯消息接受和发送
-        private IMqttClient localMqttClient = new MqttFactory().CreateMqttClient();
-        public static IMqttClient RemoteMqttClient = new MqttFactory().CreateMqttClient();
+        private IMqttClient localMqttClient = new MqttClientFactory().CreateMqttClient();
+        public static IMqttClient RemoteMqttClient = new MqttClientFactory().CreateMqttClient();
         public static Dictionary<string, GatewayResult> GateWayBaseInfomations = new Dictionary<string, GatewayResult>();
         private bool localMqttIsConnecting = false;
+        private bool localMqttHandlersAdded = false;
         [JsonIgnore]
         public bool localIsConnected = false;
         private static bool remoteMqttIsConnecting = false;
+        private static bool remoteMqttHandlersAdded = false;
         private static bool remoteIsConnected = false;
         private static System.DateTime RemoteConnectTime = System.DateTime.Now;
+        /// <summary>
+        /// 云端接口地址（远程Mqtt的连接信息和网关列表），启动时可以改
+        /// </summary>
+        public static string CloudApiHost = "https://api.example/CloudApi";
         public async Task StartLocalMqtt(string brokerName)
         {
             if (localMqttIsConnecting || Config.Instance.HomeId == "" || localIsConnected)
@@ -2715,28 +2719,29 @@ namespace ZigBee.Device
                     lock (localMqttClient)
                     {
                         this.localMqttIsConnecting = true;
-                        if (localMqttClient.ApplicationMessageReceivedHandler == null)
+                        if (!localMqttHandlersAdded)
                         {
-                            localMqttClient.UseApplicationMessageReceivedHandler(e =>
+                            localMqttClient.ApplicationMessageReceivedAsync += async e =>
                             {
                                 if (!localMqttClient.IsConnected)
                                 {
                                     return;
                                 }
                                 this.mqttClient_MqttMsgPublishReceived(e);
-                            });
+                            };
                         }
-                        if (localMqttClient.DisconnectedHandler == null)
+                        if (!localMqttHandlersAdded)
                         {
-                            localMqttClient.UseDisconnectedHandler(async e =>
+                            localMqttClient.DisconnectedAsync += async e =>
                             {
                                 DebugPrintLog(string.Format(" 本地连接断开_网关IP:{0}_网关是否加:{1}", brokerName, IsEncry));
                                 await DisConnectLocalMqttClient("StartLocalMqtt.DisconnectedHandler");
-                            });
+                            };
                         }
-                        if (localMqttClient.ConnectedHandler == null)
+                        if (!localMqttHandlersAdded)
                         {
-                            localMqttClient.UseConnectedHandler(async e =>
+                            localMqttHandlersAdded = true;
+                            localMqttClient.ConnectedAsync += async e =>
                             {
                                 DebugPrintLog(string.Format(" 本地连接成功_网关IP:{0}_网关是否加:{1}_当前密码:{2}", brokerName, IsEncry, Password));
                                 IsRemote = false;
@@ -2744,7 +2749,7 @@ namespace ZigBee.Device
                                 {
                                     RenvetoLogLogic.Current.WriteLog(2, "本地连接成功");
                                 }
-                            });
+                            };
                         }
                         var dateTime = System.DateTime.Now;
                         Thread thread = new Thread(async () =>
@@ -2760,7 +2765,7 @@ namespace ZigBee.Device
                                 {
                                     var options = new MqttClientOptionsBuilder().WithClientId(currentGuid.ToString()).WithTcpServer(brokerName, 1883).WithCredentials("", "")
 
-                                           .WithCommunicationTimeout(new TimeSpan(0, 0, 60)) // 通讯超时
+                                           .WithTimeout(new TimeSpan(0, 0, 60)) // 通讯超时
                                            .WithKeepAlivePeriod(new TimeSpan(0, 0, 15)) // 心跳
                                            .Build();
                                     await localMqttClient.ConnectAsync(options);
@@ -2804,7 +2809,7 @@ namespace ZigBee.Device
             var token = Config.Instance.Token;
             if (Config.Instance.Home.IsOthreShare)
             {
-                var requestApiControl = new RequestApiControl<string, string, string, string>(CommonPage.RequestVersion, Config.Instance.Token, Config.Instance.Home.MainUserDistributedMark, Config.Instance.Home.Id);
+                var requestApiControl = new MemberAdministratorPra(CommonPage.RequestVersion, Config.Instance.Token, Config.Instance.Home.MainUserDistributedMark, Config.Instance.Home.Id);
                 var ack1 = UserCenterLogic.GetByteResponseDataByRequestHttps("App/GetSharedHomeApiControl", false, requestApiControl, new List<string>() { "NotCheck" }, true);
                 if (ack1 == null)
                 {
@@ -2823,7 +2828,7 @@ namespace ZigBee.Device
                 getPra.ReqDto.PageSetting.PageSize = 20;
                 getPra.ReqDto.LoginAccessToken = token;
                 byte[] requestData = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(getPra));
-                byte[] bytes = CommonPage.Instance.DoRequestZigbeeHttpsInterface("https://api.example/CloudApi/App/GetSingleHomeGatewayPagger", requestData, token, "POST", 5);
+                byte[] bytes = CommonPage.Instance.DoRequestZigbeeHttpsInterface(CloudApiHost + "/App/GetSingleHomeGatewayPagger", requestData, token, "POST", 5);
                 if (bytes != null)
                 {
                     var result = JObject.Parse(Encoding.UTF8.GetString(bytes));
@@ -2889,9 +2894,9 @@ namespace ZigBee.Device
                     lock (RemoteMqttClient)
                     {
                         remoteMqttIsConnecting = true;
-                        if (RemoteMqttClient.ApplicationMessageReceivedHandler == null)
+                        if (!remoteMqttHandlersAdded)
                         {
-                            RemoteMqttClient.UseApplicationMessageReceivedHandler(e =>
+                            RemoteMqttClient.ApplicationMessageReceivedAsync += async e =>
                             {
                                 if (e.ApplicationMessage.Topic == "/ZigbeeGateWayToClient/" + Config.Instance.ConnEmqClientId + "/Push/NotifySqueeze" || e.ApplicationMessage.Topic == "/ZigbeeGateWayToClient/" + Config.Instance.Guid + "/Push/Deleted" || e.ApplicationMessage.Topic == "/ZigbeeGateWayToClient/" + Config.Instance.Guid + "/Push/DeletedShareData" || e.ApplicationMessage.Topic == "/ZigbeeGateWayToClient/" + Config.Instance.Guid + "/Push/Update" || e.ApplicationMessage.Topic == "/ZigbeeGateWayToClient/" + Config.Instance.Home.Id + "_" + Config.Instance.Guid + "/PrimaryUserDelYou")
                                 {
@@ -2905,20 +2910,21 @@ namespace ZigBee.Device
                                     return;
                                 }
                                 mqttRemoteClient_MqttMsgPublishReceived(e);
-                            });
+                            };
                         }
-                        if (RemoteMqttClient.DisconnectedHandler == null)
+                        if (!remoteMqttHandlersAdded)
                         {
-                            RemoteMqttClient.UseDisconnectedHandler(async e =>
+                            RemoteMqttClient.DisconnectedAsync += async e =>
                             {
                                 DebugPrintLog("远程连接断开");
                                 await DisConnectRemoteMqttClient("StartRemoteMqtt.DisconnectedHandler");
-                            });
+                            };
                         }
-                        if (RemoteMqttClient.ConnectedHandler == null)
+                        if (!remoteMqttHandlersAdded)
                         {
 
-                            RemoteMqttClient.UseConnectedHandler(async e =>
+                            remoteMqttHandlersAdded = true;
+                            RemoteMqttClient.ConnectedAsync += async e =>
                             {
                                 DebugPrintLog("远程连接成功");
                                 #region 增加通讯监听
@@ -2973,7 +2979,7 @@ namespace ZigBee.Device
                                 thread.IsBackground = true;
                                 thread.Start();
 
-                            });
+                            };
 
                         }
                     }
@@ -2985,13 +2991,13 @@ namespace ZigBee.Device
                         {
                             Dictionary<string, object> dic = new Dictionary<string, object>() { ["RequestVersion"] = CommonPage.RequestVersion, ["RequestSource"] = 0, ["LoginAccessToken"] = Config.Instance.Token, ["RequestProtocolType"] = 0, ["PlatformStr"] = "h", ["PublishPayloadJsonStr"] = "1" };
                             byte[] data2 = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(dic));
-                            bytes2 = CommonPage.Instance.DoRequestZigbeeHttpsInterface("https://api.example/CloudApi/EmqMqtt/GetConnMqttInfo", data2, Config.Instance.Token, "POST", 5);
+                            bytes2 = CommonPage.Instance.DoRequestZigbeeHttpsInterface(CloudApiHost + "/EmqMqtt/GetConnMqttInfo", data2, Config.Instance.Token, "POST", 5);
                         }
                         else
                         {
                             Dictionary<string, object> dic = new Dictionary<string, object>() { ["RequestVersion"] = CommonPage.RequestVersion, ["RequestSource"] = 0, ["LoginAccessToken"] = Config.Instance.Token, ["RequestProtocolType"] = 0, ["MainUserDistributedMark"] = Config.Instance.Home.MainUserDistributedMark, ["HomeId"] = Config.Instance.Home.Id, ["PlatformStr"] = "h", ["PublishPayloadJsonStr"] = "1" };
                             byte[] data2 = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(dic));
-                            bytes2 = CommonPage.Instance.DoRequestZigbeeHttpsInterface("https://api.example/CloudApi/EmqMqtt/ShareMemberConnMqttInfo", data2, Config.Instance.Token, "POST", 5);
+                            bytes2 = CommonPage.Instance.DoRequestZigbeeHttpsInterface(CloudApiHost + "/EmqMqtt/ShareMemberConnMqttInfo", data2, Config.Instance.Token, "POST", 5);
                         }
                         if (bytes2 != null)
                         {
@@ -3106,7 +3112,7 @@ namespace ZigBee.Device
                 remoteMqttIsConnecting = false;
             }
         }
-        public void Send(string topic, Cluster_ID cluster_ID, Command commnand, JObject message = null)
+        public void Send(string topic, Cluster_ID cluster_ID, CommandType commnand, JObject message = null)
         {
             var entity = new { Cluster_ID = (int)cluster_ID, Command = (int)commnand };
             var entityJObject = JObject.FromObject(entity);
@@ -3138,7 +3144,7 @@ namespace ZigBee.Device
                         await RemoteMqttClient.PublishAsync(new MqttApplicationMessage()
                         {
                             Topic = topicEncStr,
-                            Payload = message,
+                            Payload = new ReadOnlySequence<byte>(message),
                             QualityOfServiceLevel = MQTTnet.Protocol.MqttQualityOfServiceLevel.ExactlyOnce
                         });
                     }
@@ -3151,7 +3157,7 @@ namespace ZigBee.Device
                             await RemoteMqttClient.PublishAsync(new MqttApplicationMessage()
                             {
                                 Topic = topicEncStr,
-                                Payload = message,
+                                Payload = new ReadOnlySequence<byte>(message),
                                 QualityOfServiceLevel = MQTTnet.Protocol.MqttQualityOfServiceLevel.ExactlyOnce
                             });
                         }
@@ -3198,7 +3204,7 @@ namespace ZigBee.Device
                         await localMqttClient.PublishAsync(new MqttApplicationMessage()
                         {
                             Topic = topic,
-                            Payload = message,
+                            Payload = new ReadOnlySequence<byte>(message),
                             QualityOfServiceLevel = MQTTnet.Protocol.MqttQualityOfServiceLevel.ExactlyOnce,
                             Retain = retain
                         });
@@ -3215,7 +3221,7 @@ namespace ZigBee.Device
                             await localMqttClient.PublishAsync(new MqttApplicationMessage()
                             {
                                 Topic = topic,
-                                Payload = message,
+                                Payload = new ReadOnlySequence<byte>(message),
                                 QualityOfServiceLevel = MQTTnet.Protocol.MqttQualityOfServiceLevel.ExactlyOnce,
                                 Retain = retain
                             });
@@ -3264,7 +3270,7 @@ namespace ZigBee.Device
                         await localMqttClient.PublishAsync(new MqttApplicationMessage()
                         {
                             Topic = topic,
-                            Payload = message,
+                            Payload = new ReadOnlySequence<byte>(message),
                             QualityOfServiceLevel = MQTTnet.Protocol.MqttQualityOfServiceLevel.ExactlyOnce,
                             Retain = retain
                         });
@@ -3280,7 +3286,7 @@ namespace ZigBee.Device
                             await localMqttClient.PublishAsync(new MqttApplicationMessage()
                             {
                                 Topic = topic,
-                                Payload = message,
+                                Payload = new ReadOnlySequence<byte>(message),
                                 QualityOfServiceLevel = MQTTnet.Protocol.MqttQualityOfServiceLevel.ExactlyOnce,
                                 Retain = retain
                             });
@@ -3298,7 +3304,7 @@ namespace ZigBee.Device
             try
             {
                 var topic = e.ApplicationMessage.Topic.TrimStart('/');
-                byte[] messaageReceived = e.ApplicationMessage.Payload;
+                byte[] messaageReceived = e.ApplicationMessage.Payload.ToArray();
                 string messagePayload = string.Empty;
                 var arr = topic.Split("/", StringSplitOptions.None);
                 if (arr.Length < 3)
@@ -3332,7 +3338,7 @@ namespace ZigBee.Device
                             if (data.MacMark == mark)
                             {
                                 topic = item + "/" + topic;
-                                messagePayload = System.Text.Encoding.UTF8.GetString(SecuritySet.AesDecryptBytes(e.ApplicationMessage.Payload, data.AesKey));
+                                messagePayload = System.Text.Encoding.UTF8.GetString(SecuritySet.AesDecryptBytes(e.ApplicationMessage.Payload.ToArray(), data.AesKey));
                                 break;
                             }
                         }
@@ -3366,20 +3372,20 @@ namespace ZigBee.Device
                     {
                         if (topic.Split('/')[2] != "DownloadFile")
                         {
-                            messagePayload = Encoding.UTF8.GetString(SecuritySet.AesDecryptBytes(e.ApplicationMessage.Payload, this.Password));
+                            messagePayload = Encoding.UTF8.GetString(SecuritySet.AesDecryptBytes(e.ApplicationMessage.Payload.ToArray(), this.Password));
                         }
                     }
                     else if (topic != topic.Split('/')[0] + "/" + "SendAESKey_Respon")
                     {
-                        messagePayload = Encoding.UTF8.GetString(SecuritySet.AesDecryptBytes(e.ApplicationMessage.Payload, this.Password));
+                        messagePayload = Encoding.UTF8.GetString(SecuritySet.AesDecryptBytes(e.ApplicationMessage.Payload.ToArray(), this.Password));
                     }
                 }
                 else
                 {
-                    messagePayload = Encoding.UTF8.GetString(e.ApplicationMessage.Payload);
+                    messagePayload = Encoding.UTF8.GetString(e.ApplicationMessage.Payload.ToArray());
                 }
                 DebugPrintLog("网关返回的主题:" + topic + "_网关返回的负载:" + messagePayload);
-                ReceiveMessage(topic, messagePayload, e.ApplicationMessage.Payload);
+                ReceiveMessage(topic, messagePayload, e.ApplicationMessage.Payload.ToArray());
             }
             catch (Exception ex)
             {

@@ -474,7 +474,7 @@ namespace Com.Renveto.Widget {
 		/// The getter dispatches virtually, so a managed subclass override of Color is reached from
 		/// both managed and Java callers.
 		/// </summary>
-		public virtual int Color {
+		public virtual unsafe int Color {
 			[Register ("getColor", "()I", "GetGetColorHandler")]
 			get {
 				const string __id = "getColor.()I";

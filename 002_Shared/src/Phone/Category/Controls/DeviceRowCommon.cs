@@ -6,6 +6,7 @@ using ZigBee.Device;
 using Shared.Phone.Device.CommonForm;
 using Shared.Phone.MainPage.ControlForm;
 using Android.Views;
+using StringId = Shared.R.MyInternationalizationString;
 
 namespace Shared.Phone.Category.Controls
 {

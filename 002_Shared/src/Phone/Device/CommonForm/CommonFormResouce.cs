@@ -2,7 +2,7 @@ using System.Text;
 using Newtonsoft.Json;
 using Shared.Common;
 using Shared.Common.ResponseEntity;
-using Shared.Common.SendDataToServer;
+using static Shared.Common.SendDataToServer;
 using ZigBee.Device;
 using Shared.Phone.UserCenter;
 

@@ -1,4 +1,6 @@
 using System;
+using Shared.Common;
+using Shared.Phone.UserCenter;
 
 namespace Shared.Phone.Device.CommonForm
 {

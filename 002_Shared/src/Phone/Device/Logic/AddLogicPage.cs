@@ -240,19 +240,19 @@ namespace Shared.Phone.Device.Logic
                 {
                     LocationConditionsInfo.Add("AtHome", "0");
                 }
-                ((BaseActivity)Shared.Common.Application.Activity).SetGPSLocationPermission((result1) =>
+                ((BaseActivity)Shared.Application.Activity).SetGPSLocationPermission((result1) =>
                 {
                     if (!result1)
                     {
                         return;
                     }
-                    ((BaseActivity)Shared.Common.Application.Activity).SetPermission((result2) =>
+                    ((BaseActivity)Shared.Application.Activity).SetPermission((result2) =>
                     {
                         if (!result2)
                         {
                             return;
                         }
-                        ((BaseActivity)Shared.Common.Application.Activity).SetPermission((result3) =>
+                        ((BaseActivity)Shared.Application.Activity).SetPermission((result3) =>
                           {
                               if (!result3)
                               {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Shared.Common;
-using Shared.Common.Logic;
+using static Shared.Common.Logic;
 using Shared.Phone.UserView;
 using ZigBee.Device;
 using Shared.Phone.UserCenter;

@@ -15,7 +15,6 @@ using Shared.Phone.Device;
 using Shared.Phone.Device.Logic.LogicView;
 using Shared.Phone.UserView;
 using ZigBee.Device;
-using static Shared.StorageMap;
 
 namespace Shared.Phone.Device.Logic
 {
@@ -194,7 +193,7 @@ namespace Shared.Phone.Device.Logic
             }
             else if(edit == false)
             {
-                new Shared.Phone.UserCenter.ShowMsgControl(Shared.ShowMsgType.Normal, Language.StringByID(Shared.R.MyInternationalizationString.delaytip), Language.StringByID(Shared.R.MyInternationalizationString.confrim), null, -1).Show();
+                new Shared.Phone.UserCenter.ShowMsgControl(Shared.Phone.UserCenter.ShowMsgType.Normal, Language.StringByID(Shared.R.MyInternationalizationString.delaytip), Language.StringByID(Shared.R.MyInternationalizationString.confrim), null, -1).Show();
                 return;
             }
             // "logic" opens the rule page and "mould" opens the template page. Any other value, or

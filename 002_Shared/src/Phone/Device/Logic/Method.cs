@@ -4,16 +4,14 @@ using Android.Graphics;
 using Android.Views;
 using Android.Widget;
 using Shared.Common;
-using Shared.Common.CommonPage;
-using Shared.Phone.Device.ControlDevice.Mould;
+using static Shared.Common.CommonPage;
 using Shared.Phone.UserCenter;
 using Shared.Phone.UserView;
 using Shared.R;
 using ZigBee.Device;
-using Loading = Shared.Common.CommonPage.Loading;
 using Color = Android.Graphics.Color;
-using Application = Shared.Common.Application;
-using static Shared.Phone.Device.Logic.LogicView;
+using Application = Shared.Application;
+using Shared.Phone.Device.Logic.LogicView;
 using Shared.Phone.Device.Logic.DoorLockLogic;
 using Shared.Phone.Category;
 
@@ -753,7 +751,7 @@ namespace Shared.Phone.Device.Logic
 
             CurrentLogic.LogicName = name;
             bool succeed = false;
-            Loading.Start();
+            Common.CommonPage.Loading.Start();
             // A virtual home keeps logics only in LogicList and gives them local ids in order. An
             // empty list starts with id 1.
             if (Config.Instance.Home.IsVirtually)

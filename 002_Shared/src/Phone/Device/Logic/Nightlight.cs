@@ -5,7 +5,6 @@ using Android.Views;
 using Shared.Common;
 using Shared.Phone.UserCenter;
 using Shared.Phone.UserView;
-using Shared.UserCenter;
 using System;
 using System.Collections.Generic;
 using ZigBee.Device;

@@ -22,7 +22,7 @@ namespace Shared.Phone.Device.Logic
     /// cloud lookups of which household member holds which lock unlocking method, and for small
     /// local files.
     /// </summary>
-    public class Send
+    public static class Send
     {
         //所有成员名单
         public static List<MembershipIfon> LockList = new List<MembershipIfon>();
@@ -1515,7 +1515,7 @@ namespace Shared.Phone.Device.Logic
         /// <param name="deviceConditionsInfo"></param>
         /// <param name="Key"></param>
         /// <param name="Value"></param>
-        public static void dictionary(Dictionary<string, string> deviceConditionsInfo, string Key, string Value)
+        public static void dictionary(this Dictionary<string, string> deviceConditionsInfo, string Key, string Value)
         {
             // Replaces any existing value, so a repeated key keeps the newest value instead of
             // throwing as Dictionary.Add would.

@@ -462,7 +462,7 @@ namespace Shared.Phone.Device.Logic
                 logicRowlayout.AddRightView(logicDelBtn);
                 logicDelBtn.MouseUpEventHandler += (sender1, e1) =>
                 {
-                    Shared.Phone.UserCenter.ShowMsgControl showMsgControl = new Shared.Phone.UserCenter.ShowMsgControl(ShowMsgType.Confirm, Language.StringByID(R.MyInternationalizationString.doyouwanttodelete), Language.StringByID(R.MyInternationalizationString.confrim), null, -1);
+                    Shared.Phone.UserCenter.ShowMsgControl showMsgControl = new Shared.Phone.UserCenter.ShowMsgControl(Shared.Phone.UserCenter.ShowMsgType.Confirm, Language.StringByID(R.MyInternationalizationString.doyouwanttodelete), Language.StringByID(R.MyInternationalizationString.confrim), null, -1);
                     showMsgControl.Show();
                     showMsgControl.ConfirmClickEvent += () =>
                     {

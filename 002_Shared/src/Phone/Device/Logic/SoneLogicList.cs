@@ -2,7 +2,6 @@ namespace Shared.Phone.Device.Logic
 {
 	using Shared;
 	using Shared.Common;
-	using Shared.Helper;
 	using Shared.Phone;
 	using Shared.Phone.Device.Logic.LogicView;
 	using Shared.Phone.UserCenter;

@@ -1,8 +1,6 @@
 using Android.Content;
 using Newtonsoft.Json;
 using Shared.Common;
-using Shared.Models;
-using Shared.Phone.Common;
 using Shared.Phone.Device.Logic.LogicView;
 using Shared.Phone.UserCenter;
 using Shared.Phone.UserView;

@@ -9,17 +9,14 @@ using Android.Views;
 using Android.Widget;
 using Shared.Phone.Device.Logic.LogicView;
 using Shared.Common;
-using Shared.Phone.Device.Devices;
-using Shared.Phone.Device.Logic.LogicAction;
 using Shared.Phone.UserView;
 using Shared.Phone.UserCenter;
-using Shared.Phone.Device.Scene;
 using Shared.R;
-using Shared.Phone.Device.Timer;
-using Shared.Common.BM.ModelSensor;
 
 namespace Shared.Phone.Device.Logic
 {
+    using Logic = Shared.Common.Logic;
+
     /// <summary>
     /// Screen for adding or editing one time condition. It builds a single dictionary, timeifon,
     /// and puts it into Logic.CurrentLogic.Conditions. DateType 0 is a custom clock time held in

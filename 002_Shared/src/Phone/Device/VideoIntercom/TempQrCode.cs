@@ -14,7 +14,6 @@ using System.Text;
 using Newtonsoft.Json.Linq;
 using System.IO;
 using Shared.Common;
-using ZigBee.HttpApi;
 using Shared.Phone.Device.Logic;
 
 namespace Shared.Phone.Device.VideoIntercom
@@ -67,7 +66,7 @@ namespace Shared.Phone.Device.VideoIntercom
 			JsonObj.Add("secretKey", VideoMachine.tempPassword.SecretKey);
 			JsonObj.Add("method", VideoMachine.tempPassword.Method);
 			JsonObj.Add("numTimes", VideoMachine.tempPassword.NumTimes);
-			string url = "http://203.0.113.10:180/api.php/Device/setdynamicpwd";
+			string url = VideoMachine.VideoIntercomServerAddress + "/api.php/Device/setdynamicpwd";
 			var json = await Send.HttpWebRequest(url,JsonObj.ToString(),"POST");
 			if (!string.IsNullOrEmpty(json))
 			{

@@ -20,6 +20,14 @@ namespace Shared.Phone.Device.VideoIntercom
 {
     public class VideoMachine : FrameLayout
     {
+        /// <summary>
+        /// 视频对讲服务器的地址（启动时可指向本机）
+        /// </summary>
+        public static string VideoIntercomServerAddress { get; set; } = "http://203.0.113.10:180";
+        /// <summary>
+        /// 云端视频对讲接口的基地址（启动时可指向本机）
+        /// </summary>
+        public static string VideoIntercomCloudAddress { get; set; } = "https://developer.example/ProposedProductionApi";
         public VideoMachine()
         {
 
@@ -198,7 +206,7 @@ namespace Shared.Phone.Device.VideoIntercom
             pramJobject.Add("RequestSource", "0");
             pramJobject.Add("HomeID", Config.Instance.HomeId);
 
-            string reqUrl = "https://developer.example/ProposedProductionApi/VideoIntercom/CheckBindRecord";
+            string reqUrl = VideoIntercomCloudAddress + "/VideoIntercom/CheckBindRecord";
             var response = await Send.HttpWebRequest(reqUrl, pramJobject.ToString(), "POST", 3, true);
             var resultString = response;
             if (!string.IsNullOrEmpty(resultString))
@@ -254,7 +262,7 @@ namespace Shared.Phone.Device.VideoIntercom
             pramJobject.Add("cmtID", clouds.FLCommunityID);
             pramJobject.Add("unitno", clouds.FLBuildingID);
             pramJobject.Add("method", "getUUIDList");
-            string reqUrl = " http://203.0.113.10:180/api.php/Device/getmonitorUUID";
+            string reqUrl = VideoIntercomServerAddress + "/api.php/Device/getmonitorUUID";
             var response = await Send.HttpWebRequest(reqUrl, pramJobject.ToString(), "POST", 3, false);
             var resultString = response;
             if (string.IsNullOrEmpty(resultString))

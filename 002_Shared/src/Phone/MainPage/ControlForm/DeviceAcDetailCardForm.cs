@@ -134,11 +134,11 @@ namespace Shared.Phone.MainPage.ControlForm
             // 控制同步关闭和打开状态
             if (isOpen)
             {
-                this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.QUANORIXArcScaleSeekBarStartColor, ZigbeeColor.Current.QUANORIXArcScaleSeekBarEndColor);
+                this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.GXCArcScaleSeekBarStartColor, ZigbeeColor.Current.GXCArcScaleSeekBarEndColor);
             }
             else
             {
-                this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.QUANORIXWaveSeekBarUnSelectedColor, ZigbeeColor.Current.QUANORIXWaveSeekBarUnSelectedColor);
+                this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.GXCWaveSeekBarUnSelectedColor, ZigbeeColor.Current.GXCWaveSeekBarUnSelectedColor);
             }
 
             // 当前模式
@@ -198,7 +198,7 @@ namespace Shared.Phone.MainPage.ControlForm
             if (deviceAc.currentSystemMode == 7)
             {
                 // 清洁模式的话变灰，同时+-也变灰
-                this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.QUANORIXWaveSeekBarUnSelectedColor, ZigbeeColor.Current.QUANORIXWaveSeekBarUnSelectedColor);
+                this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.GXCWaveSeekBarUnSelectedColor, ZigbeeColor.Current.GXCWaveSeekBarUnSelectedColor);
                 this.arcScaleSeekBar.IsClickable = false;
                 btnReduce.CanClick = false;
                 btnAdd.CanClick = false;
@@ -497,7 +497,7 @@ namespace Shared.Phone.MainPage.ControlForm
 
             // 左边模式名称
             NormalViewControl lblCaption = frameRowFanSwingDiv.AddLeftCaption(Language.StringByID(textId), 288);
-            lblCaption.TextColor = ZigbeeColor.Current.QUANORIXTextGrayColor;
+            lblCaption.TextColor = ZigbeeColor.Current.GXCTextGrayColor;
             lblCaption.SelectedTextColor = ZigbeeColor.Current.GXCACSelectedTextColor2;
             lblCaption.X = Application.GetRealWidth(173);
 
@@ -618,7 +618,7 @@ namespace Shared.Phone.MainPage.ControlForm
             {
                 // frameMode starts with one child, the title, so ChildrenCount equals menuCount
                 // only when adding the last supported row. That row gets no separator.
-                this.InitAcModelSelectRow(frameMode, AC.AcMode.Auto, 13131, "AC/Mode_Auto.png", "AC/Mode_AutoSelected.png", ZigbeeColor.Current.QUANORIXTextBlackColor, frameMode.ChildrenCount != menuCount);
+                this.InitAcModelSelectRow(frameMode, AC.AcMode.Auto, 13131, "AC/Mode_Auto.png", "AC/Mode_AutoSelected.png", ZigbeeColor.Current.GXCTextBlackColor, frameMode.ChildrenCount != menuCount);
             }
 
             if (deviceAc.listSupportMode[0] == 1)
@@ -668,7 +668,7 @@ namespace Shared.Phone.MainPage.ControlForm
 
             // 左边模式名称
             NormalViewControl lblCaption = frameRowWindDiv.AddLeftCaption(Language.StringByID(textId), 288);
-            lblCaption.TextColor = ZigbeeColor.Current.QUANORIXTextGrayColor;
+            lblCaption.TextColor = ZigbeeColor.Current.GXCTextGrayColor;
             lblCaption.SelectedTextColor = selectColor;
             lblCaption.X = Application.GetRealWidth(173);
 
@@ -746,14 +746,14 @@ namespace Shared.Phone.MainPage.ControlForm
                         // are unlocked only when leaving FanOnly.
                         if (mode == AC.AcMode.FanOnly)
                         {
-                            this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.QUANORIXWaveSeekBarUnSelectedColor, ZigbeeColor.Current.QUANORIXWaveSeekBarUnSelectedColor);
+                            this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.GXCWaveSeekBarUnSelectedColor, ZigbeeColor.Current.GXCWaveSeekBarUnSelectedColor);
                             this.arcScaleSeekBar.IsClickable = false;
                             this.btnAdd.CanClick = false;
                             this.btnReduce.CanClick = false;
                         }
                         else if (oldModel == AC.AcMode.FanOnly)
                         {
-                            this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.QUANORIXArcScaleSeekBarStartColor, ZigbeeColor.Current.QUANORIXArcScaleSeekBarEndColor);
+                            this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.GXCArcScaleSeekBarStartColor, ZigbeeColor.Current.GXCArcScaleSeekBarEndColor);
                             this.arcScaleSeekBar.IsClickable = true;
                             this.btnAdd.CanClick = true;
                             this.btnReduce.CanClick = true;
@@ -817,14 +817,14 @@ namespace Shared.Phone.MainPage.ControlForm
                         // 同步进度条和加减按钮状态
                         if (isOpen)
                         {
-                            this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.QUANORIXArcScaleSeekBarStartColor, ZigbeeColor.Current.QUANORIXArcScaleSeekBarEndColor);
+                            this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.GXCArcScaleSeekBarStartColor, ZigbeeColor.Current.GXCArcScaleSeekBarEndColor);
                             this.arcScaleSeekBar.IsClickable = true;
                             this.btnAdd.CanClick = true;
                             this.btnReduce.CanClick = true;
                         }
                         else
                         {
-                            this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.QUANORIXWaveSeekBarUnSelectedColor, ZigbeeColor.Current.QUANORIXWaveSeekBarUnSelectedColor);
+                            this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.GXCWaveSeekBarUnSelectedColor, ZigbeeColor.Current.GXCWaveSeekBarUnSelectedColor);
                             this.arcScaleSeekBar.IsClickable = false;
                             this.btnAdd.CanClick = false;
                             this.btnReduce.CanClick = false;
@@ -906,7 +906,7 @@ namespace Shared.Phone.MainPage.ControlForm
 
             // 左边风速名称
             NormalViewControl lblCaption = frameRowWindDiv.AddLeftCaption(Language.StringByID(textId), 288);
-            lblCaption.TextColor = ZigbeeColor.Current.QUANORIXTextGrayColor;
+            lblCaption.TextColor = ZigbeeColor.Current.GXCTextGrayColor;
             lblCaption.SelectedTextColor = ZigbeeColor.Current.GXCACSelectedTextColor_FanModel;
             lblCaption.X = Application.GetRealWidth(173);
 
@@ -1069,7 +1069,7 @@ namespace Shared.Phone.MainPage.ControlForm
                                         listControl[3].IsSelected = false;
                                     }
 
-                                    this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.QUANORIXWaveSeekBarUnSelectedColor, ZigbeeColor.Current.QUANORIXWaveSeekBarUnSelectedColor);
+                                    this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.GXCWaveSeekBarUnSelectedColor, ZigbeeColor.Current.GXCWaveSeekBarUnSelectedColor);
                                     SetStatuText(Language.StringByID(13112));
                                     return;
                                 }
@@ -1084,7 +1084,7 @@ namespace Shared.Phone.MainPage.ControlForm
                                         listControl[3].IsSelected = true;
                                     }
 
-                                    this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.QUANORIXArcScaleSeekBarStartColor, ZigbeeColor.Current.QUANORIXArcScaleSeekBarEndColor);
+                                    this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.GXCArcScaleSeekBarStartColor, ZigbeeColor.Current.GXCArcScaleSeekBarEndColor);
                                 }
 
                                 btnNowModeView.Text = DeviceAcDetailCardMethord.GetModeNameByModeId(deviceAc.currentSystemMode);
@@ -1099,7 +1099,7 @@ namespace Shared.Phone.MainPage.ControlForm
                                 // above, so it must stay after them.
                                 if (deviceAc.currentSystemMode == 7)
                                 {
-                                    this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.QUANORIXWaveSeekBarUnSelectedColor, ZigbeeColor.Current.QUANORIXWaveSeekBarUnSelectedColor);
+                                    this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.GXCWaveSeekBarUnSelectedColor, ZigbeeColor.Current.GXCWaveSeekBarUnSelectedColor);
                                     this.arcScaleSeekBar.IsClickable = false;
                                 }
                             }, ShowErrorMode.YES);

@@ -22,25 +22,25 @@ namespace Shared.Phone.MainPage.ControlForm
         {
             if (acMode == AcMode.Auto)
             {
-                return Language.StringByID(R.StringPhone.Phone_Airr_AutoMode);
+                return Language.StringByID(R.MyInternationalizationString.Mode_Auto);
             }
             else if (acMode == AcMode.Cool)
             {
-                return Language.StringByID(R.StringPhone.Phone_Airr_CoolMode);
+                return Language.StringByID(R.MyInternationalizationString.Mode_Cool);
             }
             else if (acMode == AcMode.Heat)
             {
-                return Language.StringByID(R.StringPhone.Phone_Airr_HeatMode);
+                return Language.StringByID(R.MyInternationalizationString.Mode_Heat);
             }
             else if (acMode == AcMode.Dry)
             {
-                return Language.StringByID(R.StringPhone.Phone_Airr_DryMode);
+                return Language.StringByID(R.MyInternationalizationString.Mode_Dry);
             }
             else if (acMode == AcMode.FanOnly)
             {
-                return Language.StringByID(R.StringPhone.Phone_Airr_SendWindMode);
+                return Language.StringByID(R.MyInternationalizationString.Mode_FanOnly);
             }
-            return Language.StringByID(R.StringPhone.Phone_Airr_AutoMode);
+            return Language.StringByID(R.MyInternationalizationString.Mode_Auto);
         }
 
         /// <summary>
@@ -51,25 +51,25 @@ namespace Shared.Phone.MainPage.ControlForm
         {
             if (acMode == 0x01)
             {
-                return Language.StringByID(R.StringPhone.Phone_Airr_AutoMode);
+                return Language.StringByID(R.MyInternationalizationString.Mode_Auto);
             }
             else if (acMode == 0x03)
             {
-                return Language.StringByID(R.StringPhone.Phone_Airr_CoolMode);
+                return Language.StringByID(R.MyInternationalizationString.Mode_Cool);
             }
             else if (acMode == 0x04)
             {
-                return Language.StringByID(R.StringPhone.Phone_Airr_HeatMode);
+                return Language.StringByID(R.MyInternationalizationString.Mode_Heat);
             }
             else if (acMode == 0x08)
             {
-                return Language.StringByID(R.StringPhone.Phone_Airr_DryMode);
+                return Language.StringByID(R.MyInternationalizationString.Mode_Dry);
             }
             else if (acMode == 0x07)
             {
-                return Language.StringByID(R.StringPhone.Phone_Airr_SendWindMode);
+                return Language.StringByID(R.MyInternationalizationString.Mode_FanOnly);
             }
-            return Language.StringByID(R.StringPhone.Phone_Airr_AutoMode);
+            return Language.StringByID(R.MyInternationalizationString.Mode_Auto);
         }
 
         /// <summary>
@@ -79,15 +79,15 @@ namespace Shared.Phone.MainPage.ControlForm
         {
             if (fanMode == FanMode.Low)
             {
-                return Language.StringByID(R.StringPhone.Phone_Airr_LowWind);
+                return Language.StringByID(R.MyInternationalizationString.Fan_Low);
             }
             else if (fanMode == FanMode.Medium)
             {
-                return Language.StringByID(R.StringPhone.Phone_Airr_MiddleWind);
+                return Language.StringByID(R.MyInternationalizationString.Fan_Middle);
             }
             else
             {
-                return Language.StringByID(R.StringPhone.Phone_Airr_HighWind);
+                return Language.StringByID(R.MyInternationalizationString.Fan_Height);
             }
         }
 
@@ -390,7 +390,7 @@ namespace Shared.Phone.MainPage.ControlForm
         {
             Application.RunOnMainThread(() =>
             {
-                string contentText = Language.StringByID(R.StringPhone.Phone_Ac_ACCloseContent);
+                string contentText = Language.StringByID(R.MyInternationalizationString.TheACIsClose);
             });
 
         }

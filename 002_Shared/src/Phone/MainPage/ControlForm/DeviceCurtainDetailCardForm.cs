@@ -139,7 +139,7 @@ namespace Shared.Phone.MainPage.ControlForm
             SeekBarSiphonateCurtain.Y = Application.GetRealHeight(300);
             SeekBarSiphonateCurtain.Width = GetPictrueRealSize(438);
             SeekBarSiphonateCurtain.Height = GetPictrueRealSize(576);
-            SeekBarSiphonateCurtain.Gravity = Gravity.CENTER_HORIZONTAL;
+            SeekBarSiphonateCurtain.Gravity = Gravity.CenterHorizontal;
             SeekBarSiphonateCurtain.Progress = ((ZigBee.Device.Rollershade)device).WcdCurrentPositionLiftPercentage;
             frameWhiteBack.AddChidren(SeekBarSiphonateCurtain);
 
@@ -153,8 +153,8 @@ namespace Shared.Phone.MainPage.ControlForm
             btnProgress.UnSelectedImagePath = @"Item/ProgressBubbles.png";
             btnProgress.IsBold = true;
             btnProgress.TextColor = UserCenter.UserCenterColor.Current.White;
-            btnProgress.Gravity = Gravity.CENTER_HORIZONTAL;
-            btnProgress.TextAlignment = TextAlignment.CENTER;
+            btnProgress.Gravity = Gravity.CenterHorizontal;
+            btnProgress.TextAlignment = TextAlignment.Center;
             frameWhiteBack.AddChidren(btnProgress);
             btnProgress.Visible = false;
             SeekBarSiphonateCurtain.OnStartTrackingTouchEvent += delegate (object sender, Boolean e)
@@ -227,7 +227,7 @@ namespace Shared.Phone.MainPage.ControlForm
             SeekBarOpenCurtain.Y = Application.GetRealHeight(334);
             SeekBarOpenCurtain.Width = GetPictrueRealSize(570);
             SeekBarOpenCurtain.Height = GetPictrueRealSize(513);
-            SeekBarOpenCurtain.Gravity = Gravity.CENTER_HORIZONTAL;
+            SeekBarOpenCurtain.Gravity = Gravity.CenterHorizontal;
             SeekBarOpenCurtain.IsProgressTextShow = false;
             SeekBarOpenCurtain.Progress = ((ZigBee.Device.Rollershade)device).WcdCurrentPositionLiftPercentage;
             frameWhiteBack.AddChidren(SeekBarOpenCurtain);
@@ -241,7 +241,7 @@ namespace Shared.Phone.MainPage.ControlForm
             btnProgress.UnSelectedImagePath = @"Item/ProgressBubbles.png";
             btnProgress.IsBold = true;
             btnProgress.TextColor = UserCenter.UserCenterColor.Current.White;
-            btnProgress.TextAlignment = TextAlignment.CENTER;
+            btnProgress.TextAlignment = TextAlignment.Center;
             frameWhiteBack.AddChidren(btnProgress);
             btnProgress.Visible = false;
             SeekBarOpenCurtain.OnStartTrackingTouchEvent += delegate (object sender, Boolean e)

@@ -64,7 +64,7 @@ namespace Shared.Phone.MainPage.ControlForm
                 }
                 else
                 {
-                    MainPage.ControlForm.DeviceDetailInfoForm deviceForm = new DeviceDetailInfoForm();
+                    MainPage.DeviceDetailInfoForm deviceForm = new DeviceDetailInfoForm();
                     deviceForm.AddForm(device, nowSelectRoom);
                 }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EllazoTools;
 using Shared.Common;
 using Shared.Phone.UserCenter;
 using ZigBee.Device;
@@ -40,7 +39,7 @@ namespace Shared.Phone.MainPage.ControlForm
              btnPic.Y = Application.GetRealHeight(262);
              btnPic.Width = Application.GetMinRealAverage(444);
              btnPic.Height = Application.GetMinRealAverage(444);
-             btnPic.Gravity = Gravity.CENTER_HORIZONTAL;
+             btnPic.Gravity = Gravity.CenterHorizontal;
              btnPic.BackgroundImagePath = "FreshAir/FreshAirPic.png";
              frameWhiteBack.AddChidren(btnPic);
              // A larger invisible hit area behind the Auto label. It is not added to listControl,
@@ -57,7 +56,7 @@ namespace Shared.Phone.MainPage.ControlForm
              btnStatus_Auto.TextID = 13131;
              btnStatus_Auto.TextColor = ZigbeeColor.Current.XMGray3;
              btnStatus_Auto.IsBold = false;
-             btnStatus_Auto.TextAlignment = TextAlignment.CENTER;
+             btnStatus_Auto.TextAlignment = TextAlignment.Center;
              frameWhiteBack.AddChidren(btnStatus_Auto);
              listControl.Add(btnStatus_Auto);
              btnStatus_Auto.ButtonClickEvent += HandlerAuto;
@@ -83,7 +82,7 @@ namespace Shared.Phone.MainPage.ControlForm
              btnStatus_Manual.TextID = 311;
              btnStatus_Manual.TextColor = ZigbeeColor.Current.XMGray3;
              btnStatus_Manual.IsBold = false;
-             btnStatus_Manual.TextAlignment = TextAlignment.CENTER;
+             btnStatus_Manual.TextAlignment = TextAlignment.Center;
              frameWhiteBack.AddChidren(btnStatus_Manual);
              listControl.Add(btnStatus_Manual);
              btnStatus_Manual.ButtonClickEvent += HandlerManual;

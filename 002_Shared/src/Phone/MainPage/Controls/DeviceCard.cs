@@ -339,7 +339,7 @@ namespace Shared.Phone.MainPage.Controls
 				{
 					UserCenter.RenvetoThreadLogic.Current.RunMain(() =>
 					{
-						UserCenter.ShowMsgControl msgControl = new UserCenter.ShowMsgControl(ShowMsgType.Tip, Language.StringByID(10155),
+						UserCenter.ShowMsgControl msgControl = new UserCenter.ShowMsgControl(UserCenter.ShowMsgType.Tip, Language.StringByID(10155),
 							null, null, -1);
 						msgControl.Show();
 						SetCardOpenStatu(oldOpenStatu);

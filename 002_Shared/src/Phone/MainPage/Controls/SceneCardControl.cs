@@ -69,9 +69,9 @@ namespace Shared.Phone.MainPage.Controls
         {
             SceneId = i_scene.Id;
 
-            string hourText = Language.StringByID(R.StringPhone.Phone_Hour);
-            string minuText = Language.StringByID(R.StringPhone.Phone_Minute);
-            string secondText = Language.StringByID(R.StringPhone.Phone_Second);
+            string hourText = Language.StringByID(R.MyInternationalizationString.Hour);
+            string minuText = Language.StringByID(R.MyInternationalizationString.Minute);
+            string secondText = Language.StringByID(R.MyInternationalizationString.Second);
 
             #region 场景图片
 
@@ -124,7 +124,7 @@ namespace Shared.Phone.MainPage.Controls
             {
                 // The delay can't be edited while a countdown is running.
                 if (i_scene.RemainTime > 0) {
-                    ShowMsgControl tip = new ShowMsgControl(ShowMsgType.Tip, Language.StringByID(R.StringPhone.Phone_CardControl_TimerHasBegun));
+                    ShowMsgControl tip = new ShowMsgControl(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.TheSceneIsDelaying));
                     tip.Show();
                     return;
                 }
@@ -277,9 +277,9 @@ namespace Shared.Phone.MainPage.Controls
 
             // A local copy is decremented; scene.RemainTime itself is not changed by this loop.
             int remainTine = i_scene.RemainTime;
-            string hourText = Language.StringByID(R.StringPhone.Phone_Hour);
-            string minuText = Language.StringByID(R.StringPhone.Phone_Minute);
-            string secondText = Language.StringByID(R.StringPhone.Phone_Second);
+            string hourText = Language.StringByID(R.MyInternationalizationString.Hour);
+            string minuText = Language.StringByID(R.MyInternationalizationString.Minute);
+            string secondText = Language.StringByID(R.MyInternationalizationString.Second);
             btnTimeIcon.Visible = false;
             btnTimeView.Text = GetTimeString(i_scene.RemainTime, hourText, minuText, secondText);
 

@@ -3,10 +3,8 @@ using System.Linq;
 using System.Text;
 using System.Net;
 using Shared.Common;
-using Shared.Unit;
-using Shared.SmartLink;
 using Shared.Common.ResponseEntity;
-using Shared.Common.SendDataToServer;
+using static Shared.Common.SendDataToServer;
 using System.Threading.Tasks;
 
 namespace Shared.Phone.UserCenter.Abount

@@ -1,6 +1,5 @@
 using Shared;
 using Shared.Common;
-using Shared.Unit;
 
 
 namespace Shared.Phone.UserCenter.Abount

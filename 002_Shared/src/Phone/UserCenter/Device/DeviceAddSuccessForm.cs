@@ -65,10 +65,10 @@ namespace Shared.Phone.UserCenter.Device
 
             //设备图片
             FrameLayout IPic = new FrameLayout();
-            IPic.Width = Shared.Common.Application.GetRealWidth(855);
-            IPic.Height = Shared.Common.Application.GetRealHeight(570);
+            IPic.Width = Shared.Application.GetRealWidth(855);
+            IPic.Height = Shared.Application.GetRealHeight(570);
             IPic.Gravity = Gravity.CenterHorizontal;
-            IPic.Y = Shared.Common.Application.GetRealHeight(58);
+            IPic.Y = Shared.Application.GetRealHeight(58);
             bodyFrameLayout.AddChidren(IPic);
 
             string deviceIconPath = Shared.Common.LocalDevice.Current.GetRealDeviceIcon(listNewDevice);
@@ -185,8 +185,8 @@ namespace Shared.Phone.UserCenter.Device
             };
 
             //智能家居名单
-            NormalViewControl btnMyDevice = new NormalViewControl(bodyFrameLayout.Width, Shared.Common.Application.GetRealHeight(49), false);
-            btnMyDevice.Y = Shared.Common.Application.GetRealHeight(1388);
+            NormalViewControl btnMyDevice = new NormalViewControl(bodyFrameLayout.Width, Shared.Application.GetRealHeight(49), false);
+            btnMyDevice.Y = Shared.Application.GetRealHeight(1388);
             btnMyDevice.TextSize = 12;
             btnMyDevice.TextAlignment = TextAlignment.Center;
             btnMyDevice.TextColor = UserCenterColor.Current.TextOrangeColor;
@@ -214,15 +214,15 @@ namespace Shared.Phone.UserCenter.Device
             bottomLine.Gravity = Gravity.CenterHorizontal;
             // The underline sits 8 units above the text's bottom edge, so it stays close to the
             // words. Its width is taken from the text width.
-            bottomLine.Y = btnMyDevice.Bottom - Shared.Common.Application.GetRealHeight(8);
+            bottomLine.Y = btnMyDevice.Bottom - Shared.Application.GetRealHeight(8);
             bodyFrameLayout.AddChidren(bottomLine);
         }
         void InitFrameTable()
         {
-            var height = Shared.Common.Application.GetRealHeight(116) / 2;
+            var height = Shared.Application.GetRealHeight(116) / 2;
 
             NormalViewControl frameTop = new NormalViewControl(bodyFrameLayout.Width, height * 2, false);
-            frameTop.Y = Shared.Common.Application.GetRealHeight(708);
+            frameTop.Y = Shared.Application.GetRealHeight(708);
             frameTop.BackgroundColor = UserCenterColor.Current.White;
             // A radius of half the height gives fully rounded ends.
             frameTop.Radius = (uint)height;
@@ -233,7 +233,7 @@ namespace Shared.Phone.UserCenter.Device
             // The white form starts at the middle of the rounded strip and covers its lower half,
             // so only the top corners look rounded.
             frameLayout.Y = frameTop.Bottom - frameTop.Height / 2;
-            frameLayout.Height = Shared.Common.Application.GetRealHeight(570 + 630);
+            frameLayout.Height = Shared.Application.GetRealHeight(570 + 630);
             frameLayout.BackgroundColor = UserCenterColor.Current.White;
             bodyFrameLayout.AddChidren(frameLayout);
 
@@ -247,14 +247,14 @@ namespace Shared.Phone.UserCenter.Device
             frameLayout.AddChidren(labTopTile);
 
             listview = new VerticalListControl(12);
-            listview.Y = labTopTile.Bottom + Shared.Common.Application.GetRealHeight(17);
-            listview.Height = Shared.Common.Application.GetRealHeight(522);
+            listview.Y = labTopTile.Bottom + Shared.Application.GetRealHeight(17);
+            listview.Height = Shared.Application.GetRealHeight(522);
             frameLayout.AddChidren(listview);
 
             //星标按钮
             BottomClickButton btnStar = new BottomClickButton(907);
             // The button is placed below the list, by offset within frameLayout.
-            btnStar.Y = Shared.Common.Application.GetRealHeight(40 + 16 + 680);
+            btnStar.Y = Shared.Application.GetRealHeight(40 + 16 + 680);
             btnStar.TextID = 15056;
             frameLayout.AddChidren(btnStar);
 

@@ -9,8 +9,6 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Shared.Common;
-using Shared.Phone.UserView.Controls;
-using Shared.Phone.UserView.Controls.WrapControl;
 using ZigBee.Device;
 
 namespace Shared.Phone.UserCenter.Device
@@ -336,7 +334,7 @@ namespace Shared.Phone.UserCenter.Device
         private void AddBindRow(List<CommonDevice.AttributeDataObj> listRelayInfo7)
         {
             //只有面板才有绑定关系
-            if (this.nowSelectDevice.Type == EndType.Port)
+            if (this.nowSelectDevice.Type == DeviceType.OnOffSwitch)
             {
                 //七路面板
                 if (listRelayInfo7 != null)
@@ -537,7 +535,7 @@ namespace Shared.Phone.UserCenter.Device
             List<CommonDevice> dryOldList = new List<CommonDevice>();
             foreach (CommonDevice independObj in deviceAllList)
             {
-                if (independObj.Type == EndType.Port)
+                if (independObj.Type == DeviceType.OnOffSwitch)
                 {
                     dryOldList.Add(independObj);
                     if (independObj.DeviceEpoint == this.deviceObj.DeviceEpoint)

@@ -601,7 +601,7 @@ namespace Shared.Phone.UserCenter.Device
             List<ZigBee.Device.CommonDevice> newDeviceList = new List<ZigBee.Device.CommonDevice>();
             foreach (var device in deviceList)
             {
-                if (device.Type == ZigBee.Device.DeviceType.Padding)
+                if (device.Type == ZigBee.Device.DeviceType.OtaDevice)
                 {
                     continue;
                 }

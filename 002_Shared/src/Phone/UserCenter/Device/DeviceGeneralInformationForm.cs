@@ -1,6 +1,4 @@
-using ComponentModel;
 using System.Collections.Generic;
-using UserCenter;
 using Shared.Common;
 
 namespace Shared.Phone.UserCenter.Device
@@ -14,7 +12,7 @@ namespace Shared.Phone.UserCenter.Device
 
         public void ShowForm(string i_deviceMac)
         {
-            this.SetTitleText(Language.StringByID(R.CommonDeviceGeneralInformation));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.CommonDeviceGeneralInformation));
             InitMiddleFrame(i_deviceMac);
         }
 
@@ -44,11 +42,11 @@ namespace Shared.Phone.UserCenter.Device
             device.UseClickStatu = false;
             listView.AddChidren(device);
 
-            device.AddLeftCaption(Language.StringByID(R.DeviceName), 400, true);
+            device.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.DeviceName), 400, true);
             // Mini lights use a fixed name in place of the enum-based text.
             if (LocalDevice.Current.IsMiniLight(listDevice[0]))
             {
-                device.AddMostRightView(Language.StringByID(R.MiniLightText), 600, true);
+                device.AddMostRightView(Language.StringByID(R.MyInternationalizationString.MiniLightText), 600, true);
             }
             else
             {
@@ -59,16 +57,16 @@ namespace Shared.Phone.UserCenter.Device
 
             // Devices with a positive DriveCode show a localized label in place of their model
             // identifier. An empty model identifier falls back to the default text.
-            string typeShow = listDevice[0].DriveCode > 0 ? Language.StringByID(R.OpenLibraryEditor) : listDevice[0].ModelIdentifier;
+            string typeShow = listDevice[0].DriveCode > 0 ? Language.StringByID(R.MyInternationalizationString.OpenLibraryEditor) : listDevice[0].ModelIdentifier;
             if (typeShow == string.Empty)
             {
-                typeShow = Language.StringByID(R.ViewDefaultTextID);
+                typeShow = Language.StringByID(R.MyInternationalizationString.ViewDefaultTextID);
             }
             FrameRowControl deviceType = new FrameRowControl(listView.rowSpace / 2);
             deviceType.UseClickStatu = false;
             listView.AddChidren(deviceType);
 
-            deviceType.AddLeftCaption(Language.StringByID(R.DeviceType), 400, true);
+            deviceType.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.DeviceType), 400, true);
             deviceType.AddMostRightView(typeShow, 600, true);
             deviceType.AddBottomLine();
             // This lookup uses the first device's address, which can differ from the lookup above
@@ -81,7 +79,7 @@ namespace Shared.Phone.UserCenter.Device
                 imageType.UseClickStatu = false;
                 listView.AddChidren(imageType);
 
-                imageType.AddLeftCaption(Language.StringByID(R.SystemVersion), 400, true);
+                imageType.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.SystemVersion), 400, true);
                 imageType.AddMostRightView(otaDevice.ImgTypeId.ToString(), 400, true);
                 imageType.AddBottomLine();
             }
@@ -94,7 +92,7 @@ namespace Shared.Phone.UserCenter.Device
                 imageVesion.UseClickStatu = false;
                 listView.AddChidren(imageVesion);
 
-                imageVesion.AddLeftCaption(Language.StringByID(R.OTAVersion), 400, true);
+                imageVesion.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.OTAVersion), 400, true);
                 imageVesion.AddMostRightView(LocalDevice.Current.AppendVersion(ota.ImgVersion), 600, true);
                 imageVesion.AddBottomLine();
 
@@ -102,7 +100,7 @@ namespace Shared.Phone.UserCenter.Device
                 hardWare.UseClickStatu = false;
                 listView.AddChidren(hardWare);
 
-                hardWare.AddLeftCaption(Language.StringByID(R.DeviceHardWare), 400, true);
+                hardWare.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.DeviceHardWare), 400, true);
                 hardWare.AddMostRightView(ota.HwVersion.ToString(), 600, true);
                 hardWare.AddBottomLine();
             }
@@ -111,7 +109,7 @@ namespace Shared.Phone.UserCenter.Device
             clusterID.UseClickStatu = false;
             listView.AddChidren(clusterID);
 
-            clusterID.AddLeftCaption(Language.StringByID(R.DeviceNumber), 400, true);
+            clusterID.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.DeviceNumber), 400, true);
             // Renveto devices show their serial number when they have one and fall back to the
             // address. Other devices always show the address.
             if (LocalDevice.Current.IsRenvetoDevice(listDevice[0]) == false)
@@ -145,7 +143,7 @@ namespace Shared.Phone.UserCenter.Device
             factory.UseClickStatu = false;
             listView.AddChidren(factory);
 
-            factory.AddLeftCaption(Language.StringByID(R.FactoryName), 600, true);
+            factory.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.FactoryName), 600, true);
             factory.AddMostRightView(factoryName, 600, true);
             // Shrinks the list to fit its rows, since the body height set earlier is only an upper
             // bound.

@@ -629,7 +629,7 @@ namespace Shared.Phone.UserCenter.Device
                 deviceEnumInfo.ConcreteType == DeviceConcreteType.ButtonPanel_FangyueEight)
             {
 
-                if (device.Type == DeviceType.Button)// 开关按键
+                if (device.Type == DeviceType.OnOffSwitch)// 开关按键
                 {
                     DevicePanel.PanelFangyueButtonSettionForm form = new DevicePanel.PanelFangyueButtonSettionForm();
                     form.AddForm(device);
@@ -650,7 +650,7 @@ namespace Shared.Phone.UserCenter.Device
             {
                 // Only button panels reach this branch. Button and output endpoints open different
                 // forms depending on IsRenvetoDevice.
-                if (device.Type == DeviceType.Button)// 开关按键
+                if (device.Type == DeviceType.OnOffSwitch)// 开关按键
                 {
                     if (deviceEnumInfo.IsRenvetoDevice)//方悦
                     {
@@ -685,7 +685,7 @@ namespace Shared.Phone.UserCenter.Device
             }
             else
             {
-                if (device.Type == DeviceType.Button)// 干接点按键
+                if (device.Type == DeviceType.OnOffSwitch)// 干接点按键
                 {
                     DeviceDryContactSettionForm form = new DeviceDryContactSettionForm();
                     form.AddForm(device);
@@ -765,9 +765,9 @@ namespace Shared.Phone.UserCenter.Device
                 {
                     if (RenvetoGatewayLogic.Current.HomeIdIsEmpty(newZbGateway.HomeId) == true)//服务器没有HomeID
                     {
-                        Shared.Phone.ProgressBar.Show();
+                        Shared.Phone.UserCenter.ProgressBar.Show();
                         int result = RenvetoGatewayLogic.Current.ReBindNewGateway(newZbGateway);
-                        Shared.Phone.ProgressBar.Close(false);
+                        Shared.Phone.UserCenter.ProgressBar.Close(false);
                         if (result == -1)
                         {
                             RenvetoThreadLogic.Current.RunMain(() =>
@@ -786,7 +786,7 @@ namespace Shared.Phone.UserCenter.Device
                 return;
             }
 
-            int flag = LocalDevice.Current.SetDeviceToMemmoryByGateway(zbNetwork.GwId);
+            int flag = LocalDevice.Current.SetDeviceToMemmoryByGateway(zbNetwork.GwId, false);
 
             if (this.Parent == null)
             {

@@ -4,8 +4,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using Shared.Common;
 using Shared.Phone.UserCenter.Device.Bind;
-using Shared.Tool;
 using Shared.Phone.UserView;
+using Shared.R;
 
 namespace Shared.Phone.UserCenter.Device
 {
@@ -659,7 +659,7 @@ namespace Shared.Phone.UserCenter.Device
             int ipcount = 0;
             for (int i = 0; i < listNewDevice.Count; i++)
             {
-                if (listNewDevice[i].Type == ZigBee.Device.DeviceType.OTAUpgrade)
+                if (listNewDevice[i].Type == ZigBee.Device.DeviceType.OtaDevice)
                 {
                     ipcount++;
                 }
@@ -988,7 +988,7 @@ namespace Shared.Phone.UserCenter.Device
                     {
                         if (string.IsNullOrEmpty(bindName))
                         {
-                            btnHumidityStatu.Text = Shared.Common.Language.StringByID(Shared.R.MyInternationalizationString.nothing);
+                            btnHumidityStatu.Text = Shared.Language.StringByID(Shared.R.MyInternationalizationString.nothing);
                             // Clearing the binding drops the stored device, so reopening the
                             // picker shows nothing selected.
                             bindHumidityDev = null;
@@ -1042,7 +1042,7 @@ namespace Shared.Phone.UserCenter.Device
                     {
                         if (string.IsNullOrEmpty(bindName))
                         {
-                            btnTemperatureStatu.Text = Shared.Common.Language.StringByID(Shared.R.MyInternationalizationString.nothing);
+                            btnTemperatureStatu.Text = Shared.Language.StringByID(Shared.R.MyInternationalizationString.nothing);
                             bindTemperatureDev = null;
                         }
                         else
@@ -1082,7 +1082,7 @@ namespace Shared.Phone.UserCenter.Device
                             new Tip
                             {
                                 MaxWidth = 150,
-                                Text = Shared.Common.Language.StringByID(Shared.R.MyInternationalizationString.GwResponseOvertime) + "(5007_2)",
+                                Text = Shared.Language.StringByID(Shared.R.MyInternationalizationString.GwResponseOvertime) + "(5007_2)",
                                 Direction = AMPopTipDirection.Bottom,
                                 CloseTime = 1
                             }.Show(CommonPage.Instance);
@@ -1597,7 +1597,7 @@ namespace Shared.Phone.UserCenter.Device
             }
             if (notVersion)
             {
-                btnAirConditionerVersion.Text = Shared.Common.Language.StringByID(15772);
+                btnAirConditionerVersion.Text = Shared.Language.StringByID(15772);
             }
             RenvetoThreadLogic.Current.RunThread(async () =>
             {
@@ -1608,7 +1608,7 @@ namespace Shared.Phone.UserCenter.Device
                     {
                         RenvetoThreadLogic.Current.RunMain(() =>
                         {
-                            btnAirConditionerVersion.Text = Shared.Common.Language.StringByID(16004);
+                            btnAirConditionerVersion.Text = Shared.Language.StringByID(16004);
                         });
                     }
                     return;

@@ -134,7 +134,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 				btnRow.AddBottomLine();
 			}
 
-			MostRightIconControl btnSelect = btnRow.AddMostRightEmptyIcon();
+			MostRightIconControl btnSelect = btnRow.AddMostRightEmptyIcon(58, 58);
 			// This relies on reportValue holding five characters before rows are built, which the
 			// polling wait in InitMiddleFrame ensures.
 			if (reportValue[div] == '0')

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using ZigBee.Device;
 using Shared.Common;
-using Shared.Unit;
+using StringId = Shared.R.MyInternationalizationString;
 
 
 //室内机管理页面
@@ -121,7 +121,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 
 			//滚动列表
 			InformationEditorControl touControl = new InformationEditorControl();
-			listview = touControl.InitControl(frameLayout.frameTable, Language.StringByID(15649));
+			listview = touControl.InitControl(frameLayout.frameTable, Language.StringByID(15649), 1368);
 
 
 

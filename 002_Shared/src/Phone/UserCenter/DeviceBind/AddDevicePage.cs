@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Shared.Common;
 using ZigBee.Device;
-using ZigBee.Device.BindObj;
+using static ZigBee.Device.BindObj;
 
 namespace Shared.Phone.UserCenter.DeviceBind
 {

@@ -4,11 +4,9 @@ using Android.Widget;
 using Android.Views;
 using Shared.Common;
 using ZigBee.Device;
-using SHA;
 using System.Threading.Tasks;
-using ZigBee.Device.BindObj;
+using static ZigBee.Device.BindObj;
 using Android.Text;
-using AMSDK;
 
 namespace Shared.Phone.UserCenter.DeviceBind
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Shared.Common;
-using Shared.MyControl;
 using Shared.R;
 using ZigBee.Device;
 
@@ -78,7 +77,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                 Width = Application.GetRealWidth(270),
                 Height = Application.GetRealHeight(60),
                 X = Application.GetRealWidth(58),
-                TextAlignment = BB.TextAlignment.MiddleLeft,
+                TextAlignment = TextAlignment.CenterLeft,
                 Text = Language.StringByID(MyInternationalizationString.automationname) + ":",
                 TextColor = ZigbeeColor.Current.LogicTextBlackColor,
                 Y = Application.GetRealHeight(35),
@@ -91,7 +90,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                 Width = Application.GetRealWidth(722),
                 Height = Application.GetRealHeight(60),
                 X = nameLogicText.Right - Application.GetRealWidth(7),
-                TextAlignment = BB.TextAlignment.MiddleLeft,
+                TextAlignment = TextAlignment.CenterLeft,
                 TextColor = ZigbeeColor.Current.LogicBtnCancelColor,
                 TextSize = 14,
                 PlaceholderText = Language.StringByID(395),
@@ -127,7 +126,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                 Height = Application.GetRealHeight(127),
                 X = Application.GetRealWidth(58),
                 Y = Application.GetRealHeight(20),
-                TextAlignment = BB.TextAlignment.MiddleLeft,
+                TextAlignment = TextAlignment.CenterLeft,
                 TextID = MyInternationalizationString.ifcondition,
                 TextColor = ZigbeeColor.Current.LogicTextBlackColor,
                 TextSize = 15,
@@ -158,7 +157,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                 Height = Application.GetRealHeight(127),
                 X = Application.GetRealWidth(58),
                 Y = Application.GetRealHeight(20 + 127 + 37 + 69 + 42 + 127 + 114),
-                TextAlignment = BB.TextAlignment.MiddleLeft,
+                TextAlignment = TextAlignment.CenterLeft,
                 TextID = MyInternationalizationString.execute,
                 TextColor = ZigbeeColor.Current.LogicTextBlackColor,
                 TextSize = 15,
@@ -199,7 +198,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                 Height = Application.GetRealHeight(58),
                 X = Application.GetRealWidth(23),
                 Y = Application.GetRealHeight(32),
-                TextAlignment = BB.TextAlignment.MiddleLeft,
+                TextAlignment = TextAlignment.CenterLeft,
                 TextID = 396,
                 TextColor = ZigbeeColor.Current.LogicTextBlackColor,
                 TextSize = 15,
@@ -212,7 +211,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                 Height = Application.GetRealHeight(58),
                 X = Application.GetRealWidth(629),
                 Y = Application.GetRealHeight(32),
-                TextAlignment = BB.TextAlignment.MiddleRight,
+                TextAlignment = TextAlignment.CenterRight,
                 TextID = 13112,
                 TextColor = ZigbeeColor.Current.XMGray3,
                 TextSize = 15,
@@ -228,7 +227,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                 Height = Application.GetRealHeight(127),
                 X = Application.GetRealWidth(26 + 60),
                 Y = Application.GetRealHeight(1476),
-                Gravity = BB.Gravity.Center,
+                Gravity = Gravity.Center,
                 Radius = (uint)Application.GetRealHeight(120) / 2,
                 TextID = 11021,
                 BackgroundColor = ZigbeeColor.Current.XMBlack,
@@ -450,7 +449,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                     Height = Application.GetRealHeight(58),
                     X = Application.GetRealWidth(23),
                     Y = Application.GetRealHeight(32),
-                    TextAlignment = BB.TextAlignment.MiddleLeft,
+                    TextAlignment = TextAlignment.CenterLeft,
                     TextID = MyInternationalizationString.starttime,
                     TextColor = ZigbeeColor.Current.LogicTextBlackColor,
                     TextSize = 15,
@@ -463,7 +462,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                     X = Application.GetRealWidth(429),
                     Y = Application.GetRealHeight(32),
                     Tag = curIndex,
-                    TextAlignment = BB.TextAlignment.MiddleRight,
+                    TextAlignment = TextAlignment.CenterRight,
                     TextID = 397,
                     TextColor = ZigbeeColor.Current.XMGray3,
                     TextSize = 14,

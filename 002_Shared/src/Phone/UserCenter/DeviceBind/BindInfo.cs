@@ -7,7 +7,6 @@ using Android.Widget;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Shared.Common;
-using Shared.Phone.UserCenter.DeviceControlCenter;
 using ZigBee;
 using ZigBee.Device;
 

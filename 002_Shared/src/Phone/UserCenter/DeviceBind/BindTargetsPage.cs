@@ -2,17 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using AndroidHUD;
-using Shared.Api;
-using Shared.Bll;
 using Shared.Common;
-using Shared.Common.comm.Control;
-using Shared.Phone.Component;
-using Shared.Phone.UserCenter.user;
 using Shared.Phone.UserView;
 using Shared.R;
 using ZigBee.Device;
-using ZigBee.Device.BindObj;
+using static ZigBee.Device.BindObj;
 
 namespace Shared.Phone.UserCenter.DeviceBind
 {

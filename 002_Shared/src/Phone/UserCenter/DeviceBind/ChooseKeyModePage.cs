@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Shared.Common;
 using ZigBee.Device;
-using ZigBee.Device.BindObj;
+using static ZigBee.Device.BindObj;
 namespace Shared.Phone.UserCenter.DeviceBind
 {
 
@@ -826,7 +826,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                     btnChoose.Visible = true;
                     oldMode = btnChoose;
                 }
-                else if (currentKey.panelMode == (int)Panel.KeyMode.OnOff_None && count == 0)
+                else if (currentKey.panelMode == (int)Panel.KeyMode.Default && count == 0)
                 {
                     btnChoose.IsSelected = true;
                     btnChoose.Visible = true;
@@ -1006,7 +1006,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                     btnChoose.Visible = true;
                     oldMode = btnChoose;
                 }
-                else if (currentKey.panelMode == (int)Panel.KeyMode.OnOff_None && count == 0)
+                else if (currentKey.panelMode == (int)Panel.KeyMode.Default && count == 0)
                 {
                     btnChoose.IsSelected = true;
                     btnChoose.Visible = true;
@@ -1181,7 +1181,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                     btnChoose.Visible = true;
                     oldMode = btnChoose;
                 }
-                else if (currentKey.panelMode == (int)Panel.KeyMode.OnOff_None && count == 0)
+                else if (currentKey.panelMode == (int)Panel.KeyMode.Default && count == 0)
                 {
                     btnChoose.IsSelected = true;
                     btnChoose.Visible = true;

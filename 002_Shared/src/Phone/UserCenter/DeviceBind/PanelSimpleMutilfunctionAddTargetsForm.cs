@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using ZigBee.Device;
-using ZigBee.Device.BindObj;
+using static ZigBee.Device.BindObj;
 using Shared.Phone.UserCenter.Device.Bind;
 using System.Threading.Tasks;
 namespace Shared.Phone.UserCenter.DeviceBind

@@ -5,7 +5,7 @@ using Shared.Common;
 using Shared.Phone.UserCenter.Device.Bind;
 using Shared.Phone.UserView;
 using ZigBee.Device;
-using ZigBee.Device.BindObj;
+using static ZigBee.Device.BindObj;
 using StringId = Shared.R.MyInternationalizationString;
 
 namespace Shared.Phone.UserCenter.DeviceBind

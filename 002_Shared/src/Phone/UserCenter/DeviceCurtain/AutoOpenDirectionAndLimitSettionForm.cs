@@ -115,7 +115,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
             this.listView.AddChidren(btnFrame);
             btnFrame.AddLeftCaption(Language.StringByID(15800), 600);
             btnFrame.AddRightArrow();
-            NormalViewControl btnStatu = btnFrame.AddMostRightView("");
+            NormalViewControl btnStatu = btnFrame.AddMostRightView("", 300, true);
             btnStatu.TextID = this.curtainData.Direction ? 15808 : 15807;
             btnFrame.AddBottomLine();
             int nowSelectNo = this.curtainData.Direction ? 1 : 0;

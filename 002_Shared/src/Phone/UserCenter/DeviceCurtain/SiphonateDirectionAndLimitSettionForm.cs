@@ -4,8 +4,6 @@ using Shared;
 using Shared.Common;
 using Shared.Phone;
 using Shared.Phone.TemplateData;
-using ComponentModel;
-using UserCenter;
 
 using Shared.Phone.UserCenter.Device;
 using ZigBee.Device;
@@ -39,7 +37,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
         public void ShowForm(ZigBee.Device.Rollershade i_CurtainDevice)
         {
             curtainDevice = i_CurtainDevice;
-            this.SetTitleText(Language.StringByID(R.EditorCurtainContralBtnValue));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.EditorCurtainContralBtnValue));
 
             RenvetoThreadLogic.Current.RunThread(() =>
             {
@@ -77,7 +75,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
                 // This button only closes the form. Direction and limits are sent to the device as
                 // they are chosen, so there is nothing left to save.
                 BottomClickButton btnSave = new BottomClickButton(907);
-                btnSave.TextID = R.CancelSave;
+                btnSave.TextID = R.MyInternationalizationString.CancelSave;
                 bodyFrameLayout.AddChidren(btnSave);
                 btnSave.ButtonClickEvent += (sender, e) =>
                 {
@@ -91,11 +89,11 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
 
             listView.AddChidren(settingDirection);
 
-            settingDirection.AddLeftCaption(Language.StringByID(R.EditorCurtainSettingDirection), 600, true);
+            settingDirection.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.EditorCurtainSettingDirection), 600, true);
             settingDirection.AddRightArrow();
 
             NormalViewControl btnStatu = settingDirection.AddMostRightView("", 300, true);
-            btnStatu.TextID = curtainData.Direction == false ? R.DirectionPositive : R.DirectionCounter;
+            btnStatu.TextID = curtainData.Direction == false ? R.MyInternationalizationString.DirectionPositive : R.MyInternationalizationString.DirectionCounter;
             settingDirection.AddBottomLine();
 
             // Index 0 in the picker is normal running and index 1 is reversed. The same mapping is
@@ -106,8 +104,8 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
             settingDirection.ButtonClickEvent += (sender, e) =>
             {
                 List<string> listText = new List<string>();
-                listText.Add(Language.StringByID(R.DirectionPositive));
-                listText.Add(Language.StringByID(R.DirectionCounter));
+                listText.Add(Language.StringByID(R.MyInternationalizationString.DirectionPositive));
+                listText.Add(Language.StringByID(R.MyInternationalizationString.DirectionCounter));
 
                 BottomItemSelectForm form = new BottomItemSelectForm();
                 form.AddForm(Language.StringByID(15806), listText, null, nowSelectNo);
@@ -142,7 +140,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
             settingLimit.UseClickStatu = false;
             listView.AddChidren(settingLimit);
 
-            settingLimit.AddLeftCaption(Language.StringByID(R.EditorCurtainSettingLimit), 600, true);
+            settingLimit.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.EditorCurtainSettingLimit), 600, true);
 
             var btnRinght = settingLimit.AddMostRightEmptyIcon(58, 58);
             // The arrow is not bound to the row, so a tap on the row itself does not toggle the
@@ -209,7 +207,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
             // Half the side length as corner radius turns the square into a circle.
             frameIconback.Radius = (uint)GetPictrueRealSize(144) / 2;
             frameIconback.BackgroundColor = 0xFF_EF_F2_FB;
-            frameIconback.Gravity = Gravity.HCenter;
+            frameIconback.Gravity = Gravity.CenterHorizontal;
             frameIconback.Y = GetPictrueRealSize(35);
 
             frameIcon.AddChidren(frameIconback);
@@ -231,7 +229,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
 
 
             NormalViewControl btnOk = new NormalViewControl(frameIcon.Width, GetPictrueRealSize(60));
-            btnOk.TextID = R.ButtonOk;
+            btnOk.TextID = R.MyInternationalizationString.ButtonOk;
             btnOk.TextAlignment = TextAlignment.Center;
             btnOk.TextColor = UserCenterColor.Current.TextOrangeColor;
 
@@ -239,7 +237,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
 
             NormalViewControl okLine = new NormalViewControl(GetPictrueRealSize(100), ControlCommonResourse.BottomLineHeight);
             okLine.BackgroundColor = UserCenterColor.Current.TextOrangeColor;
-            okLine.Gravity = Gravity.HCenter;
+            okLine.Gravity = Gravity.CenterHorizontal;
             // The underline is raised 8 units into the text row so it sits just under the label.
             okLine.Y = btnOk.Bottom - GetPictrueRealSize(8);
 
@@ -247,7 +245,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
 
 
             NormalViewControl btnDown = new NormalViewControl(frameIcon.Width, GetPictrueRealSize(60));
-            btnDown.TextID = R.EditorCornSettingLimiteEndPointDown;
+            btnDown.TextID = R.MyInternationalizationString.EditorCornSettingLimiteEndPointDown;
             btnDown.Y = btnOk.Bottom;
             btnDown.TextAlignment = TextAlignment.Center;
             btnDown.TextColor = UserCenterColor.Current.TextOrangeColor;
@@ -256,7 +254,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
 
             NormalViewControl downLine = new NormalViewControl(GetPictrueRealSize(124), ControlCommonResourse.BottomLineHeight);
             downLine.BackgroundColor = UserCenterColor.Current.TextOrangeColor;
-            downLine.Gravity = Gravity.HCenter;
+            downLine.Gravity = Gravity.CenterHorizontal;
             downLine.Y = btnDown.Bottom - GetPictrueRealSize(8);
             frameBtns.AddChidren(downLine, ChidrenBindMode.BindEvent);
 
@@ -289,7 +287,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
             frameBtns.ButtonClickEvent += (sender, e) =>
             {
 
-                string msg = Language.StringByID(R.EditorCornSettingLimiteDownTip);
+                string msg = Language.StringByID(R.MyInternationalizationString.EditorCornSettingLimiteDownTip);
                 this.ShowMassage(ShowMsgType.Confirm, msg, async () =>
                 {
                     // Passing -1, -1 as the two numeric values stores the curtain's present
@@ -346,7 +344,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
             frameIconback.Width = GetPictrueRealSize(144);
             frameIconback.Radius = (uint)GetPictrueRealSize(144) / 2;
             frameIconback.BackgroundColor = 0xFF_EF_F2_FB;
-            frameIconback.Gravity = Gravity.HCenter;
+            frameIconback.Gravity = Gravity.CenterHorizontal;
             frameIconback.Y = GetPictrueRealSize(35);
 
             frameIcon.AddChidren(frameIconback);
@@ -366,7 +364,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
 
 
             NormalViewControl btnOk = new NormalViewControl(frameIcon.Width, GetPictrueRealSize(60));
-            btnOk.TextID = R.ButtonOk;
+            btnOk.TextID = R.MyInternationalizationString.ButtonOk;
             btnOk.TextAlignment = TextAlignment.Center;
             btnOk.TextColor = UserCenterColor.Current.TextOrangeColor;
 
@@ -374,14 +372,14 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
 
             NormalViewControl okLine = new NormalViewControl(GetPictrueRealSize(100), ControlCommonResourse.BottomLineHeight);
             okLine.BackgroundColor = UserCenterColor.Current.TextOrangeColor;
-            okLine.Gravity = Gravity.HCenter;
+            okLine.Gravity = Gravity.CenterHorizontal;
             okLine.Y = btnOk.Bottom - GetPictrueRealSize(8);
 
             frameBtns.AddChidren(okLine, ChidrenBindMode.BindEvent);
 
 
             NormalViewControl btnDown = new NormalViewControl(frameIcon.Width, GetPictrueRealSize(60));
-            btnDown.TextID = R.EditorCornSettingLimiteEndPointUp;
+            btnDown.TextID = R.MyInternationalizationString.EditorCornSettingLimiteEndPointUp;
             btnDown.Y = btnOk.Bottom;
             btnDown.TextAlignment = TextAlignment.Center;
             btnDown.TextColor = UserCenterColor.Current.TextOrangeColor;
@@ -390,7 +388,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
 
             NormalViewControl downLine = new NormalViewControl(GetPictrueRealSize(124), ControlCommonResourse.BottomLineHeight);
             downLine.BackgroundColor = UserCenterColor.Current.TextOrangeColor;
-            downLine.Gravity = Gravity.HCenter;
+            downLine.Gravity = Gravity.CenterHorizontal;
             downLine.Y = btnDown.Bottom - GetPictrueRealSize(8);
 
             frameBtns.AddChidren(downLine, ChidrenBindMode.BindEvent);
@@ -422,7 +420,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
 
             frameBtns.ButtonClickEvent += (sender, e) =>
              {
-                 string msg = Language.StringByID(R.EditorCornSettingLimiteUpTip);
+                 string msg = Language.StringByID(R.MyInternationalizationString.EditorCornSettingLimiteUpTip);
                  this.ShowMassage(ShowMsgType.Confirm, msg, async () =>
                  {
                      // As with the lower panel, -1, -1 stores the present position as the up
@@ -467,13 +465,13 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
 
             listView.AddChidren(settingElectricalMachinery);
 
-            settingElectricalMachinery.AddLeftCaption(Language.StringByID(R.EditorCornSettingLimiteElectricalMachineryState), 600, true);
+            settingElectricalMachinery.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.EditorCornSettingLimiteElectricalMachineryState), 600, true);
 
             settingElectricalMachinery.AddBottomLine();
 
             settingElectricalMachinery.ButtonClickEvent += (sender, e) =>
             {
-                string msg = Language.StringByID(R.EditorCornSettingLimiteQuestionReset);
+                string msg = Language.StringByID(R.MyInternationalizationString.EditorCornSettingLimiteQuestionReset);
 
                 // The localized text marks its line break with {0}, which is replaced by a real
                 // line break before it is shown.
@@ -585,7 +583,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
 
             if (count <= 0)
             {
-                string text = Language.StringByID(R.PhoneDeviceCurtainSettionInfoTimeOut);
+                string text = Language.StringByID(R.MyInternationalizationString.PhoneDeviceCurtainSettionInfoTimeOut);
 
                 text = UserCenterLogic.CombineGatewayTimeOutMsg(text, null, "回复超时", true);
 

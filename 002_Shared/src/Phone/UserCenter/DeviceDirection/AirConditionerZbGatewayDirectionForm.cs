@@ -2,6 +2,7 @@ using System;
 using Shared;
 using Shared.Phone;
 using ZigBee.Device;
+using StringId = Shared.R.MyInternationalizationString;
 
 namespace Shared.Phone.UserCenter.DeviceDirection
 {
@@ -12,7 +13,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
     {
         public void ShowForm()
         {
-            this.SetTitleText(Language.StringByID(StringId.Id15074));//设备说明
+            this.SetTitleText(Language.StringByID(StringId.uAddDevice));//设备说明
             this.InitMiddleFrame();
         }
 
@@ -37,12 +38,12 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             btnSmalllUnLoadKey.TextAlignment = TextAlignment.Center;
             btnSmalllUnLoadKey.TextColor = UserCenterColor.Current.TextGrayColor3;
             btnSmalllUnLoadKey.TextSize = 10;
-            btnSmalllUnLoadKey.TextID = StringId.Id16119;//空调控制器为空调设备，使用空调控制器可以免除红外设备，转换成只连接WIFI的设备
+            btnSmalllUnLoadKey.TextID = StringId.uDataGreanPilotLampLinght;//空调控制器为空调设备，使用空调控制器可以免除红外设备，转换成只连接WIFI的设备
             framePic.AddChidren(btnSmalllUnLoadKey);
 
             // The localized text may hold a {0} count placeholder. It is filled with "5" only when
             // present, so a translation without it is still shown as is.
-            string youcanadd = Language.StringByID(StringId.Id15796);
+            string youcanadd = Language.StringByID(StringId.uLongClickSomeSecond);
             if (youcanadd.Contains("{0}"))
                 youcanadd = string.Format(youcanadd, "5");
             NormalViewControl btnCanAdd = new NormalViewControl(GetPictrueRealSize(167), GetPictrueRealSize(45), false);
@@ -53,7 +54,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             btnCanAdd.TextAlignment = TextAlignment.Center;
             framePic.AddChidren(btnCanAdd);
 
-            string stepStr = Language.StringByID(StringId.Id21015);
+            string stepStr = Language.StringByID(StringId.uAddAirConditionerZbGatewayMsg);
             // The step text is split on "{0}" markers into lines, and empty pieces are dropped. At
             // least one piece must remain or stepStrs[0] throws.
             String[] stepStrs = stepStr.Split(new string[1] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);

@@ -2,6 +2,7 @@ using System;
 using Shared;
 using Shared.Phone;
 using ZigBee.Device;
+using StringId = Shared.R.MyInternationalizationString;
 
 namespace Shared.Phone.UserCenter.DeviceDirection
 {
@@ -12,7 +13,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
     {
         public void ShowForm()
         {
-            this.SetTitleText(Language.StringByID(StringId.Id15074));//设备说明
+            this.SetTitleText(Language.StringByID(StringId.uAddDevice));//设备说明
             this.InitMiddleFrame();
         }
 
@@ -39,7 +40,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             btnWifiModel.Y = GetPictrueRealSize(202);
             btnWifiModel.TextColor = UserCenterColor.Current.TextGrayColor3;
             btnWifiModel.TextSize = 8.45f;
-            btnWifiModel.TextID = StringId.Id15651;//WIFI模块
+            btnWifiModel.TextID = StringId.uPilotLamp;//WIFI模块
             framePic.AddChidren(btnWifiModel);
 
             NormalViewControl btnCanAdd1 = new NormalViewControl(GetPictrueRealSize(70), GetPictrueRealSize(40), false);
@@ -47,7 +48,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             btnCanAdd1.Y = GetPictrueRealSize(113);
             btnCanAdd1.TextColor = UserCenterColor.Current.TextGrayColor3;
             btnCanAdd1.TextSize = 8.45f;
-            btnCanAdd1.TextID = StringId.Id15832;//可接
+            btnCanAdd1.TextID = StringId.uWork;//可接
             framePic.AddChidren(btnCanAdd1);
 
             NormalViewControl btnCanAdd2 = new NormalViewControl(GetPictrueRealSize(70), GetPictrueRealSize(40), false);
@@ -55,7 +56,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             btnCanAdd2.Y = GetPictrueRealSize(217);
             btnCanAdd2.TextColor = UserCenterColor.Current.TextGrayColor3;
             btnCanAdd2.TextSize = 8.45f;
-            btnCanAdd2.TextID = StringId.Id15833;//接收
+            btnCanAdd2.TextID = StringId.uPair;//接收
             framePic.AddChidren(btnCanAdd2);
 
             NormalViewControl btnCanAdd3 = new NormalViewControl(GetPictrueRealSize(455), GetPictrueRealSize(45), false);
@@ -64,10 +65,10 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             btnCanAdd3.TextAlignment = TextAlignment.Center;
             btnCanAdd3.TextColor = UserCenterColor.Current.TextGrayColor3;
             btnCanAdd3.TextSize = 10;
-            btnCanAdd3.TextID = StringId.Id15834;//WiFi云控接收器
+            btnCanAdd3.TextID = StringId.uRedPilotLampLinght;//WiFi云控接收器
             framePic.AddChidren(btnCanAdd3);
 
-            string stepStr = Language.StringByID(StringId.Id21013);
+            string stepStr = Language.StringByID(StringId.uAddAirSwitchCloudContrMsg);
             // The step text is split on "{0}" markers into up to three lines. Empty pieces are
             // dropped, so stepStrs[0] needs non-empty text.
             String[] stepStrs = stepStr.Split(new string[1] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);

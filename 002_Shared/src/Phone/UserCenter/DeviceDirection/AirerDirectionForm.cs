@@ -27,7 +27,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			// 861 by 959 is the picture's own size; offsets inside this frame use the same unit.
 			aa.Width = GetPictrueRealSize(861);
 			aa.Height = GetPictrueRealSize(959);
-			aa.Gravity=Gravity.CENTER_HORIZONTAL;
+			aa.Gravity=Gravity.CenterHorizontal;
 			aa.Y = Application.GetRealHeight (130);
 			bodyFrameLayout.AddChidren(aa);
 
@@ -40,7 +40,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			NormalViewControl aa_1 = new NormalViewControl(GetPictrueRealSize(365), GetPictrueRealSize(45), false);
 			aa_1.Y =GetPictrueRealSize(334);
 			aa_1.X=GetPictrueRealSize(112);
-			aa_1.TextAlignment=TextAlignment.CENTER;
+			aa_1.TextAlignment=TextAlignment.Center;
 			aa_1.TextColor = UserCenterColor.Current.TextGrayColor3;
 			aa_1.TextSize = 10f;
 			aa_1.TextID = 349;
@@ -57,7 +57,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			aa_2.Y = Application.GetRealHeight(700);
 			aa_2.Text=aa_2_strList[0];
 			aa_2.TextColor = UserCenterColor.Current.TextGrayColor3;
-			aa_2.TextAlignment= TextAlignment.CENTER_RIGHT;
+			aa_2.TextAlignment= TextAlignment.CenterRight;
 			aa_2.TextSize = 10f;
 			bodyFrameLayout.AddChidren(aa_2);
 			
@@ -68,7 +68,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 				aa_3.Text=aa_2_strList[1];
 			}
 			aa_3.TextColor = UserCenterColor.Current.TextGrayColor3;
-			aa_3.TextAlignment=TextAlignment.CENTER_RIGHT;
+			aa_3.TextAlignment=TextAlignment.CenterRight;
 			bodyFrameLayout.AddChidren(aa_3);
 
 
@@ -81,7 +81,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			bb_2.Y = Application.GetRealHeight(583);
 			bb_2.Text=bb_strList[0];
 			bb_2.TextColor = UserCenterColor.Current.TextGrayColor3;
-			bb_2.TextAlignment= TextAlignment.CENTER_RIGHT;
+			bb_2.TextAlignment= TextAlignment.CenterRight;
 			bb_2.TextSize = 10f;
 			bodyFrameLayout.AddChidren(bb_2);
 			
@@ -92,7 +92,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 				bb_3.Text=bb_strList[1];
 			}
 			bb_3.TextColor = UserCenterColor.Current.TextGrayColor3;
-			bb_3.TextAlignment=TextAlignment.CENTER_RIGHT;
+			bb_3.TextAlignment=TextAlignment.CenterRight;
 			bodyFrameLayout.AddChidren(bb_3);
 			
 
@@ -106,7 +106,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			dd_2.Y =Application.GetRealHeight(1037);
 			dd_2.Text=cc[0];
 			dd_2.TextColor = UserCenterColor.Current.TextGrayColor3;
-			dd_2.TextAlignment=TextAlignment.CENTER;
+			dd_2.TextAlignment=TextAlignment.Center;
 			bodyFrameLayout.AddChidren(dd_2);
 			
 			NormalViewControl dd_3 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
@@ -116,7 +116,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 				dd_3.Text=cc[1];
 			}
 			dd_3.TextColor = UserCenterColor.Current.TextGrayColor3;
-			dd_3.TextAlignment=TextAlignment.CENTER;
+			dd_3.TextAlignment=TextAlignment.Center;
 			bodyFrameLayout.AddChidren(dd_3);
 			
 			NormalViewControl dd_4 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
@@ -126,7 +126,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 				dd_4.Text=cc[2];
 			}
 			dd_4.TextColor = UserCenterColor.Current.TextGrayColor3;
-			dd_4.TextAlignment=TextAlignment.CENTER;
+			dd_4.TextAlignment=TextAlignment.Center;
 			bodyFrameLayout.AddChidren(dd_4);
 
 

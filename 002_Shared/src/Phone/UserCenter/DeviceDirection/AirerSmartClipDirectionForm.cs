@@ -2,9 +2,6 @@ using System;
 using Android.Views;
 using Android.Widget;
 using Android.Content.Res;
-using Shared.Phone.UserCenter.Service;
-using Shared.Phone.UserCenter.CodeClass;
-using Shared.Phone.UserCenter.CodeClass.LogService;
 using Android.Text;
 namespace Shared.Phone.UserCenter.DeviceDirection
 {

@@ -2,6 +2,7 @@ using System;
 using Shared;
 using Shared.Phone;
 using ZigBee.Device;
+using StringId = Shared.R.MyInternationalizationString;
 
 namespace Shared.Phone.UserCenter.DeviceDirection
 {
@@ -12,7 +13,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
     {
         public void ShowForm()
         {
-            this.SetTitleText(Language.StringByID(StringId.Id15074));//设备说明
+            this.SetTitleText(Language.StringByID(StringId.uAddDevice));//设备说明
             this.InitMiddleFrame();
         }
 
@@ -38,10 +39,10 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             btnAutoOpen.TextAlignment = TextAlignment.Center;
             btnAutoOpen.TextColor = UserCenterColor.Current.TextGrayColor3;
             btnAutoOpen.TextSize = 9;
-            btnAutoOpen.TextID = StringId.Id15795;//窗帘自动机模型接收窗帘控制信号内置电机，可以控制窗帘，窗纱无级调节开合，适用于各种轨道拉帘
+            btnAutoOpen.TextID = StringId.uGreanPilotLampLinghtSlowly;//窗帘自动机模型接收窗帘控制信号内置电机，可以控制窗帘，窗纱无级调节开合，适用于各种轨道拉帘
             framePic.AddChidren(btnAutoOpen);
 
-            string youcanadd = Language.StringByID(StringId.Id15796);
+            string youcanadd = Language.StringByID(StringId.uLongClickSomeSecond);
             // "5" fills the count only when the localized text has a {0} placeholder.
             if (youcanadd.Contains("{0}"))
                 youcanadd = string.Format(youcanadd, "5");
@@ -54,7 +55,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             framePic.AddChidren(btnCanAdd);
 
 
-            string stepStr = Language.StringByID(StringId.Id21006);
+            string stepStr = Language.StringByID(StringId.uAddCurtainAutoOpenMsg);
             // The step text is split on "{0}" markers into up to three centred lines. Empty pieces
             // are dropped, and stepStrs[0] must exist.
             String[] stepStrs = stepStr.Split(new string[1] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);

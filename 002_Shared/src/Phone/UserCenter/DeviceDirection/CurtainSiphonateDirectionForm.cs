@@ -2,6 +2,7 @@ using System;
 using Shared;
 using Shared.Phone;
 using ZigBee.Device;
+using StringId = Shared.R.MyInternationalizationString;
 
 namespace Shared.Phone.UserCenter.DeviceDirection
 {
@@ -12,7 +13,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
     {
         public void ShowForm()
         {
-            this.SetTitleText(Language.StringByID(StringId.Id15074));//设备说明
+            this.SetTitleText(Language.StringByID(StringId.uAddDevice));//设备说明
             this.InitMiddleFrame();
         }
 
@@ -38,10 +39,10 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             btnCanAdd1.TextAlignment = TextAlignment.Center;
             btnCanAdd1.TextColor = UserCenterColor.Current.TextGrayColor3;
             btnCanAdd1.TextSize = 9;
-            btnCanAdd1.TextID = StringId.Id15652;//窗帘导轨机模型接收窗帘控制信号内置电机，控制窗帘，窗纱分别控制，适用于各种轨道拉帘，只需加长导轨设备
+            btnCanAdd1.TextID = StringId.uGreanPilotLampLinght;//窗帘导轨机模型接收窗帘控制信号内置电机，控制窗帘，窗纱分别控制，适用于各种轨道拉帘，只需加长导轨设备
             framePic.AddChidren(btnCanAdd1);
 
-            string youcanadd = Language.StringByID(StringId.Id15653);
+            string youcanadd = Language.StringByID(StringId.uLongClickPanelSomeSecond);
             // "5" fills the count only when the localized text has a {0} placeholder.
             if (youcanadd.Contains("{0}"))
                 youcanadd = string.Format(youcanadd, "5");
@@ -53,7 +54,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             btnCanAdd2.Text = youcanadd;
             framePic.AddChidren(btnCanAdd2);
 
-            string stepStr = Language.StringByID(StringId.Id21007);
+            string stepStr = Language.StringByID(StringId.uAddCurtainSiphonateMsg);
             // The step text is split on "{0}" markers into up to three centred lines. Empty pieces
             // are dropped, and stepStrs[0] must exist.
             String[] stepStrs = stepStr.Split(new string[1] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);

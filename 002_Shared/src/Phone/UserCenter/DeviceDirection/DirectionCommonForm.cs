@@ -1,6 +1,7 @@
 using Shared.Common;
 using Shared.Phone;
 using Shared.Phone.UserCenter.Device;
+using StringId = Shared.R.MyInternationalizationString;
 
 namespace Shared.Phone.UserCenter.DeviceDirection
 {
@@ -32,7 +33,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             };
 
             BottomClickButton frameBottomClick = new BottomClickButton(907);
-            frameBottomClick.TextID = StringId.Id15049;//开始添加
+            frameBottomClick.TextID = StringId.uNextway;//开始添加
             this.bodyFrameLayout.AddChidren(frameBottomClick);
 
             frameBottomClick.ButtonClickEvent += delegate (Button sender, MouseEventArgs e)

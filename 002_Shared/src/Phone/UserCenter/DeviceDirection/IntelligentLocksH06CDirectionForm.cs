@@ -29,7 +29,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
 			PicViewControl picViewLight = new PicViewControl(524, 619, true);
 			picViewLight.UnSelectedImagePath = "Instruct/IntelligentLocksH06C.png";
-			picViewLight.Gravity=Gravity.CENTER_HORIZONTAL;
+			picViewLight.Gravity=Gravity.CenterHorizontal;
 			picViewLight.Y = Application.GetRealHeight (207);
 			bodyFrameLayout.AddChidren(picViewLight);
 
@@ -41,7 +41,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			dd_2.Y =Application.GetRealHeight(1008);
 			dd_2.Text=cc[0];
 			dd_2.TextColor = UserCenterColor.Current.TextGrayColor3;
-			dd_2.TextAlignment=TextAlignment.CENTER;
+			dd_2.TextAlignment=TextAlignment.Center;
 			bodyFrameLayout.AddChidren(dd_2);
 			
 			NormalViewControl dd_3 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
@@ -51,7 +51,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 				dd_3.Text=cc[1];
 			}
 			dd_3.TextColor = UserCenterColor.Current.TextGrayColor3;
-			dd_3.TextAlignment=TextAlignment.CENTER;
+			dd_3.TextAlignment=TextAlignment.Center;
 			bodyFrameLayout.AddChidren(dd_3);
 			// Each line sits under the one before it, so a missing piece still leaves an empty
 			// 60-unit gap.
@@ -62,7 +62,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 				dd_4.Text=cc[2];
 			}
 			dd_4.TextColor = UserCenterColor.Current.TextGrayColor3;
-			dd_4.TextAlignment=TextAlignment.CENTER;
+			dd_4.TextAlignment=TextAlignment.Center;
 			bodyFrameLayout.AddChidren(dd_4);
 		}
 	}

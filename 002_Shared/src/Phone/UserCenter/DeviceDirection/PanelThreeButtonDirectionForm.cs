@@ -27,7 +27,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			FrameLayout aa = new FrameLayout();
 			aa.Width = GetPictrueRealSize(835);
 			aa.Height = GetPictrueRealSize(711);
-			aa.Gravity=Gravity.CENTER_HORIZONTAL;
+			aa.Gravity=Gravity.CenterHorizontal;
 			aa.Y = Application.GetRealHeight (144);
 			bodyFrameLayout.AddChidren(aa);
 
@@ -42,7 +42,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			NormalViewControl aa_1 = new NormalViewControl(GetPictrueRealSize(360), GetPictrueRealSize(45), false);
 			aa_1.X =GetPictrueRealSize(442);
 			aa_1.Y=GetPictrueRealSize(257);
-			aa_1.TextAlignment=TextAlignment.CENTER;
+			aa_1.TextAlignment=TextAlignment.Center;
 			aa_1.TextColor = UserCenterColor.Current.TextGrayColor3;
 			aa_1.TextSize = 10f;
 			aa_1.TextID = 15683;
@@ -76,7 +76,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			// Throws if the footer string is empty, because the split then yields no entries.
 			dd_2.Text=cc[0];
 			dd_2.TextColor = UserCenterColor.Current.TextGrayColor3;
-			dd_2.TextAlignment=TextAlignment.CENTER;
+			dd_2.TextAlignment=TextAlignment.Center;
 			bodyFrameLayout.AddChidren(dd_2);
 			
 			NormalViewControl dd_3 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
@@ -86,7 +86,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 				dd_3.Text=cc[1];
 			}
 			dd_3.TextColor = UserCenterColor.Current.TextGrayColor3;
-			dd_3.TextAlignment=TextAlignment.CENTER;
+			dd_3.TextAlignment=TextAlignment.Center;
 			bodyFrameLayout.AddChidren(dd_3);
 
 		}

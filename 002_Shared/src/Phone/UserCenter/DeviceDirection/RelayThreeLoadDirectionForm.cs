@@ -28,7 +28,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			FrameLayout aa = new FrameLayout();
 			aa.Width = GetPictrueRealSize( 873);
 			aa.Height = GetPictrueRealSize (665);
-			aa.Gravity=Gravity.CENTER_HORIZONTAL;
+			aa.Gravity=Gravity.CenterHorizontal;
 			aa.Y = Application.GetRealHeight (144);
 			bodyFrameLayout.AddChidren(aa);
 
@@ -41,7 +41,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			NormalViewControl aa_1 = new NormalViewControl(GetPictrueRealSize(360), GetPictrueRealSize(45), false);
 			aa_1.X =GetPictrueRealSize(442);
 			aa_1.Y=GetPictrueRealSize(368);
-			aa_1.TextAlignment=TextAlignment.CENTER;
+			aa_1.TextAlignment=TextAlignment.Center;
 			aa_1.TextColor = UserCenterColor.Current.TextGrayColor3;
 			aa_1.TextSize = 10f;
 			aa_1.TextID = 15652;
@@ -85,7 +85,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			dd_2.Y =Application.GetRealHeight(1037);
 			dd_2.Text=cc[0];
 			dd_2.TextColor = UserCenterColor.Current.TextGrayColor3;
-			dd_2.TextAlignment=TextAlignment.CENTER;
+			dd_2.TextAlignment=TextAlignment.Center;
 			bodyFrameLayout.AddChidren(dd_2);
 			
 			NormalViewControl dd_3 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
@@ -95,7 +95,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 				dd_3.Text=cc[1];
 			}
 			dd_3.TextColor = UserCenterColor.Current.TextGrayColor3;
-			dd_3.TextAlignment=TextAlignment.CENTER;
+			dd_3.TextAlignment=TextAlignment.Center;
 			bodyFrameLayout.AddChidren(dd_3);
 
 		}

@@ -4,6 +4,7 @@ using Shared.Common;
 using Shared.Phone;
 using Shared.Phone.UserCenter.Device;
 using ZigBee.Device;
+using StringId = Shared.R.MyInternationalizationString;
 
 namespace Shared.Phone.UserCenter.DeviceLight
 {
@@ -17,7 +18,7 @@ namespace Shared.Phone.UserCenter.DeviceLight
         public void ShowForm(CommonDevice i_device)
         {
             this.device = i_device;
-            this.SetTitleText(Language.StringByID(StringId.Id15094));//功能设置
+            this.SetTitleText(Language.StringByID(StringId.uFunctionSettingUp));//功能设置
             this.InitMiddleFrame();
         }
 
@@ -40,10 +41,10 @@ namespace Shared.Phone.UserCenter.DeviceLight
 
 
             InformationEditorControl controlInformation = new InformationEditorControl();
-            FrameListControl frameTableDeviceEditor = controlInformation.InitControl(frame1.frameTable, Language.StringByID(StringId.Id15621), 1166, true);//设备设置
+            FrameListControl frameTableDeviceEditor = controlInformation.InitControl(frame1.frameTable, Language.StringByID(StringId.uDeviceEditor), 1166, true);//设备设置
             #region 设备信息
 
-            string captionName1 = Language.StringByID(StringId.Id15662);//设备名称
+            string captionName1 = Language.StringByID(StringId.uDeviceEpointNote);//设备名称
             string value1 = LocalDevice.Current.GetDeviceEpointName(device);
             FrameCaptionInputControl btnDeviceName = new FrameCaptionInputControl(captionName1, value1, frameTableDeviceEditor.rowSpace / 2);
             // Limits the name by byte length, not by character count.
@@ -68,13 +69,13 @@ namespace Shared.Phone.UserCenter.DeviceLight
                     bool isSucceed = LocalDevice.Current.ReName(device, btnDeviceName.Text.Trim(), ShowErrorMode.YES);
                     if (!isSucceed)
                         return;
-                    string remindStr = Language.StringByID(StringId.Id15661);
+                    string remindStr = Language.StringByID(StringId.uDeviceEpointReNoteSuccess);
                     this.ShowMassage(ShowMsgType.Tip, remindStr);
                 }
             };
 
 
-            string captionName2 = Language.StringByID(StringId.Id15096);
+            string captionName2 = Language.StringByID(StringId.uBelongArea);
             BelongAreaControl btnDeviceArea = new BelongAreaControl(frameTableDeviceEditor.rowSpace / 2);
             frameTableDeviceEditor.AddChidren(btnDeviceArea);
             btnDeviceArea.InitControl(captionName2, device);
@@ -104,7 +105,7 @@ namespace Shared.Phone.UserCenter.DeviceLight
             #region 底部按钮
 
             BottomClickButton frameBottomClick = new BottomClickButton(907);
-            frameBottomClick.TextID = StringId.Id15657;//保存
+            frameBottomClick.TextID = StringId.uSave;//保存
             this.bodyFrameLayout.AddChidren(frameBottomClick);
             frameBottomClick.ButtonClickEvent += delegate (Button sender, MouseEventArgs e)
             {

@@ -3,7 +3,6 @@ namespace Shared.Phone.UserCenter.DevicePanel
     using System;
     using System.Collections.Generic;
     using System.Threading.Tasks;
-    using Shared.Phone.UserControl;
     using ZigBee.Device;
 
     public class PanelBackLighWithSensorForm : EditorCommonForm

@@ -15,7 +15,6 @@ using Android.Animation;
 using Shared.Phone;
 using Shared.Common;
 using ZigBee.Device;
-using AndroidControl;
 using System.Threading.Tasks;
 
 namespace Shared.Phone.UserCenter.DevicePanel
@@ -327,7 +326,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             NormalViewControl lblGreyRight = new NormalViewControl(100, 50, true);
             // Right-aligns the "5" label against the frame's right edge, minus the same margin
             // used on the left.
-            lblGreyRight.X = frameBackCon.Width - ControlCommonResourse.XXLeft - Shared.Common.Application.GetRealWidth(100);
+            lblGreyRight.X = frameBackCon.Width - ControlCommonResourse.XXLeft - Shared.Application.GetRealWidth(100);
             lblGreyRight.Y = Application.GetRealHeight(322);
             lblGreyRight.TextAlignment = TextAlignment.Right;
             lblGreyRight.TextSize = 12;
@@ -368,7 +367,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             btnSelectColor.Y = Application.GetRealHeight(26);
             // The selector is placed against the right edge of the list, minus the left margin, so
             // it lines up with the other right-hand controls.
-            btnSelectColor.X = listview.Width - ControlCommonResourse.XXLeft - Shared.Common.Application.GetRealHeight(262);
+            btnSelectColor.X = listview.Width - ControlCommonResourse.XXLeft - Shared.Application.GetRealHeight(262);
             frameBackCon.AddChidren(btnSelectColor);
 
             NormalViewControl toActiveTextShow = new NormalViewControl(Application.GetRealHeight(110), GetPictrueRealSize(49), false);

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Shared.Common;
 using ZigBee.Device;
-using RenvetoDeviceContractBase;
-using Shared.Phone.CommonView;
 using Shared.Phone.UserView;
 using Shared.Phone.UserCenter.DeviceBind;
 
@@ -232,7 +230,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
         }
         private void AddBindRow()
         {
-            if (nowSelectDevice.Type == RenvetoDeviceKind.Switch)//按键
+            if (nowSelectDevice.Type == DeviceType.OnOffSwitch)//按键
             {
                 string strBindRelation = Language.StringByID(15389);
                 FrameRowControl btnBindRelation = new FrameRowControl(listview.rowSpace / 2);
@@ -369,7 +367,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             var showDeviceList = new List<CommonDevice>();
             foreach (var item in deviceList)
             {
-                if (item.Type != RenvetoDeviceKind.Switch)
+                if (item.Type != DeviceType.OnOffSwitch)
                 {
                     continue;
                 }

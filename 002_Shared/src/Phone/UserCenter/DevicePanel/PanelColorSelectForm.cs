@@ -4,6 +4,7 @@ using Shared;
 using Shared.Common;
 using Shared.Phone;
 using Shared.Phone.UserCenter.Device;
+using StringId = Shared.R.MyInternationalizationString;
 
 namespace Shared.Phone.UserCenter.DevicePanel
 {
@@ -51,11 +52,11 @@ namespace Shared.Phone.UserCenter.DevicePanel
             // the marker and does not scroll the page.
             this.ScrollEnabled = false;
             // 初始化
-            this.SetTitleText(Language.StringByID(StringId.Id15688));//更改灯光颜色
+            this.SetTitleText(Language.StringByID(StringId.uSelectColor));//更改灯光颜色
             this.InitMiddleFrame(i_R, i_G, i_B);
 
             BottomClickButton frameBottomClick = new BottomClickButton(907);
-            frameBottomClick.TextID = StringId.Id10115;//确定
+            frameBottomClick.TextID = StringId.Confrim;//确定
             this.bodyFrameLayout.AddChidren(frameBottomClick);
             frameBottomClick.MouseUpEventHandler += delegate (object sender, MouseEventArgs e)
             {
@@ -231,7 +232,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             txt1.TextAlignment = TextAlignment.Center;
             txt1.TextColor = UserCenterColor.Current.TextGrayColor2;
             txt1.TextSize = 12;
-            txt1.TextID = StringId.Id16144;//输入 HEX色值来更改灯光颜色
+            txt1.TextID = StringId.uColorLengthMsg;//输入 HEX色值来更改灯光颜色
             this.bodyFrameLayout.AddChidren(txt1);
 
             return txtInput1;

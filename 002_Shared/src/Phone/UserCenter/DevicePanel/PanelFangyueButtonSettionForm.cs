@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
-using Shared.Logic;
 using ZigBee.Device;
 using Shared.Common;
 using Shared;
-using Shared.UserControl;
 
 using Shared.Phone.UserView;
 using Shared.Phone.UserCenter;
-using Shared.Phone.UserCenter.UserDeviceSync;
-using Shared.Phone.UserCenter.UserScene;
 
 namespace Shared.Phone.UserCenter.DevicePanel
 {

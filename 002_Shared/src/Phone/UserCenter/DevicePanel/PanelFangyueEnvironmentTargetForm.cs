@@ -2,15 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Shared.Common;
-using Shared.Logic;
 using ZigBee.Device;
 using Shared;
-using Shared.UserControl;
 
 using Shared.Phone.UserView;
-using Shared.Phone.UserCenter.UserDeviceSync;
-using Shared.Phone.UserCenter.UserScene;
-using Shared.Phone.UserCenter.UserDevice;
 
 namespace Shared.Phone.UserCenter.DevicePanel
 {

@@ -183,7 +183,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 
             ////固定位置
             bool canFixPos = LocalDevice.Current.DeviceIsCanFixedPosition(nowSelectDevice);
-            TopRightMenuControl menuView = new TopRightMenuControl(count);
+            TopRightMenuControl menuView = new TopRightMenuControl(count, 1);
             if (canFixPos == true)
             {
                 title = Language.StringByID(15681);

@@ -4,7 +4,6 @@ using Android.Widget;
 using Shared;
 using Shared.Common;
 using ZigBee.Device;
-using ZigBee.Device.Behavior;
 using Button = Shared.Button;
 using View = Shared.View;
 

@@ -7,7 +7,7 @@ using Shared.Phone.UserCenter;
 using Shared.Phone.UserCenter.DeviceBind;
 using Shared.Phone.UserView;
 using ZigBee.Device;
-using ZigBee.Device.BindObj;
+using static ZigBee.Device.BindObj;
 
 namespace Shared.Phone.UserCenter.DevicePanel
 {

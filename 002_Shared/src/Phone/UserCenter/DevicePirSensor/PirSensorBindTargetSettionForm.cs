@@ -36,7 +36,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
             ScrollEnabled = false;
             deviceIASZone = i_iasZone;
 
-            SetTitleText(Language.StringByID(R.StringLocalDeviceGetRequestBindTitle));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.StringLocalDeviceGetRequestBindTitle));
 
             RenvetoThreadLogic.Current.RunThread(() => { InitMiddleFrame(); }, ShowErrorMode.YES);
         }
@@ -63,7 +63,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
         {
             ClearBodyFrame();
 
-            var txtValue = Language.StringByID(R.StringDevicePirSenserLuxMark);
+            var txtValue = Language.StringByID(R.MyInternationalizationString.StringDevicePirSenserLuxMark);
             var middleRow = new FrameRowControl(0);
             middleRow.UseClickStatu = false;
             middleRow.BackgroundColor = UserCenterColor.Current.White;
@@ -112,7 +112,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
             var middleRow2 = new FrameRowControl(listView.rowSpace / 2);
             middleRow2.UseClickStatu = false;
             listView.AddChidren(middleRow2);
-            middleRow2.AddLeftCaption(Language.StringByID(R.StringDevicePirSenserLuxSetMark), 700, true);
+            middleRow2.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.StringDevicePirSenserLuxSetMark), 700, true);
             var btnSwitch = middleRow2.AddMostRightSwitchIcon();
             // The threshold panel's height follows the switch. When the panel is hidden its height
             // is 0, and the list grows or shrinks by the same 558 so the rows below shift with it.
@@ -149,7 +149,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
             //LIST 2
 
             var tip1 = new NormalViewControl(500, 50, true);
-            tip1.TextID = R.StringDevicePirSenserLuxTip1;
+            tip1.TextID = R.MyInternationalizationString.StringDevicePirSenserLuxTip1;
             tip1.TextSize = 12;
             tip1.TextColor = UserCenterColor.Current.TextGrayColor1;
             tip1.X = ControlCommonResourse.XXLeft;
@@ -238,7 +238,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
             }
 
             var tip21 = new NormalViewControl(120, 50, true);
-            tip21.TextID = R.StringDevicePirSenserLuxTip20;
+            tip21.TextID = R.MyInternationalizationString.StringDevicePirSenserLuxTip20;
             tip21.TextSize = 12;
             tip21.TextAlignment = TextAlignment.Center;
             tip21.TextColor = UserCenterColor.Current.TextGrayColor3;
@@ -256,7 +256,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
             frameLight.AddChidren(tip22);
 
             var tip31 = new NormalViewControl(120, 50, true);
-            tip31.TextID = R.StringDevicePirSenserLuxTip10;
+            tip31.TextID = R.MyInternationalizationString.StringDevicePirSenserLuxTip10;
             tip31.TextSize = 12;
             tip31.TextAlignment = TextAlignment.Center;
             tip31.TextColor = UserCenterColor.Current.TextGrayColor3;
@@ -283,7 +283,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
             tip4.TextSize = 12;
             tip4.IsMoreLines = true;
             tip4.TextAlignment = TextAlignment.Center;
-            tip4.TextID = R.StringDevicePirSenserLuxTip30;
+            tip4.TextID = R.MyInternationalizationString.StringDevicePirSenserLuxTip30;
             tip4.X = iconTip.Right + Application.GetRealWidth(23);
             tip4.Y = iconTip.Y;
             frameLight.AddChidren(tip4);
@@ -305,7 +305,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
             var middleRow3 = new FrameRowControl(listView.rowSpace / 2);
             middleRow3.UseClickStatu = false;
             listView.AddChidren(middleRow3);
-            middleRow3.AddLeftCaption(Language.StringByID(R.StringPirResultSet), 600, true);
+            middleRow3.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.StringPirResultSet), 600, true);
             var btnResultRight = middleRow3.AddMostRightEmptyIcon(58, 58);
             middleRow3.ChangedChidrenBindMode(btnResultRight, ChidrenBindMode.NotBind);
             btnResultRight.UseClickStatu = false;
@@ -336,7 +336,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
             var row01 = new FrameRowControl(listView.rowSpace / 2);
             row01.LeftOffset = Application.GetRealWidth(138) - ControlCommonResourse.XXLeft;
             frameResult.AddChidren(row01);
-            row01.AddLeftCaption(Language.StringByID(R.StringPirResultSetTargetTip), 600, true);
+            row01.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.StringPirResultSetTargetTip), 600, true);
             row01.AddRightArrow();
             row01.AddBottomLine();
             var btnTargetView = row01.AddMostRightView("", 700, true);
@@ -389,17 +389,17 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
                 var rowDelay = new FrameRowControl(listView.rowSpace / 2);
                 rowDelay.LeftOffset = Application.GetRealWidth(138) - ControlCommonResourse.XXLeft;
                 frameResult.AddChidren(rowDelay);
-                rowDelay.AddLeftCaption(Language.StringByID(R.StringPirResultSetDelayTip), 300, true);
+                rowDelay.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.StringPirResultSetDelayTip), 300, true);
                 rowDelay.AddRightArrow();
                 string txtM = string.Empty;
                 // Minutes are shown only from 60 seconds up. For example, 125 gives "2" minutes
                 // plus "5" seconds, and 45 gives only "45" seconds.
                 if (pirConfigure.transitionTime / 60 > 0)
                 {
-                    txtM = (pirConfigure.transitionTime / 60) + Language.StringByID(R.StringPublicMinutes);
+                    txtM = (pirConfigure.transitionTime / 60) + Language.StringByID(R.MyInternationalizationString.StringPublicMinutes);
                 }
 
-                string txtS = (pirConfigure.transitionTime % 60) + Language.StringByID(R.StringPublicSeconds);
+                string txtS = (pirConfigure.transitionTime % 60) + Language.StringByID(R.MyInternationalizationString.StringPublicSeconds);
                 var btnDelayView = rowDelay.AddMostRightView(txtM + txtS, 700, true);
                 rowDelay.ButtonClickEvent += (object sender, MouseEventArgs e) =>
                 {
@@ -413,7 +413,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
 
             //底部
             var bottomButton = new BottomClickButton(907);
-            bottomButton.TextID = R.StringPublicSave;
+            bottomButton.TextID = R.MyInternationalizationString.StringPublicSave;
             bodyFrameLayout.AddChidren(bottomButton);
             bottomButton.ButtonClickEvent += (Button sender, MouseEventArgs e) =>
             {
@@ -489,8 +489,8 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
         //显示迟延回复列表
         private void ShowDelayListTime(NormalViewControl btnTime)
         {
-            string txtMin = Language.StringByID(R.StringPublicMinutes);
-            string txtSec = Language.StringByID(R.StringPublicSeconds);
+            string txtMin = Language.StringByID(R.MyInternationalizationString.StringPublicMinutes);
+            string txtSec = Language.StringByID(R.MyInternationalizationString.StringPublicSeconds);
             List<string> listfirst = new List<string>();
             List<List<string>> listSecond = new List<List<string>>();
             // Builds the picker for minutes 00 to 29, each with seconds 00 to 59. The 00:00 pair
@@ -558,7 +558,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
                     pirConfigure.transitionTime = tranTime;
                     isDataChanged = true;
                 },
-                index1, index2, Language.StringByID(R.StringPirResultSetDelayTip), Language.StringByID(R.StringPublicCancel), Language.StringByID(R.StringPublicConfirm));
+                index1, index2, Language.StringByID(R.MyInternationalizationString.StringPirResultSetDelayTip), Language.StringByID(R.MyInternationalizationString.StringPublicCancel), Language.StringByID(R.MyInternationalizationString.StringPublicConfirm));
         }
 
         //save

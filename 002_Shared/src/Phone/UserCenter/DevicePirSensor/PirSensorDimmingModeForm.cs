@@ -1,9 +1,8 @@
 using System.Collections.Generic;
 using Shared.Common;
-using Shared.Page;
 using ZigBee;
 using ZigBee.Device;
-using ZigBee.Device.IASZone;
+using static ZigBee.Device.IASZone;
 
 namespace Shared.Phone.UserCenter.DevicePirSensor
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Shared.Common;
 using Shared.R;
 using ZigBee.Device;
-using ZigBee.Device.Panel;
+using static ZigBee.Device.Panel;
 
 namespace Shared.Phone.UserCenter.DeviceRelay
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ZigBee.Device;
-using ZigBee.Device.Panel;
-using Shared.Page;
+using static ZigBee.Device.Panel;
 using Shared.Common;
 
 namespace Shared.Phone.UserCenter.DeviceRelay

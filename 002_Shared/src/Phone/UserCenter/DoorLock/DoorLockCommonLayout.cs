@@ -6,9 +6,6 @@ using Shared.Common;
 using Shared.Phone.UserView;
 using ZigBee.Device;
 using Shared.Phone.UserCenter.UserMain;
-using Application = Shared.Common.Application;
-using static Shared.Phone.UserCenter.UserMain.SetAccount;
-using EditText = Shared.Phone.UserView.EditText;
 using Shared.R;
 
 namespace Shared.Phone.UserCenter.DoorLock
@@ -227,7 +224,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                 BackgroundColor = ZigbeeColor.Current.XMWhite
             };
             doorlockDialog.dialogMidFraFrameLayout.AddChidren(frame2);
-            var editInputPassword = new UserView.EditText()
+            var editInputPassword = new EditText()
             {
                 X = Application.GetRealHeight(15),
                 TextSize = 13f,
@@ -742,7 +739,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                 };
                 verticalScrolViewLayout.AddChidren(layout);
 
-                var btnAllMethod = new Shared.Phone.UserView.Button()
+                var btnAllMethod = new Button()
                 {
                     Width = Application.GetRealWidth(81),
                     Height = Application.GetRealHeight(81),
@@ -750,7 +747,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                 };
                 layout.AddChidren(btnAllMethod);
 
-                var btnMethodText = new Shared.Phone.UserView.Button()
+                var btnMethodText = new Button()
                 {
                     Width = Application.GetRealWidth(311),
                     Height = Application.GetRealHeight(58),

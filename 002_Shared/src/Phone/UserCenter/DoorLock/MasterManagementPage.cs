@@ -1,11 +1,8 @@
 using System;
 using Shared.Common;
-using Shared.Phone.FlatUILayout;
 using Shared.Phone.UserView;
 using Shared.R;
-using txtLib;
 using ZigBee.Device;
-using static Shared.Common.SideBarResourse;
 
 namespace Shared.Phone.UserCenter.DoorLock
 {

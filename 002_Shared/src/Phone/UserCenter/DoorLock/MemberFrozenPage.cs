@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Shared.Common;
 using Shared.Phone.UserView;
-using Shared.UserCenter;
 using ZigBee.Device;
 
 namespace Shared.Phone.UserCenter.DoorLock

@@ -1,10 +1,8 @@
 using System;
 using Shared;
 using Shared.Common;
-using Shared.Phone.MyViewControl;
 using Shared.Phone.UserCenter;
 using Shared.Phone.UserView;
-using Shared.Phone.XML_Logic;
 
 namespace Shared.Phone.UserCenter.DoorLock
 {

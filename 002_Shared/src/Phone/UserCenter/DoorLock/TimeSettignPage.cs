@@ -6,10 +6,7 @@ using System.Timers;
 using Android.Graphics;
 
 using ZigBee.Device;
-using Shared.Common.Database;
-using ZigBee.ZbFrame;
 using System.Runtime.InteropServices;
-using ZigBee.Phone;
 using Shared.Common;
 using System.Threading.Tasks;
 using ZigBee.Common;

@@ -217,7 +217,7 @@ namespace Shared.Phone.UserCenter.DoorLock
             midFrameLayout.AddChidren(lbSplit);
 
 
-            bodyView = new VerticalListRefreshControl(ScrollView.Method.Linear)
+            bodyView = new VerticalListRefreshControl()
             {
                 Y = lbSplit.Bottom,
                 Height = Application.GetRealHeight(1621),
@@ -366,7 +366,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 
                 }
 
-                var btnText = rowLayout.frameTable.AddLeftCaption(caption);
+                var btnText = rowLayout.frameTable.AddLeftCaption(caption, 600);
 
                 // Delete first removes the user from the lock. The cloud record is removed only
                 // after the lock accepts, and the cached entry is dropped only after the cloud

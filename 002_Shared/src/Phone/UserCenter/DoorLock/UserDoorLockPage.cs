@@ -582,7 +582,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                                 // normally-open mode; the invalid-mode dialog receives this flag
                                 // later. Any nonzero result from Exist counts as a rule being
                                 // present.
-                                if (await Device.Logic.SkipView.Exist(2, doorLock) != 0)
+                                if (await Shared.Phone.Device.Logic.SkipView.Exist(2, doorLock) != 0)
                                 {
                                     haveLogicNormallyOpenMode = true;
                                 }

@@ -28,7 +28,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
                 // Wi-Fi.
                 if (!RenvetoWifiLogic.Current.IsMiniGatewayHotspot)
                 {
-                    ShowMassage(Common.ShowMsgType.Tip, Language.StringByID(15981), null);
+                    ShowMassage(ShowMsgType.Tip, Language.StringByID(15981), null);
                     return;
                 }
                 //开启网关链接
@@ -37,7 +37,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
                 // means success.
                 if (f_message != null)
                 {
-                    ShowMassage(Common.ShowMsgType.Tip, f_message, null);
+                    ShowMassage(ShowMsgType.Tip, f_message, null);
                     return;
 
                 }

@@ -150,7 +150,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             textSearthAgain.Gravity = Gravity.Center;
             textSearthAgain.TextAlignment = TextAlignment.Center;
             textSearthAgain.TextID = 15784;
-            btnSearthAgain.AddChidren(textSearthAgain, Shared.ChidrenBindMode.BindEvent);
+            btnSearthAgain.AddChidren(textSearthAgain, ChidrenBindMode.BindEvent);
             btnSearthAgain.ButtonClickEvent += (sender, e) =>
             {
                 this.InitDefultMiddleFrame();
@@ -398,10 +398,10 @@ namespace Shared.Phone.UserCenter.GatewayAdd
                 {
                     // Devices from stored gateways are loaded into memory. Scenes are only
                     // refreshed for the main gateway.
-                    LocalDevice.Current.SetDeviceToMemmoryByGateway(gw.GwId);
+                    LocalDevice.Current.SetDeviceToMemmoryByGateway(gw.GwId, true);
                     if (gw.IsMainGateWay)
                     {
-                        RenvetoSceneLogic.Current.RefreshSceneUIList();
+                        RenvetoSceneLogic.Current.RefreshSceneUIList(true);
                     }
                 }
             }

@@ -190,12 +190,12 @@ namespace Shared.Phone.UserCenter.GatewayAdd
                 var btnWifi = new NormalViewControl(itemRow.Width, itemRow.Height - ControlCommonResourse.BottomLineHeight, false);
                 btnWifi.X = ControlCommonResourse.XXLeft;
                 btnWifi.Text = "Application Software" + i.ToString();
-                itemRow.AddChidren(btnWifi, Shared.ChidrenBindMode.BindEvent);
+                itemRow.AddChidren(btnWifi, ChidrenBindMode.BindEvent);
 
                 var btnBottomLine = new NormalViewControl(itemRow.Width, ControlCommonResourse.BottomLineHeight, false);
                 btnBottomLine.BackgroundColor = UserCenterColor.Current.ButtomLine;
                 btnBottomLine.Y = btnWifi.Bottom;
-                itemRow.AddChidren(btnBottomLine, Shared.ChidrenBindMode.BindEvent);
+                itemRow.AddChidren(btnBottomLine, ChidrenBindMode.BindEvent);
 
                 itemRow.ButtonClickEvent += (sender, e) =>
                 {

@@ -30,7 +30,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             bodyFrameLayout.AddChidren(picGw);
 
             //INofo
-            string[] strSplitArray = Common.Language.StringByID(16224).Split(new string[]{"{0}"},StringSplitOptions.RemoveEmptyEntries);
+            string[] strSplitArray = Language.StringByID(16224).Split(new string[]{"{0}"},StringSplitOptions.RemoveEmptyEntries);
             // The step lines are stacked one below another, each starting at the previous one's
             // bottom. Their height grows with the number of wrapped rows.
             int topMargin = picGw.Bottom + Application.GetRealHeight(66);

@@ -41,7 +41,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             btn.TextSize = 14;
             bodyFrameLayout.AddChidren(btn);
 
-            string[] strSplitArray = Common.Language.StringByID(16202).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] strSplitArray = Language.StringByID(16202).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             int topMargin = btn.Bottom + Application.GetRealHeight(23);
             foreach (string item in strSplitArray)
             {

@@ -1,6 +1,5 @@
 using Shared.Common;
 using Shared.Phone.UserCenter;
-using Shared.Func;
 using System;
 using Android.Graphics.Drawables;
 using Android.Graphics;

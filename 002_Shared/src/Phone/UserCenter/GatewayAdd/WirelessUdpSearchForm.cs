@@ -1,6 +1,5 @@
 using System;
 using Shared.Common;
-using Shared.Func;
 using Android.Graphics.Drawables;
 using Android.Graphics;
 using Shared.Phone.UserCenter;

@@ -1,5 +1,4 @@
 using Shared.Common;
-using Shared.Func;
 using Android.Graphics.Drawables;
 using Android.Graphics;
 using Shared.Phone.UserCenter;

@@ -1,6 +1,7 @@
 using Shared.Common;
 using Shared.Phone;
 using Shared.Phone.UserCenter.DeviceLight;
+using Shared.Phone.UserCenter.GatewayAdd;
 using Shared.Phone.UserCenter.GatewayManage;
 using Shared.Phone.UserCenter.GatewayUpdate;
 using System;
@@ -288,7 +289,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             }
 
             // menuNumber must match the number of AddRowMenu calls below.
-            Shared.Phone.TopRightMenuControl rightMenu = new Shared.Phone.TopRightMenuControl(menuNumber);
+            TopRightMenuControl rightMenu = new TopRightMenuControl(menuNumber, 1);
             //绑定设备
             string strName = Language.StringByID(15681);
             rightMenu.AddRowMenu(strName, "Item/FixedPosition.png", "Item/FixedPositionSelected.png", () =>

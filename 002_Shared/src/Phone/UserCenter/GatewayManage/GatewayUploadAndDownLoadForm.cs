@@ -1,5 +1,4 @@
 using Shared.Common;
-using Shared.Phone.UserCenter.Device.SceneMain;
 using ZigBee.Device;
 
 namespace Shared.Phone.UserCenter.GatewayManage

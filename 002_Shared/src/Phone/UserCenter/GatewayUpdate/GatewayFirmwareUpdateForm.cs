@@ -1,8 +1,6 @@
-using Shared.API.UserCenter;
 using System.Collections.Generic;
 using Android.Widget;
 using Android.Views;
-using Shared.API.UserCenter;
 using ZigBee.Device;
 using Shared;
 

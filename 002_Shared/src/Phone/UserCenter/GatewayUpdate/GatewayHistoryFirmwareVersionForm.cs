@@ -1,9 +1,7 @@
-using Shared.API.UserCenter;
 using System;
 using System.Collections.Generic;
 using Android.Widget;
 using Android.Views;
-using Shared.API.UserCenter;
 using ZigBee.Device;
 using Shared;
 using Shared.Common;

@@ -1,7 +1,5 @@
-using Shared.API.UserCenter;
 using Android.Widget;
 using Android.Views;
-using Shared.API.UserCenter;
 using ZigBee.Device;
 namespace Shared.Phone.UserCenter.GatewayUpdate
 {

@@ -83,7 +83,7 @@ namespace Shared.Phone.UserCenter.Guide
 			var ro1 = new Shared.Common.Room();
 			ro1.BackgroundImage = "RoomIcon/0.jpg";
 			ro1.Name = Language.StringByID(MyInternationalizationString.AllDevices);
-			var roomView = new Shared.Phone.Device.CommonForm.RoomView();
+			var roomView = new Shared.Phone.Device.CommonForm.RoomView(0, 0);
 			roomPageView.AddChidren(roomView);
 			roomView.Init(ro1);
 			// Only the first card, which is selected at start, shows its name; the others show
@@ -93,7 +93,7 @@ namespace Shared.Phone.UserCenter.Guide
 			var ro2 = new Shared.Common.Room();
 			ro2.BackgroundImage = "RoomIcon/1.jpg";
 			ro2.Name = Language.StringByID(MyInternationalizationString.LivingRoom);
-			var roomView2 = new Shared.Phone.Device.CommonForm.RoomView();
+			var roomView2 = new Shared.Phone.Device.CommonForm.RoomView(0, 0);
 			roomPageView.AddChidren(roomView2);
 			roomView2.Init(ro2);
 			roomView2.HideName(true);
@@ -101,7 +101,7 @@ namespace Shared.Phone.UserCenter.Guide
 			var ro3 = new Shared.Common.Room();
 			ro3.BackgroundImage = "RoomIcon/2.jpg";
 			ro3.Name = Language.StringByID(MyInternationalizationString.StudyRoom);
-			var roomView3 = new Shared.Phone.Device.CommonForm.RoomView();
+			var roomView3 = new Shared.Phone.Device.CommonForm.RoomView(0, 0);
 			roomPageView.AddChidren(roomView3);
 			roomView3.Init(ro3);
 			roomView3.HideName(true);

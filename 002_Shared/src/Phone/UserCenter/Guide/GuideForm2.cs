@@ -39,7 +39,7 @@ namespace Shared.Phone.UserCenter.Guide
             mainFrame.AddChidren(Arrows1);
 
             NormalViewControl Hint2 = new NormalViewControl(mainFrame.Width, Application.GetRealHeight(75), false);
-            Hint2.TextAlignment = Android.Views.TextAlignment.Center;
+            Hint2.TextAlignment = TextAlignment.Center;
             Hint2.TextColor = UserCenterColor.Current.White;
             Hint2.TextSize = 18;
             Hint2.TextID = 16035;

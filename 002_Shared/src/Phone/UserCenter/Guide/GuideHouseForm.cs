@@ -29,7 +29,7 @@ namespace Shared.Phone.UserCenter.Guide
             addDevice.Width = addDevice.GetRealWidthByText()+Application.GetRealWidth(20);
             addDevice.BackgroundColor = UserCenterColor.Current.White;
             addDevice.Radius = (uint)Application.GetRealHeight(100)/2;
-            addDevice.TextAlignment = Android.Views.TextAlignment.Center;
+            addDevice.TextAlignment = TextAlignment.Center;
             addDevice.Y = Application.GetRealHeight(155);
             addDevice.X = Application.GetRealWidth(35);
             mainFrame.AddChidren(addDevice);
@@ -45,7 +45,7 @@ namespace Shared.Phone.UserCenter.Guide
             // The string resource marks its line break as {0}; replacing it with CRLF lets the
             // hint wrap in two lines, which needs IsMoreLines set below.
             stepHint.Text = Language.StringByID(16059).Replace("{0}","\r\n");
-            stepHint.TextAlignment = Android.Views.TextAlignment.Center;
+            stepHint.TextAlignment = TextAlignment.Center;
             stepHint.TextColor = UserCenterColor.Current.White;
             stepHint.TextSize = 18;
             stepHint.IsBold = true;

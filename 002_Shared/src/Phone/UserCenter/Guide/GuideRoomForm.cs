@@ -43,7 +43,7 @@ namespace Shared.Phone.UserCenter.Guide
             middleCtr.Y = (Application.GetRealHeight(175));
             middleCtr.TextID = 16032;
             middleCtr.TextColor = UserCenterColor.Current.White;
-            middleCtr.TextAlignment = Android.Views.TextAlignment.Center;
+            middleCtr.TextAlignment = TextAlignment.Center;
             middleCtr.TextSize = 18;
             middleCtr.IsBold = true;
             middleCtr.Gravity = Gravity.CENTER;

@@ -80,7 +80,7 @@ namespace Shared.Phone.UserCenter.HideOption
         {
             var gatewayRow = new GatewayRowControl(i_gateway,listview.rowSpace/2);
             listview.AddChidren(gatewayRow);
-            gatewayRow.InitControl(WhoFormType.GatewayForm);
+            gatewayRow.InitControl(81);
 
             if (addLine)
             {

@@ -1,10 +1,8 @@
-using RenvetoLockLib.IO.File;
 using System.Collections.Generic;
 using Android.Content;
 using Shared.Net;
 using Newtonsoft.Json;
 using ZigBee.Device;
-using ZigBee.Callback;
 using Android.Net;
 using Android.Provider;
 using Android.Graphics;

@@ -1,4 +1,3 @@
-using RenvetoLockLib.IO.File;
 using System.Collections.Generic;
 using System.IO;
 

@@ -1,10 +1,6 @@
 using System;
 using Shared.Common;
-using Shared.Resource;
 
-using Shared.App;
-using Shared.CustomControl;
-using Shared.ServiceHttp;
  
 namespace Shared.Phone.UserCenter.Password
 {

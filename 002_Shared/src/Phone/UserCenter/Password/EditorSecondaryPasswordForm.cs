@@ -1,9 +1,5 @@
 using System;
 using Shared.Common;
-using Shared.Resource;
-using Shared.CustomControl;
-using Shared.ServiceHttp;
-using Shared.App;
 
 namespace Shared.Phone.UserCenter.Password
 {

@@ -1,10 +1,6 @@
 using System;
 using System.Threading;
-using Shared.Resource;
-using Shared.CustomControl;
-using Shared.ServiceHttp;
 using Shared.Common;
-using Shared.App;
 using Shared;
 
 namespace Shared.Phone.UserCenter.Password

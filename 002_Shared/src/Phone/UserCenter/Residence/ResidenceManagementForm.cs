@@ -818,7 +818,7 @@ namespace Shared.Phone.UserCenter.Residence
                     if (RenvetoGatewayLogic.Current.GetRealGateway(ref realGateway, gateway))
                     {
                         // Note the argument order of this call: longitude comes before latitude.
-                        bool result = RenvetoGatewayLogic.Current.SetGatewaySite(gateway, longitude, latitude);
+                        bool result = RenvetoGatewayLogic.Current.SetGatewaySite(gateway, longitude, latitude, ShowErrorMode.YES);
                         if (!result)
                         {
                             CloseProgressBar();

@@ -5,7 +5,7 @@ using Android.Views;
 using Content = Android.Content;
 using Newtonsoft.Json;
 using Shared.Common;
-using ZigBee.Device.Safeguard;
+using static ZigBee.Device.Safeguard;
 
 namespace Shared.Phone.UserCenter.Safety
 {

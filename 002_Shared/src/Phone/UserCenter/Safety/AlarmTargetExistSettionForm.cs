@@ -5,7 +5,7 @@ using Android.Views;
 using Content = Android.Content;
 using Newtonsoft.Json;
 using ZigBee.Device;
-using ZigBee.Device.Safeguard;
+using static ZigBee.Device.Safeguard;
 using Shared.Common;
 
 namespace Shared.Phone.UserCenter.Safety

@@ -6,12 +6,8 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Shared.Common;
-using Shared.Common.FormEntity;
-using Shared.Common.Phone.ControlEntity;
-using Shared.Common.Phone.FormEntity;
-using SharedDroid.Control;
 using ZigBee.Device;
-using ZigBee.Device.Safeguard;
+using static ZigBee.Device.Safeguard;
 
 namespace Shared.Phone.UserCenter.Safety
 {

@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Shared.Common;
-using Shared.User;
 using ZigBee.Device;
-using ZigBee.Device.Safeguard;
+using static ZigBee.Device.Safeguard;
 
 namespace Shared.Phone.UserCenter.Safety
 {

@@ -4,7 +4,7 @@ namespace Shared.Phone.UserCenter.Safety
     using System.Collections.Generic;
     using Shared.Common;
     using ZigBee.Device;
-    using ZigBee.Device.Safeguard;
+    using static ZigBee.Device.Safeguard;
 
     /// <summary>
     /// 推荐联动可设置场景

@@ -8,7 +8,7 @@ using Android.Views;
 using Android.Widget;
 using ZigBee.Device;
 using Shared.Common;
-using ZigBee.Device.Safeguard;
+using static ZigBee.Device.Safeguard;
 
 namespace Shared.Phone.UserCenter.Safety
 {

@@ -1,8 +1,6 @@
 using System;
 using Shared.Common;
-using Shared.Model;
 using Shared.Phone.UserCenter.Safety;
-using Shared.User;
 
 namespace Shared.Phone.UserCenter.Safety
 {

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using ZigBee.Device;
-using ZigBee.Device.Safeguard;
+using static ZigBee.Device.Safeguard;
 using Shared.Common;
-using Shared.User;
-using Shared.CommonData;
 using System.Threading.Tasks;
-using Shared.Phone.UserCenter.Account;
 
 namespace Shared.Phone.UserCenter.Safety
 {

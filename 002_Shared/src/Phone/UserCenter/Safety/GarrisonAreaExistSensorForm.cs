@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Shared.Common;
 using ZigBee.Device;
-using ZigBee.Device.Safeguard;
+using static ZigBee.Device.Safeguard;
 
 namespace Shared.Phone.UserCenter.Safety
 {

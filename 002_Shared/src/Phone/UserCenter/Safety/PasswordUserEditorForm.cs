@@ -6,7 +6,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using ZigBee.Device;
-using RENVETO_Buspro_Setup_Tool_APP;
 using Shared.Common;
 
 namespace Shared.Phone.UserCenter.Safety

@@ -9,10 +9,7 @@ using Shared.Common;
 using Shared.Phone.UserCenter.UserMain;
 
 using ZigBee.Device;
-using ZigBee.Data.RENVETO;
-using ZigBee.Data.HA;
-using ZigBee.ThirdP.ZCL;
-using ZigBee.Device.Safeguard;
+using static ZigBee.Device.Safeguard;
 using Newtonsoft.Json;
 using MQTTnet;
 using MQTTnet.Protocol;
@@ -211,7 +208,7 @@ namespace Shared.Phone.UserCenter.Safety
                         }, delegate ()
                         {
                             string alert = Language.StringByID(15864).Replace("{0}", "\r\n");
-                            this.ShowMassage(PopFormMessageParam.ShowMsgType.Confirm, alert, delegate ()
+                            this.ShowMassage(ShowMsgType.Confirm, alert, delegate ()
                             {
                                 SecondAuthenticationForm form = new SecondAuthenticationForm();
                                 form.AddForm();
@@ -228,7 +225,7 @@ namespace Shared.Phone.UserCenter.Safety
                         }, delegate ()
                         {
                             string alert = Language.StringByID(15864).Replace("{0}", "\r\n");
-                            this.ShowMassage(PopFormMessageParam.ShowMsgType.Confirm, alert, delegate ()
+                            this.ShowMassage(ShowMsgType.Confirm, alert, delegate ()
                             {
                                 SecondAuthenticationForm form = new SecondAuthenticationForm();
                                 form.AddForm();
@@ -250,7 +247,7 @@ namespace Shared.Phone.UserCenter.Safety
 
                 if (btnShortCut.IsSelected == true)
                 {
-                    ShowMassage(PopFormMessageParam.ShowMsgType.Confirm, Language.StringByID(15863), delegate ()
+                    ShowMassage(ShowMsgType.Confirm, Language.StringByID(15863), delegate ()
                     {
                         UserCenterResourse.ResidenceOption.SafetyShortcut = false;
                         // The option is saved and the home page is flagged to rebuild so the
@@ -262,7 +259,7 @@ namespace Shared.Phone.UserCenter.Safety
                 }
                 else
                 {
-                    ShowMassage(PopFormMessageParam.ShowMsgType.Confirm, Language.StringByID(15862), delegate ()
+                    ShowMassage(ShowMsgType.Confirm, Language.StringByID(15862), delegate ()
                     {
                         UserCenterResourse.ResidenceOption.SafetyShortcut = true;
                         UserCenterResourse.ResidenceOption.Save();
@@ -292,7 +289,7 @@ namespace Shared.Phone.UserCenter.Safety
                 // missing or the refresh fails.
                 this.CloseProgressBar(ShowReLoadMode.YES);
                 string alert = Language.StringByID(15423);
-                this.ShowMassage(PopFormMessageParam.ShowMsgType.Tip, alert);
+                this.ShowMassage(ShowMsgType.Tip, alert);
 
                 return;
             }
@@ -320,7 +317,7 @@ namespace Shared.Phone.UserCenter.Safety
                 this.InitTabSwitchControl();
                 //显示传感器数据
                 SetSensorDataToForm();
-            }, Shared.Common.ShowErrorMode.YES);
+            }, ShowErrorMode.YES);
         }
         /// <summary>
         /// 检查主网关
@@ -420,8 +417,8 @@ namespace Shared.Phone.UserCenter.Safety
                     listView.AdjustChidrenFrameHeight(listView.frameTable, Application.GetRealHeight(46));
                     StartCheckDeviceAlarm();
                     StartCheckDeviceOnline(listDevice);
-                }, Shared.Common.ShowErrorMode.YES);
-            }, Shared.Common.ShowErrorMode.YES);
+                }, ShowErrorMode.YES);
+            }, ShowErrorMode.YES);
         }
         /// <summary>
         /// 添加传感器状态行
@@ -472,7 +469,7 @@ namespace Shared.Phone.UserCenter.Safety
                     {
 
                         control?.SetSensoReportInfo(msgInfo);
-                    }, Shared.Common.ShowErrorMode.YES);
+                    }, ShowErrorMode.YES);
 
                 });
         }
@@ -521,7 +518,7 @@ namespace Shared.Phone.UserCenter.Safety
                     // sensors a full pass takes at least about one second.
                     Thread.Sleep(50);
                 }
-            }, Shared.Common.ShowErrorMode.NO);
+            }, ShowErrorMode.NO);
         }
         /// <summary>
         /// 接收推送的设备状态
@@ -558,7 +555,7 @@ namespace Shared.Phone.UserCenter.Safety
                     bool isOnline = Shared.Common.LocalDevice.Current.CheckDeviceIsOnline(device, true);
                     view?.SetOnlineStatu(isOnline);
 
-                }, Shared.Common.ShowErrorMode.YES);
+                }, ShowErrorMode.YES);
 
             }
         }
@@ -659,8 +656,8 @@ namespace Shared.Phone.UserCenter.Safety
                     }
                     listView.AdjustTableHeight();
                     StartCheckDeviceAlarm();
-                }, Shared.Common.ShowErrorMode.YES);
-            }, Shared.Common.ShowErrorMode.YES);
+                }, ShowErrorMode.YES);
+            }, ShowErrorMode.YES);
         }
 
         /// <summary>
@@ -716,7 +713,7 @@ namespace Shared.Phone.UserCenter.Safety
                         v?.AdjustTableHeight();
                     }
                 }
-            }, Shared.Common.ShowErrorMode.YES);
+            }, ShowErrorMode.YES);
         }
         #endregion
         /// <summary>
@@ -728,7 +725,7 @@ namespace Shared.Phone.UserCenter.Safety
             RenvetoThreadLogic.Current.RunMain(delegate ()
             {
                 garrisonControl?.SetIconStatuByGarrisonMode(garrison);
-            }, Shared.Common.ShowErrorMode.YES);
+            }, ShowErrorMode.YES);
         }
         public override int FormActionAgainEvent()
         {

@@ -4,12 +4,7 @@ using Android.Content;
 using Android.OS;
 using Android.Views.Animations;
 using Shared.Common;
-using Shared.Phone.Message;
-using Shared.Control;
 using ZigBee.Device;
-using Shared.Logic;
-using Shared.Phone.Control;
-using Shared.Phone.Setting;
 
 namespace Shared.Phone.UserCenter.SharedContent
 {

@@ -268,7 +268,7 @@ namespace Shared.Phone.UserCenter.SmartSound
         private async Task<string> GetData()
         {
 
-            string requestUrl = String.Format("https://api.speakerhub.example/zigbeespeakerservice/BatchEdit?Platform&UserID={0}&TokenID={1}&HomeID={2}", mSoundInfo.UserID, mSoundInfo.Id, mSoundInfo.HomeID);
+            string requestUrl = String.Format(MyHttpWebResponse.SpeakerServiceAddress + "/zigbeespeakerservice/BatchEdit?Platform&UserID={0}&TokenID={1}&HomeID={2}", mSoundInfo.UserID, mSoundInfo.Id, mSoundInfo.HomeID);
 
             string ret = await MyHttpWebResponse.GetWebRequest(requestUrl);
             return ret;
@@ -281,7 +281,7 @@ namespace Shared.Phone.UserCenter.SmartSound
         /// </summary>
         private async Task<string> postBatchEdit()
         {
-            string url = "https://api.speakerhub.example/zigbeespeakerservice/BatchEdit";
+            string url = MyHttpWebResponse.SpeakerServiceAddress + "/zigbeespeakerservice/BatchEdit";
             string strJson = JsonConvert.SerializeObject(SmartSound.getInstantiate());
             string ret = MyHttpWebResponse.PostWebRequest(url, strJson, Encoding.UTF8);
             return ret;

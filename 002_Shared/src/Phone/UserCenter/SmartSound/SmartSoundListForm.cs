@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using Shared.Phone.SmartSound.Forms;
-using Shared.Phone.UserCenter.SmartSound.Form;
-using Shared.Phone.UserCenter.SmartSound.LoginAPI;
 using Shared.Phone.UserCenter.SmartSound.Util;
 using Shared.Phone.UserCenter.SmartSound.Widget;
 using System.Text;
@@ -111,7 +109,7 @@ namespace Shared.Phone.UserCenter.SmartSound
         private async Task getData()
         {
             // Asks for one page of up to 100 speakers; any beyond that are not listed.
-            string requestUrl = String.Format("https://api.speakerhub.example/zigbeespeakerservice/Auth?Platform&PageSetting.PageSize=100&PageSetting.PageIndex=1&UserID={0}&HomeID={1}", Shared.Common.Config.Instance.Guid, Shared.Common.Config.Instance.Home.Id);
+            string requestUrl = String.Format(MyHttpWebResponse.SpeakerServiceAddress + "/zigbeespeakerservice/Auth?Platform&PageSetting.PageSize=100&PageSetting.PageIndex=1&UserID={0}&HomeID={1}", Shared.Common.Config.Instance.Guid, Shared.Common.Config.Instance.Home.Id);
             string ret = await MyHttpWebResponse.GetWebRequest(requestUrl);
             dataString = ret;
 
@@ -123,7 +121,7 @@ namespace Shared.Phone.UserCenter.SmartSound
             if (soundInfo == null)
                 return "";
 
-            string url = "https://api.speakerhub.example/zigbeespeakerservice/Auth";
+            string url = MyHttpWebResponse.SpeakerServiceAddress + "/zigbeespeakerservice/Auth";
 
             // The JSON is built by string concatenation, so a remark containing a quote or
             // backslash produces an invalid body.
@@ -333,7 +331,7 @@ namespace Shared.Phone.UserCenter.SmartSound
             if (soundInfo == null)
                 return "";
 
-            string url = "https://api.speakerhub.example/zigbeespeakerservice/Auth";
+            string url = MyHttpWebResponse.SpeakerServiceAddress + "/zigbeespeakerservice/Auth";
 
             string data = "{\"AuthID\":\"" + soundInfo.Id + "\",\"UserID\":\"" + soundInfo.UserID + "\",\"HomeID\":\"" + soundInfo.HomeID + "\"}";
 

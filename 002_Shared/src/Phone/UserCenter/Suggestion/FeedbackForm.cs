@@ -4,12 +4,7 @@ using Android.OS;
 using Android.Views.Animations;
 using System.Threading;
 using Shared.Common;
-using Shared.Phone.Message;
-using Shared.Control;
-using Shared.Logic;
-using Shared.Phone.Scene;
 using Shared.Phone.Device;
-using Shared.Phone.Control;
 
 namespace Shared.Phone.UserCenter.Suggestion
 {

@@ -7,12 +7,8 @@ using Android.Views;
 using Android.Widget;
 using Newtonsoft.Json;
 using Shared.Common;
-using Shared.Common.FormEntity;
-using Shared.Common.Phone.ControlEntity;
-using Shared.Common.Phone.FormEntity;
 using Shared.Common.ResponseEntity;
 using Shared.Phone.UserCenter.Member;
-using SharedDroid.Control;
 
 namespace Shared.Phone.UserCenter.Transfer
 {

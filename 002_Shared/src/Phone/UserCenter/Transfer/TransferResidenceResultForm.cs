@@ -4,10 +4,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Shared.Common;
-using Shared.Common.FormEntity;
-using Shared.Common.Phone.ControlEntity;
-using Shared.Common.Phone.FormEntity;
-using SharedDroid.Control;
 
 namespace Shared.Phone.UserCenter.Transfer
 {

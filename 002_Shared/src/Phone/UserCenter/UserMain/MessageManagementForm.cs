@@ -8,10 +8,8 @@ using Newtonsoft.Json.Linq;
 using ZigBee.Device;
 using Android.Content;
 using Android.Text.Method;
-using Shared.API;
-using Shared.Device;
 using Shared.Phone.UserView;
-using ZigBee.Device.Safeguard;
+using static ZigBee.Device.Safeguard;
 
 namespace Shared.Phone.UserCenter.UserMain
 {

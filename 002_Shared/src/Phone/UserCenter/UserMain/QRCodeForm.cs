@@ -1,6 +1,5 @@
 using Shared.Common;
 using Shared.IO;
-using Shared.API;
 using Android.Graphics;
 using Newtonsoft.Json;
 

@@ -1,6 +1,5 @@
 using System;
 using Shared.Phone;
-using Shared.Phone.UI;
 namespace Shared.Phone.UserCenter.UserMain
 {
 	public class SecondAuthenticationForm : EditorCommonForm

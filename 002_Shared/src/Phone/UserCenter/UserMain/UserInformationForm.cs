@@ -4,7 +4,6 @@ using Shared.Common;
 using Shared.IO;
 using Shared.Phone;
 
-using RENVETO_TS800;
 
 namespace Shared.Phone.UserCenter.UserMain
 {

@@ -10,14 +10,12 @@ using Shared.Phone.UserCenter;
 using Shared.Phone.UserView;
 using com.renveto.home;
 using CN.Jpush.Android.Service;
-using Shared.Phone.UI;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using Shared.Phone.VideoPhone;
 using Microsoft.AppCenter;
 using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;
-using Shared.Droid;
 using Com.Tencent.MM.Sdk.Openapi;
 using Android.Content;
 
@@ -104,13 +102,13 @@ namespace com.renveto.home {
                 esVideoInfo.ESVideoUUID = jObjectTwo["uuid"].ToString();
             }
             // ES安防机
-            esVideoInfo.DeviceName = Shared.Language.StringByID(R.MyInternationalizationString.theOutdoorUnit);
+            esVideoInfo.DeviceName = Shared.Language.StringByID(Shared.R.MyInternationalizationString.theOutdoorUnit);
             esVideoInfo.ESRoomID = int.Parse(jObjectTwo["roomno"].ToString());
             if (!string.IsNullOrEmpty(jObjectTwo["unitno"].ToString())) {
                 var unitNumber = jObjectTwo["unitno"].ToString();
                 string dong = unitNumber.Substring(0, 2).TrimStart('0');
                 string unit = unitNumber.Substring(2, 2).TrimStart('0');
-                esVideoInfo.RoomName = dong + Shared.Language.StringByID(R.MyInternationalizationString.dong) + unit + Shared.Language.StringByID(R.MyInternationalizationString.unit);
+                esVideoInfo.RoomName = dong + Shared.Language.StringByID(Shared.R.MyInternationalizationString.dong) + unit + Shared.Language.StringByID(Shared.R.MyInternationalizationString.unit);
             }
 
             ESVideo.ShowESvideoVideoIntercom(esVideoInfo);
@@ -142,6 +140,7 @@ namespace com.renveto.home {
             }
             base.OnCreate();
 
+            api = WXAPIFactory.CreateWXAPI(this, "YOUR_WECHAT_APP_ID", true);
             api?.RegisterApp("YOUR_WECHAT_APP_ID");
         }
 
@@ -164,6 +163,11 @@ namespace com.renveto.home {
         public static bool IsShowTip = true;
 
         internal static IWXAPI api; // 微信登录实例
+
+        /// <summary>
+        /// 微信开放平台接口的地址(换取access_token、取用户信息)
+        /// </summary>
+        public static string WeChatApiHost { get; set; } = "https://api.weixin.qq.com";
 
 
         public static void WXLogin()

@@ -1,6 +1,5 @@
 using Android.App;
 using System;
-using Com.Tencent.MM.Sdk.Modelmsg;
 using Com.Tencent.MM.Sdk.Openapi;
 using Android.Content;
 using Newtonsoft.Json;
@@ -30,7 +29,7 @@ namespace com.renveto.home
         {
             base.OnNewIntent(intent);
             this.Intent = intent;
-            Application.api?.HandleIntent(intent, this);
+            com.renveto.home.Application.api?.HandleIntent(intent, this);
         }
 
         public void OnResp(BaseResp p0)
@@ -47,7 +46,7 @@ namespace com.renveto.home
                         {
 
                             var web = new WebClient();
-                            jsonStr =  web.DownloadString("https://api.weixin.qq.com/sns/oauth2/access_token?appid=YOUR_WECHAT_APP_ID&secret=YOUR_WECHAT_APP_SECRET&code="+ authResp.Token + "&grant_type=authorization_code");
+                            jsonStr =  web.DownloadString(com.renveto.home.Application.WeChatApiHost + "/sns/oauth2/access_token?appid=YOUR_WECHAT_APP_ID&secret=YOUR_WECHAT_APP_SECRET&code="+ authResp.Token + "&grant_type=authorization_code");
                             RespAction?.Invoke(jsonStr);
                             break;
                         }
@@ -73,7 +72,7 @@ namespace com.renveto.home
             base.OnCreate(savedInstanceState);
          
 
-            Application.api?.HandleIntent(this.Intent, this);
+            com.renveto.home.Application.api?.HandleIntent(this.Intent, this);
             
         }
 

@@ -3,7 +3,6 @@ using Android.App;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using Com.ETouchSky.VideoPhoneJni;
 using Com.Tool;
 using GateWay.Droid.RalmeTorVideo.Interface;
 using Java.Text;

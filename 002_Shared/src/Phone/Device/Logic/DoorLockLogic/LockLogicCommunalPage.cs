@@ -6,8 +6,6 @@ using Android.Views;
 using Android.Widget;
 using Shared;
 using Shared.Common;
-using Shared.Entity;
-using Shared.Phone.Common.Controls;
 using Shared.Phone.Device.Logic.LogicView;
 using Shared.Phone.UserCenter;
 using Shared.Phone.UserView;
@@ -168,7 +166,7 @@ namespace Shared.Phone.Device.Logic.DoorLockLogic
                 }
                 else
                 {
-                    var csqview = new Logic.LogicView.SelectedDeviceView();
+                    var csqview = new Logic.SelectedDeviceView();
                     csqview.Show(scrollViewLayout);
                     csqview.stateRow.AddRightView(csqview.edit);
                     csqview.stateRow.AddRightView(csqview.del);
@@ -284,7 +282,7 @@ namespace Shared.Phone.Device.Logic.DoorLockLogic
                 }
                 else
                 {
-                    var eqdeviceview = new Logic.LogicView.SelectedDeviceView();
+                    var eqdeviceview = new Logic.SelectedDeviceView();
                     eqdeviceview.Show(scrollViewLayout);
                     // LinkType must be present and numeric. 0 and 8 are device actions and share
                     // identical rendering below. 2 is a scene. Any other value falls through with

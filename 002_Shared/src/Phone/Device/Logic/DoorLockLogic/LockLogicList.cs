@@ -1,7 +1,7 @@
 namespace Shared.Phone.Device.Logic.DoorLockLogic
 {
     using Shared.Common;
-    using Shared.Common.CommonPage;
+    using static Shared.Common.CommonPage;
     using Shared.Phone.Device.Logic.LogicView;
     using Shared.Phone.UserCenter;
     using Shared.Phone.UserView;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Shared.Common;
 using Shared.Phone.UserCenter.DeviceBind;
 using ZigBee.Device;
-using ZigBee.Device.BindObj;
+using static ZigBee.Device.BindObj;
 
 namespace Shared.Phone.UserCenter.Device.Bind
 {

@@ -5,7 +5,7 @@ using Android.OS;
 using Shared.Common;
 using Shared.Phone.UserCenter.DeviceBind;
 using ZigBee.Device;
-using ZigBee.Device.BindObj;
+using static ZigBee.Device.BindObj;
 using Shared.R;
 using System.Threading.Tasks;
 

@@ -82,7 +82,7 @@ namespace Shared.Phone.UserCenter.SmartSound.Forms
             public NormalViewControl btnDelect;
             public NormalViewControl btnCaption;
             int Index;
-            public SceneRowLayout(SmartSoundContentForDeviceChange _smartSoundContentForDeviceChange, SmartSound.Scene _scene, int _index) : base(ListViewItemBackgroundColor.Scene)
+            public SceneRowLayout(SmartSoundContentForDeviceChange _smartSoundContentForDeviceChange, SmartSound.Scene _scene, int _index) : base(0)
             {
                 smartSoundContentForDeviceChange = _smartSoundContentForDeviceChange;
                 scene = _scene;
@@ -135,7 +135,7 @@ namespace Shared.Phone.UserCenter.SmartSound.Forms
             public NormalViewControl btnDelect;
             public NormalViewControl btnCaption;
             int Index;
-            public DeviceRowLayout(SmartSoundContentForDeviceChange _smartSoundContentForDeviceChange, SmartSound.Device _device, int _index) : base(ListViewItemBackgroundColor.Scene)
+            public DeviceRowLayout(SmartSoundContentForDeviceChange _smartSoundContentForDeviceChange, SmartSound.Device _device, int _index) : base(0)
             {
                 smartSoundContentForDeviceChange = _smartSoundContentForDeviceChange;
                 device = _device;
@@ -192,7 +192,7 @@ namespace Shared.Phone.UserCenter.SmartSound.Forms
                 noFunctionLayout.Visible = false;
                 ShowNoFunctionTip(noFunctionLayout, "没有数据哦");
 
-                SceneListView = new VerticalListControl(ScrolledViewBackgroundColor.ListViewColor);
+                SceneListView = new VerticalListControl(0);
                 ContentLayout.AddChidren(SceneListView);
 
                 SceneListView.Y = Application.GetRealHeight(40);
@@ -312,7 +312,7 @@ namespace Shared.Phone.UserCenter.SmartSound.Forms
                 // The whole list control is replaced on each refresh, so rows from the previous
                 // tab never remain.
                 DeviceListViewFrameLayout.RemoveAll();
-                DeviceListView = new VerticalListControl(ScrolledViewBackgroundColor.ListViewColor);
+                DeviceListView = new VerticalListControl(0);
                 DeviceListViewFrameLayout.AddChidren(DeviceListView);
                 DeviceListView.Height = DeviceListViewFrameLayout.Height;
                 DeviceListView.RemoveAll();
@@ -557,7 +557,7 @@ namespace Shared.Phone.UserCenter.SmartSound.Forms
         /// </summary>
         private async Task<string> postBatchEdit()
         {
-            string url = "https://developer.example/zigbeespeakerservice/BatchEdit";
+            string url = MyHttpWebResponse.SpeakerServiceDeveloperAddress + "/zigbeespeakerservice/BatchEdit";
             var jsonString = JsonConvert.SerializeObject(SmartSound.getInstantiate());
             var response = MyHttpWebResponse.PostWebRequest(url, jsonString, Encoding.UTF8);
             return response;

@@ -173,7 +173,7 @@ namespace Shared.Phone.UserCenter.SmartSound.Forms
 
 		private async Task<string> postBatchEdit()
 		{
-			string uri = "https://portal.example/zigbeespeakerservice/BatchEdit";
+			string uri = MyHttpWebResponse.SpeakerServicePortalAddress + "/zigbeespeakerservice/BatchEdit";
 			// The whole singleton (LayerList, TokenID, UserID, HomeID) is the request body, so
 			// those fields must be set before this call.
 			string text = JsonConvert.SerializeObject(SmartSound.getInstantiate());
@@ -654,7 +654,7 @@ namespace Shared.Phone.UserCenter.SmartSound.Forms
 					{
 						mRoom.Checked = true;
 						RefreshRightIconState(mRoom.Checked);
-						new SmartSoundContentForDevice(mRoom).AddForm();
+						new SmartSoundContentForDeviceChange(mRoom).AddForm();
 					};
 					Right_icon.ButtonClickEvent += delegate
 					{

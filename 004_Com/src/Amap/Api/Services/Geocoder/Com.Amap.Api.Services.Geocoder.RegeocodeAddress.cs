@@ -43,7 +43,7 @@ namespace Com.Amap.Api.Services.Geocoder {
 		}
 
 		[global::Android.Runtime.Register (".ctor", "()V", "")]
-		public RegeocodeAddress () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		public unsafe RegeocodeAddress () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			if (Handle != IntPtr.Zero)
 				return;

@@ -2,7 +2,7 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 using Com.Autonavi.Base.Amap.Mapcore;
-using Com.Autonavi.Base.Amap.Mapcore.Maploader.NetworkState;
+using static Com.Autonavi.Base.Amap.Mapcore.Maploader.NetworkState;
 
 namespace Com.Autonavi.Base.AE.Gmap
 {

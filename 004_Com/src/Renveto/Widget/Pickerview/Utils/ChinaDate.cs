@@ -39,7 +39,7 @@ namespace Com.Renveto.Widget.Pickerview.Utils
 
 		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.renveto.widget.pickerview.utils']/class[@name='ChinaDate']/constructor[@name='ChinaDate' and count(parameter)=0]"
 		[Register (".ctor", "()V", "")]
-		public ChinaDate () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		public unsafe ChinaDate () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// A subclass that was created from Java already has a handle when it reaches this
 			// constructor, and making a second Java instance here would orphan the first one.

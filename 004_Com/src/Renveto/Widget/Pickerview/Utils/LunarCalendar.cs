@@ -44,7 +44,7 @@ namespace Com.Renveto.Widget.Pickerview.Utils
 
 		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.renveto.widget.pickerview.utils']/class[@name='LunarCalendar']/constructor[@name='LunarCalendar' and count(parameter)=0]"
 		[Register (".ctor", "()V", "")]
-		public LunarCalendar () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		public unsafe LunarCalendar () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// This is skipped when Java already built the instance and is attaching this managed
 			// peer to it.

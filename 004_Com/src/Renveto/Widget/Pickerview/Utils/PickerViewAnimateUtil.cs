@@ -36,7 +36,7 @@ namespace Com.Renveto.Widget.Pickerview.Utils
 
 		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.renveto.widget.pickerview.utils']/class[@name='PickerViewAnimateUtil']/constructor[@name='PickerViewAnimateUtil' and count(parameter)=0]"
 		[Register (".ctor", "()V", "")]
-		public PickerViewAnimateUtil () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		public unsafe PickerViewAnimateUtil () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// This returns early when the handle was set by a Java-side construction.
 			if (Handle != IntPtr.Zero)

@@ -121,7 +121,7 @@ namespace Com.Renveto.Widget.Pickerview.View {
 		/// array.
 		/// </summary>
 		[global::Android.Runtime.Register ("getCurrentItems", "()[I", "GetGetCurrentItemsHandler")]
-		public virtual int[] GetCurrentItems ()
+		public virtual unsafe int[] GetCurrentItems ()
 		{
 			const string __id = "getCurrentItems.()[I";
 			var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
