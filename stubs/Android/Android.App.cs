@@ -8,7 +8,7 @@ using Android.Views;
 
 namespace Android.App
 {
-    public class Application : ContextWrapper
+    public class Application : Context
     {
         public Application() { }
         public Application(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
@@ -16,7 +16,7 @@ namespace Android.App
     }
 
     /// <summary>An activity with no screen: lifecycle methods are for the host to call; views are not inflated from layouts.</summary>
-    public class Activity : ContextWrapper
+    public class Activity : Context
     {
         public Activity() { }
         public Activity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
@@ -59,7 +59,7 @@ namespace Android.App
         public int Commit() => 0;
     }
 
-    public class Dialog : Java.Lang.Object, IDialogInterface
+    public class Dialog : Java.Lang.Object
     {
         public Dialog(Context context, int themeResId) { Context = context; }
         public Context Context { get; }

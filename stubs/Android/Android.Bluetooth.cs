@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android: android.bluetooth and android.bluetooth.le; no Java VM and no Bluetooth radio (the adapter reports itself off).
+// Stand-in for Mono.Android: android.bluetooth, android.bluetooth.le and android.location; no Java VM, no Bluetooth radio (the adapter reports itself off) and no location provider on.
 using System;
 using System.Collections.Generic;
 using Android.Runtime;

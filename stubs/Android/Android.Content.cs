@@ -27,12 +27,6 @@ namespace Android.Content
         public int GetColor(int id) => 0;
     }
 
-    public class ContextWrapper : Context
-    {
-        public ContextWrapper() { }
-        public ContextWrapper(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-    }
-
     public sealed class ComponentName : Java.Lang.Object { }
 
     [Flags]
@@ -47,10 +41,9 @@ namespace Android.Content
     {
         public Intent() { }
         public Intent(string action) { Action = action; }
-        public Intent(Context packageContext, Type type) { Component = type; }
+        public Intent(Context packageContext, Type type) { }
 
         public string Action { get; set; }
-        public Type Component { get; }
         public ActivityFlags Flags { get; private set; }
         public Android.Net.Uri Data { get; private set; }
         public string Type { get; private set; }
@@ -76,8 +69,6 @@ namespace Android.Content
         public BroadcastReceiver(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public abstract void OnReceive(Context context, Intent intent);
     }
-
-    public interface IDialogInterface : IJavaObject { }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
     public sealed class BroadcastReceiverAttribute : Attribute

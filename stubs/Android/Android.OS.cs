@@ -13,8 +13,6 @@ namespace Android.OS
         public Bundle() { }
         public Bundle(Bundle b) { PutAll(b); }
 
-        public ICollection<string> KeySet() => map.Keys;
-        public bool ContainsKey(string key) => map.ContainsKey(key);
         public void PutAll(Bundle bundle) { if (bundle != null) foreach (var kv in bundle.map) map[kv.Key] = kv.Value; }
         public void PutString(string key, string value) { map[key] = value; }
         public void PutInt(string key, int value) { map[key] = value; }

@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android: Android.Runtime (Register attributes, JNIEnv, JValue, Java collections); no Java VM, JNI calls return defaults.
+// Stand-in for Mono.Android: Android.Runtime (Register attributes, JNIEnv, JValue, Java collections) and Xamarin.Android.AndroidResource; no Java VM, JNI calls return defaults.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -23,7 +23,6 @@ namespace Android.Runtime
         public string Signature { get; set; }
         public string Connector { get; set; }
         public bool DoNotGenerateAcw { get; set; }
-        public int ApiSince { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue | AttributeTargets.Property | AttributeTargets.Field)]
@@ -41,7 +40,6 @@ namespace Android.Runtime
     public sealed class PreserveAttribute : Attribute
     {
         public bool AllMembers;
-        public bool Conditional;
     }
 
     public interface IJavaObject : IDisposable

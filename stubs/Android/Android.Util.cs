@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android: android.util (IAttributeSet, DisplayMetrics of the 1080x1920 stand-in screen); no Java VM.
+// Stand-in for Mono.Android: android.util (IAttributeSet, DisplayMetrics of the stand-in 1080x1920 screen, density 3); no Java VM.
 using Android.Runtime;
 
 namespace Android.Util
@@ -8,7 +8,5 @@ namespace Android.Util
     public class DisplayMetrics : Java.Lang.Object
     {
         public float Density { get; set; } = 3f;
-        public int WidthPixels { get; set; } = 1080;
-        public int HeightPixels { get; set; } = 1920;
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android: android.view (View tree, listeners, MotionEvent, surfaces, window); no Java VM and no screen.
+// Stand-in for Mono.Android: android.view (View, ViewGroup, listeners, MotionEvent, surfaces, window); no Java VM and no screen.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -8,7 +8,7 @@ using Android.Util;
 
 namespace Android.Views
 {
-    /// <summary>A view that keeps its state and children; nothing is drawn and no layout is inflated.</summary>
+    /// <summary>A view that keeps its state; nothing is drawn, no layout is inflated and no event is raised.</summary>
     public class View : Java.Lang.Object
     {
         public View(Context context) { Context = context; }
@@ -21,19 +21,10 @@ namespace Android.Views
         public ViewStates Visibility { get; set; }
         public TextAlignment TextAlignment { get; set; }
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
-        public ViewGroup Parent { get; internal set; }
 
-        IOnClickListener onClick;
         public event EventHandler Click;
-        public void SetOnClickListener(IOnClickListener l) { onClick = l; }
+        public void SetOnClickListener(IOnClickListener l) { }
         public void SetOnTouchListener(IOnTouchListener l) { }
-        /// <summary>What a tap does: the click listener, then the Click event.</summary>
-        public bool PerformClick()
-        {
-            onClick?.OnClick(this);
-            Click?.Invoke(this, EventArgs.Empty);
-            return onClick != null || Click != null;
-        }
 
         public void SetBackgroundResource(int resid) { }
         public View FindViewById(int id) => null;
@@ -54,20 +45,16 @@ namespace Android.Views
 
     public class ViewGroup : View
     {
-        readonly List<View> children = new List<View>();
         public ViewGroup(Context context) : base(context) { }
         public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected ViewGroup(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public int ChildCount => children.Count;
-        public View GetChildAt(int index) => index >= 0 && index < children.Count ? children[index] : null;
-        public virtual void AddView(View child) { children.Add(child); child.Parent = this; }
-        public virtual void RemoveView(View view) { if (children.Remove(view)) view.Parent = null; }
+        public virtual void AddView(View child) { }
+        public virtual void RemoveView(View view) { }
 
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int WrapContent = -2;
             public LayoutParams(int width, int height) { Width = width; Height = height; }
             public int Width { get; set; }
             public int Height { get; set; }

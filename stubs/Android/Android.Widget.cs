@@ -38,9 +38,8 @@ namespace Android.Widget
         protected TextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public string Text { get; set; }
-        public Color CurrentTextColor { get; private set; }
         public void SetText(string text, BufferType type) { Text = text; }
-        public void SetTextColor(Color color) { CurrentTextColor = color; }
+        public void SetTextColor(Color color) { }
 
         public sealed class BufferType : Java.Lang.Object
         {
@@ -53,7 +52,6 @@ namespace Android.Widget
         public ImageView(Context context) : base(context) { }
         protected ImageView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public int ImageResource { get; private set; }
-        public void SetImageResource(int resId) { ImageResource = resId; }
+        public void SetImageResource(int resId) { }
     }
 }

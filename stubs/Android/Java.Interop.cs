@@ -40,7 +40,6 @@ namespace Java.Interop
     {
         public JniPeerMembers(string jniPeerTypeName, Type managedPeerType)
         {
-            JniPeerTypeName = jniPeerTypeName;
             ManagedPeerType = managedPeerType;
             JniPeerType = new JniType(jniPeerTypeName);
             InstanceMethods = new JniInstanceMethods();
@@ -48,7 +47,6 @@ namespace Java.Interop
             StaticMethods = new JniStaticMethods();
             StaticFields = new JniStaticFields();
         }
-        public string JniPeerTypeName { get; }
         public Type ManagedPeerType { get; }
         public JniType JniPeerType { get; }
         public JniInstanceMethods InstanceMethods { get; }
@@ -63,9 +61,7 @@ namespace Java.Interop
             public void InvokeVirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
             public bool InvokeVirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
             public int InvokeVirtualInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public long InvokeVirtualInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
             public float InvokeVirtualSingleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public double InvokeVirtualDoubleMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
             public JniObjectReference InvokeVirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
             public void InvokeNonvirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
             public bool InvokeNonvirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
@@ -91,7 +87,6 @@ namespace Java.Interop
 
         public unsafe sealed class JniStaticMethods
         {
-            public void InvokeVoidMethod(string encodedMember, JniArgumentValue* parameters) { }
             public int InvokeInt32Method(string encodedMember, JniArgumentValue* parameters) => 0;
             public JniObjectReference InvokeObjectMethod(string encodedMember, JniArgumentValue* parameters) => default;
         }
@@ -121,8 +116,7 @@ namespace Java.Interop
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method, AllowMultiple = false)]
     public sealed class JavaTypeParametersAttribute : Attribute
     {
-        public JavaTypeParametersAttribute(string[] typeParameters) { TypeParameters = typeParameters; }
-        public string[] TypeParameters { get; }
+        public JavaTypeParametersAttribute(string[] typeParameters) { }
     }
 
     /// <summary>Adds/removes a C# event handler on the listener object that backs a Java listener.</summary>

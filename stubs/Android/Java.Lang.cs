@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android: java.lang (Object peer base, Throwable, boxed values, strings); no Java VM.
+// Stand-in for Mono.Android: java.lang (Object, the peer base of every binding; Enum, Integer, Boolean, JavaSystem); no Java VM.
 using System;
 using Android.Runtime;
 using Java.Interop;
@@ -9,7 +9,7 @@ namespace Java.Lang
 
     /// <summary>Base of every bound Java class; holds no Java peer, its Handle stays IntPtr.Zero.</summary>
     [Register("java/lang/Object", DoNotGenerateAcw = true)]
-    public partial class Object : IObject
+    public class Object : IObject
     {
         IntPtr handle;
         public Object() { }
@@ -31,19 +31,9 @@ namespace Java.Lang
         protected Enum(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
 
-    public sealed class Integer : Object
-    {
-        public Integer(int value) { Value = value; }
-        public int Value { get; }
-        public int IntValue() => Value;
-    }
+    public sealed class Integer : Object { }
 
-    public sealed class Boolean : Object
-    {
-        public Boolean(bool value) { Value = value; }
-        public bool Value { get; }
-        public bool BooleanValue() => Value;
-    }
+    public sealed class Boolean : Object { }
 
     public static class JavaSystem
     {

@@ -18,13 +18,7 @@ namespace Java.Util
 
     public class Calendar : Java.Lang.Object { }
 
-    public sealed class UUID : Java.Lang.Object
-    {
-        readonly Guid value;
-        UUID(Guid value) { this.value = value; }
-        public static UUID FromString(string name) => new UUID(Guid.Parse(name));
-        public override string ToString() => value.ToString();
-    }
+    public sealed class UUID : Java.Lang.Object { }
 }
 
 namespace Java.Text

@@ -1,6 +1,5 @@
 // Stand-in for the Microsoft App Center SDK (Microsoft.AppCenter, Microsoft.AppCenter.Analytics,
-// Microsoft.AppCenter.Crashes): analytics and crash reports. Nothing is sent from this machine:
-// Start only remembers that the services were asked for.
+// Microsoft.AppCenter.Crashes): analytics and crash reports. Nothing is sent from this machine.
 using System;
 
 namespace Microsoft.AppCenter
@@ -8,13 +7,9 @@ namespace Microsoft.AppCenter
     /// <summary>App Center's entry point.</summary>
     public static class AppCenter
     {
-        /// <summary>True once Start has been called.</summary>
-        public static bool Configured { get; private set; }
-
         /// <summary>Starts the given services (Analytics, Crashes) under the app secret. No report leaves the machine.</summary>
         public static void Start(string appSecret, params Type[] services)
         {
-            Configured = true;
         }
     }
 }

@@ -24,6 +24,8 @@ namespace Shared
         public static int CurrentHeight = 1920;
         public static float FontSize = 12F;
         public static Device DeviceType = Device.Android;
+        /// <summary>Whether the phone is on Wi-Fi: it is when the host gave it an address.</summary>
+        public static bool IsWifi => Shared.Net.NetWiFi.PhoneAddress != "127.0.0.1";
         /// <summary>The running activity (set when BaseActivity is created).</summary>
         public static Android.App.Activity Activity;
 

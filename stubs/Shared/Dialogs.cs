@@ -84,3 +84,38 @@ namespace Shared
         }
     }
 }
+
+namespace Shared
+{
+    /// <summary>The map picker: a view on MainPage centred on the given point; its save button returns that point.</summary>
+    public class GDMapKit : FrameLayout
+    {
+        GDMapKit(Action<double, double, int, string> action, string title, string saveText, double latitude, double longitude, int radius)
+        {
+            AddChidren(new Button { Text = title, Height = 120 });
+            var btnSave = new Button { Text = saveText, Y = 1800, Height = 120 };
+            btnSave.MouseUpEventHandler += (sender, e) =>
+            {
+                RemoveFromParent();
+                action?.Invoke(latitude, longitude, radius, string.Empty);
+            };
+            AddChidren(btnSave);
+        }
+
+        public static void Show(Action<double, double, int, string> action, string title, string saveText, bool showRadius, double latitude, double longitude, int radius)
+        {
+            Application.MainPage.AddChidren(new GDMapKit(action, title, saveText, latitude, longitude, radius));
+        }
+    }
+
+    /// <summary>The phone's contacts: the stand-in's phone has none, so nothing is picked.</summary>
+    public static class Contacts
+    {
+        /// <summary>Raised with (name, number) of the picked contact.</summary>
+        public static Action<string, string> ContactAction;
+
+        public static void Open()
+        {
+        }
+    }
+}

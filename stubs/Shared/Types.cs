@@ -51,6 +51,12 @@ namespace Shared
         BottomCenter = Bottom | CenterHorizontal,
     }
 
+    /// <summary>Sizes with a meaning: a view as wide (or high) as its parent.</summary>
+    public static class LayoutParams
+    {
+        public const int MatchParent = -1;
+    }
+
     /// <summary>The phone's system.</summary>
     public enum Device
     {

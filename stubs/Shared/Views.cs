@@ -90,11 +90,7 @@ namespace Shared
         /// <summary>Moves the view to the top of its parent's children.</summary>
         public void BringToFront()
         {
-            var parent = Parent;
-            if (parent == null)
-                return;
-            parent.Remove(this);
-            parent.AddChidren(this);
+            Parent?.MoveToEnd(this);
         }
 
         public void SetViewShadow(bool show, int radius)
@@ -106,9 +102,11 @@ namespace Shared
             Radius = (uint)radius;
         }
 
-        /// <summary>Host hook: a tap on this view raises MouseDownEventHandler, then MouseUpEventHandler.</summary>
+        /// <summary>Host hook: a tap on this view raises MouseDownEventHandler, then MouseUpEventHandler (a disabled view takes no tap).</summary>
         public void Tap()
         {
+            if (!Enable)
+                return;
             var e = new MouseEventArgs { X = Width / 2f, Y = Height / 2f };
             MouseDownEventHandler?.Invoke(this, e);
             MouseUpEventHandler?.Invoke(this, e);
@@ -136,6 +134,12 @@ namespace Shared
         public View GetChildren(int index)
         {
             return index >= 0 && index < children.Count ? children[index] : null;
+        }
+
+        internal void MoveToEnd(View view)
+        {
+            if (children.Remove(view))
+                children.Add(view);
         }
 
         internal void Remove(View view)
@@ -371,12 +375,13 @@ namespace Shared
         /// <summary>Raised with the new index when the shown page changes.</summary>
         public Action<PageLayout, int> PageChange;
 
+        /// <summary>The shown page; after pages are removed it is at most the last one.</summary>
         public int PageIndex
         {
-            get { return pageIndex; }
+            get { return Math.Max(0, Math.Min(pageIndex, ChildrenCount - 1)); }
             set
             {
-                if (pageIndex == value)
+                if (PageIndex == value && pageIndex == value)
                     return;
                 pageIndex = value;
                 PageChange?.Invoke(this, value);

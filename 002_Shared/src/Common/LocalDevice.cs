@@ -3037,9 +3037,7 @@ namespace Shared.Common
                 {
                     if (sendFucType)
                     {
-                        // The check is for the light type, but A开关 is what gets sent. sendFucType
-                        // is false in every call shown.
-                        SendDeviceFunctionTypeToGateway(mainDevice, DeviceFunctionType.A开关);
+                        SendDeviceFunctionTypeToGateway(mainDevice, DeviceFunctionType.A灯光);
                     }
                     return true;
                 }

@@ -2642,7 +2642,6 @@ namespace Shared.R
 		public static readonly int DeviceName = 80088;
 		public static readonly int DeviceNumber = 80089;
 		public static readonly int DeviceType = 80090;
-		public static readonly int Dimension = 80091;
 		public static readonly int DirectionCounter = 80092;
 		public static readonly int DirectionPositive = 80093;
 		public static readonly int EditorCornSettingLimiteDownTip = 80094;

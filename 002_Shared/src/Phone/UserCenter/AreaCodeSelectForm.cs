@@ -380,7 +380,7 @@ namespace Shared.Phone.UserCenter
                 txtSearch.X = Application.GetRealWidth(35);
 
                 txtSearch.PlaceholderText = tipText;
-                txtSearch.Gravity = Gravity.CenterLeft;
+                txtSearch.Gravity = Gravity.Left | Gravity.CenterVertical;
                 this.AddChidren(txtSearch);
 
                 string oldText = string.Empty;

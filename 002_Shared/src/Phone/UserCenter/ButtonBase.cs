@@ -85,7 +85,7 @@ namespace Shared.Phone.UserCenter
         {
             TextSize = 14;
             TextColor = UserCenterColor.Current.TextColor1;
-            TextAlignment = TextAlignment.AlignVCenter;
+            TextAlignment = TextAlignment.CenterLeft;
             MouseUpEventHandler += ButtonBase_MouseUpEventHandler;
             MouseDownEventHandler += ButtonBase_MouseDownEventHandler;
             MouseMoveEventHandler += ButtonBase_MouseMoveEventHandler;

@@ -37,7 +37,7 @@ namespace Shared.Phone.UserCenter
         {
             TextColor = UserCenterColor.Current.White;
             BackgroundColor = UserCenterColor.Current.ClickButtonDefultColor;
-            TextAlignment = TextAlignment.AlignCenter;
+            TextAlignment = TextAlignment.Center;
             ButtonDownClickEvent += Button_MouseDownEvent;
         }
         #endregion

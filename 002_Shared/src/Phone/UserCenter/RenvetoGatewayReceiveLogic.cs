@@ -881,7 +881,7 @@ namespace Shared.Phone.UserCenter
                 {
                     RenvetoThreadLogic.Current.RunMain(() =>
                     {
-                        new Tip() { MaxWidth = 150, Text = Language.StringByID(323), Direction = AMPopTipDirection.Center, CloseTime = 1 }.Show(Shared.Common.CommonPage.Instance);
+                        new Tip() { MaxWidth = 150, Text = Language.StringByID(323), Direction = AMPopTipDirection.None, CloseTime = 1 }.Show(Shared.Common.CommonPage.Instance);
                         if (DoorLockCommonInfo.UpdateCurrentDoorlockAction != null)
                             DoorLockCommonInfo.UpdateCurrentDoorlockAction(deviceAddr, false);
                     });

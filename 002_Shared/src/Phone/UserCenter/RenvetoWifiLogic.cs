@@ -112,6 +112,11 @@ namespace Shared.Phone.UserCenter
             }
         }
 
+        /// <summary>
+        /// 网关热点(AP模式)的地址
+        /// </summary>
+        public static string ApGatewayAddress { get; set; } = "192.168.8.1";
+
         private TcpClient tcpClient;
         private NetworkStream networkStream;
         private string randDesKey;
@@ -121,7 +126,7 @@ namespace Shared.Phone.UserCenter
             try
             {
                 tcpClient = new TcpClient();
-                tcpClient.Connect("192.168.8.1", 5000);
+                tcpClient.Connect(ApGatewayAddress, 5000);
                 networkStream = tcpClient.GetStream();
                 networkStream.ReadTimeout = 1000;
                 var tmpKey = "PLACEHLD";

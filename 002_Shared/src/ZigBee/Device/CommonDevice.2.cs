@@ -392,10 +392,6 @@ namespace ZigBee.Device
             return mess;
         }
 
-        /// <summary>
-        /// Unlike the other requests, this one assigns Gateway.Actions instead of adding to it,
-        /// which replaces every other subscribed handler.
-        /// </summary>
         public async Task<SynchronizationDeviceResponseAllData> SyncMsgToBindSource(string deviceAddr, int deviceEpoint)
         {
 
@@ -445,7 +441,7 @@ namespace ZigBee.Device
                     }
                 };
 
-                Gateway.Actions = actions;
+                Gateway.Actions += actions;
 
                 DebugPrintLog("Bind/SyncMsgToBindSourceRespon_Actions 启动_" + DateTime.Now.ToString(), true);
 

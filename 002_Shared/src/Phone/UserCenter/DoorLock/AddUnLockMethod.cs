@@ -20,7 +20,7 @@ namespace Shared.Phone.UserCenter.DoorLock
         {
             this.doorLock = doorLock;
             this.curAccountObj = accountObj;
-            this.BackgroundColor = Common.ZigbeeColor.Current.QUANORIXTopViewBackgroundColor;
+            this.BackgroundColor = Common.ZigbeeColor.Current.GXCTopViewBackgroundColor;
         }
 
         public void Show()

@@ -44,7 +44,7 @@ namespace Shared.Phone.UserCenter.DoorLock
         {
             TextColor = ZigbeeColor.Current.XMGray3,
             TextSize = 14,
-            TextAlignment = TextAlignment.CENTER
+            TextAlignment = TextAlignment.Center
         };
         /// <summary>
         /// A transparent full-size layer. It catches taps outside the white card, and any such tap

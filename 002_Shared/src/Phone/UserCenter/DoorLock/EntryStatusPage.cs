@@ -66,7 +66,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                 Y = Application.GetRealHeight(634),
                 Height = Application.GetRealHeight(81),
                 TextColor = ZigbeeColor.Current.XMBlack,
-                Gravity = Gravity.CENTER_HORIZONTAL,
+                Gravity = Gravity.CenterHorizontal,
                 TextSize = 20,
                 IsBold = true
             };
@@ -127,7 +127,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                 Height = Application.GetRealHeight(58),
                 Y = Application.GetRealHeight(35),
                 TextColor = ZigbeeColor.Current.XMBlack,
-                TextAlignment = TextAlignment.BEGINNING,
+                TextAlignment = TextAlignment.Left,
                 TextSize = 14
             };
             btnPasswordRemarkFra.AddChidren(btnPasswordRemarkBtn);
@@ -141,7 +141,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                 Height = Application.GetRealHeight(58),
                 X = Application.GetRealWidth(223),
                 Y = Application.GetRealHeight(35),
-                TextAlignment = TextAlignment.BEGINNING,
+                TextAlignment = TextAlignment.Left,
                 TextSize = 14,
                 PlaceholderTextColor = ZigbeeColor.Current.XMGray3,
                 TextColor = ZigbeeColor.Current.XMBlack
@@ -177,7 +177,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                 Y = Application.GetRealHeight(35),
                 Text = Language.StringByID(MyInternationalizationString.MatchPerson) + ":",
                 TextColor = ZigbeeColor.Current.XMBlack,
-                TextAlignment = TextAlignment.BEGINNING,
+                TextAlignment = TextAlignment.Left,
                 TextSize = 14
             };
             btnMatchPersonFra.AddChidren(btnMatchPersonBtn);
@@ -190,7 +190,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                 X = Application.GetRealWidth(223),
                 Y = Application.GetRealHeight(35),
                 TextColor = ZigbeeColor.Current.XMGray3,
-                TextAlignment = TextAlignment.BEGINNING,
+                TextAlignment = TextAlignment.Left,
                 TextSize = 14,
 
             };
@@ -214,7 +214,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                 Width = Application.GetRealWidth(907),
                 Text = Language.StringByID(MyInternationalizationString.DoorLockComplete),
                 TextColor = ZigbeeColor.Current.XMWhite,
-                Gravity = Gravity.CENTER_HORIZONTAL,
+                Gravity = Gravity.CenterHorizontal,
                 BackgroundColor = ZigbeeColor.Current.XMBlack,
                 Radius = (uint)Application.GetRealHeight(63),
                 TextSize = 16,
@@ -385,7 +385,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                                                 {
                                                     MaxWidth = 150,
                                                     Text = Language.StringByID(MyInternationalizationString.CloudServerResponseOvertime),
-                                                    Direction = AMPopTipDirection.DOWN,
+                                                    Direction = AMPopTipDirection.Down,
                                                     CloseTime = 1
                                                 }.Show(btnPasswordRemarkContent);
                                             }
@@ -398,7 +398,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                                         {
                                             MaxWidth = 150,
                                             Text = Language.StringByID(MyInternationalizationString.CloudServerResponseOvertime),
-                                            Direction = AMPopTipDirection.DOWN,
+                                            Direction = AMPopTipDirection.Down,
                                             CloseTime = 1
                                         }.Show(btnPasswordRemarkContent);
                                     }
@@ -411,7 +411,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                                 {
                                     MaxWidth = 150,
                                     Text =  Language.StringByID(MyInternationalizationString.AddFailed),
-                                    Direction = AMPopTipDirection.DOWN,
+                                    Direction = AMPopTipDirection.Down,
                                     CloseTime = 1
                                 }.Show(btnPasswordRemarkContent);
                             }
@@ -423,7 +423,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                             {
                                 MaxWidth = 150,
                                 Text =  Language.StringByID(MyInternationalizationString.CloudServerResponseOvertime),
-                                Direction = AMPopTipDirection.DOWN,
+                                Direction = AMPopTipDirection.Down,
                                 CloseTime = 1
                             }.Show(btnPasswordRemarkContent);
                         }

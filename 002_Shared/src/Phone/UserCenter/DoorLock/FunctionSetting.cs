@@ -89,7 +89,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 
 			DeviceInfoIconControl devicesUI = new DeviceInfoIconControl();
 			devicesUI.Y = Application.GetRealHeight(92);
-			devicesUI.Gravity = GravityFlags.CenterHorizontal;
+			devicesUI.Gravity = Gravity.CenterHorizontal;
 
 			midFrameLayout.AddChidren(devicesUI);
 			devicesUI.InitControl(doorLock);
@@ -98,7 +98,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 				Y = Application.GetRealHeight(288),
 				Height = Application.GetRealHeight(60),
 				
-				Gravity = GravityFlags.CenterHorizontal,
+				Gravity = Gravity.CenterHorizontal,
 				TextColor = ZigbeeColor.Current.XMBlack,
 				TextSize = 15,
 				Text = LocalDevice.Current.GetDeviceMacName(doorLock)

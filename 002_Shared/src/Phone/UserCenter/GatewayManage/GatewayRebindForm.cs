@@ -17,7 +17,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             this.SetTitleText(Language.StringByID(15045));
             LoadingControl loadingControl = new LoadingControl();
             loadingControl.Y = Application.GetRealHeight(656);
-            loadingControl.Gravity = Gravity.HCenter;
+            loadingControl.Gravity = Gravity.CenterHorizontal;
             this.bodyFrameLayout.AddChidren(loadingControl);
             loadingControl.StartAction();
             NormalViewControl btnMsg = new NormalViewControl(this.bodyFrameLayout.Width, Application.GetRealHeight(60), false);

@@ -19,7 +19,7 @@ namespace Shared.Phone.UserCenter.Guide
             contrSwitch.BringToFront();
             contrSwitch.Height += Application.GetRealWidth(46);
             contrSwitch.Width += Application.GetRealWidth(46);
-            contrSwitch.Gravity = Gravity.CENTER;
+            contrSwitch.Gravity = Gravity.Center;
             // The border is half of the 46 added to each side, so the ring takes up the added
             // space and the inner control keeps its size.
             contrSwitch.BorderWidth = (uint)(Application.GetRealWidth(23));
@@ -27,8 +27,8 @@ namespace Shared.Phone.UserCenter.Guide
             // A radius of half the height makes the enlarged control a circle when width and
             // height are equal.
             contrSwitch.Radius = (uint)contrSwitch.Height / 2;
-            btnScene.Gravity = Gravity.LEFT_CENTER;
-            btnFunction.Gravity = Gravity.LEFT_CENTER;
+            btnScene.Gravity = Gravity.Left | Gravity.CenterVertical;
+            btnFunction.Gravity = Gravity.Left | Gravity.CenterVertical;
 
             PicViewControl Arrows1 = new PicViewControl(51, 171,true);
             Arrows1.UnSelectedImagePath = "Guide/Arrows1.png";

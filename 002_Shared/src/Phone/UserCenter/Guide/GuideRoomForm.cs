@@ -46,7 +46,7 @@ namespace Shared.Phone.UserCenter.Guide
             middleCtr.TextAlignment = TextAlignment.Center;
             middleCtr.TextSize = 18;
             middleCtr.IsBold = true;
-            middleCtr.Gravity = Gravity.CENTER;
+            middleCtr.Gravity = Gravity.Center;
             mainFrame.AddChidren(middleCtr);
 
             PicViewControl Arrows1 = new PicViewControl(51, 171,true);

@@ -23,7 +23,7 @@ namespace Shared.Phone.UserCenter.HideOption
             InitMiddleFrame(i_file);
 
             var txtTranslate = new NormalViewControl(200, 69, true);
-            txtTranslate.Gravity = LayoutGravity.CenterVertical;
+            txtTranslate.Gravity = Gravity.CenterVertical;
             txtTranslate.X = this.bodyFrameLayout.Width - Application.GetRealWidth(200) - ControlCommonResourse.XXLeft;
             txtTranslate.TextColor = UserCenterColor.Current.TopLayoutTitleText;
             txtTranslate.TextAlignment = TextAlignment.CenterRight;
@@ -61,7 +61,7 @@ namespace Shared.Phone.UserCenter.HideOption
                 imgHide.Y = Application.GetRealHeight(60);
                 imgHide.Width = GetPictrueRealSize(887);
                 imgHide.Height = GetPictrueRealSize(444);
-                imgHide.Gravity = LayoutGravity.CenterHorizontal;
+                imgHide.Gravity = Gravity.CenterHorizontal;
                 imgHide.Radius = (uint)Application.GetRealHeight(17);
                 imgHide.ImageBytes = FileUtils.ReadFile(i_file);
                 this.bodyFrameLayout.AddChidren(imgHide);

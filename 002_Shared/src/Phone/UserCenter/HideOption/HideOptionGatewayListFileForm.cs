@@ -32,7 +32,7 @@ namespace Shared.Phone.UserCenter.HideOption
             InitMiddleFrame();
 
             var btnDeleteAll = new NormalViewControl(300, 69, true);
-            btnDeleteAll.Gravity = LayoutGravity.CenterVertical;
+            btnDeleteAll.Gravity = Gravity.CenterVertical;
             btnDeleteAll.X = this.bodyFrameLayout.Width - Application.GetRealWidth(300) - ControlCommonResourse.XXLeft;
             btnDeleteAll.TextColor = UserCenterColor.Current.TopLayoutTitleText;
             btnDeleteAll.TextAlignment = TextAlignment.CenterLeft;
@@ -103,7 +103,7 @@ namespace Shared.Phone.UserCenter.HideOption
 
                         var icon = new IconViewControl(58, true);
                         icon.UnSelectedImagePath = "Item/ItemSelected.png";
-                        icon.Gravity = LayoutGravity.BottomLeft;
+                        icon.Gravity = Gravity.BottomLeft;
                         rowContr1.frameTable.AddChidren(icon, ChidrenBindMode.BindEvent);
                         // The selection icon is created hidden and nothing shown here makes it
                         // visible.

@@ -179,7 +179,7 @@ namespace Shared.Phone.UserCenter.Password
                 {
                     // The session ends with the password change, so the user logs in again.
                     UserCenterLogic.ReLoginAgain(Config.Instance.Account, true);
-                }, Language.StringByID(R.LocalApp.StringOK), -1);
+                }, Language.StringByID(R.MyInternationalizationString.OkMsg), -1);
             }, ShowErrorMode.YES);
         }
     }

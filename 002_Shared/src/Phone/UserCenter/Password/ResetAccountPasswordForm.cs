@@ -120,7 +120,7 @@ namespace Shared.Phone.UserCenter.Password {
                 // The password change ends the current session, so after OK the user logs in again
                 // with the configured account.
                 UserCenterLogic.ReLoginAgain(Config.Instance.Account,true);
-            }, Language.StringByID(R.LocalApp.StringOK),-1);
+            }, Language.StringByID(R.MyInternationalizationString.OkMsg),-1);
         }
 
         /// <summary>

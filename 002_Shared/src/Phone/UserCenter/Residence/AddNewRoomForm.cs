@@ -56,7 +56,7 @@ namespace Shared.Phone.UserCenter.Residence
 
             PicViewControl roomIcon = new PicViewControl(853, 593);
             roomIcon.Y = Application.GetRealHeight(58);
-            roomIcon.Gravity = Gravity.HCenter;
+            roomIcon.Gravity = Gravity.CenterHorizontal;
             roomIcon.UnSelectedImagePath = "Room/RoomShadow.png";
             middleFrameTable.frameTable.AddChidren(roomIcon);
 
@@ -65,7 +65,7 @@ namespace Shared.Phone.UserCenter.Residence
             btnPic.Width = GetPictrueRealSize(824);
             btnPic.Height = GetPictrueRealSize(549);
             btnPic.Radius = (uint)Application.GetRealHeight(17);
-            btnPic.Gravity = Gravity.HCenter;
+            btnPic.Gravity = Gravity.CenterHorizontal;
             btnPic.ImagePath = "RoomIcon/0.jpg";
             middleFrameTable.frameTable.AddChidren(btnPic);
 
@@ -73,7 +73,7 @@ namespace Shared.Phone.UserCenter.Residence
             btnModify.Width = btnPic.Width;
             btnModify.Height = btnPic.Height;
             btnModify.Y = btnPic.Y;
-            btnModify.Gravity = Gravity.HCenter;
+            btnModify.Gravity = Gravity.CenterHorizontal;
             btnModify.Radius = (uint)Application.GetRealHeight(17);
             btnModify.BackgroundColor = UserCenterColor.Current.PictrueZhezhaoColor;
             middleFrameTable.frameTable.AddChidren(btnModify);

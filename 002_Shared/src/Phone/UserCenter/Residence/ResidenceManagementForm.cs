@@ -61,7 +61,7 @@ namespace Shared.Phone.UserCenter.Residence
             btnName.Y = Application.GetRealHeight(35);
             rowHomeName.frameTable.AddChidren(btnName);
 
-            var btnMessage = rowHomeName.frameTable.AddLeftCaption(Language.StringByID(R.MyResidence_clickShuiFuXinXi), 700, 49, true);
+            var btnMessage = rowHomeName.frameTable.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.MyResidence_clickShuiFuXinXi), 700, 49, true);
             btnMessage.TextSize = 12;
             btnMessage.Y = Application.GetRealHeight(95);
             btnMessage.TextColor = UserCenterColor.Current.TextGrayColor1;
@@ -98,14 +98,14 @@ namespace Shared.Phone.UserCenter.Residence
             {
                 var btnDelete = new NormalViewControl(Application.GetRealWidth(184), rowHomeName.Height, false);
                 btnDelete.BackgroundColor = 0xfff75858;
-                btnDelete.TextAlignment = TextAlignment.MiddleCenter;
+                btnDelete.TextAlignment = TextAlignment.Center;
                 btnDelete.TextColor = UserCenterColor.Current.White;
                 btnDelete.TextSize = 12;
-                btnDelete.TextID = R.Online_delete;
+                btnDelete.TextID = R.MyInternationalizationString.Online_delete;
                 rowHomeName.AddRightView(btnDelete);
                 btnDelete.ButtonClickEvent += (sender, e) =>
                 {
-                    string strError = Language.StringByID(R.MyResidence_clickShanChuZhuZhai);
+                    string strError = Language.StringByID(R.MyInternationalizationString.MyResidence_clickShanChuZhuZhai);
                     ShowMassage(ShowMsgType.Confirm, strError, () =>
                                 {
                                     // The delete request runs on a worker thread because it makes
@@ -186,13 +186,13 @@ namespace Shared.Phone.UserCenter.Residence
                     // Only when there are neither floors nor multiple rooms does the user get to
                     // choose which layout to start with.
                     TopRightMenuControl menu = new TopRightMenuControl(2, 2, null);
-                    menu.AddRowMenu(Language.StringByID(R.Residence_floor),
+                    menu.AddRowMenu(Language.StringByID(R.MyInternationalizationString.Residence_floor),
                         "Item/CreatFloor.png", "Item/CreatFloorSelected.png", () =>
                     {
                         CreatOrEditorFloor(null, null, string.Empty, string.Empty);
                     }, true);
 
-                    menu.AddRowMenu(Language.StringByID(R.MyRoom_NewRoom),
+                    menu.AddRowMenu(Language.StringByID(R.MyInternationalizationString.MyRoom_NewRoom),
                         "Item/RoomIcon.png", "Item/RoomIconSelected.png", () =>
                         {
                             var editorRoom = new AddNewRoomForm();
@@ -230,7 +230,7 @@ namespace Shared.Phone.UserCenter.Residence
             titleRow.BackgroundColor = UserCenterColor.Current.White;
             frameTable.AddChidren(titleRow);
 
-            NormalViewControl btnType = titleRow.AddLeftCaption(Language.StringByID(R.Residence_floorList), 200, 60, true);
+            NormalViewControl btnType = titleRow.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.Residence_floorList), 200, 60, true);
             btnType.Y = Application.GetRealHeight(49);
             btnType.TextColor = UserCenterColor.Current.TextColor2;
             btnType.TextSize = 15;
@@ -311,7 +311,7 @@ namespace Shared.Phone.UserCenter.Residence
                 }
 
                 var btnEditor = frameRow.AddEditorControl(true);
-                btnEditor.TextID = R.Residence_rename;
+                btnEditor.TextID = R.MyInternationalizationString.Residence_rename;
                 btnEditor.ButtonClickEvent += (Button sender, MouseEventArgs e) =>
                 {
                     CreatOrEditorFloor(frameRow, btnFloor, keys, floorName);
@@ -321,12 +321,12 @@ namespace Shared.Phone.UserCenter.Residence
                 btnDelete.BackgroundColor = 0xfff75858;
                 btnDelete.TextSize = 12;
                 btnDelete.TextColor = UserCenterColor.Current.White;
-                btnDelete.TextAlignment = TextAlignment.MiddleCenter;
-                btnDelete.TextID = R.Online_delete;
+                btnDelete.TextAlignment = TextAlignment.Center;
+                btnDelete.TextID = R.MyInternationalizationString.Online_delete;
                 frameRow.AddRightView(btnDelete);
                 btnDelete.ButtonClickEvent += (sender, e) =>
                 {
-                    var strMsg = Language.StringByID(R.Residence_deleteTip);
+                    var strMsg = Language.StringByID(R.MyInternationalizationString.Residence_deleteTip);
                     ShowMassage(ShowMsgType.Confirm, strMsg, () =>
                         {
                             // The floor is removed from the dictionary before the current floor is
@@ -426,14 +426,14 @@ namespace Shared.Phone.UserCenter.Residence
         void CreatOrEditorFloor(RowLayoutControl frameRow, NormalViewControl btnFloor, string keys, string floorName)
         {
             DialogInputControl dialogForm = new DialogInputControl(36);
-            dialogForm.SetTitleText(Language.StringByID(R.Residence_floor));
+            dialogForm.SetTitleText(Language.StringByID(R.MyInternationalizationString.Residence_floor));
             // An empty key means a new floor. Any other key means a rename, which changes the
             // title.
             if (keys != string.Empty)
             {
-                dialogForm.SetTitleText(Language.StringByID(R.Residence_renameFloor));
+                dialogForm.SetTitleText(Language.StringByID(R.MyInternationalizationString.Residence_renameFloor));
             }
-            dialogForm.SetTipText(Language.StringByID(R.Residence_floorHintText));
+            dialogForm.SetTipText(Language.StringByID(R.MyInternationalizationString.Residence_floorHintText));
 
             // For a rename, the stored name is read back because the row's captured floorName may
             // be stale after an earlier rename. floorName is reassigned so the change check below
@@ -508,7 +508,7 @@ namespace Shared.Phone.UserCenter.Residence
             titleRow.BackgroundColor = UserCenterColor.Current.White;
             frameTable.AddChidren(titleRow);
 
-            NormalViewControl btnType = titleRow.AddLeftCaption(Language.StringByID(R.MyRoom_roomText), 200, 60, true);
+            NormalViewControl btnType = titleRow.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.MyRoom_roomText), 200, 60, true);
             btnType.Y = Application.GetRealHeight(50);
             btnType.TextColor = UserCenterColor.Current.TextColor2;
             btnType.TextSize = 15;
@@ -590,14 +590,14 @@ namespace Shared.Phone.UserCenter.Residence
             // control is added.
             if (Config.Instance.Home.IsShowTemplate)
             {
-                btnEditor.Text = Language.StringByID(R.Share_JustLookAt);
+                btnEditor.Text = Language.StringByID(R.MyInternationalizationString.Share_JustLookAt);
                 return;
             }
 
             var btnDelete = frameRow.AddDeleteControl();
             btnDelete.ButtonClickEvent += (Button sender, MouseEventArgs e) =>
             {
-                var strMsg = Language.StringByID(R.Residence_deleteRoomTip);
+                var strMsg = Language.StringByID(R.MyInternationalizationString.Residence_deleteRoomTip);
                 ShowMassage(ShowMsgType.Confirm, strMsg, () =>
                     {
                         RenvetoRoomLogic.Current.RemoveRoom(room.Id, true);
@@ -779,7 +779,7 @@ namespace Shared.Phone.UserCenter.Residence
                 {
                     SaveResidenceAdrress(btnLocation, mLatitude, mLongitude, name);
                 }, ShowErrorMode.YES);
-            }, Language.StringByID(R.Residence_address_title), Language.StringByID(R.Residence_save), true
+            }, Language.StringByID(R.MyInternationalizationString.Residence_address_title), Language.StringByID(R.MyInternationalizationString.Residence_save), true
                 , latitude, longitude, 100);
         }
 
@@ -877,7 +877,7 @@ namespace Shared.Phone.UserCenter.Residence
             // An empty name is rejected with the same hint text that the dialog shows.
             if (newFloorName == string.Empty)
             {
-                string strMsg = Language.StringByID(R.Residence_floorHintText);
+                string strMsg = Language.StringByID(R.MyInternationalizationString.Residence_floorHintText);
                 ShowMassage(ShowMsgType.Tip, strMsg);
                 return false;
             }
@@ -888,7 +888,7 @@ namespace Shared.Phone.UserCenter.Residence
                 // current name is allowed.
                 if (thenKeys != keys && newFloorName == Config.Instance.Home.FloorDics[thenKeys])
                 {
-                    string strMsg = Language.StringByID(R.Residence_SameFloor);
+                    string strMsg = Language.StringByID(R.MyInternationalizationString.Residence_SameFloor);
                     ShowMassage(ShowMsgType.Tip, strMsg);
                     return false;
                 }

@@ -121,7 +121,7 @@ namespace Shared.Phone.UserCenter.Safety
             NormalViewControl btnFloor = new NormalViewControl(300, 69, true);
             btnFloor.Gravity = Gravity.Left;
             btnFloor.X = menuIcon.X + menuIcon.btnIcon.X - Application.GetRealWidth(300);
-            btnFloor.TextAlignment = TextAlignment.TextEnd;
+            btnFloor.TextAlignment = TextAlignment.Right;
             btnFloor.IsBold = true;
             this.topFrameLayout.AddChidren(btnFloor);
 

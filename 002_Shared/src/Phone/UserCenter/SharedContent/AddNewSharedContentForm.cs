@@ -44,7 +44,7 @@ namespace Shared.Phone.UserCenter.SharedContent
             // so they must be set before InitMiddleFrame runs.
             lookRoom = i_room;
             memberShardInfo = i_memberShardInfo;
-            SetTitleText(Language.StringByID(R.AddShareContent));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.AddShareContent));
             InitMiddleFrame();
         }
         //主体的frame
@@ -124,8 +124,8 @@ namespace Shared.Phone.UserCenter.SharedContent
                 }
             };
             List<string> listTab = new List<string>();
-            listTab.Add(Language.StringByID(R.Scene));
-            listTab.Add(Language.StringByID(R.Device));
+            listTab.Add(Language.StringByID(R.MyInternationalizationString.Scene));
+            listTab.Add(Language.StringByID(R.MyInternationalizationString.Device));
             switchControl.InitControl(listTab);
         }
    
@@ -158,7 +158,7 @@ namespace Shared.Phone.UserCenter.SharedContent
             // built.
             if(listScene.Count==0)
             {
-                ShowNotDataImage(frameSceneTable, Language.StringByID(R.NotNewShardScene), "Item/NotShardPic.png", 383, 279);
+                ShowNotDataImage(frameSceneTable, Language.StringByID(R.MyInternationalizationString.NotNewShardScene), "Item/NotShardPic.png", 383, 279);
                 return;
             }
 
@@ -234,7 +234,7 @@ namespace Shared.Phone.UserCenter.SharedContent
                 Dictionary<string, List<CommonDevice>> dicData = GetAllGroupDevice();
                 if (dicData.Count == 0)
                 {
-                    ShowNotDataImage(frameDeviceTable, Language.StringByID(R.NotNewShardDevice), "Item/NotShardPic.png", 383, 279);
+                    ShowNotDataImage(frameDeviceTable, Language.StringByID(R.MyInternationalizationString.NotNewShardDevice), "Item/NotShardPic.png", 383, 279);
                     return;
                 }
             

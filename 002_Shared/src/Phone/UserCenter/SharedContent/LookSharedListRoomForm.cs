@@ -64,7 +64,7 @@ namespace Shared.Phone.UserCenter.SharedContent
                 RenvetoThreadLogic.Current.RunMain(() =>
                 {
                     bodyFrameLayout.RemoveAll();
-                    string fullStr = Language.StringByID(R.NoAnySharedContent);
+                    string fullStr = Language.StringByID(R.MyInternationalizationString.NoAnySharedContent);
                     // The text is split at each "{0}" marker, and empty parts are dropped so the
                     // no-data view gets only non-empty lines.
                     string[] notDataStr = fullStr.Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
@@ -134,7 +134,7 @@ namespace Shared.Phone.UserCenter.SharedContent
                 }
                 else if (floorId == "Other")
                 {
-                    floorLabel.Text = Language.StringByID(R.TheOtherFloor);
+                    floorLabel.Text = Language.StringByID(R.MyInternationalizationString.TheOtherFloor);
                 }
                 else
                 {
@@ -193,11 +193,11 @@ namespace Shared.Phone.UserCenter.SharedContent
                 btnDelete.TextSize = 12;
                 btnDelete.TextColor = UserCenterColor.Current.White;
                 btnDelete.TextAlignment = TextAlignment.Center;
-                btnDelete.TextID = R.Remove;
+                btnDelete.TextID = R.MyInternationalizationString.Remove;
                 roomRow.AddRightView(btnDelete);
                 btnDelete.ButtonClickEvent += (sender, e) =>
                 {
-                    string confirmStr = Language.StringByID(R.ConfirmDeleteTheShareRoomContent);
+                    string confirmStr = Language.StringByID(R.MyInternationalizationString.ConfirmDeleteTheShareRoomContent);
                     ShowMassage(ShowMsgType.Confirm, confirmStr, () =>
                     {
                         // Deletion starts only after the user confirms. Cancel does nothing.

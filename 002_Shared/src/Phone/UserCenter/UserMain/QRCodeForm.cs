@@ -25,7 +25,7 @@ namespace Shared.Phone.UserCenter.UserMain
             frame.Width = GetRealSizeEx(688);
             frame.Height = GetRealSizeEx(968);
             frame.Y = GetRealHeight(498);
-            frame.Gravity = Gravity.Horizontal;
+            frame.Gravity = Gravity.CenterHorizontal;
             frame.Radius = radi;
             bodyFrameLayout.AddChidren(frame);
 
@@ -63,7 +63,7 @@ namespace Shared.Phone.UserCenter.UserMain
             // The avatar is centred on the boundary between the dark and white parts: its top sits
             // half its size (147) above the white part's Y.
             picUserIcon.Y = frameMiddleBottom.Y - GetRealSizeEx(294) / 2;
-            picUserIcon.Gravity = Gravity.Horizontal;
+            picUserIcon.Gravity = Gravity.CenterHorizontal;
             picUserIcon.ImageBytes = FileUtils.ReadFile(UserCenterResourse.UserInfo.UserIconFile);
             frame.AddChidren(picUserIcon);
 
@@ -71,7 +71,7 @@ namespace Shared.Phone.UserCenter.UserMain
             btnUserName.IsBold = true;
             btnUserName.Y =picUserIcon.Bottom + GetRealSizeEx(23);
             btnUserName.Text = UserCenterResourse.UserInfo.UserName;
-            btnUserName.TextAlignment = TextAlignment.CENTER;
+            btnUserName.TextAlignment = TextAlignment.Center;
             btnUserName.TextColor = UserCenterColor.Current.TextGrayColor2;
             frame.AddChidren(btnUserName);
 
@@ -79,13 +79,13 @@ namespace Shared.Phone.UserCenter.UserMain
             // The bitmap is generated at picture-pixel size (GetPictrueRealSize) while the view
             // uses layout size (GetRealSizeEx), both based on 236.
             picQRCode.ImageBytes = QRCode.BytesFromText(UserCenterResourse.UserInfo.Account, GetPictrueRealSize(236), GetPictrueRealSize(236));
-            picQRCode.Gravity = Gravity.Horizontal;
+            picQRCode.Gravity = Gravity.CenterHorizontal;
             picQRCode.Y = btnUserName.Bottom + GetRealSizeEx(69);
             frame.AddChidren(picQRCode);
 
             NormalViewControl btnTipText = new NormalViewControl(frame.Width, GetRealHeight(60), false);
             btnTipText.Y = picQRCode.Bottom + GetRealSizeEx(35);
-            btnTipText.TextAlignment = TextAlignment.CENTER;
+            btnTipText.TextAlignment = TextAlignment.Center;
             btnTipText.TextColor = UserCenterColor.Current.TextGrayColor3;
             btnTipText.TextID = R.ID.UserCenter_AuthCode_Tip;
             frame.AddChidren(btnTipText);

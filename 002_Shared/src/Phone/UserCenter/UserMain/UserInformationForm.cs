@@ -37,7 +37,7 @@ namespace Shared.Phone.UserCenter.UserMain
             // Half the side length as the corner radius draws the square icon as a circle.
             btnUserIcon.Radius = (uint)GetPictrueRealSize(251) / 2;
             btnUserIcon.Y = Application.GetRealHeight(46);
-            btnUserIcon.Gravity = Gravity.HorzCenter;
+            btnUserIcon.Gravity = Gravity.CenterHorizontal;
 
             btnUserIcon.ImageBytes = FileUtils.ReadFile(UserCenterResourse.UserInfo.UserIconFile);
             topBackFrame.AddChidren(btnUserIcon);
@@ -83,7 +83,7 @@ namespace Shared.Phone.UserCenter.UserMain
 
             txtName.UseFocusColor = true;
             txtName.X = bodyFrameLayout.Width - Application.GetRealWidth(700) - ControlCommonResourse.XXLeft;
-            txtName.Gravity = Gravity.VertCenter;
+            txtName.Gravity = Gravity.CenterVertical;
             txtName.TextAlignment = TextAlignment.Right;
             txtName.Text = UserCenterResourse.UserInfo.UserName;
             row_Name.AddChidren(txtName, ChidrenBindMode.NotBind);

@@ -34,7 +34,7 @@ namespace Com.Amap.Api.Services.Cloud {
 		public partial class Query : global::Java.Lang.Object {
 			static readonly JniPeerMembers _members = new XAPeerMembers ("com/amap/api/services/cloud/CloudSearch$Query", typeof (Query));
 
-			internal static new IntPtr class_ref {
+			internal static IntPtr class_ref {
 				get { return _members.JniPeerType.PeerReference.Handle; }
 			}
 

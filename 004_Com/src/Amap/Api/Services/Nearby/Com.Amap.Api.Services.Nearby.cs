@@ -39,7 +39,7 @@ namespace Com.Amap.Api.Services.Nearby {
 		public partial class NearbyQuery : global::Java.Lang.Object {
 			static readonly JniPeerMembers _members = new XAPeerMembers ("com/amap/api/services/nearby/NearbySearch$NearbyQuery", typeof (NearbyQuery));
 
-			internal static new IntPtr class_ref {
+			internal static IntPtr class_ref {
 				get { return _members.JniPeerType.PeerReference.Handle; }
 			}
 

@@ -65,7 +65,7 @@ namespace Com.Amap.Api.Services.Poisearch {
 		public partial class Query : global::Java.Lang.Object {
 			static readonly JniPeerMembers _members = new XAPeerMembers ("com/amap/api/services/poisearch/PoiSearch$Query", typeof (Query));
 
-			internal static new IntPtr class_ref {
+			internal static IntPtr class_ref {
 				get { return _members.JniPeerType.PeerReference.Handle; }
 			}
 
@@ -91,7 +91,7 @@ namespace Com.Amap.Api.Services.Poisearch {
 		public partial class SearchBound : global::Java.Lang.Object {
 			static readonly JniPeerMembers _members = new XAPeerMembers ("com/amap/api/services/poisearch/PoiSearch$SearchBound", typeof (SearchBound));
 
-			internal static new IntPtr class_ref {
+			internal static IntPtr class_ref {
 				get { return _members.JniPeerType.PeerReference.Handle; }
 			}
 

@@ -181,7 +181,7 @@ namespace Com.Amap.Api.Services.Route {
 		public partial class BusRouteQuery : global::Java.Lang.Object {
 			static readonly JniPeerMembers _members = new XAPeerMembers ("com/amap/api/services/route/RouteSearch$BusRouteQuery", typeof (BusRouteQuery));
 
-			internal static new IntPtr class_ref {
+			internal static IntPtr class_ref {
 				get { return _members.JniPeerType.PeerReference.Handle; }
 			}
 
@@ -207,7 +207,7 @@ namespace Com.Amap.Api.Services.Route {
 		public partial class DrivePlanQuery : global::Java.Lang.Object {
 			static readonly JniPeerMembers _members = new XAPeerMembers ("com/amap/api/services/route/RouteSearch$DrivePlanQuery", typeof (DrivePlanQuery));
 
-			internal static new IntPtr class_ref {
+			internal static IntPtr class_ref {
 				get { return _members.JniPeerType.PeerReference.Handle; }
 			}
 
@@ -233,7 +233,7 @@ namespace Com.Amap.Api.Services.Route {
 		public partial class DriveRouteQuery : global::Java.Lang.Object {
 			static readonly JniPeerMembers _members = new XAPeerMembers ("com/amap/api/services/route/RouteSearch$DriveRouteQuery", typeof (DriveRouteQuery));
 
-			internal static new IntPtr class_ref {
+			internal static IntPtr class_ref {
 				get { return _members.JniPeerType.PeerReference.Handle; }
 			}
 
@@ -259,7 +259,7 @@ namespace Com.Amap.Api.Services.Route {
 		public partial class RideRouteQuery : global::Java.Lang.Object {
 			static readonly JniPeerMembers _members = new XAPeerMembers ("com/amap/api/services/route/RouteSearch$RideRouteQuery", typeof (RideRouteQuery));
 
-			internal static new IntPtr class_ref {
+			internal static IntPtr class_ref {
 				get { return _members.JniPeerType.PeerReference.Handle; }
 			}
 
@@ -285,7 +285,7 @@ namespace Com.Amap.Api.Services.Route {
 		public partial class TruckRouteQuery : global::Java.Lang.Object {
 			static readonly JniPeerMembers _members = new XAPeerMembers ("com/amap/api/services/route/RouteSearch$TruckRouteQuery", typeof (TruckRouteQuery));
 
-			internal static new IntPtr class_ref {
+			internal static IntPtr class_ref {
 				get { return _members.JniPeerType.PeerReference.Handle; }
 			}
 
@@ -311,7 +311,7 @@ namespace Com.Amap.Api.Services.Route {
 		public partial class WalkRouteQuery : global::Java.Lang.Object {
 			static readonly JniPeerMembers _members = new XAPeerMembers ("com/amap/api/services/route/RouteSearch$WalkRouteQuery", typeof (WalkRouteQuery));
 
-			internal static new IntPtr class_ref {
+			internal static IntPtr class_ref {
 				get { return _members.JniPeerType.PeerReference.Handle; }
 			}
 
