@@ -363,7 +363,7 @@ namespace Shared.Phone.MainPage
             btnAllSelect = new NormalViewControl(150, 70, true);
             btnAllSelect.TextAlignment = TextAlignment.CenterLeft;
             btnAllSelect.X = this.topFrameLayout.Width - Application.GetRealWidth(265);
-            btnAllSelect.Gravity = Gravity.CenterRight;
+            btnAllSelect.Gravity = Gravity.Right | Gravity.CenterVertical;
             btnAllSelect.TextID = R.MyInternationalizationString.AllSelect;
             btnAllSelect.IsBold = true;
             this.topFrameLayout.AddChidren(btnAllSelect);

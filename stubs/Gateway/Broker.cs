@@ -1,0 +1,141 @@
+// Stand-in for the ZigBee gateway: its MQTT broker (MQTTnet.Server), the key exchange and the
+// encrypted link. The app connects without subscribing, so the broker subscribes each client to
+// "{GwId}/#" itself; every answer is sent to one client, encrypted with that client's AES key.
+using System;
+using System.Buffers;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Net;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using MQTTnet;
+using MQTTnet.Packets;
+using MQTTnet.Server;
+
+namespace GatewayStandIn
+{
+    public class Broker
+    {
+        readonly Gateway gw;
+        MqttServer server;
+        /// <summary>client id -> AES key given by SendAESKey ("" = plain text)</summary>
+        readonly ConcurrentDictionary<string, string> keys = new ConcurrentDictionary<string, string>();
+        const string GatewaySender = "gateway>";
+
+        public Broker(Gateway gateway) { gw = gateway; }
+
+        public async Task StartAsync(IPAddress ip)
+        {
+            var options = new MqttServerOptionsBuilder().WithDefaultEndpoint()
+                .WithDefaultEndpointBoundIPAddress(ip).WithDefaultEndpointPort(1883).Build();
+            server = new MqttServerFactory().CreateMqttServer(options);
+            server.ClientConnectedAsync += async e =>
+            {
+                keys[e.ClientId] = "";
+                Log($"client {e.ClientId} connected from {e.RemoteEndPoint}");
+                await server.SubscribeAsync(e.ClientId, new[] { new MqttTopicFilterBuilder().WithTopic(gw.Id + "/#").Build() });
+            };
+            server.ClientDisconnectedAsync += e => { keys.TryRemove(e.ClientId, out _); Log($"client {e.ClientId} disconnected"); return Task.CompletedTask; };
+            // A message the gateway sends is meant for one client only (its payload is encrypted for it).
+            server.InterceptingClientEnqueueAsync += e =>
+            {
+                if (e.SenderClientId != null && e.SenderClientId.StartsWith(GatewaySender))
+                {
+                    e.AcceptEnqueue = e.SenderClientId == GatewaySender + e.ReceiverClientId;
+                }
+                return Task.CompletedTask;
+            };
+            server.InterceptingPublishAsync += e =>
+            {
+                if (e.ClientId == null || e.ClientId.StartsWith(GatewaySender)) return Task.CompletedTask;
+                var topic = e.ApplicationMessage.Topic;
+                if (topic.StartsWith(gw.Id + "/")) return Task.CompletedTask;   // a client's own report topics pass through
+                e.ProcessPublish = false;                                        // a command for the gateway, not for other clients
+                var payload = e.ApplicationMessage.Payload.ToArray();
+                var clientId = e.ClientId;
+                _ = Task.Run(() => Receive(clientId, topic, payload));
+                return Task.CompletedTask;
+            };
+            await server.StartAsync();
+            Log($"MQTT broker on {ip}:1883");
+        }
+
+        void Receive(string clientId, string topic, byte[] payload)
+        {
+            string text;
+            keys.TryGetValue(clientId, out var key);
+            if (topic == "SendAESKey")
+            {
+                text = Encoding.UTF8.GetString(payload);
+            }
+            else if (!string.IsNullOrEmpty(key) && topic != "FileTransfer/SendFile")
+            {
+                try { text = Encoding.UTF8.GetString(Aes(payload, key, false)); }
+                catch (CryptographicException) { text = Encoding.UTF8.GetString(payload); }
+            }
+            else
+            {
+                text = Encoding.UTF8.GetString(payload);
+            }
+            var req = new Request(this, clientId, topic, text, payload);
+            try
+            {
+                if (topic == "SendAESKey") { KeyExchange(req); return; }
+                gw.Handle(req);
+            }
+            catch (Exception ex)
+            {
+                Log($"{topic}: {ex.Message}");
+                req.Reply("Error_Respon", new Newtonsoft.Json.Linq.JObject { ["Error"] = 1 });
+            }
+        }
+
+        /// <summary>SendAESKey: Data.AesKey is the app's password encrypted with the public key of the search reply; empty clears it.</summary>
+        void KeyExchange(Request req)
+        {
+            var rsaText = (string)req.Data?["AesKey"] ?? "";
+            int result = 0;
+            string key = "";
+            if (rsaText != "")
+            {
+                try { key = Encoding.UTF8.GetString(gw.Rsa.Decrypt(Convert.FromBase64String(rsaText), RSAEncryptionPadding.Pkcs1)); }
+                catch (Exception) { result = 1; }
+            }
+            // The answer still goes in plain text; the key is in force from the next message on.
+            req.Reply("SendAESKey_Respon", new Newtonsoft.Json.Linq.JObject { ["Result"] = result }, 100);
+            if (result == 0) keys[req.ClientId] = key;
+            Log($"client {req.ClientId}: " + (result == 0 ? (key == "" ? "key cleared" : "AES key in force") : "key not readable"));
+        }
+
+        /// <summary>Sends to one client, encrypted with its key unless told not to.</summary>
+        public void SendTo(string clientId, string topic, byte[] payload, bool plain = false)
+        {
+            keys.TryGetValue(clientId, out var key);
+            if (!plain && !string.IsNullOrEmpty(key)) payload = Aes(payload, key, true);
+            var msg = new MqttApplicationMessageBuilder().WithTopic(gw.Id + "/" + topic).WithPayload(payload)
+                .WithQualityOfServiceLevel(MQTTnet.Protocol.MqttQualityOfServiceLevel.AtLeastOnce).Build();
+            server.InjectApplicationMessage(new InjectedMqttApplicationMessage(msg) { SenderClientId = GatewaySender + clientId }).Wait();
+        }
+
+        /// <summary>A report goes to every connected client.</summary>
+        public void SendAll(string topic, byte[] payload)
+        {
+            foreach (var id in keys.Keys.ToList()) SendTo(id, topic, payload);
+        }
+
+        /// <summary>AES-CBC, PKCS7, key = UTF-8 bytes of the key text, IV = its first 16 bytes (as ZigBee.Common.SecuritySet).</summary>
+        public static byte[] Aes(byte[] data, string key, bool encrypt)
+        {
+            using var aes = System.Security.Cryptography.Aes.Create();
+            var k = Encoding.UTF8.GetBytes(key);
+            aes.Key = k;
+            var iv = new byte[16];
+            Array.Copy(k, iv, Math.Min(16, k.Length));
+            return encrypt ? aes.EncryptCbc(data, iv, PaddingMode.PKCS7) : aes.DecryptCbc(data, iv, PaddingMode.PKCS7);
+        }
+
+        public static void Log(string text) => Console.WriteLine($"[{DateTime.Now:HH:mm:ss}] {text}");
+    }
+}
