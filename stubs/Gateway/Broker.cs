@@ -23,6 +23,7 @@ namespace GatewayStandIn
         /// <summary>client id -> AES key given by SendAESKey ("" = plain text)</summary>
         readonly ConcurrentDictionary<string, string> keys = new ConcurrentDictionary<string, string>();
         const string GatewaySender = "gateway>";
+        readonly System.Collections.Generic.Dictionary<string, Task> queues = new System.Collections.Generic.Dictionary<string, Task>();
 
         public Broker(Gateway gateway) { gw = gateway; }
 
@@ -37,7 +38,13 @@ namespace GatewayStandIn
                 Log($"client {e.ClientId} connected from {e.RemoteEndPoint}");
                 await server.SubscribeAsync(e.ClientId, new[] { new MqttTopicFilterBuilder().WithTopic(gw.Id + "/#").Build() });
             };
-            server.ClientDisconnectedAsync += e => { keys.TryRemove(e.ClientId, out _); Log($"client {e.ClientId} disconnected"); return Task.CompletedTask; };
+            server.ClientDisconnectedAsync += e =>
+            {
+                // A reconnect under the same client id takes the session over; its key was already reset.
+                if (e.DisconnectType != MqttClientDisconnectType.Takeover) keys.TryRemove(e.ClientId, out _);
+                Log($"client {e.ClientId} disconnected ({e.DisconnectType})");
+                return Task.CompletedTask;
+            };
             // A message the gateway sends is meant for one client only (its payload is encrypted for it).
             server.InterceptingClientEnqueueAsync += e =>
             {
@@ -55,7 +62,8 @@ namespace GatewayStandIn
                 e.ProcessPublish = false;                                        // a command for the gateway, not for other clients
                 var payload = e.ApplicationMessage.Payload.ToArray();
                 var clientId = e.ClientId;
-                _ = Task.Run(() => Receive(clientId, topic, payload));
+                // one client's commands are carried out in the order they came
+                lock (queues) queues[clientId] = (queues.TryGetValue(clientId, out var last) ? last : Task.CompletedTask).ContinueWith(_ => Receive(clientId, topic, payload));
                 return Task.CompletedTask;
             };
             await server.StartAsync();
@@ -103,9 +111,9 @@ namespace GatewayStandIn
                 try { key = Encoding.UTF8.GetString(gw.Rsa.Decrypt(Convert.FromBase64String(rsaText), RSAEncryptionPadding.Pkcs1)); }
                 catch (Exception) { result = 1; }
             }
-            // The answer still goes in plain text; the key is in force from the next message on.
-            req.Reply("SendAESKey_Respon", new Newtonsoft.Json.Linq.JObject { ["Result"] = result }, 100);
+            // The key is in force from the next message on; this answer still goes in plain text.
             if (result == 0) keys[req.ClientId] = key;
+            req.Reply("SendAESKey_Respon", new Newtonsoft.Json.Linq.JObject { ["Result"] = result }, 100);
             Log($"client {req.ClientId}: " + (result == 0 ? (key == "" ? "key cleared" : "AES key in force") : "key not readable"));
         }
 

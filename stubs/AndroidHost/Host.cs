@@ -1,0 +1,364 @@
+// Stand-in for the phone (Android) that starts the app: it creates com.renveto.home.Application as Android
+// does, calls OnCreate, starts the launcher activity Shared.BaseActivity, and owns the UI ("main") thread,
+// which drains what Shared.Application.RunOnMainThread queued. Its text screen lists the top page's views
+// that show text or take a tap, numbered, and takes tap N, type N TEXT, back, wait SECONDS and quit.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Android.Runtime;
+using Shared;
+
+namespace AndroidHost
+{
+    /// <summary>The phone's settings, from the command line.</summary>
+    public class HostOptions
+    {
+        /// <summary>The cloud's base address (--server); null keeps the app's own addresses.</summary>
+        public string Server;
+        /// <summary>The app's data folder (--data); null keeps the framework's default.</summary>
+        public string Data;
+        /// <summary>The phone's Wi-Fi address (--ip); "127.0.0.1" means no Wi-Fi (the app then sends no gateway search).</summary>
+        public string Ip = "127.0.0.1";
+        /// <summary>Where the gateway search goes (--broadcast); "0.0.0.0" means none.</summary>
+        public string Broadcast = "0.0.0.0";
+
+        public static HostOptions Parse(string[] args)
+        {
+            var options = new HostOptions();
+            for (int i = 0; i < args.Length; i++)
+            {
+                string value = i + 1 < args.Length ? args[i + 1] : throw new ArgumentException("missing value after " + args[i]);
+                switch (args[i])
+                {
+                    case "--server": options.Server = value; break;
+                    case "--data": options.Data = value; break;
+                    case "--ip": options.Ip = value; break;
+                    case "--broadcast": options.Broadcast = value; break;
+                    default: throw new ArgumentException("unknown option " + args[i]);
+                }
+                i++;
+            }
+            return options;
+        }
+    }
+
+    /// <summary>The phone: starts the app once a process, then shows its screen and takes the user's commands.</summary>
+    public class Host
+    {
+        static Host started;
+        readonly List<View> shown = new List<View>();
+        readonly List<string> notes = new List<string>();
+        EditText focused;
+
+        public com.renveto.home.Application App { get; private set; }
+        public BaseActivity Activity { get; private set; }
+        /// <summary>The page on top at the last Screen(): the end of the chain of views that cover their parent.</summary>
+        public View TopPage { get; private set; }
+
+        /// <summary>Starts the app as Android does (one app a process: a second call returns the running one).</summary>
+        public static Host Start(HostOptions options)
+        {
+            if (started != null)
+                return started;
+            ApplySettings(options);
+            var host = started = new Host();
+            // Android creates the Application through its JNI constructor, then calls OnCreate in the app's process.
+            host.App = new com.renveto.home.Application(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
+            host.App.OnCreate();
+            // Then it starts the launcher activity: its create actions, then RefreshUIAction (CommonPage).
+            host.Activity = new BaseActivity();
+            host.Activity.Start(host.App);
+            host.Settle();
+            return host;
+        }
+
+        static void ApplySettings(HostOptions options)
+        {
+            if (options.Data != null)
+            {
+                var root = Path.GetFullPath(options.Data);
+                Directory.CreateDirectory(root);
+                Shared.IO.FileUtils.RootPath = root.TrimEnd('/') + "/";
+            }
+            Shared.Net.NetWiFi.PhoneAddress = options.Ip;
+            Shared.Net.NetWiFi.BroadcastAddress = options.Broadcast;
+            // The gateway's hotspot address (AP mode): the gateway stand-in sits where the search goes.
+            if (options.Broadcast != "0.0.0.0")
+                Shared.Phone.UserCenter.RenvetoWifiLogic.ApGatewayAddress = options.Broadcast;
+            if (options.Server == null)
+                return;
+            // Every cloud base address the app names goes to the given server.
+            var server = options.Server.TrimEnd('/');
+            Shared.Common.CommonPage.RequestHttpsHost = server;
+            ZigBee.Device.ZbGateway.CloudApiHost = server;
+            Shared.Phone.Login.AccountLogic.GeofenceServiceUrl = server;
+            Shared.Phone.UserCenter.SmartSound.Util.MyHttpWebResponse.SpeakerServiceAddress = server;
+            Shared.Phone.UserCenter.SmartSound.Util.MyHttpWebResponse.SpeakerServicePortalAddress = server;
+            Shared.Phone.UserCenter.SmartSound.Util.MyHttpWebResponse.SpeakerServiceDeveloperAddress = server;
+            Shared.Phone.Device.VideoIntercom.VideoMachine.VideoIntercomServerAddress = server;
+            Shared.Phone.Device.VideoIntercom.VideoMachine.VideoIntercomCloudAddress = server;
+            Shared.Phone.MainPage.AppNoticeForm.NoticeUrl = server + "/AnnouncementAndriod.html";
+            Shared.Phone.UserCenter.RenvetoFirmwareUpdateLogic.AppDownLoadUrl = server + "/AppDownloadAndriod.html";
+            com.renveto.home.Application.WeChatApiHost = server;
+        }
+
+        /// <summary>Runs one command; false for quit.</summary>
+        public bool Run(string command)
+        {
+            var parts = command.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0)
+                return true;
+            switch (parts[0])
+            {
+                case "quit":
+                    return false;
+                case "back":
+                    Activity.OnBackPressed();
+                    break;
+                case "wait":
+                    if (parts.Length > 1 && double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds))
+                        Wait(seconds);
+                    else
+                        notes.Add("! wait SECONDS");
+                    break;
+                case "tap":
+                    var view = Shown(parts);
+                    if (view == null)
+                        break;
+                    if (view is EditText input)
+                        Focus(input);
+                    view.Tap();
+                    break;
+                case "type":
+                    if (!(Shown(parts) is EditText edit))
+                    {
+                        notes.Add("! type N TEXT: N must be an input");
+                        break;
+                    }
+                    Focus(edit);
+                    // The framework's EditText raises its text-changed handler when its text changes.
+                    edit.Text = parts.Length > 2 ? parts[2] : string.Empty;
+                    break;
+                default:
+                    notes.Add("! commands: tap N, type N TEXT, back, wait SECONDS, quit");
+                    return true;
+            }
+            Settle();
+            return true;
+        }
+
+        View Shown(string[] parts)
+        {
+            if (parts.Length > 1 && int.TryParse(parts[1], out int n) && n >= 1 && n <= shown.Count)
+                return shown[n - 1];
+            notes.Add("! no view with that number");
+            return null;
+        }
+
+        void Focus(EditText input)
+        {
+            if (focused != null && focused != input)
+                focused.Foucs = false;
+            focused = input;
+            input.Foucs = true;
+        }
+
+        /// <summary>Runs the UI queue until it has been idle a moment (at most 3 s), so a command's direct effects show.</summary>
+        public void Settle()
+        {
+            var watch = Stopwatch.StartNew();
+            var idle = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < 3000)
+            {
+                if (Drain() > 0)
+                    idle.Restart();
+                else if (idle.ElapsedMilliseconds >= 150)
+                    break;
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>Runs the UI queue for the given time, so that background work shows.</summary>
+        public void Wait(double seconds)
+        {
+            var watch = Stopwatch.StartNew();
+            while (watch.Elapsed.TotalSeconds < seconds)
+            {
+                Drain();
+                Thread.Sleep(20);
+            }
+            Settle();
+        }
+
+        /// <summary>Runs what is queued for the UI thread; an action that throws is reported and the rest still run.</summary>
+        int Drain()
+        {
+            int count = 0;
+            while (true)
+            {
+                try
+                {
+                    return count + Shared.Application.RunMainThreadActions();
+                }
+                catch (Exception ex)
+                {
+                    count++;
+                    notes.Add("! the app threw on the UI thread: " + ex.GetType().Name + ": " + ex.Message);
+                    Console.Error.WriteLine(ex);
+                }
+            }
+        }
+
+        /// <summary>The screen: the top page's chain, then its views that show text or take a tap, numbered.</summary>
+        public List<string> Screen()
+        {
+            var lines = new List<string>(notes);
+            notes.Clear();
+            shown.Clear();
+            var chain = new List<string>();
+            TopPage = Shared.Application.MainPage;
+            for (View page = TopPage; page != null; page = CoveringChild(page))
+            {
+                TopPage = page;
+                if (page != Shared.Application.MainPage)
+                    chain.Add(page.GetType().Name);
+            }
+            lines.Add("== " + string.Join(" > ", chain) + " ==");
+            var views = new List<string>();
+            Walk(Shared.Application.MainPage, views);
+            lines.AddRange(views);
+            return lines;
+        }
+
+        void Walk(View view, List<string> lines)
+        {
+            if (!view.Visible)
+                return;
+            var text = TextOf(view);
+            var input = view as EditText;
+            bool tap = TakesTap(view);
+            if (input != null || tap || !string.IsNullOrEmpty(text))
+            {
+                shown.Add(view);
+                var marks = new List<string>();
+                if (input != null)
+                    marks.Add("input");
+                else if (tap)
+                    marks.Add("tap");
+                if (!Enabled(view))
+                    marks.Add("off");
+                if (view is Button button && button.IsSelected)
+                    marks.Add("selected");
+                var line = string.Format("{0,3}. ", shown.Count) + (marks.Count > 0 ? "[" + string.Join(", ", marks) + "] " : string.Empty);
+                if (input != null)
+                    line += "'" + text + "'" + (string.IsNullOrEmpty(input.PlaceholderText) ? string.Empty : " (" + input.PlaceholderText + ")");
+                else if (!string.IsNullOrEmpty(text))
+                    line += text;
+                else
+                    line += "<" + ((view as Button)?.UnSelectedImagePath ?? view.BackgroundImagePath ?? view.GetType().Name) + ">";
+                lines.Add(line);
+            }
+            if (!(view is ViewGroup group))
+                return;
+            if (group is PageLayout pages)
+            {
+                var page = pages.GetChildren(pages.PageIndex);
+                if (page != null)
+                    Walk(page, lines);
+                return;
+            }
+            var cover = CoveringChild(group);
+            int start = 0;
+            for (int i = 0; i < group.ChildrenCount; i++)
+            {
+                if (group.GetChildren(i) == cover)
+                    start = i;
+            }
+            for (int i = start; i < group.ChildrenCount; i++)
+            {
+                var child = group.GetChildren(i);
+                if (child != null)
+                    Walk(child, lines);
+            }
+        }
+
+        /// <summary>The child that hides what was added before it: the shown page of a PageLayout, else the last visible group child filling its parent.</summary>
+        static View CoveringChild(View view)
+        {
+            if (view is PageLayout pages)
+                return pages.GetChildren(pages.PageIndex);
+            if (!(view is ViewGroup group))
+                return null;
+            for (int i = group.ChildrenCount - 1; i >= 0; i--)
+            {
+                var child = group.GetChildren(i);
+                if (child is ViewGroup && child.Visible && child.X <= 0 && child.Y <= 0 && child.Right >= group.Width && child.Bottom >= group.Height)
+                    return child;
+            }
+            return null;
+        }
+
+        static string TextOf(View view)
+        {
+            if (view is Button button)
+                return button.Text;
+            if (view is EditText input)
+                return input.Text;
+            for (var type = view.GetType(); type != null; type = type.BaseType)
+            {
+                var property = type.GetProperty("Text", BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (property != null && property.PropertyType == typeof(string))
+                    return (string)property.GetValue(view);
+            }
+            return null;
+        }
+
+        /// <summary>A view takes a tap when a handler other than its own is on it, or its own handlers pass the tap on to a click event someone set.</summary>
+        static bool TakesTap(View view)
+        {
+            var handlers = Handlers(view.MouseUpEventHandler).Concat(Handlers(view.MouseDownEventHandler)).ToList();
+            if (handlers.Count == 0)
+                return false;
+            if (handlers.Any(d => d.Target != view))
+                return true;
+            var clickEvents = new List<Delegate>();
+            bool hasClickEvents = false;
+            for (var type = view.GetType(); type != null && type != typeof(View); type = type.BaseType)
+            {
+                foreach (var field in type.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                {
+                    if (!typeof(Delegate).IsAssignableFrom(field.FieldType) || !field.Name.EndsWith("ClickEvent", StringComparison.Ordinal))
+                        continue;
+                    hasClickEvents = true;
+                    clickEvents.AddRange(Handlers(field.GetValue(view) as Delegate));
+                }
+            }
+            return !hasClickEvents || clickEvents.Any(d => d.Target != view);
+        }
+
+        static IEnumerable<Delegate> Handlers(Delegate handler)
+        {
+            return handler?.GetInvocationList() ?? Enumerable.Empty<Delegate>();
+        }
+
+        /// <summary>Whether a tap reaches the view's handlers: Enable, and the project's CanClick where it has one.</summary>
+        static bool Enabled(View view)
+        {
+            if (!view.Enable)
+                return false;
+            var type = view.GetType();
+            var property = type.GetProperty("CanClick", BindingFlags.Public | BindingFlags.Instance);
+            if (property != null && property.PropertyType == typeof(bool))
+                return (bool)property.GetValue(view);
+            var field = type.GetField("CanClick", BindingFlags.Public | BindingFlags.Instance);
+            if (field != null && field.FieldType == typeof(bool))
+                return (bool)field.GetValue(view);
+            return true;
+        }
+    }
+}

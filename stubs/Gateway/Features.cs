@@ -1,0 +1,546 @@
+// Stand-in for the ZigBee gateway: what it keeps for the app besides devices - scenes, logic
+// (automations), bindings, security (zones, arming, alarms), device pass-through, files stored on
+// the gateway, backup/restore, and firmware queries.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace GatewayStandIn
+{
+    public partial class Gateway
+    {
+        JObject Scene(int id) => S.Scenes.FirstOrDefault(s => (int)s["ScenesId"] == id);
+        JObject Logic(int id) => S.Logics.FirstOrDefault(l => (int)l["LogicId"] == id);
+        JObject Sec => S.Security;
+        static int Int(JToken t, int def = 0) => t == null || t.Type == JTokenType.Null ? def : int.TryParse(t.ToString(), out var v) ? v : def;
+
+        public void JoinNow() { permitJoinUntil = DateTime.Now.AddSeconds(5); Join(); }
+
+        /// <summary>A task of a scene, logic or security action (TaskType 1 on/off, 3 level, 5 air conditioner, 6 curtain).</summary>
+        void RunTask(string addr, int epoint, JObject task)
+        {
+            var (d, e) = Find(addr, epoint);
+            if (e == null) return;
+            int type = Int(task["TaskType"]), d1 = Int(task["Data1"]), d2 = Int(task["Data2"]);
+            var changed = new List<(int, int)>();
+            if (type == 1) changed = Zcl.Control(e, 6, d1, null);
+            else if (type == 3) changed = Zcl.Control(e, 8, 4, new JObject { ["Level"] = d1 });
+            else if (type == 6) changed = d1 == 5 ? Zcl.Control(e, 0x102, 7, new JObject { ["Value"] = d2 }) : Zcl.Control(e, 0x102, d1, null);
+            else if (type == 5)
+            {
+                int cluster = d1 == 6 ? 0x202 : 0x201;
+                int attr = d1 == 3 ? 0x1C : d1 == 4 ? 0x12 : d1 == 5 ? 0x11 : d1 == 7 ? 0x1000 : 0;
+                e.Set(cluster, attr, d2);
+                changed.Add((cluster, attr));
+            }
+            Changed(d, e, changed);
+        }
+
+        /// <summary>Runs a scene's members in order (devices, other scenes), after its delay.</summary>
+        void OpenScene(int id, int delay, int depth = 0)
+        {
+            var scene = Scene(id);
+            if (scene == null || depth > 4) return;
+            Task.Delay(delay * 1000).ContinueWith(_ =>
+            {
+                lock (sync)
+                {
+                    foreach (JObject m in (JArray)scene["DeviceList"])
+                    {
+                        if (Int(m["Type"]) == 0) foreach (JObject t in m["TaskList"] ?? new JArray()) RunTask((string)m["DeviceAddr"], Int(m["Epoint"]), t);
+                        else if (Int(m["Type"]) == 1) OpenScene(Int(m["ElseScenesId"]), Int(m["DelayTime"]), depth + 1);
+                    }
+                    Report("Scene/Exec_Respon", Message(0, 0x0323, new JObject { ["ScenesId"] = id }));
+                }
+                Save();
+            });
+        }
+
+        /// <summary>Logic whose device condition names this endpoint runs its actions (devices, scenes).</summary>
+        void RunLogicsOn(Device d, Endpoint ep)
+        {
+            foreach (var l in S.Logics.Where(l => Int(l["IsEnable"]) == 1).ToList())
+            {
+                var conds = l["Conditions"] as JArray ?? new JArray();
+                if (!conds.Any(c => (string)c["Type"] == "1" && (string)c["MacAddr"] == d.Mac && Int(c["Epoint"]) == ep.Epoint)) continue;
+                foreach (JObject a in l["Actions"] as JArray ?? new JArray())
+                {
+                    if (Int(a["LinkType"]) == 0) foreach (JObject t in a["TaskList"] ?? new JArray()) RunTask((string)a["DeviceAddr"], Int(a["Epoint"]), t);
+                    else if (Int(a["LinkType"]) == 2) OpenScene(Int(a["ScenesId"]), 0);
+                }
+                Report("Logic/Execute_Respon", Message(0, 2010, new JObject { ["LogicId"] = l["LogicId"], ["LogicName"] = l["LogicName"] }));
+            }
+        }
+
+        /// <summary>An alarm from a sensor in a zone of the armed mode: zone and mode trigger reports.</summary>
+        void SecurityZoneTriggered(Device d, Endpoint ep, int alarm)
+        {
+            int mode = Int(Sec["ModeUsing"]);
+            var zone = (Sec["Zones"] as JObject ?? new JObject()).Properties()
+                .FirstOrDefault(z => ((JArray)z.Value).Any(m => (string)m["MacAddr"] == d.Mac && Int(m["Epoint"]) == ep.Epoint && Int(m["IsBypass"]) == 0));
+            if (zone == null || alarm == 0) return;
+            int zoneId = int.Parse(zone.Name);
+            // zone 1 is the 24-hour zone; the others count while a mode is armed
+            if (mode == 0 && zoneId != 1) return;
+            Report("Security/ZoneTriggerReport", Message(0, 4100, new JObject { ["ZoneId"] = zoneId, ["ForceToWithdraw"] = 0, ["MacAddr"] = d.Mac, ["Epoint"] = ep.Epoint, ["ZoneStatus"] = alarm }));
+            if (mode != 0)
+                Report("Security/ModeTriggerReport", Message(0, 4101, new JObject
+                {
+                    ["ModeId"] = mode, ["ModeName"] = ModeName(mode), ["ZoneId"] = zoneId, ["ForceToWithdraw"] = 0, ["MacAddr"] = d.Mac,
+                    ["Epoint"] = ep.Epoint, ["DeviceName"] = ep.Name, ["ZoneStatus"] = alarm, ["PushTarget"] = new JArray()
+                }));
+        }
+
+        static string ModeName(int mode) => mode == 1 ? "AtHome" : mode == 2 ? "AwayHome" : "";
+
+        /// <summary>The door lock reports who opened or locked it.</summary>
+        void DoorLockEvent(Device d, Endpoint e, int code)
+        {
+            Report("DoorLock/DoorLockOperatingEventNotificationCommand", Head(Message(0x101, 0x20, new JObject
+            {
+                ["UserID"] = 0, ["OperationEventSoure"] = 0, ["OperationEventCode"] = code, ["PIN"] = 0, ["ZigbeeLocalTime"] = DateTimeOffset.Now.ToUnixTimeSeconds()
+            }), d, e));
+        }
+
+        void RegisterFeatures()
+        {
+            // ---- scenes ----
+            On("Scene/GetNewId", r =>
+            {
+                int id = S.Scenes.Count == 0 ? 1 : S.Scenes.Max(s => (int)s["ScenesId"]) + 1;
+                var name = ((string)r.Data["ScenesName"] ?? "").TrimEnd('\0');
+                S.Scenes.Add(new JObject { ["ScenesId"] = id, ["ScenesName"] = name, ["IsOpen"] = 0, ["DeviceList"] = new JArray() });
+                r.Reply("Scene/GetNewId_Respon", new JObject { ["NewScenesId"] = id, ["ScenesName"] = name });
+            });
+            On("Scene/GetAllInfo", r =>
+            {
+                if (S.Scenes.Count == 0) r.Reply("Scene/GetAllInfo_Respon", new JObject { ["ScenesSum"] = 0, ["ScenesNum"] = 0 });
+                int n = 0;
+                foreach (var s in S.Scenes)
+                    r.Reply("Scene/GetAllInfo_Respon", new JObject
+                    {
+                        ["ScenesSum"] = S.Scenes.Count, ["ScenesNum"] = ++n, ["ScenesId"] = s["ScenesId"], ["IsOpen"] = s["IsOpen"],
+                        ["ScenesName"] = s["ScenesName"], ["DeviceSum"] = ((JArray)s["DeviceList"]).Count, ["DeviceList"] = s["DeviceList"]
+                    });
+            });
+            On("Scene/GetInfo", r => r.Reply("Scene/GetInfo_Respon", new JObject
+            {
+                ["ScenesSum"] = S.Scenes.Count,
+                ["ScenesList"] = new JArray(S.Scenes.Select(s => new JObject { ["ScenesId"] = s["ScenesId"], ["ScenesName"] = s["ScenesName"], ["IsOpen"] = s["IsOpen"] })),
+            }));
+            On("Scene/GetDeviceList", r =>
+            {
+                var s = Scene(Int(r.Data["ScenesId"]));
+                if (s == null) { r.Reply("Error_Respon", new JObject { ["Error"] = 3 }); return; }
+                r.Reply("Scene/GetDeviceList_Respon", new JObject
+                {
+                    ["ScenesId"] = s["ScenesId"], ["ScenesName"] = s["ScenesName"], ["IsOpen"] = s["IsOpen"],
+                    ["DeviceSum"] = ((JArray)s["DeviceList"]).Count, ["DeviceList"] = s["DeviceList"]
+                });
+            });
+            On("Scene/AddMember", r =>
+            {
+                var s = Scene(Int(r.Data["ScenesId"]));
+                var m = (JObject)r.Data.DeepClone();
+                m.Remove("ScenesId");
+                if (s != null)
+                {
+                    var list = (JArray)s["DeviceList"];
+                    foreach (var old in list.Where(x => SameMember((JObject)x, m)).ToList()) old.Remove();
+                    list.Add(m);
+                }
+                var reply = (JObject)r.Data.DeepClone();
+                reply["Result"] = s == null ? 0 : 1;
+                r.Reply("Scene/AddMember_Respon", reply);
+            });
+            On("Scene/RemoveMember", r =>
+            {
+                var s = Scene(Int(r.Data["ScenesId"]));
+                var removed = new JArray();
+                foreach (JObject m in r.Data["DeviceList"] as JArray ?? new JArray())
+                {
+                    var hits = s == null ? new List<JToken>() : ((JArray)s["DeviceList"]).Where(x => SameMember((JObject)x, m)).ToList();
+                    foreach (var h in hits) h.Remove();
+                    var item = (JObject)m.DeepClone();
+                    item["RemoveResult"] = hits.Count > 0 ? 0 : 1;
+                    removed.Add(item);
+                }
+                r.Reply("Scene/RemoveMember_Respon", new JObject { ["ScenesId"] = r.Data["ScenesId"], ["Result"] = s == null ? 1 : 0, ["RemoveList"] = removed });
+            });
+            On("Scene/Rename", r =>
+            {
+                var s = Scene(Int(r.Data["ScenesId"]));
+                if (s != null) s["ScenesName"] = ((string)r.Data["ScenesName"] ?? "").TrimEnd('\0');
+                r.Reply("Scene/Rename_Respon", new JObject { ["ScenesId"] = r.Data["ScenesId"], ["ScenesName"] = s?["ScenesName"], ["Result"] = s == null ? 0 : 1 });
+            });
+            On("Scene/Remove", r =>
+            {
+                var s = Scene(Int(r.Data["ScenesId"]));
+                if (s != null) S.Scenes.Remove(s);
+                r.Reply("Scene/Remove_Respon", new JObject { ["ScenesId"] = r.Data["ScenesId"], ["Result"] = s == null ? 0 : 1 });
+            });
+            On("Scene/Open", r =>
+            {
+                int id = Int(r.Data["ScenesId"]), delay = Int(r.Data["DelayTime"]);
+                var s = Scene(id);
+                r.Reply("Scene/Open_Respon", new JObject { ["ScenesId"] = id, ["DelayTime"] = delay, ["Result"] = s == null ? 0 : 1 });
+                if (s != null) OpenScene(id, delay);
+            });
+            On("Scene/CatDelayScene", r => r.Reply("Scene/CatDelayScene_Respon", new JObject { ["DelayScenesList"] = new JArray() }));
+
+            // ---- logic ----
+            On("Logic/AddLogic", r =>
+            {
+                var l = (JObject)r.Data.DeepClone();
+                int id = Int(l["LogicId"]);
+                var old = id == 0 ? null : Logic(id);
+                if (old != null) S.Logics.Remove(old);
+                else l["LogicId"] = S.Logics.Count == 0 ? 1 : S.Logics.Max(x => (int)x["LogicId"]) + 1;
+                S.Logics.Add(l);
+                r.Reply("Logic/AddLogic_Respon", l);
+            });
+            On("Logic/GetLogicList", r => r.Reply("Logic/GetLogicList_Respon", new JObject
+            {
+                ["LogicList"] = new JArray(S.Logics.Where(l => r.Data["LogicType"] == null || Int(l["LogicType"]) == Int(r.Data["LogicType"]))
+                    .Select(l => new JObject { ["LogicId"] = l["LogicId"], ["LogicName"] = l["LogicName"], ["IsEnable"] = l["IsEnable"] })),
+            }));
+            On("Logic/GetLogicInfo", r =>
+            {
+                var l = Logic(Int(r.Data["LogicId"]));
+                if (l == null) r.Reply("Error_Respon", new JObject { ["Error"] = 3 });
+                else r.Reply("Logic/GetLogicInfo_Respon", l);
+            });
+            On("Logic/GetAllLogicListInfo", r =>
+            {
+                foreach (var l in S.Logics.Where(l => r.Data["LogicType"] == null || Int(l["LogicType"]) == Int(r.Data["LogicType"])))
+                    r.Reply("Logic/GetAllLogicListInfo_Respon", l);
+            });
+            On("Logic/DelLogic", r =>
+            {
+                var l = Logic(Int(r.Data["LogicId"]));
+                if (l != null) S.Logics.Remove(l);
+                r.Reply("Logic/DelLogic_Respon", new JObject { ["LogicId"] = r.Data["LogicId"], ["Result"] = l == null ? 1 : 0 });
+            });
+            On("Logic/ReviseAttribute", r =>
+            {
+                var l = Logic(Int(r.Data["LogicId"]));
+                if (l != null) foreach (var p in r.Data.Properties()) l[p.Name] = p.Value;
+                r.Reply("Logic/ReviseAttribute_Respon", new JObject { ["LogicId"] = r.Data["LogicId"], ["Result"] = l == null ? 1 : 0 });
+            });
+            On("Logic/SetSite", r => { Sec["Site"] = r.Data; r.Reply("Logic/SetSite_Respon", new JObject { ["Result"] = 0 }); });
+
+            // ---- bindings (a key or panel endpoint controls other endpoints) ----
+            JObject BindOf(Request r, JObject b) => new JObject
+            {
+                ["DeviceAddr"] = r.Addr, ["Epoint"] = r.Ep, ["BindType"] = Int(b["BindType"]), ["BindCluster"] = Int(b["BindCluster"]),
+                ["BindMacAddr"] = b["BindMacAddr"] ?? "", ["BindEpoint"] = Int(b["BindEpoint"]), ["BindScenesId"] = Int(b["BindScenesId"]),
+            };
+            bool SameBind(JObject a, JObject b) => JToken.DeepEquals(a, b);
+            JObject Strip(JObject b) { var c = (JObject)b.DeepClone(); c.Remove("DeviceAddr"); c.Remove("Epoint"); return c; }
+            void AddBinds(Request r, IEnumerable<JObject> binds, string topic)
+            {
+                var list = new JArray();
+                foreach (var b in binds)
+                {
+                    if (!S.Binds.Any(x => SameBind(x, b))) S.Binds.Add(b);
+                    var item = Strip(b);
+                    item["Result"] = 0;
+                    list.Add(item);
+                }
+                r.Reply(topic, new JObject { ["DeviceAddr"] = r.Addr, ["Epoint"] = r.Ep, ["BindName"] = r.Data["BindName"], ["Result"] = 0, ["BindList"] = list });
+            }
+            On("Bind/SetBind", r => AddBinds(r, (r.Data["BindList"] as JArray ?? new JArray()).Select(b => BindOf(r, (JObject)b)), "Bind/SetBind_Respon"));
+            On("Bind/SetSingleBind", r => AddBinds(r, (r.Data["BindClusterList"] as JArray ?? new JArray()).Select(c =>
+            {
+                var b = (JObject)r.Data.DeepClone(); b["BindCluster"] = c; return BindOf(r, b);
+            }), "Bind/SetSingleBind_Respon"));
+            On("Bind/GetDeviceBind", r => r.Reply("Bind/GetDeviceBind_Respon", new JObject
+            {
+                ["Result"] = 0, ["BindList"] = new JArray(S.Binds.Where(b => (string)b["DeviceAddr"] == r.Addr && Int(b["Epoint"]) == r.Ep).Select(Strip)),
+            }));
+            On("Bind/RemoveBind", r =>
+            {
+                var list = new JArray();
+                foreach (JObject b in r.Data["RemoveBindList"] as JArray ?? new JArray())
+                {
+                    var key = BindOf(r, b);
+                    int n = S.Binds.RemoveAll(x => SameBind(x, key));
+                    var item = Strip(key);
+                    item["Result"] = n > 0 ? 0 : 3;
+                    list.Add(item);
+                }
+                r.Reply("Bind/RemoveBind_Respon", new JObject { ["DeviceAddr"] = r.Addr, ["Epoint"] = r.Ep, ["RemoveBindList"] = list });
+            });
+            On("Bind/ClearBindInfo", r =>
+            {
+                S.Binds.RemoveAll(b => (string)b["DeviceAddr"] == r.Addr);
+                r.Reply("Bind/ClearBindInfo_Respon", new JObject { ["Result"] = 0 });
+            });
+
+            // ---- security ----
+            string AdminPassword() => (string)Sec["AdminPassword"] ?? "admin";
+            JObject Zones() => Sec["Zones"] as JObject ?? (JObject)(Sec["Zones"] = new JObject());
+            JArray Users() => Sec["Users"] as JArray ?? (JArray)(Sec["Users"] = new JArray());
+            On("Security/AdminLogin", r => r.Reply("Security/AdminLogin_Respon", new JObject { ["Result"] = (string)r.Data["Password"] == AdminPassword() ? 0 : 1 }));
+            On("Security/AdminLogOut", r => r.Reply("Security/AdminLogOut_Respon", new JObject { ["Result"] = 0 }));
+            On("Security/ChangeAdminPassword", r =>
+            {
+                bool ok = (string)r.Data["OldPassword"] == AdminPassword();
+                if (ok) Sec["AdminPassword"] = r.Data["Password"];
+                r.Reply("Security/ChangeAdminPassword_Respon", new JObject { ["NewPassword"] = AdminPassword(), ["Result"] = ok ? 0 : 1 });
+            });
+            On("Security/AdminSetNewPassword", r =>
+            {
+                Sec["AdminPassword"] = r.Data["Password"];
+                r.Reply("Security/AdminSetNewPassword_Respon", new JObject { ["Result"] = 0 });
+            });
+            On("Security/CatDelayTime", r => r.Reply("Security/CatDelayTime_Respon", new JObject { ["EntranceDelayTime"] = Int(Sec["EntranceDelayTime"]), ["GoOutDelayTime"] = Int(Sec["GoOutDelayTime"]) }));
+            On("Security/SetDelayTime", r =>
+            {
+                Sec["EntranceDelayTime"] = Int(r.Data["EntranceDelayTime"]); Sec["GoOutDelayTime"] = Int(r.Data["GoOutDelayTime"]);
+                r.Reply("Security/SetDelayTime_Respon", new JObject { ["EntranceDelayTime"] = Sec["EntranceDelayTime"], ["GoOutDelayTime"] = Sec["GoOutDelayTime"], ["Result"] = 0 });
+            });
+            On("Security/CatUserPassword", r => r.Reply("Security/CatUserPassword_Respon", new JObject { ["UserPasswordList"] = Users() }));
+            On("Security/SetUserPassword", r =>
+            {
+                int id = Int(r.Data["UserId"]);
+                var u = Users().FirstOrDefault(x => Int(x["UserId"]) == id) as JObject;
+                if (u == null) Users().Add(u = new JObject { ["UserId"] = id, ["PassWordTips"] = "" });
+                u["Password"] = r.Data["Password"];
+                r.Reply("Security/SetUserPassword_Respon", new JObject { ["UserId"] = id, ["password"] = u["Password"], ["Result"] = 0 });
+            });
+            On("Security/AddPassWordTips", r =>
+            {
+                var u = Users().FirstOrDefault(x => Int(x["UserId"]) == Int(r.Data["UserId"]));
+                if (u != null) u["PassWordTips"] = r.Data["PassWordTips"];
+                r.Reply("Security/AddPassWordTips_Respon", new JObject { ["Result"] = u == null ? 1 : 0 });
+            });
+            On("Security/DelUserPassword", r =>
+            {
+                var u = Users().FirstOrDefault(x => Int(x["UserId"]) == Int(r.Data["UserId"]));
+                u?.Remove();
+                r.Reply("Security/DelUserPassword_Respon", new JObject { ["UserId"] = r.Data["UserId"], ["Result"] = u == null ? 1 : 0 });
+            });
+            On("Security/AddEqToZone", r =>
+            {
+                var zoneId = Int(r.Data["ZoneId"]).ToString();
+                var zone = Zones()[zoneId] as JArray ?? (JArray)(Zones()[zoneId] = new JArray());
+                var result = new JArray();
+                foreach (JObject m in r.Data["DeviceList"] as JArray ?? new JArray())
+                {
+                    bool inOther = Zones().Properties().Any(z => z.Name != zoneId && ((JArray)z.Value).Any(x => (string)x["MacAddr"] == (string)m["MacAddr"] && Int(x["Epoint"]) == Int(m["Epoint"])));
+                    if (!inOther && !zone.Any(x => (string)x["MacAddr"] == (string)m["MacAddr"] && Int(x["Epoint"]) == Int(m["Epoint"])))
+                        zone.Add(new JObject { ["MacAddr"] = m["MacAddr"], ["Epoint"] = m["Epoint"], ["MomentStatus"] = m["MomentStatus"] ?? 0, ["TriggerZoneStatus"] = m["TriggerZoneStatus"] ?? 0, ["IsBypass"] = 0 });
+                    result.Add(new JObject { ["Status"] = inOther ? 1 : 0, ["MacAddr"] = m["MacAddr"], ["Epoint"] = m["Epoint"] });
+                }
+                r.Reply("Security/AddEqToZone_Respon", new JObject { ["ZoneId"] = Int(zoneId), ["Result"] = 0, ["DeviceList"] = result });
+            });
+            On("Security/RemoveEqToZone", r =>
+            {
+                var zone = Zones()[Int(r.Data["ZoneId"]).ToString()] as JArray ?? new JArray();
+                var result = new JArray();
+                foreach (JObject m in r.Data["RemoveDeviceList"] as JArray ?? new JArray())
+                {
+                    var hit = zone.FirstOrDefault(x => (string)x["MacAddr"] == (string)m["MacAddr"] && Int(x["Epoint"]) == Int(m["Epoint"]));
+                    hit?.Remove();
+                    result.Add(new JObject { ["MacAddr"] = m["MacAddr"], ["Epoint"] = m["Epoint"], ["Status"] = hit == null ? 1 : 0 });
+                }
+                r.Reply("Security/RemoveEqToZone_Respon", new JObject { ["ZoneId"] = r.Data["ZoneId"], ["Result"] = 0, ["RemoveDeviceList"] = result });
+            });
+            On("Security/GetZoneDeviceListById", r =>
+            {
+                int zoneId = Int(r.Data["ZoneId"]);
+                var zone = Zones()[zoneId.ToString()] as JArray ?? new JArray();
+                r.Reply("Security/GetZoneDeviceListById_Respon", new JObject { ["ZoneId"] = zoneId, ["ZoneName"] = "", ["IsDisablePushMessage"] = Int(Sec["DisablePush" + zoneId]), ["Result"] = 0, ["DeviceList"] = zone });
+            });
+            On("Security/EqByPass", r =>
+            {
+                var m = Zones().Properties().SelectMany(z => (JArray)z.Value).FirstOrDefault(x => (string)x["MacAddr"] == (string)r.Data["MacAddr"] && Int(x["Epoint"]) == Int(r.Data["Epoint"]));
+                if (m != null) m["IsBypass"] = Int(r.Data["IsBypass"]);
+                r.Reply("Security/EqByPass_Respon", new JObject { ["ZoneId"] = r.Data["ZoneId"], ["MacAddr"] = r.Data["MacAddr"], ["Epoint"] = r.Data["Epoint"], ["Result"] = m == null ? 1 : 0 });
+            });
+            On("Security/DisablePushMessage", r =>
+            {
+                Sec["DisablePush" + Int(r.Data["ZoneId"])] = Int(r.Data["IsDisablePushMessage"]);
+                r.Reply("Security/DisablePushMessage_Respon", new JObject { ["ZoneId"] = r.Data["ZoneId"], ["Result"] = 0 });
+            });
+            On("Security/GetModeUsing", r =>
+            {
+                int mode = Int(Sec["ModeUsing"]);
+                r.Reply("Security/GetModeUsing_Respon", new JObject { ["ModeId"] = mode, ["ModeName"] = ModeName(mode), ["Setting"] = Int(Sec["Setting"]), ["Result"] = mode == 0 ? 1 : 0 });
+            });
+            On("Security/GetCurrentMode", r => r.Reply("Security/GetCurrentMode_Respon", new JObject { ["ModeId"] = Int(Sec["ModeUsing"]), ["Result"] = 0 }));
+            On("Security/EnableMode", r =>
+            {
+                int mode = Int(r.Data["ModeId"]);
+                bool busy = Int(Sec["ModeUsing"]) != 0 && Int(Sec["ModeUsing"]) != mode;
+                if (!busy) { Sec["ModeUsing"] = mode; Sec["Setting"] = Int(r.Data["Setting"]); }
+                var data = new JObject { ["ModeId"] = mode, ["ModeName"] = ModeName(mode), ["Setting"] = Int(r.Data["Setting"]), ["ModeIdBeUsing"] = Int(Sec["ModeUsing"]), ["Result"] = busy ? 2 : 0 };
+                Report("Security/EnableMode_Respon", Message(0, 4012, data));
+                if (!busy) Report("Security/EnOrWithdrawSucceedReport", Message(0, 4035, new JObject { ["EnOrWithdraw"] = 1, ["ModeId"] = mode, ["OperationWay"] = 0 }));
+            });
+            On("Security/WithdrawMode", r =>
+            {
+                int mode = Int(Sec["ModeUsing"]);
+                Sec["ModeUsing"] = 0;
+                Report("Security/WithdrawMode_Respon", Message(0, 4013, new JObject { ["ModeId"] = mode, ["ModeName"] = ModeName(mode), ["PasswordType"] = 0, ["Result"] = 0 }));
+                Report("Security/EnOrWithdrawSucceedReport", Message(0, 4035, new JObject { ["EnOrWithdraw"] = 0, ["ModeId"] = mode, ["OperationWay"] = 0 }));
+            });
+
+            // ---- pass-through to a device's own protocol: the device's default answer (command 0x0002) ----
+            On("ClientDataPassthrough", r => WithDevice(r, d =>
+            {
+                var pass = (string)r.Data["PassData"] ?? "";
+                if (pass.Length < 6) return;
+                string cmd = pass.Substring(2, 4);
+                var answer = "07" + "0200" + "0000" + cmd + "00";
+                r.Reply("ZbDataPassthrough", new JObject { ["PassData"] = answer }, null, new JObject { ["DeviceAddr"] = d.Mac, ["Epoint"] = r.Ep });
+                // the remote unlock of a door lock (0x0457 with 01 01 13)
+                var lockEp = d.Endpoints.FirstOrDefault(e => e.Device_ID == 10);
+                if (cmd == "5704" && lockEp != null) { lockEp.Set(0x101, 0, 2); Changed(d, lockEp, new List<(int, int)> { (0x101, 0) }); DoorLockEvent(d, lockEp, 2); }
+            }));
+
+            // ---- files the app keeps on the gateway ----
+            string pendingFile = null, downloadFile = null;
+            On("FileTransfer/CreateDir", r => r.Reply("FileTransfer/CreateDir_Respon", new JObject { ["Result"] = 0, ["Path"] = r.Data["path"] ?? r.Data["Path"] }));
+            On("FileTransfer/CreateFile", r =>
+            {
+                pendingFile = Path((string)r.Data["FilePath"], (string)r.Data["FileName"]);
+                S.Files[pendingFile] = "";
+                r.Reply("FileTransfer/CreateFile_Respon", new JObject { ["Result"] = 0 });
+            });
+            On("FileTransfer/SendFile", r =>
+            {
+                // frame: FE 00 00 00 00 finish lenLo lenHi data...
+                var raw = r.Raw;
+                int len = raw[6] | raw[7] << 8;
+                if (pendingFile != null)
+                {
+                    var have = Convert.FromBase64String(S.Files[pendingFile]);
+                    S.Files[pendingFile] = Convert.ToBase64String(have.Concat(raw.Skip(8).Take(len)).ToArray());
+                    if (raw[5] == 1) pendingFile = null;
+                }
+                r.Reply("FileTransfer/SendFile_Respon", new JObject { ["Result"] = 0 });
+            });
+            On("FileTransfer/lsDir", r =>
+            {
+                var dir = ((string)r.Data["FilePath"] ?? "/etc/renvetoDat").TrimEnd('/') + "/";
+                r.Reply("FileTransfer/lsDir_Respon", new JObject
+                {
+                    ["Result"] = 0,
+                    ["Dir"] = new JArray(S.Files.Where(f => f.Key.StartsWith(dir) && !f.Key.Substring(dir.Length).Contains('/'))
+                        .Select(f => new JObject { ["File"] = f.Key.Substring(dir.Length), ["FileSize"] = Convert.FromBase64String(f.Value).Length, ["LastModifyTime"] = 0 })),
+                });
+            });
+            On("FileTransfer/GetFileInfo", r =>
+            {
+                var p = Path((string)r.Data["FilePath"], (string)r.Data["FileName"]);
+                bool has = S.Files.TryGetValue(p, out var c);
+                r.Reply("FileTransfer/GetFileInfo_Respon", new JObject { ["Result"] = has ? 0 : 1, ["File"] = r.Data["FileName"], ["FileSize"] = has ? Convert.FromBase64String(c).Length : 0, ["LastModifyTime"] = 0 });
+            });
+            On("FileTransfer/SetDownloadFile", r =>
+            {
+                downloadFile = Path((string)r.Data["FilePath"], (string)r.Data["FileName"]);
+                bool has = S.Files.ContainsKey(downloadFile);
+                r.Reply("FileTransfer/SetDownloadFile_Respon", new JObject { ["Result"] = has ? 0 : 1 });
+                if (has) SendFileFrames(r, Convert.FromBase64String(S.Files[downloadFile]));
+            });
+            On("FileTransfer/DownloadFile_Respon", r => { });
+            On("FileTransfer/DelFileOrDir", r =>
+            {
+                var p = ((string)r.Data["Path"] ?? "").TrimEnd('/');
+                int n = S.Files.Keys.Where(k => k == p || k.StartsWith(p + "/")).ToList().Count(k => S.Files.Remove(k));
+                r.Reply("FileTransfer/DelFileOrDir_Respon", new JObject { ["Result"] = 0, ["Path"] = p });
+            });
+
+            // ---- backup and restore of the gateway's data ----
+            On("OpenZbMsComSend", r => r.Reply("OpenZbMsComSend_Respon", new JObject { ["Status"] = 0 }));
+            On("GatewayAutoBackup", r =>
+            {
+                if (r.Data["AutoBackup"] != null && Int(r.Data["AutoBackup"]) != 1) Sec["AutoBackup"] = Int(r.Data["AutoBackup"]);
+                r.Reply("GatewayAutoBackup_Respon", new JObject { ["AutoBackupStatus"] = Sec["AutoBackup"] ?? 0 });
+            });
+            On("BackupGwDataFile", r =>
+            {
+                // The snapshot of the gateway's data is kept on the gateway under its backup class id
+                // (accepted 0, progress, done 2).
+                r.Reply("BackupGwDataFile_Respon", new JObject { ["Status"] = 0 });
+                var snap = JObject.FromObject(new { S.Scenes, S.Logics, S.Binds, S.Files, Security = Sec.DeepClone() });
+                ((JObject)snap["Security"]).Remove("Backups");
+                var backups = Sec["Backups"] as JObject ?? (JObject)(Sec["Backups"] = new JObject());
+                backups[(string)r.Data["BackupClassId"] ?? "0"] = snap;
+                foreach (var p in new[] { 50, 100 }) r.Reply("BackupGwDataFileProgress_Respon", new JObject { ["Status"] = 0, ["BackupPercent"] = p });
+                r.Reply("BackupGwDataFile_Respon", new JObject { ["Status"] = 2 });
+            });
+            On("GetDataFileList", r =>
+            {
+                var snap = (Sec["Backups"] as JObject)?[(string)r.Data["BackupClassId"] ?? "0"] as JObject;
+                if (r.Command != 6203)
+                {
+                    // 6202: is the backup there to restore from
+                    r.Reply("GetDataFileList_Respon", new JObject { ["Status"] = snap == null ? 1 : 0 });
+                    return;
+                }
+                // 6203: restore it
+                if (snap == null) { r.Reply("RestoreDataFileProgress_Respon", new JObject { ["Status"] = 1, ["RestoreDataPercent"] = 0 }); return; }
+                r.Reply("RestoreDataFileProgress_Respon", new JObject { ["Status"] = 0, ["RestoreDataPercent"] = 50 });
+                var backups = Sec["Backups"];
+                S.Scenes = snap["Scenes"].ToObject<List<JObject>>(); S.Logics = snap["Logics"].ToObject<List<JObject>>();
+                S.Binds = snap["Binds"].ToObject<List<JObject>>(); S.Files = snap["Files"].ToObject<Dictionary<string, string>>();
+                S.Security = (JObject)snap["Security"].DeepClone();
+                S.Security["Backups"] = backups;
+                r.Reply("RestoreDataFileProgress_Respon", new JObject { ["Status"] = 0, ["RestoreDataPercent"] = 100 });
+                r.Reply("RestoreDataFileProgress_Respon", new JObject { ["Status"] = 2, ["RestoreDataPercent"] = 100 });
+            });
+            On("ZbGwOperation/SaveNVFile", r => r.Reply("ZbGwOperation/SaveNVFile_Respon", new JObject { ["Flag"] = 0 }));
+            On("ZbGwOperation/RestoreNV", r => r.Reply("ZbGwOperation/RestoreNV_Respon", new JObject { ["Flag"] = 0 }));
+
+            // ---- firmware: versions are answered; no image is on the gateway to upgrade with ----
+            On("VirtualDrive/CatDriveCode", r => r.Reply("VirtualDrive/CatDriveCode_Respon", new JObject { ["DriveCodeList"] = new JArray() }));
+            On("ZbGwOperation/LinuxUpgrade", r => r.Reply("ZbGwOperation/LinuxUpgrade_Respon", new JObject { ["Result"] = 3 }));
+            On("ZbGwOperation/Upgrade", r => r.Reply("ZbGwOperation/Upgrade_Respon", new JObject { ["Flag"] = 3, ["Percent"] = 0 }));
+            On("VirtualDrive/Upgrade", r => r.Reply("VirtualDrive/Upgrade_Respon", new JObject { ["Flag"] = 3, ["DriveCode"] = r.Data["DriveCode"], ["Percent"] = 0 }));
+            On("DownloadFile", r => r.Reply("DownloadFile_Respon", new JObject { ["Status"] = 1 }));
+            On("OTA/SetImage", r => r.Reply("OTA/SetImage_Respon", new JObject { ["Result"] = 1 }));
+            On("OTA/StartUpdate", r => r.Reply("OTA/StartUpdate_Respon", new JObject { ["Result"] = 1 }));
+            On("OTA/KillUpdate", r => r.Reply("OTA/KillUpdate_Respon", new JObject { ["Result"] = 0 }));
+        }
+
+        static string Path(string dir, string name) => ((dir ?? "/etc/renvetoDat").TrimEnd('/') + "/" + (name ?? "")).TrimEnd('/');
+
+        static bool SameMember(JObject a, JObject b)
+        {
+            int t = Int(a["Type"]);
+            if (t != Int(b["Type"])) return false;
+            if (t == 0) return (string)a["DeviceAddr"] == (string)b["DeviceAddr"] && Int(a["Epoint"]) == Int(b["Epoint"]);
+            if (t == 1) return Int(a["ElseScenesId"]) == Int(b["ElseScenesId"]);
+            return Int(a["MemberNumber"]) == Int(b["MemberNumber"]);
+        }
+
+        void WithDevice(Request r, Action<Device> action)
+        {
+            var d = S.Devices.FirstOrDefault(x => x.Mac == r.Addr);
+            if (d == null) { r.Reply("Error_Respon", new JObject { ["Error"] = 3 }); return; }
+            action(d);
+        }
+
+        /// <summary>A stored file goes back in FileTransfer/DownloadFile frames (raw, not encrypted), 2048 bytes each.</summary>
+        void SendFileFrames(Request r, byte[] content)
+        {
+            int i = 0;
+            do
+            {
+                int n = Math.Min(2048, content.Length - i);
+                var frame = new byte[8 + n];
+                frame[0] = 0xFE; frame[5] = (byte)(i + n >= content.Length ? 1 : 0); frame[6] = (byte)(n & 0xFF); frame[7] = (byte)(n >> 8);
+                Array.Copy(content, i, frame, 8, n);
+                Broker.SendTo(r.ClientId, "FileTransfer/DownloadFile", frame, true);
+                i += n;
+            } while (i < content.Length);
+        }
+    }
+}
