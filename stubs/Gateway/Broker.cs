@@ -25,7 +25,15 @@ namespace GatewayStandIn
         const string GatewaySender = "gateway>";
         readonly System.Collections.Generic.Dictionary<string, Task> queues = new System.Collections.Generic.Dictionary<string, Task>();
 
-        public Broker(Gateway gateway) { gw = gateway; }
+        /// <summary>
+        /// The remote way (as through the cloud's broker): commands on "/ClientToZigbeeGateWay/{MacMark}/Common/{topic}",
+        /// answers on "/ZigbeeGateWayToClient/{MacMark}/Common/{topic}", AES with the key the cloud hands the app
+        /// for this gateway. Off while RemoteKey is null.
+        /// </summary>
+        public string MacMark, RemoteKey;
+        readonly ConcurrentDictionary<string, bool> remoteClients = new ConcurrentDictionary<string, bool>();
+
+        public Broker(Gateway gateway) { gw = gateway; MacMark = gateway.Id; }
 
         public async Task StartAsync(IPAddress ip)
         {
@@ -41,7 +49,7 @@ namespace GatewayStandIn
             server.ClientDisconnectedAsync += e =>
             {
                 // A reconnect under the same client id takes the session over; its key was already reset.
-                if (e.DisconnectType != MqttClientDisconnectType.Takeover) keys.TryRemove(e.ClientId, out _);
+                if (e.DisconnectType != MqttClientDisconnectType.Takeover) { keys.TryRemove(e.ClientId, out _); remoteClients.TryRemove(e.ClientId, out _); }
                 Log($"client {e.ClientId} disconnected ({e.DisconnectType})");
                 return Task.CompletedTask;
             };
@@ -58,23 +66,27 @@ namespace GatewayStandIn
             {
                 if (e.ClientId == null || e.ClientId.StartsWith(GatewaySender)) return Task.CompletedTask;
                 var topic = e.ApplicationMessage.Topic;
-                if (topic.StartsWith(gw.Id + "/")) return Task.CompletedTask;   // a client's own report topics pass through
+                var remoteIn = "/ClientToZigbeeGateWay/" + MacMark + "/Common/";
+                bool remote = RemoteKey != null && topic.StartsWith(remoteIn);
+                if (!remote && (topic.StartsWith("/") || topic.StartsWith(gw.Id + "/"))) return Task.CompletedTask;   // not for the gateway: passes on
                 e.ProcessPublish = false;                                        // a command for the gateway, not for other clients
+                if (remote) { topic = topic.Substring(remoteIn.Length); remoteClients[e.ClientId] = true; }
                 var payload = e.ApplicationMessage.Payload.ToArray();
                 var clientId = e.ClientId;
                 // one client's commands are carried out in the order they came
-                lock (queues) queues[clientId] = (queues.TryGetValue(clientId, out var last) ? last : Task.CompletedTask).ContinueWith(_ => Receive(clientId, topic, payload));
+                lock (queues) queues[clientId] = (queues.TryGetValue(clientId, out var last) ? last : Task.CompletedTask).ContinueWith(_ => Receive(clientId, topic, payload, remote));
                 return Task.CompletedTask;
             };
             await server.StartAsync();
             Log($"MQTT broker on {ip}:1883");
         }
 
-        void Receive(string clientId, string topic, byte[] payload)
+        void Receive(string clientId, string topic, byte[] payload, bool remote)
         {
             string text;
             keys.TryGetValue(clientId, out var key);
-            if (topic == "SendAESKey")
+            if (remote) key = payload.Length > 1 && payload[0] == '{' && payload[^1] == '}' ? "" : RemoteKey;
+            if (topic == "SendAESKey" && !remote)
             {
                 text = Encoding.UTF8.GetString(payload);
             }
@@ -120,6 +132,7 @@ namespace GatewayStandIn
         /// <summary>Sends to one client, encrypted with its key unless told not to.</summary>
         public void SendTo(string clientId, string topic, byte[] payload, bool plain = false)
         {
+            if (remoteClients.ContainsKey(clientId)) { SendRemote(topic, payload); return; }
             keys.TryGetValue(clientId, out var key);
             if (!plain && !string.IsNullOrEmpty(key)) payload = Aes(payload, key, true);
             var msg = new MqttApplicationMessageBuilder().WithTopic(gw.Id + "/" + topic).WithPayload(payload)
@@ -127,10 +140,19 @@ namespace GatewayStandIn
             server.InjectApplicationMessage(new InjectedMqttApplicationMessage(msg) { SenderClientId = GatewaySender + clientId }).Wait();
         }
 
+        /// <summary>The remote way: to every subscriber of the gateway's remote topics.</summary>
+        void SendRemote(string topic, byte[] payload)
+        {
+            var msg = new MqttApplicationMessageBuilder().WithTopic("/ZigbeeGateWayToClient/" + MacMark + "/Common/" + topic)
+                .WithPayload(Aes(payload, RemoteKey, true)).WithQualityOfServiceLevel(MQTTnet.Protocol.MqttQualityOfServiceLevel.AtLeastOnce).Build();
+            server.InjectApplicationMessage(new InjectedMqttApplicationMessage(msg) { SenderClientId = "remote" }).Wait();
+        }
+
         /// <summary>A report goes to every connected client.</summary>
         public void SendAll(string topic, byte[] payload)
         {
-            foreach (var id in keys.Keys.ToList()) SendTo(id, topic, payload);
+            foreach (var id in keys.Keys.ToList()) if (!remoteClients.ContainsKey(id)) SendTo(id, topic, payload);
+            if (!remoteClients.IsEmpty) SendRemote(topic, payload);
         }
 
         /// <summary>AES-CBC, PKCS7, key = UTF-8 bytes of the key text, IV = its first 16 bytes (as ZigBee.Common.SecuritySet).</summary>

@@ -87,12 +87,44 @@ namespace GatewayStandIn
             // zone 1 is the 24-hour zone; the others count while a mode is armed
             if (mode == 0 && zoneId != 1) return;
             Report("Security/ZoneTriggerReport", Message(0, 4100, new JObject { ["ZoneId"] = zoneId, ["ForceToWithdraw"] = 0, ["MacAddr"] = d.Mac, ["Epoint"] = ep.Epoint, ["ZoneStatus"] = alarm }));
+            RunZoneActions(Math.Min(zoneId, 3));
             if (mode != 0)
                 Report("Security/ModeTriggerReport", Message(0, 4101, new JObject
                 {
                     ["ModeId"] = mode, ["ModeName"] = ModeName(mode), ["ZoneId"] = zoneId, ["ForceToWithdraw"] = 0, ["MacAddr"] = d.Mac,
                     ["Epoint"] = ep.Epoint, ["DeviceName"] = ep.Name, ["ZoneStatus"] = alarm, ["PushTarget"] = new JArray()
                 }));
+        }
+
+        /// <summary>The alarm actions of a zone: devices carry out their tasks, scenes open.</summary>
+        void RunZoneActions(int type)
+        {
+            foreach (var a in ((Sec["ZoneActions"] as JObject)?[type.ToString()] as JArray ?? new JArray()).ToList())
+            {
+                if (Int(a["Type"]) == 1) OpenScene(Int(a["ScenesId"]), 0);
+                else foreach (JObject t in a["TaskList"] ?? new JArray()) RunTask((string)a["DeviceAddr"], Int(a["Epoint"]), t);
+            }
+        }
+
+        /// <summary>A user enrolled on (or removed from) a door lock by hand, reported as the lock's programming event.</summary>
+        public void LockUser(Device d, Endpoint e, int type, int id, bool remove)
+        {
+            e.Users.RemoveAll(u => Int(u["UserId"]) == id);
+            if (!remove) e.Users.Add(new JObject { ["UserId"] = id, ["UserType"] = type });
+            Report("DoorLock/DoorLockProgrammingEventNotificationCommand", Head(Message(0x101, 0x21, new JObject
+            {
+                ["UserID"] = id, ["UserType"] = type, ["UserStatus"] = remove ? 0 : 1, ["ProgramEventSoure"] = 0, ["ProgramEventCode"] = remove ? 3 : 2,
+                ["PIN"] = 0, ["ZigbeeLocalTime"] = DateTimeOffset.Now.ToUnixTimeSeconds()
+            }), d, e));
+            Save();
+        }
+
+        /// <summary>A node goes off line or comes back.</summary>
+        public void Online(Device d, int online)
+        {
+            d.IsOnline = online;
+            foreach (var e in d.Endpoints) Report("OnlineStatusChange_Respon", Head(Message(0, 0, new JObject { ["IsOnline"] = online }), d, e));
+            Save();
         }
 
         static string ModeName(int mode) => mode == 1 ? "AtHome" : mode == 2 ? "AwayHome" : "";
@@ -360,7 +392,7 @@ namespace GatewayStandIn
             On("Security/EqByPass", r =>
             {
                 var m = Zones().Properties().SelectMany(z => (JArray)z.Value).FirstOrDefault(x => (string)x["MacAddr"] == (string)r.Data["MacAddr"] && Int(x["Epoint"]) == Int(r.Data["Epoint"]));
-                if (m != null) m["IsBypass"] = Int(r.Data["IsBypass"]);
+                if (m != null) m["IsBypass"] = Int(r.Data["IsByPass"] ?? r.Data["IsBypass"]);
                 r.Reply("Security/EqByPass_Respon", new JObject { ["ZoneId"] = r.Data["ZoneId"], ["MacAddr"] = r.Data["MacAddr"], ["Epoint"] = r.Data["Epoint"], ["Result"] = m == null ? 1 : 0 });
             });
             On("Security/DisablePushMessage", r =>
@@ -368,12 +400,52 @@ namespace GatewayStandIn
                 Sec["DisablePush" + Int(r.Data["ZoneId"])] = Int(r.Data["IsDisablePushMessage"]);
                 r.Reply("Security/DisablePushMessage_Respon", new JObject { ["ZoneId"] = r.Data["ZoneId"], ["Result"] = 0 });
             });
+            // alarm actions: ActionType 1-3 (zones above 3 share 3); Type 0 a device's tasks, 1 a scene
+            JArray ZoneActions(int type) => (Sec["ZoneActions"] as JObject ?? (JObject)(Sec["ZoneActions"] = new JObject()))[type.ToString()] as JArray
+                ?? (JArray)(Sec["ZoneActions"][type.ToString()] = new JArray());
+            bool SameAction(JToken a, JToken b) => Int(a["Type"]) == Int(b["Type"]) && (Int(a["Type"]) == 1 ? Int(a["ScenesId"]) == Int(b["ScenesId"])
+                : (string)a["DeviceAddr"] == (string)b["DeviceAddr"] && Int(a["Epoint"]) == Int(b["Epoint"]));
+            JObject ActionsOf(int type) => new JObject { ["ActionType"] = type, ["Result"] = 0, ["IsDisablePushMessage"] = Int(Sec["DisablePush" + type]), ["Actions"] = ZoneActions(type) };
+            On("Security/AddZoneAction", r =>
+            {
+                int type = Int(r.Data["ActionType"]);
+                var result = new JArray();
+                foreach (JObject a in r.Data["Actions"] as JArray ?? new JArray())
+                {
+                    foreach (var old in ZoneActions(type).Where(x => SameAction(x, a)).ToList()) old.Remove();
+                    ZoneActions(type).Add(a);
+                    result.Add(new JObject { ["Type"] = a["Type"]?.ToString() ?? "0", ["DeviceAddr"] = a["DeviceAddr"], ["Epoint"] = Int(a["Epoint"]), ["ScenesId"] = Int(a["ScenesId"]), ["Status"] = "0" });
+                }
+                r.Reply("Security/AddZoneAction_Respon", new JObject { ["ActionType"] = type, ["Result"] = 0, ["Actions"] = result });
+            });
+            On("Security/DelZoneAction", r =>
+            {
+                int type = Int(r.Data["ActionType"]);
+                var result = new JArray();
+                foreach (JObject a in r.Data["Actions"] as JArray ?? new JArray())
+                {
+                    var hits = ZoneActions(type).Where(x => SameAction(x, a)).ToList();
+                    hits.ForEach(h => h.Remove());
+                    result.Add(new JObject { ["Type"] = Int(a["Type"]), ["DeviceAddr"] = a["DeviceAddr"], ["Epoint"] = Int(a["Epoint"]), ["ScenesId"] = Int(a["ScenesId"]), ["Status"] = hits.Count > 0 ? 0 : 1 });
+                }
+                r.Reply("Security/DelZoneAction_Respon", new JObject { ["ActionType"] = type, ["Result"] = 0, ["Actions"] = result });
+            });
+            On("Security/CatZoneAction", r => r.Reply("Security/CatZoneAction_Respon", ActionsOf(Int(r.Data["ActionType"]))));
+            On("Security/ActionTest", r => { RunZoneActions(Int(r.Data["ActionType"])); r.Reply("Security/ActionTest_Respon", new JObject { ["Result"] = 0 }); });
+            On("Security/GetSecurityInfo", r =>
+            {
+                // zones 1-5, alarm actions 1-3 and the mode in force: nine answers
+                for (int z = 1; z <= 5; z++)
+                    r.Reply("Security/GetZoneDeviceList_Respon", new JObject { ["ZoneId"] = z, ["ZoneName"] = "", ["IsDisablePushMessage"] = Int(Sec["DisablePush" + z]), ["Result"] = 0, ["DeviceList"] = Zones()[z.ToString()] ?? new JArray() });
+                for (int t = 1; t <= 3; t++) r.Reply("Security/GetZoneAction_Respon", ActionsOf(t));
+                int mode = Int(Sec["ModeUsing"]);
+                r.Reply("Security/GetCurrentMode_Respon", new JObject { ["ModeId"] = mode, ["ModeName"] = ModeName(mode), ["Setting"] = Int(Sec["Setting"]), ["Result"] = mode == 0 ? 1 : 0 });
+            });
             On("Security/GetModeUsing", r =>
             {
                 int mode = Int(Sec["ModeUsing"]);
                 r.Reply("Security/GetModeUsing_Respon", new JObject { ["ModeId"] = mode, ["ModeName"] = ModeName(mode), ["Setting"] = Int(Sec["Setting"]), ["Result"] = mode == 0 ? 1 : 0 });
             });
-            On("Security/GetCurrentMode", r => r.Reply("Security/GetCurrentMode_Respon", new JObject { ["ModeId"] = Int(Sec["ModeUsing"]), ["Result"] = 0 }));
             On("Security/EnableMode", r =>
             {
                 int mode = Int(r.Data["ModeId"]);
@@ -391,16 +463,27 @@ namespace GatewayStandIn
                 Report("Security/EnOrWithdrawSucceedReport", Message(0, 4035, new JObject { ["EnOrWithdraw"] = 0, ["ModeId"] = mode, ["OperationWay"] = 0 }));
             });
 
-            // ---- pass-through to a device's own protocol: the device's default answer (command 0x0002) ----
+            // ---- pass-through to a device's own protocol (hex: length, command little-endian, ...) ----
             On("ClientDataPassthrough", r => WithDevice(r, d =>
             {
                 var pass = (string)r.Data["PassData"] ?? "";
                 if (pass.Length < 6) return;
                 string cmd = pass.Substring(2, 4);
-                var answer = "07" + "0200" + "0000" + cmd + "00";
-                r.Reply("ZbDataPassthrough", new JObject { ["PassData"] = answer }, null, new JObject { ["DeviceAddr"] = d.Mac, ["Epoint"] = r.Ep });
-                // the remote unlock of a door lock (0x0457 with 01 01 13)
                 var lockEp = d.Endpoints.FirstOrDefault(e => e.Device_ID == 10);
+                void Answer(string hex) => r.Reply("ZbDataPassthrough", new JObject { ["PassData"] = hex }, null, new JObject { ["DeviceAddr"] = d.Mac, ["Epoint"] = r.Ep });
+                if (cmd == "5104" && lockEp != null)
+                {
+                    // door-lock users (0x0451 -> 0x0452): one page, each user as 4 hex digits (id middle, id low, type, id high)
+                    var users = string.Concat(lockEp.Users.Select(u =>
+                    {
+                        int id = Int(u["UserId"]), type = Int(u["UserType"]);
+                        return $"{(id >> 4) & 0xF:X}{id & 0xF:X}{type & 0xF:X}{(id >> 8) & 0xF:X}";
+                    }));
+                    Answer((7 + users.Length / 2).ToString("X2") + "5204" + pass.Substring(6, 4) + "00" + "01" + "01" + users);
+                    return;
+                }
+                // any other command: the device's default answer (0x0002) naming the command, status 0
+                Answer("07" + "0200" + "0000" + cmd + "00");
                 if (cmd == "5704" && lockEp != null) { lockEp.Set(0x101, 0, 2); Changed(d, lockEp, new List<(int, int)> { (0x101, 0) }); DoorLockEvent(d, lockEp, 2); }
             }));
 
@@ -447,7 +530,7 @@ namespace GatewayStandIn
                 downloadFile = Path((string)r.Data["FilePath"], (string)r.Data["FileName"]);
                 bool has = S.Files.ContainsKey(downloadFile);
                 r.Reply("FileTransfer/SetDownloadFile_Respon", new JObject { ["Result"] = has ? 0 : 1 });
-                if (has) SendFileFrames(r, Convert.FromBase64String(S.Files[downloadFile]));
+                if (has) SendFileFrames(r, Convert.FromBase64String(S.Files[downloadFile]).Skip(Int(r.Data["BlockStartAddress"])).ToArray());
             });
             On("FileTransfer/DownloadFile_Respon", r => { });
             On("FileTransfer/DelFileOrDir", r =>

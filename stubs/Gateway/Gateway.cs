@@ -102,8 +102,9 @@ namespace GatewayStandIn
             lock (sync) File.WriteAllText(statePath, JsonConvert.SerializeObject(S, Formatting.Indented));
         }
 
+        static int dataId;
         public static JObject Message(int cluster, int command, JToken data) =>
-            new JObject { ["Cluster_ID"] = cluster, ["Command"] = command, ["Data"] = data ?? new JObject(), ["Time"] = DateTimeOffset.Now.ToUnixTimeSeconds() };
+            new JObject { ["Cluster_ID"] = cluster, ["Command"] = command, ["Data_ID"] = Interlocked.Increment(ref dataId), ["Data"] = data ?? new JObject(), ["Time"] = DateTimeOffset.Now.ToUnixTimeSeconds() };
 
         public void Handle(Request req)
         {
@@ -142,7 +143,10 @@ namespace GatewayStandIn
         {
             foreach (var a in attrs.Distinct())
             {
-                var attr = cluster == 0 ? Zcl.Basic(d, a) : Zcl.Attribute(cluster, a, ep.Get(cluster, a));
+                // basic cluster: the node's strings; OTA cluster: its firmware version, hardware version, image type
+                var attr = cluster == 0 ? Zcl.Basic(d, a)
+                    : cluster == 0x19 ? Zcl.Attribute(cluster, a, a == 2 ? d.ImgVersion : a == 0xFE00 ? d.HwVersion : a == 8 ? d.ImgTypeId : ep.Get(cluster, a))
+                    : Zcl.Attribute(cluster, a, ep.Get(cluster, a));
                 var msg = Message(cluster, command, new JObject { ["CluterID"] = cluster, ["AttriBute"] = new JArray(attr) });
                 foreach (var p in DeviceHead(d, ep).Properties()) msg[p.Name] = p.Value;
                 var topic = $"DeviceStatusReport/{d.Mac}/{ep.Epoint}/{cluster}/{a}";

@@ -2688,7 +2688,7 @@ namespace Shared.R
 		public static readonly int StatuMsg_Normal = 80160;
 		public static readonly int SysSet_MsgManagement = 80161;
 		public static readonly int UserCenter_AuthCode_Tip = 80162;
-		public static readonly int ID_12HoursOfSecurity_SubTitle = 12;
+		public static readonly int ID_12HoursOfSecurity_SubTitle = 80163;
 		public static readonly int ID_15016 = 15016;
 		public static readonly int ID_15048_线路添加成功 = 15048;
 		public static readonly int ID_15056 = 15056;
@@ -2726,7 +2726,7 @@ namespace Shared.R
 		public static readonly int ID_15900_回到设备添加 = 15900;
 		public static readonly int ID_15901_重新搜索 = 15901;
 		public static readonly int ID_15902_恭喜您_无线网关配网完成 = 15902;
-		public static readonly int ID_24HoursOfSecurity_SubTitle = 24;
+		public static readonly int ID_24HoursOfSecurity_SubTitle = 80201;
 		public static readonly int ID_AddNewSensor = 80202;
 		public static readonly int ID_Add_Select_Device = 80203;
 		public static readonly int ID_AlarmAccessoriesManagement = 80204;
