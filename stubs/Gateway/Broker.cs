@@ -38,7 +38,7 @@ namespace GatewayStandIn
         public async Task StartAsync(IPAddress ip)
         {
             var options = new MqttServerOptionsBuilder().WithDefaultEndpoint()
-                .WithDefaultEndpointBoundIPAddress(ip).WithDefaultEndpointPort(1883).Build();
+                .WithDefaultEndpointBoundIPAddress(ip).WithDefaultEndpointBoundIPV6Address(IPAddress.None).WithDefaultEndpointPort(1883).Build();
             server = new MqttServerFactory().CreateMqttServer(options);
             server.ClientConnectedAsync += async e =>
             {

@@ -41,14 +41,18 @@ namespace GatewayStandIn
         }
 
         /// <summary>Runs a scene's members in order (devices, other scenes), after its delay.</summary>
+        readonly Dictionary<int, (int delay, DateTime at)> delayedScenes = new Dictionary<int, (int, DateTime)>();
+
         void OpenScene(int id, int delay, int depth = 0)
         {
             var scene = Scene(id);
             if (scene == null || depth > 4) return;
+            if (delay > 0) delayedScenes[id] = (delay, DateTime.Now.AddSeconds(delay));
             Task.Delay(delay * 1000).ContinueWith(_ =>
             {
                 lock (sync)
                 {
+                    delayedScenes.Remove(id);
                     foreach (JObject m in (JArray)scene["DeviceList"])
                     {
                         if (Int(m["Type"]) == 0) foreach (JObject t in m["TaskList"] ?? new JArray()) RunTask((string)m["DeviceAddr"], Int(m["Epoint"]), t);
@@ -213,7 +217,7 @@ namespace GatewayStandIn
             {
                 var s = Scene(Int(r.Data["ScenesId"]));
                 if (s != null) S.Scenes.Remove(s);
-                r.Reply("Scene/Remove_Respon", new JObject { ["ScenesId"] = r.Data["ScenesId"], ["Result"] = s == null ? 0 : 1 });
+                r.Reply("Scene/Remove_Respon", new JObject { ["ScenesId"] = r.Data["ScenesId"], ["Result"] = s == null ? 2 : 1 });   // 2: no such scene
             });
             On("Scene/Open", r =>
             {
@@ -222,7 +226,13 @@ namespace GatewayStandIn
                 r.Reply("Scene/Open_Respon", new JObject { ["ScenesId"] = id, ["DelayTime"] = delay, ["Result"] = s == null ? 0 : 1 });
                 if (s != null) OpenScene(id, delay);
             });
-            On("Scene/CatDelayScene", r => r.Reply("Scene/CatDelayScene_Respon", new JObject { ["DelayScenesList"] = new JArray() }));
+            On("Scene/CatDelayScene", r => r.Reply("Scene/CatDelayScene_Respon", new JObject
+            {
+                ["DelayScenesList"] = new JArray(delayedScenes.Select(x => new JObject
+                {
+                    ["ScenesId"] = x.Key, ["DelayTime"] = x.Value.delay, ["RemainTime"] = Math.Max(0, (int)(x.Value.at - DateTime.Now).TotalSeconds)
+                })),
+            }));
 
             // ---- logic ----
             On("Logic/AddLogic", r =>

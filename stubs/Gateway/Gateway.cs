@@ -213,15 +213,18 @@ namespace GatewayStandIn
             On("GwReboot", r => r.Reply("GwReboot_Respon", new JObject { ["Result"] = 2 }));
             On("GwLinuxReset", r => r.Reply("GwLinuxReset_Respon", new JObject { ["Result"] = 2 }));
             On("GwLinuxLocate_Respon", r => Broker.Log("locate: the gateway's light blinks"));
-            On("ZbGwOperation/Reset", r =>
+            Action<Request> reset = r =>
             {
                 // DelAllInfo 1 clears the devices and everything stored; the home id goes too.
                 if ((int?)r.Data["DelAllInfo"] == 1)
                 {
                     S.Waiting.AddRange(S.Devices); S.Devices.Clear(); S.Scenes.Clear(); S.Logics.Clear(); S.Binds.Clear();
                     S.Security = new JObject(); S.Files.Clear(); S.HomeId = ""; S.AccountId = "";
+                    Broker.Log("reset: all data cleared");
                 }
-            });
+            };
+            On("ZbGwOperation/Reset", reset);
+            On("Formate", reset);
 
             // ---- devices ----
             On("GetDeviceInfo", r =>
@@ -284,6 +287,12 @@ namespace GatewayStandIn
                 e.Set(cluster, attr, value.Type == JTokenType.Integer ? (int)value : 0);
                 r.Reply("SetWritableValue_Respon", new JObject { ["Cluster"] = cluster, ["Status"] = 0, ["AttributeId"] = attr });
                 ReportAttributes(d, e, cluster, new[] { attr });
+            }));
+            On("SendSwitchCommand", r => WithEndpoint(r, (d, e) =>
+            {
+                // the buzzer of a light: WarningMode 0 off, else on (attribute 0 of 0x0502: 0 off, 3 ringing)
+                e.Set(0x502, 0, ((int?)r.Data["WarningMode"] ?? 0) > 0 ? 3 : 0);
+                Changed(d, e, new List<(int, int)> { (0x502, 0) });
             }));
             On("Identify", r => Broker.Log($"identify {r.Addr}/{r.Ep}: the device blinks"));
             On("RemoveDevice", r =>

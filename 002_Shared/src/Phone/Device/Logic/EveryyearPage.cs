@@ -39,7 +39,7 @@ namespace Shared.Phone.Device.Logic
                 Width = Application.GetRealWidth(110),
                 Height = Application.GetRealWidth(110),
                 X = Application.GetRealWidth(20),
-                Gravity = Gravity.LeftAndVCenter,
+                Gravity = Gravity.Left | Gravity.CenterVertical,
                 UnSelectedImagePath = "ZigeeLogic/Back.png"
             };
             showLayout.AddChidren(leftLogo);
@@ -54,7 +54,7 @@ namespace Shared.Phone.Device.Logic
                 RowLayout time = new RowLayout() { Height = Application.GetRealHeight(180), Y = Application.GetRealHeight(220) };
                 AddChidren(time);
                 //重复
-                Button button = new Button() { X = Application.GetRealWidth(40), TextID = Shared.R.MyInternationalizationString.repeat, TextSize = 17, TextAlignment = Shared.TextAlignment.TopOrLeft, TextColor = ZigbeeColor.Current.LogicTextBlackColor };
+                Button button = new Button() { X = Application.GetRealWidth(40), TextID = Shared.R.MyInternationalizationString.repeat, TextSize = 17, TextAlignment = Shared.TextAlignment.TopLeft, TextColor = ZigbeeColor.Current.LogicTextBlackColor };
                 time.AddChidren(button);
                 VerticalScrolViewLayout vLayout = new VerticalScrolViewLayout();
                 vLayout.Y = time.Bottom;
@@ -68,24 +68,24 @@ namespace Shared.Phone.Device.Logic
                 RowLayout startTitle = new RowLayout() { Height = Application.GetRealHeight(180) };
                 vLayout.AddChidren(startTitle);
                 //开始时间
-                Button startButton = new Button() { X = Application.GetRealWidth(40), TextAlignment = Shared.TextAlignment.TopOrLeft, Gravity = Gravity.LeftAndVCenter, Width = Application.GetRealWidth(400), TextID = Shared.R.MyInternationalizationString.startdate, TextColor = ZigbeeColor.Current.LogicTextBlackColor };
+                Button startButton = new Button() { X = Application.GetRealWidth(40), TextAlignment = Shared.TextAlignment.TopLeft, Gravity = Gravity.Left | Gravity.CenterVertical, Width = Application.GetRealWidth(400), TextID = Shared.R.MyInternationalizationString.startdate, TextColor = ZigbeeColor.Current.LogicTextBlackColor };
                 startTitle.AddChidren(startButton);
                 // Tag starts as 0 and becomes a four-digit "MMDD" string only when a stored range
                 // is loaded below.
-                Button startdate = new Button() { Width = Application.GetRealWidth(400), Height = Application.GetRealHeight(180), X = Application.GetRealWidth(440), Gravity = Gravity.LeftAndVCenter, Tag = 0, TextAlignment = Shared.TextAlignment.TopOrLeft, TextColor = ZigbeeColor.Current.LogicTextBlackColor };
+                Button startdate = new Button() { Width = Application.GetRealWidth(400), Height = Application.GetRealHeight(180), X = Application.GetRealWidth(440), Gravity = Gravity.Left | Gravity.CenterVertical, Tag = 0, TextAlignment = Shared.TextAlignment.TopLeft, TextColor = ZigbeeColor.Current.LogicTextBlackColor };
                 startTitle.AddChidren(startdate);
-                Button startnext = new Button() { Width = Application.GetRealWidth(110), Height = Application.GetRealWidth(110), UnSelectedImagePath = "ZigeeLogic/next.png", X = Application.GetRealWidth(940), Gravity = Gravity.LeftAndVCenter };
+                Button startnext = new Button() { Width = Application.GetRealWidth(110), Height = Application.GetRealWidth(110), UnSelectedImagePath = "ZigeeLogic/next.png", X = Application.GetRealWidth(940), Gravity = Gravity.Left | Gravity.CenterVertical };
                 startTitle.AddChidren(startnext);
                 #endregion
                 #region 结束时间
                 RowLayout endTitle = new RowLayout() { Height = Application.GetRealHeight(180) };
                 vLayout.AddChidren(endTitle);
                 //结束时间
-                Button endButton = new Button() { X = Application.GetRealWidth(40), TextAlignment = Shared.TextAlignment.TopOrLeft, Gravity = Gravity.LeftAndVCenter, TextID = Shared.R.MyInternationalizationString.enddate, Width = Application.GetRealWidth(400), TextColor = ZigbeeColor.Current.LogicTextBlackColor};
+                Button endButton = new Button() { X = Application.GetRealWidth(40), TextAlignment = Shared.TextAlignment.TopLeft, Gravity = Gravity.Left | Gravity.CenterVertical, TextID = Shared.R.MyInternationalizationString.enddate, Width = Application.GetRealWidth(400), TextColor = ZigbeeColor.Current.LogicTextBlackColor};
                 endTitle.AddChidren(endButton);
-                Button enddate = new Button() { Width = Application.GetRealWidth(400), Height = Application.GetRealHeight(180), X = Application.GetRealWidth(440), Gravity = Gravity.LeftAndVCenter, Tag = 0, TextAlignment = Shared.TextAlignment.TopOrLeft, TextColor = ZigbeeColor.Current.LogicTextBlackColor }; enddate.TextColor = ZigbeeColor.Current.LogicTextBlackColor;
+                Button enddate = new Button() { Width = Application.GetRealWidth(400), Height = Application.GetRealHeight(180), X = Application.GetRealWidth(440), Gravity = Gravity.Left | Gravity.CenterVertical, Tag = 0, TextAlignment = Shared.TextAlignment.TopLeft, TextColor = ZigbeeColor.Current.LogicTextBlackColor }; enddate.TextColor = ZigbeeColor.Current.LogicTextBlackColor;
                 endTitle.AddChidren(enddate);
-                Button endnext = new Button() { Width = Application.GetRealWidth(110), Height = Application.GetRealWidth(110), UnSelectedImagePath = "ZigeeLogic/next.png", X = Application.GetRealWidth(940), Gravity = Gravity.LeftAndVCenter };
+                Button endnext = new Button() { Width = Application.GetRealWidth(110), Height = Application.GetRealWidth(110), UnSelectedImagePath = "ZigeeLogic/next.png", X = Application.GetRealWidth(940), Gravity = Gravity.Left | Gravity.CenterVertical };
                 endTitle.AddChidren(endnext);
                 #endregion
                 //开始时间选择
