@@ -88,8 +88,8 @@ namespace GatewayStandIn
                 .FirstOrDefault(z => ((JArray)z.Value).Any(m => (string)m["MacAddr"] == d.Mac && Int(m["Epoint"]) == ep.Epoint && Int(m["IsBypass"]) == 0));
             if (zone == null || alarm == 0) return;
             int zoneId = int.Parse(zone.Name);
-            // zone 1 is the 24-hour zone; the others count while a mode is armed
-            if (mode == 0 && zoneId != 1) return;
+            // zones 4 and 5 watch around the clock; zones 1-3 while a mode (at home, away) is armed
+            if (mode == 0 && zoneId < 4) return;
             Report("Security/ZoneTriggerReport", Message(0, 4100, new JObject { ["ZoneId"] = zoneId, ["ForceToWithdraw"] = 0, ["MacAddr"] = d.Mac, ["Epoint"] = ep.Epoint, ["ZoneStatus"] = alarm }));
             RunZoneActions(Math.Min(zoneId, 3));
             if (mode != 0)

@@ -69,6 +69,8 @@ namespace GatewayStandIn
         readonly string statePath;
         readonly Dictionary<string, Action<Request>> handlers = new Dictionary<string, Action<Request>>();
         readonly object sync = new object();
+        /// <summary>held while the state changes (commands, console, timers)</summary>
+        public object Sync => sync;
         public static readonly DateTime Started = DateTime.Now;
 
         public Gateway(string id, string ip, string name, string devicesPath, string statePath)
