@@ -44,6 +44,8 @@ namespace AndroidHost
         {
             foreach (var line in lines)
                 screen.WriteLine(line);
+            // An empty line ends each screen, so that a program driving the host knows it has it all.
+            screen.WriteLine();
             screen.Flush();
         }
     }

@@ -554,38 +554,44 @@ namespace GatewayStandIn
             On("OpenZbMsComSend", r => r.Reply("OpenZbMsComSend_Respon", new JObject { ["Status"] = 0 }));
             On("GatewayAutoBackup", r =>
             {
-                if (r.Data["AutoBackup"] != null && Int(r.Data["AutoBackup"]) != 1) Sec["AutoBackup"] = Int(r.Data["AutoBackup"]);
-                r.Reply("GatewayAutoBackup_Respon", new JObject { ["AutoBackupStatus"] = Sec["AutoBackup"] ?? 0 });
+                // AutoBackup 1 asks (answer 1: on, 0: off), 2 turns it on, 3 off
+                int a = Int(r.Data["AutoBackup"]);
+                if (a == 2 || a == 3) Sec["AutoBackup"] = a == 2 ? 1 : 0;
+                r.Reply("GatewayAutoBackup_Respon", new JObject { ["AutoBackupStatus"] = a == 1 ? Int(Sec["AutoBackup"]) : 0 });
             });
             On("BackupGwDataFile", r =>
             {
-                // The snapshot of the gateway's data is kept on the gateway under its backup class id
-                // (accepted 0, progress, done 2).
+                // The gateway's data (scenes, logic, bindings, security, stored files) goes up to the
+                // address the app gives, into its backup (accepted 0, progress, done 2 or failed 1).
                 r.Reply("BackupGwDataFile_Respon", new JObject { ["Status"] = 0 });
                 var snap = JObject.FromObject(new { S.Scenes, S.Logics, S.Binds, S.Files, Security = Sec.DeepClone() });
                 ((JObject)snap["Security"]).Remove("Backups");
-                var backups = Sec["Backups"] as JObject ?? (JObject)(Sec["Backups"] = new JObject());
-                backups[(string)r.Data["BackupClassId"] ?? "0"] = snap;
-                foreach (var p in new[] { 50, 100 }) r.Reply("BackupGwDataFileProgress_Respon", new JObject { ["Status"] = 0, ["BackupPercent"] = p });
-                r.Reply("BackupGwDataFile_Respon", new JObject { ["Status"] = 2 });
+                var content = Convert.ToBase64String(Encoding.UTF8.GetBytes(snap.ToString(Formatting.None)));
+                r.Reply("BackupGwDataFileProgress_Respon", new JObject { ["Status"] = 0, ["BackupPercent"] = 50 });
+                bool ok = Cloud(r, new JObject { ["UploadSubFileLists"] = new JArray(new JObject { ["BackupFileName"] = BackupFile, ["BackupFileContent"] = content }) }, out _);
+                if (ok) r.Reply("BackupGwDataFileProgress_Respon", new JObject { ["Status"] = 0, ["BackupPercent"] = 100 });
+                r.Reply("BackupGwDataFile_Respon", new JObject { ["Status"] = ok ? 2 : 1 });
             });
             On("GetDataFileList", r =>
             {
-                var snap = (Sec["Backups"] as JObject)?[(string)r.Data["BackupClassId"] ?? "0"] as JObject;
                 if (r.Command != 6203)
                 {
-                    // 6202: is the backup there to restore from
-                    r.Reply("GetDataFileList_Respon", new JObject { ["Status"] = snap == null ? 1 : 0 });
+                    // 6202: does the backup hold the gateway's file
+                    bool has = Cloud(r, new JObject { ["PageSetting"] = new JObject { ["Page"] = 1, ["PageSize"] = 500 } }, out var list)
+                        && list.ToString().Contains(BackupFile);
+                    r.Reply("GetDataFileList_Respon", new JObject { ["Status"] = has ? 0 : 1 });
                     return;
                 }
-                // 6203: restore it
+                // 6203: fetch it and restore
+                r.Reply("RestoreDataFileProgress_Respon", new JObject { ["Status"] = 0, ["RestoreDataPercent"] = 10 });
+                JObject snap = null;
+                if (Cloud(r, new JObject { ["BackupFileName"] = BackupFile }, out var got))
+                    try { snap = JObject.Parse(Encoding.UTF8.GetString(Convert.FromBase64String((string)got))); } catch (Exception) { }
                 if (snap == null) { r.Reply("RestoreDataFileProgress_Respon", new JObject { ["Status"] = 1, ["RestoreDataPercent"] = 0 }); return; }
-                r.Reply("RestoreDataFileProgress_Respon", new JObject { ["Status"] = 0, ["RestoreDataPercent"] = 50 });
-                var backups = Sec["Backups"];
+                r.Reply("RestoreDataFileProgress_Respon", new JObject { ["Status"] = 0, ["RestoreDataPercent"] = 60 });
                 S.Scenes = snap["Scenes"].ToObject<List<JObject>>(); S.Logics = snap["Logics"].ToObject<List<JObject>>();
                 S.Binds = snap["Binds"].ToObject<List<JObject>>(); S.Files = snap["Files"].ToObject<Dictionary<string, string>>();
                 S.Security = (JObject)snap["Security"].DeepClone();
-                S.Security["Backups"] = backups;
                 r.Reply("RestoreDataFileProgress_Respon", new JObject { ["Status"] = 0, ["RestoreDataPercent"] = 100 });
                 r.Reply("RestoreDataFileProgress_Respon", new JObject { ["Status"] = 2, ["RestoreDataPercent"] = 100 });
             });
@@ -601,6 +607,42 @@ namespace GatewayStandIn
             On("OTA/SetImage", r => r.Reply("OTA/SetImage_Respon", new JObject { ["Result"] = 1 }));
             On("OTA/StartUpdate", r => r.Reply("OTA/StartUpdate_Respon", new JObject { ["Result"] = 1 }));
             On("OTA/KillUpdate", r => r.Reply("OTA/KillUpdate_Respon", new JObject { ["Result"] = 0 }));
+        }
+
+        string BackupFile => "GatewayData_" + Id + ".json";
+        static readonly System.Net.Http.HttpClient http = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromSeconds(15) };
+
+        /// <summary>
+        /// A call the gateway makes to the cloud address the app handed it (Data.url), with the app's
+        /// token and backup id: true when it answers Success. A download answers the file (base64).
+        /// </summary>
+        bool Cloud(Request r, JObject extra, out JToken answer)
+        {
+            answer = null;
+            var url = (string)r.Data["url"] ?? "";
+            if (url == "") return false;
+            var body = (JObject)r.Data.DeepClone();
+            body.Remove("url");
+            body["GatewayUniqueId"] = Id;
+            foreach (var p in extra.Properties()) body[p.Name] = p.Value;
+            try
+            {
+                var resp = http.PostAsync(url, new System.Net.Http.StringContent(body.ToString(Formatting.None), Encoding.UTF8, "application/json")).Result;
+                var bytes = resp.Content.ReadAsByteArrayAsync().Result;
+                if (!resp.IsSuccessStatusCode) return false;
+                var text = Encoding.UTF8.GetString(bytes);
+                JObject pack = null;
+                if (text.StartsWith("{")) try { pack = JObject.Parse(text); } catch (JsonException) { }
+                if (pack != null && pack["StateCode"] != null)
+                {
+                    answer = pack["ResponseData"];
+                    if ((string)pack["StateCode"] != "Success") { Broker.Log($"cloud {url}: {pack["StateCode"]}"); return false; }
+                    return true;
+                }
+                answer = Convert.ToBase64String(bytes);   // a file
+                return true;
+            }
+            catch (Exception ex) { Broker.Log($"cloud {url}: {ex.Message}"); return false; }
         }
 
         static string Path(string dir, string name) => ((dir ?? "/etc/renvetoDat").TrimEnd('/') + "/" + (name ?? "")).TrimEnd('/');

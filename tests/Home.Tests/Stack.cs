@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Xunit;
+
+namespace Home.Tests
+{
+    /// <summary>
+    /// Test helper: the program as stubs/start runs it, on fresh data: the cloud stand-in, the gateway
+    /// stand-in (when asked for) and the phone (stubs/AndroidHost), each its own process, the phone
+    /// driven through its text screen. Each stack has its own loopback addresses, so stacks run side by side.
+    /// </summary>
+    public sealed class Stack : IDisposable
+    {
+        static int next;
+        readonly List<Process> processes = new List<Process>();
+        readonly List<string> cloudOutput = new List<string>();
+        Process phone;
+
+        public string Data { get; } = Path.Combine(Path.GetTempPath(), "home-test-" + Guid.NewGuid().ToString("N"));
+        public string Server { get; }
+        public string GatewayIp { get; }
+        /// <summary>The last screen the phone showed.</summary>
+        public List<string> Screen { get; private set; }
+
+        public Stack(bool gateway = false)
+        {
+            Directory.CreateDirectory(Data);
+            int n = Interlocked.Increment(ref next);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            Server = "http://127.0.0.1:" + port;
+            var cloud = Start("CloudServer", "--urls", Server, "--data", Path.Combine(Data, "cloud.json"));
+            cloud.OutputDataReceived += (s, e) => { if (e.Data != null) lock (cloudOutput) cloudOutput.Add(e.Data); };
+            cloud.BeginOutputReadLine();
+            WaitUntil(() => { try { using (new TcpClient("127.0.0.1", port)) return true; } catch (SocketException) { return false; } }, 20);
+            // The app takes 127.0.0.1 for "no Wi-Fi"; the phone and its gateway get loopback addresses of their own.
+            string phoneIp = "127.0.1." + n;
+            GatewayIp = "127.0.2." + n;
+            if (gateway)
+            {
+                var gw = Start("Gateway", "--ip", GatewayIp, "--state", Path.Combine(Data, "gateway.json"));
+                gw.BeginOutputReadLine();
+            }
+            phone = Start("AndroidHost", "--server", Server, "--data", Data, "--ip", phoneIp, "--broadcast", GatewayIp);
+            Screen = ReadScreen();
+        }
+
+        Process Start(string program, params string[] args)
+        {
+            var info = new ProcessStartInfo("dotnet")
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = false,
+                UseShellExecute = false,
+            };
+            info.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, program + ".dll"));
+            foreach (var arg in args)
+                info.ArgumentList.Add(arg);
+            var process = Process.Start(info);
+            processes.Add(process);
+            return process;
+        }
+
+        List<string> ReadScreen()
+        {
+            var lines = new List<string>();
+            var read = phone.StandardOutput.ReadLineAsync();
+            while (read.Wait(TimeSpan.FromSeconds(60)) && read.Result != null && read.Result.Length > 0)
+            {
+                if (!read.Result.StartsWith("> "))
+                    lines.Add(read.Result);
+                read = phone.StandardOutput.ReadLineAsync();
+            }
+            Assert.True(lines.Count > 0, "the phone showed no screen");
+            return lines;
+        }
+
+        /// <summary>Sends one host command (tap N, type N TEXT, back, wait S) and returns the screen after it.</summary>
+        public List<string> Send(string command)
+        {
+            phone.StandardInput.WriteLine(command);
+            phone.StandardInput.Flush();
+            return Screen = ReadScreen();
+        }
+
+        /// <summary>The number of the view on the screen whose text is the given text (or, for an input, its hint).</summary>
+        public int Find(string text)
+        {
+            var line = Screen.FirstOrDefault(l => l.EndsWith(" " + text) || l.Contains("(" + text + ")"));
+            Assert.True(line != null, "'" + text + "' is not on the screen:\n" + string.Join("\n", Screen));
+            return int.Parse(line.Trim().Split('.')[0]);
+        }
+
+        public bool Shows(string text)
+        {
+            return Screen.Any(l => l.EndsWith(" " + text) || l.Contains("(" + text + ")"));
+        }
+
+        public List<string> Tap(string text) => Send("tap " + Find(text));
+
+        public List<string> Type(string text, string value) => Send("type " + Find(text) + " " + value);
+
+        /// <summary>Waits (the app's UI runs meanwhile) until the screen shows the text; at most the given seconds.</summary>
+        public void WaitFor(string text, double seconds = 15)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!Shows(text) && watch.Elapsed.TotalSeconds < seconds)
+                Send("wait 0.5");
+            Assert.True(Shows(text), "'" + text + "' did not show:\n" + string.Join("\n", Screen));
+        }
+
+        /// <summary>The last verification code that the cloud printed for the account.</summary>
+        public string VerificationCode(string account)
+        {
+            string code = null;
+            WaitUntil(() =>
+            {
+                lock (cloudOutput)
+                    code = cloudOutput.LastOrDefault(l => l.Contains("VERIFICATION CODE for " + account + ":"))?.Split(':').Last().Trim();
+                return code != null;
+            }, 10);
+            return code;
+        }
+
+        public static string Text(int id) => Shared.Language.StringByID(id);
+
+        static void WaitUntil(Func<bool> done, double seconds)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!done() && watch.Elapsed.TotalSeconds < seconds)
+                Thread.Sleep(100);
+        }
+
+        public void Dispose()
+        {
+            foreach (var process in processes)
+            {
+                try { process.Kill(true); } catch (InvalidOperationException) { }
+                process.Dispose();
+            }
+            try { Directory.Delete(Data, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        }
+    }
+}
