@@ -105,7 +105,7 @@ namespace Android.Content.Res
         public Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics();
     }
 
-    /// <summary>The app's assets are the files its assemblies embed (e.g. 002_Shared/Resources): Open finds one by file name.</summary>
+    /// <summary>The app's assets are the files its assemblies embed (e.g. 002_Shared/Assets): Open finds one by file name.</summary>
     public sealed class AssetManager : Java.Lang.Object
     {
         public System.IO.Stream Open(string fileName)
