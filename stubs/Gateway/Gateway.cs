@@ -110,7 +110,7 @@ namespace GatewayStandIn
 
         public void Handle(Request req)
         {
-            Broker.Log($"<- {req.Topic} {req.Text}");
+            Broker.Log($"<- {req.Topic} {Short(req.Body.Count > 0 ? req.Body.ToString(Formatting.None) : req.Text)}");
             if (handlers.TryGetValue(req.Topic, out var h))
             {
                 lock (sync) h(req);
@@ -125,10 +125,12 @@ namespace GatewayStandIn
 
         void On(string topic, Action<Request> handler) => handlers[topic] = handler;
 
+        static string Short(string text) => text.Length > 300 ? text.Substring(0, 300) + "..." : text;
+
         /// <summary>A report to every client, as a gateway pushes it.</summary>
         public void Report(string topic, JObject msg)
         {
-            Broker.Log($"-> {topic} {msg.ToString(Formatting.None)}");
+            Broker.Log($"-> {topic} {Short(msg.ToString(Formatting.None))}");
             Broker.SendAll(topic, Encoding.UTF8.GetBytes(msg.ToString(Formatting.None)));
         }
 

@@ -145,7 +145,20 @@ namespace Shared
         internal void Remove(View view)
         {
             if (children.Remove(view))
+            {
                 view.Parent = null;
+                // As on Android: an input that has the focus loses it when it (or a view holding it) is taken out.
+                ClearFocus(view);
+            }
+        }
+
+        static void ClearFocus(View view)
+        {
+            if (view is EditText edit)
+                edit.Foucs = false;
+            else if (view is ViewGroup group)
+                foreach (var child in new List<View>(group.children))
+                    ClearFocus(child);
         }
 
         public void RemoveAt(int index)

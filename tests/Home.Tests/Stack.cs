@@ -53,6 +53,17 @@ namespace Home.Tests
             Screen = ReadScreen();
         }
 
+        /// <summary>A second phone, on fresh data and an address of its own, using the cloud of another stack.</summary>
+        public Stack(Stack cloud)
+        {
+            Directory.CreateDirectory(Data);
+            int n = Interlocked.Increment(ref next);
+            Server = cloud.Server;
+            GatewayIp = "127.0.2." + n;
+            phone = Start("AndroidHost", "--server", Server, "--data", Data, "--ip", "127.0.1." + n, "--broadcast", GatewayIp);
+            Screen = ReadScreen();
+        }
+
         Process Start(string program, params string[] args)
         {
             var info = new ProcessStartInfo("dotnet")

@@ -335,6 +335,11 @@ namespace Shared.Phone.UserCenter
                         }
                         Config.Instance.Save();
                     }
+                    else
+                    {
+                        //账号下还没有住宅(刚注册),创建默认住宅,它成为当前住宅
+                        this.CreatNewResidence(Language.StringByID(R.MyInternationalizationString.uMyHome));
+                    }
 
                 }
 

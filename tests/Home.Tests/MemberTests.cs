@@ -1,0 +1,126 @@
+using System.Linq;
+using System.Net.Http;
+using System.Text;
+using Xunit;
+using S = Shared.R.MyInternationalizationString;
+
+namespace Home.Tests
+{
+    /// <summary>Members of a residence: the owner adds an account, manages and removes it; the member sees the residence.</summary>
+    public class MemberTests
+    {
+        const string Owner = "13800000001";
+        const string Member = "13800000002";
+        const string Pwd = "abc12345";
+
+        [Fact]
+        public void AddedMemberSeesTheSharedResidence()
+        {
+            using (var owner = OwnerWithMember())
+            using (var member = new Stack(owner))
+            {
+                // The member signs in on their own phone: the owner's residence is theirs to use, as a member.
+                SignIn(member, Member);
+                member.Tap(Stack.Text(S.uWell));
+                Assert.True(member.Shows(Stack.Text(S.uMyHome)));
+                member.Tap(Stack.Text(S.Me));
+                member.WaitFor(Stack.Text(S.uResidence));
+                Assert.Contains(member.Screen, l => l.EndsWith(". " + Stack.Text(S.uMember)));
+                Assert.False(member.Shows(Stack.Text(S.Administrator)));
+            }
+        }
+
+        [Fact]
+        public void OwnerPromotesAndRemovesTheMember()
+        {
+            using (var owner = OwnerWithMember())
+            {
+                owner.Tap(Member);
+                owner.WaitFor("<Item/NotAuthority.png>");
+                owner.Tap("<Item/NotAuthority.png>");
+                owner.Tap(Stack.Text(S.OkMsg));
+                owner.WaitFor(Stack.Text(S.uSubAccountLevelIsUp));
+                Assert.True(owner.Shows(Stack.Text(S.uMemberHadActionAuthority)));
+                owner.Tap(Stack.Text(S.uConfirm1));
+
+                owner.Tap(Stack.Text(S.RemoveBotton));
+                owner.Tap(Stack.Text(S.OkMsg));
+                owner.WaitFor(Stack.Text(S.MenberManagement));
+                Assert.False(owner.Shows(Member));
+                // The cloud no longer lists it either.
+                owner.Send("back");
+                owner.Tap(Stack.Text(S.uMember));
+                owner.Send("wait 2");
+                Assert.False(owner.Shows(Member));
+            }
+        }
+
+        /// <summary>
+        /// The owner registers on the phone, the member's account is registered straight with the cloud,
+        /// and the owner adds it by account; the stack is left on the member list.
+        /// </summary>
+        static Stack OwnerWithMember()
+        {
+            var owner = new Stack();
+            owner.Tap("<Item/Check1.png>");
+            owner.Tap(Stack.Text(S.Register));
+            owner.Type(Stack.Text(S.PleaseInputPhoneNum), Owner);
+            owner.Type(Stack.Text(S.PleaseInputPWD), Pwd);
+            owner.Type(Stack.Text(S.PleaseComfirePWD), Pwd);
+            owner.Tap(Stack.Text(S.SendVerificationCode));
+            owner.WaitFor(Stack.Text(S.Confrim));
+            owner.Tap(Stack.Text(S.Confrim));
+            owner.Type(Stack.Text(S.PleaseInputVerificationCode), owner.VerificationCode(Owner));
+            TapLast(owner, Stack.Text(S.Register));
+            owner.WaitFor(Stack.Text(S.uWell), 30);
+            owner.Tap(Stack.Text(S.uWell));
+            for (int i = 0; i < 4; i++)
+            {
+                owner.WaitFor(Stack.Text(S.IKnow));
+                owner.Tap(Stack.Text(S.IKnow));
+            }
+
+            using (var http = new HttpClient())
+            {
+                Post(http, owner, "ZigbeeUsers/RegisterSendVerCode", "{\"Account\":\"" + Member + "\"}");
+                Post(http, owner, "ZigbeeUsers/ValidataCodeAndRegisterAccount", "{\"Account\":\"" + Member + "\",\"Password\":\"" + Pwd
+                    + "\",\"EnterPassword\":\"" + Pwd + "\",\"Code\":\"" + owner.VerificationCode(Member) + "\"}");
+            }
+
+            owner.WaitFor(Stack.Text(S.Me));
+            owner.Tap(Stack.Text(S.Me));
+            owner.Tap(Stack.Text(S.uMember));
+            owner.Tap("<Item/Add.png>");
+            owner.Tap(Stack.Text(S.uInputAccount));
+            owner.Type(Stack.Text(S.uPleaseInputAddMemberId), Member);
+            owner.Tap(Stack.Text(S.uNextway));
+            owner.WaitFor(Stack.Text(S.uConfirmAdd));
+            owner.Tap(Stack.Text(S.uConfirmAdd));
+            owner.WaitFor(Stack.Text(S.uAddMemberSuccess));
+            Assert.True(owner.Shows(Member));
+            return owner;
+        }
+
+        static void Post(HttpClient http, Stack stack, string path, string json)
+        {
+            var reply = http.PostAsync(stack.Server + "/" + path, new StringContent(json, Encoding.UTF8, "application/json")).Result;
+            Assert.Contains("\"Success\"", reply.Content.ReadAsStringAsync().Result);
+        }
+
+        static void SignIn(Stack phone, string account)
+        {
+            phone.Tap("<Item/Check1.png>");
+            phone.Type(Stack.Text(S.PleaseInputPhoneNum), account);
+            phone.Type(Stack.Text(S.PleaseInputPWD), Pwd);
+            TapLast(phone, Stack.Text(S.Login));
+            phone.WaitFor(Stack.Text(S.uWell), 30);
+        }
+
+        /// <summary>Taps the last view with the text (a form's title may carry the same text as its button).</summary>
+        static void TapLast(Stack phone, string text)
+        {
+            var line = phone.Screen.Last(l => l.EndsWith(" " + text));
+            phone.Send("tap " + int.Parse(line.Trim().Split('.')[0]));
+        }
+    }
+}

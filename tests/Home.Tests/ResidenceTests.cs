@@ -1,0 +1,131 @@
+using System.Linq;
+using Xunit;
+using R = Shared.R.MyInternationalizationString;
+
+namespace Home.Tests
+{
+    /// <summary>Residences, and the floors and rooms inside one, kept through the app's own screens.</summary>
+    public class ResidenceTests
+    {
+        [Fact]
+        public void AddRenameSwitchAndDeleteAResidence()
+        {
+            using (var s = new Stack())
+            {
+                // A new account gets a default residence, which the home page names.
+                Register(s, "13800002001");
+                Assert.True(s.Shows(Stack.Text(R.uMyHome)));
+                OpenResidenceList(s);
+
+                s.Tap("<Item/Add.png>");
+                s.Type(Stack.Text(R.uPleaseInputResidenceName), "Villa");
+                s.Tap(Stack.Text(R.OkMsg));
+                s.WaitFor("Villa");
+
+                s.Send("tap " + After(s, "Villa", Stack.Text(R.uChanged1)));
+                s.Type(Stack.Text(R.uPleaseInputResidenceName), "Cottage");
+                s.Tap(Stack.Text(R.OkMsg));
+                s.WaitFor("Cottage");
+
+                // Switching makes it the current residence; only the current one can be deleted.
+                s.Tap("Cottage");
+                s.Tap(Stack.Text(R.OkMsg));
+                Until(s, () => s.Shows("Cottage") && Current(s) == "Cottage");
+                s.Tap("Cottage");
+                s.Tap(Stack.Text(R.Online_delete));
+                s.Tap(Stack.Text(R.OkMsg));
+                // The list comes again from the cloud: the default residence is left, and current.
+                Until(s, () => !s.Shows("Cottage") && Current(s) == Stack.Text(R.uMyHome));
+                // The last own residence cannot be deleted.
+                s.Tap(Stack.Text(R.uMyHome));
+                Assert.True(s.Shows(Stack.Text(R.MyResidence_clickShuiFuXinXi)) && !s.Shows(Stack.Text(R.Online_delete)));
+            }
+        }
+
+        [Fact]
+        public void AddRenameAndDeleteAFloorAndARoom()
+        {
+            using (var s = new Stack())
+            {
+                Register(s, "13800002002");
+                OpenResidenceList(s);
+                s.Tap(Stack.Text(R.uMyHome));
+
+                s.Tap("<Item/Add.png>");
+                s.Tap(Stack.Text(R.Residence_floor));
+                s.Type(Stack.Text(R.Residence_floorHintText), "Ground");
+                s.Tap(Stack.Text(R.OkMsg));
+                s.Tap("Ground");
+
+                s.Tap("<Item/Add.png>");
+                s.Type(Stack.Text(R.uPleaseInputRoomName), "Kitchen");
+                s.Tap(Stack.Text(R.uSave));
+                s.Tap(Stack.Text(R.uEditor));
+                s.Type(Stack.Text(R.uPleaseInputRoomName), "Pantry");
+                s.Tap(Stack.Text(R.uSave));
+                Assert.True(s.Shows("Pantry") && !s.Shows("Kitchen"));
+                s.Tap(Stack.Text(R.uDelete));
+                s.Tap(Stack.Text(R.OkMsg));
+                Assert.False(s.Shows("Pantry"));
+
+                s.Send("back");
+                s.Tap(Stack.Text(R.Residence_rename));
+                s.Type(Stack.Text(R.Residence_floorHintText), "Upper");
+                s.Tap(Stack.Text(R.OkMsg));
+                Assert.True(s.Shows("Upper") && !s.Shows("Ground"));
+                s.Tap(Stack.Text(R.Online_delete));
+                s.Tap(Stack.Text(R.OkMsg));
+                Assert.False(s.Shows("Upper") || s.Shows(Stack.Text(R.Residence_floorList)));
+            }
+        }
+
+        /// <summary>Registers a phone account on the screens; the app then signs in and shows the home page.</summary>
+        static void Register(Stack s, string phone)
+        {
+            s.Tap("<Item/Check1.png>");
+            s.Tap(Stack.Text(R.Register));
+            s.Type(Stack.Text(R.PleaseInputPhoneNum), phone);
+            s.Type(Stack.Text(R.PleaseInputPWD), "abc12345");
+            s.Type(Stack.Text(R.PleaseComfirePWD), "abc12345");
+            s.Tap(Stack.Text(R.SendVerificationCode));
+            s.WaitFor(Stack.Text(R.Confrim));
+            s.Tap(Stack.Text(R.Confrim));
+            s.Type(Stack.Text(R.PleaseInputVerificationCode), s.VerificationCode(phone));
+            // The form's title is Register too: the button is the last.
+            s.Send("tap " + After(s, Stack.Text(R.Register), Stack.Text(R.Register)));
+            s.WaitFor(Stack.Text(R.uWell), 30);
+            // The notice, then the first-run guides.
+            while (s.Shows(Stack.Text(R.uWell)) || s.Shows(Stack.Text(R.IKnow)))
+                s.Tap(s.Shows(Stack.Text(R.uWell)) ? Stack.Text(R.uWell) : Stack.Text(R.IKnow));
+        }
+
+        /// <summary>The name on the row marked as the current residence</summary>
+        static string Current(Stack s)
+        {
+            int i = s.Screen.FindIndex(l => l.EndsWith(" " + Stack.Text(R.uNowResidence)));
+            return i > 0 ? s.Screen[i - 1].Split("] ").Last() : null;
+        }
+
+        static void OpenResidenceList(Stack s)
+        {
+            s.Tap(Stack.Text(R.Me));
+            s.Tap(Stack.Text(R.uResidence));
+            s.WaitFor(Stack.Text(R.uNowResidence));
+        }
+
+        /// <summary>The number of the first view showing the text after the line showing the other.</summary>
+        static int After(Stack s, string first, string text)
+        {
+            var line = s.Screen.SkipWhile(l => !l.EndsWith(" " + first)).Skip(1).First(l => l.EndsWith(" " + text));
+            return int.Parse(line.Trim().Split('.')[0]);
+        }
+
+        /// <summary>Waits (the app runs meanwhile) until the screen is as asked; at most 15 seconds.</summary>
+        static void Until(Stack s, System.Func<bool> done)
+        {
+            for (int i = 0; i < 30 && !done(); i++)
+                s.Send("wait 0.5");
+            Assert.True(done(), string.Join("\n", s.Screen));
+        }
+    }
+}

@@ -1,0 +1,120 @@
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Text;
+using Newtonsoft.Json.Linq;
+using Xunit;
+using S = Shared.R.MyInternationalizationString;
+
+namespace Home.Tests
+{
+    /// <summary>The signed-in user's own pages in Me: the user's name, the message centre, feedback.</summary>
+    public class UserCenterTests
+    {
+        const string Phone = "13800000002";
+
+        [Fact]
+        public void ChangedUserNameIsSavedWhenLeavingThePageAndShownInMe()
+        {
+            using (var stack = SignedIn())
+            {
+                stack.Tap("<ImageView>");
+                stack.Type("'" + Phone + "'", "Alice");
+                stack.Send("back");
+                Assert.True(stack.Shows("Alice"));
+                Assert.Equal("Alice", (string)Cloud(stack)["Accounts"][0]["UserName"]);
+            }
+        }
+
+        [Fact]
+        public void MessageCentreMarksReadDeletesAndClears()
+        {
+            using (var stack = SignedIn())
+            {
+                // The cloud makes messages from what the gateways report; a test puts them in directly.
+                string home = (string)Cloud(stack)["Homes"][0]["Id"];
+                AddMessage(stack, home, "/Scene/Exec_Respon", "{\"Data\":{\"ScenesName\":\"GoodNight\"}}");
+                AddMessage(stack, home, "/Logic/Execute_Respon", "{\"Data\":{\"LogicName\":\"AwayLogic\"}}");
+                stack.Tap("<Item/Message.png>");
+                stack.WaitFor("AwayLogic");
+                Assert.Equal(2, stack.Screen.Count(l => l.EndsWith(" <Item/NewVersion.png>")));
+
+                stack.Tap("GoodNight");
+                Assert.Single(stack.Screen, l => l.EndsWith(" <Item/NewVersion.png>"));
+                Assert.Equal(new[] { "/Scene/Exec_Respon" }, Messages(stack).Where(m => (bool)m["IsReading"]).Select(m => (string)m["Topic"]));
+                Menu(stack, S.MsgCenter_AllIsRead);
+                Assert.DoesNotContain(stack.Screen, l => l.EndsWith(" <Item/NewVersion.png>"));
+                Assert.All(Messages(stack), m => Assert.True((bool)m["IsReading"]));
+
+                stack.Tap(Stack.Text(S.uDelete));
+                stack.Tap(Stack.Text(S.OkMsg));
+                Assert.Single(stack.Screen, l => l.EndsWith(" " + Stack.Text(S.uDelete)));
+                Assert.Single(Messages(stack));
+                Menu(stack, S.MsgCenter_ClearAllMsg);
+                Assert.False(stack.Shows(Stack.Text(S.uDelete)));
+                Assert.Empty(Messages(stack));
+            }
+        }
+
+        [Fact]
+        public void FeedbackIsKeptInTheCloud()
+        {
+            using (var stack = SignedIn())
+            {
+                stack.Tap(Stack.Text(S.Suggestions));
+                stack.Type(Stack.Text(S.uYouSuggestionMsg), "The lights answer slowly");
+                stack.Tap(Stack.Text(S.uOptimization));
+                stack.Type(Stack.Text(S.uPleaseInputYourContactInformation), "a@b.cn");
+                stack.Tap(Stack.Text(S.uSubmit));
+                stack.WaitFor(Stack.Text(S.uSubmitSuccessMsg));
+                var feedback = (JObject)Assert.Single(Cloud(stack)["Feedback"]);
+                Assert.Equal(new[] { "The lights answer slowly", "1", "a@b.cn" }, new[] { "Content", "ContentType", "Email" }.Select(k => (string)feedback[k]));
+            }
+        }
+
+        /// <summary>Registers an account (the app signs in by itself and makes the first residence) and opens Me</summary>
+        static Stack SignedIn()
+        {
+            var stack = new Stack();
+            stack.Tap("<Item/Check1.png>");
+            stack.Tap(Stack.Text(S.Register));
+            stack.Type(Stack.Text(S.PleaseInputPhoneNum), Phone);
+            stack.Type(Stack.Text(S.PleaseInputPWD), "abc12345");
+            stack.Type(Stack.Text(S.PleaseComfirePWD), "abc12345");
+            stack.Tap(Stack.Text(S.SendVerificationCode));
+            stack.Tap(Stack.Text(S.Confrim));
+            stack.Type(Stack.Text(S.PleaseInputVerificationCode), stack.VerificationCode(Phone));
+            stack.Send("tap " + stack.Screen.Last(l => l.EndsWith(" " + Stack.Text(S.Register))).Trim().Split('.')[0]);
+            stack.WaitFor(Stack.Text(S.uWell));
+            stack.Tap(Stack.Text(S.uWell));
+            // The first visit of a new residence shows guides over the home page.
+            stack.Send("wait 1");
+            while (stack.Shows(Stack.Text(S.IKnow)))
+                stack.Tap(Stack.Text(S.IKnow));
+            stack.Tap(Stack.Text(S.Me));
+            return stack;
+        }
+
+        /// <summary>A choice of the message centre's menu, confirmed</summary>
+        static void Menu(Stack stack, int choice)
+        {
+            stack.Tap("<Item/More.png>");
+            stack.Tap(Stack.Text(choice));
+            stack.Tap(Stack.Text(S.OkMsg));
+            stack.Send("wait 1");
+        }
+
+        static JObject Cloud(Stack stack) => JObject.Parse(File.ReadAllText(Path.Combine(stack.Data, "cloud.json")));
+
+        static JArray Messages(Stack stack) => (JArray)Cloud(stack)["Messages"];
+
+        static void AddMessage(Stack stack, string home, string topic, string payload)
+        {
+            using (var http = new HttpClient())
+            {
+                var body = new JObject { ["HomeId"] = home, ["Topic"] = topic, ["PayloadJson"] = payload }.ToString();
+                http.PostAsync(stack.Server + "/StandIn/AddMessage", new StringContent(body, Encoding.UTF8, "application/json")).Result.EnsureSuccessStatusCode();
+            }
+        }
+    }
+}
