@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android: android.graphics (Color, Point, Rect, Paint, Canvas, Bitmap: size read from a PNG header, pixels written as PNG); no Java VM, nothing is drawn.
+// Stand-in for Mono.Android: android.graphics (Color, Point, Rect, Paint, Canvas, Bitmap: size read from a PNG header, a missing picture a blank placeholder, pixels written as PNG); no Java VM, nothing is drawn.
 using System;
 using System.IO;
 using Android.Runtime;
@@ -123,9 +123,17 @@ namespace Android.Graphics
 
     public static class BitmapFactory
     {
-        /// <summary>Reads a PNG's width and height from its header; null where the file is missing or not a PNG.</summary>
+        /// <summary>Size of the blank placeholder that stands for a missing picture.</summary>
+        public const int PlaceholderSize = 200;
+
+        /// <summary>
+        /// Reads a PNG's width and height from its header; null where the file is not a PNG. The app's
+        /// pictures are art that the project doesn't ship: a missing one (no path, no file) decodes as a
+        /// blank placeholder of PlaceholderSize square.
+        /// </summary>
         public static Bitmap DecodeFile(string pathName)
         {
+            if (string.IsNullOrEmpty(pathName) || !File.Exists(pathName)) return new Bitmap(PlaceholderSize, PlaceholderSize);
             try
             {
                 var head = new byte[24];

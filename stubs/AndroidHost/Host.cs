@@ -1,7 +1,7 @@
 // Stand-in for the phone (Android) that starts the app: it creates com.renveto.home.Application as Android
 // does, calls OnCreate, starts the launcher activity Shared.BaseActivity, and owns the UI ("main") thread,
 // which drains what Shared.Application.RunOnMainThread queued. Its text screen lists the top page's views
-// that show text or take a tap, numbered, and takes tap N, type N TEXT, back, wait SECONDS and quit.
+// that show text or take a tap, numbered, and takes tap N, type N TEXT, slide SEEKBARTYPE VALUE, back, wait SECONDS and quit.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -144,8 +144,22 @@ namespace AndroidHost
                     // The framework's EditText raises its text-changed handler when its text changes.
                     edit.Text = parts.Length > 2 ? parts[2] : string.Empty;
                     break;
+                case "slide":
+                    // A finger on a seek bar (not listed on the screen): the first shown one of that type, e.g. slide CurtainSeekBar 40.
+                    int value = 0;
+                    var bar = parts.Length > 2 && int.TryParse(parts[2], out value) ? Bars(Shared.Application.MainPage).FirstOrDefault(b => b.GetType().Name == parts[1]) : null;
+                    if (bar == null)
+                    {
+                        notes.Add("! slide SEEKBARTYPE VALUE: no such seek bar shown");
+                        break;
+                    }
+                    bar.OnStartTrackingTouchEvent?.Invoke(bar, true);
+                    bar.Progress = value;
+                    bar.OnProgressChangedEvent?.Invoke(bar, value);
+                    bar.OnStopTrackingTouchEvent?.Invoke(bar, value);
+                    break;
                 default:
-                    notes.Add("! commands: tap N, type N TEXT, back, wait SECONDS, quit");
+                    notes.Add("! commands: tap N, type N TEXT, slide SEEKBARTYPE VALUE, back, wait SECONDS, quit");
                     return true;
             }
             Settle();
@@ -285,6 +299,22 @@ namespace AndroidHost
                 if (child != null)
                     Walk(child, lines);
             }
+        }
+
+        /// <summary>The seek bars shown, in the order Walk lists views.</summary>
+        static IEnumerable<SeekBarView> Bars(View view)
+        {
+            if (view == null || !view.Visible)
+                return Enumerable.Empty<SeekBarView>();
+            if (view is SeekBarView bar)
+                return new[] { bar };
+            if (view is PageLayout pages)
+                return Bars(pages.GetChildren(pages.PageIndex));
+            if (!(view is ViewGroup group))
+                return Enumerable.Empty<SeekBarView>();
+            var children = Enumerable.Range(0, group.ChildrenCount).Select(i => group.GetChildren(i)).ToList();
+            int start = Math.Max(0, children.IndexOf(CoveringChild(group)));
+            return children.Skip(start).SelectMany(Bars);
         }
 
         /// <summary>The child that hides what was added before it: the shown page of a PageLayout, else the last visible group child filling its parent.</summary>

@@ -121,12 +121,12 @@ namespace GatewayStandIn
                 case 0x0300:   // colour temperature: the app sends kelvin, the attribute holds mireds
                     if (command == 0x0A) Set(0x300, 0, Value("ColorTemperature") == 0 ? 0 : 1000000 / Value("ColorTemperature"));
                     break;
-                case 0x0102:   // window covering / airer: 0 open(up), 1 close(down), 2 stop, 4/7 lift to value/percent, 5/8 tilt
+                case 0x0102:   // window covering / airer: 0 open(up), 1 close(down), 2 stop, 4/5 lift to value/percent, 7/8 tilt (ZCL)
                     if (command == 0) Set(0x102, 8, 100);
                     else if (command == 1) Set(0x102, 8, 0);
                     else if (command == 2) Set(0x102, 8, ep.Get(0x102, 8));
-                    else if (command == 4 || command == 7) Set(0x102, 8, Value("Value"));
-                    else if (command == 5 || command == 8) Set(0x102, 9, Value("Value"));
+                    else if (command == 4 || command == 5) Set(0x102, 8, Value("Value"));
+                    else if (command == 7 || command == 8) Set(0x102, 9, Value("Value"));
                     break;
                 case 0x0201:   // thermostat: 0 raise/lower the setpoint of Mode (0 heat, 1 cool, 2 both) by Amount/10 degrees
                     if (command == 0)

@@ -29,7 +29,7 @@ namespace GatewayStandIn
             var changed = new List<(int, int)>();
             if (type == 1) changed = Zcl.Control(e, 6, d1, null);
             else if (type == 3) changed = Zcl.Control(e, 8, 4, new JObject { ["Level"] = d1 });
-            else if (type == 6) changed = d1 == 5 ? Zcl.Control(e, 0x102, 7, new JObject { ["Value"] = d2 }) : Zcl.Control(e, 0x102, d1, null);
+            else if (type == 6) changed = d1 == 5 ? Zcl.Control(e, 0x102, 5, new JObject { ["Value"] = d2 }) : Zcl.Control(e, 0x102, d1, null);
             else if (type == 5)
             {
                 int cluster = d1 == 6 ? 0x202 : 0x201;
@@ -88,8 +88,9 @@ namespace GatewayStandIn
                 .FirstOrDefault(z => ((JArray)z.Value).Any(m => (string)m["MacAddr"] == d.Mac && Int(m["Epoint"]) == ep.Epoint && Int(m["IsBypass"]) == 0));
             if (zone == null || alarm == 0) return;
             int zoneId = int.Parse(zone.Name);
-            // zones 4 and 5 watch around the clock; zones 1-3 while a mode (at home, away) is armed
-            if (mode == 0 && zoneId < 4) return;
+            // zones 1 (24 hours) and 2 (24 hours, silent) watch around the clock; 3 (entrance), 4 (interior)
+            // and 5 (perimeter) while a mode is armed, the interior only while away
+            if (zoneId > 2 && (mode == 0 || (mode == 1 && zoneId == 4))) return;
             Report("Security/ZoneTriggerReport", Message(0, 4100, new JObject { ["ZoneId"] = zoneId, ["ForceToWithdraw"] = 0, ["MacAddr"] = d.Mac, ["Epoint"] = ep.Epoint, ["ZoneStatus"] = alarm }));
             RunZoneActions(Math.Min(zoneId, 3));
             if (mode != 0)
@@ -111,10 +112,10 @@ namespace GatewayStandIn
         }
 
         /// <summary>A user enrolled on (or removed from) a door lock by hand, reported as the lock's programming event.</summary>
-        public void LockUser(Device d, Endpoint e, int type, int id, bool remove)
+        public void LockUser(Device d, Endpoint e, int type, int id, bool remove, string pin = null)
         {
             e.Users.RemoveAll(u => Int(u["UserId"]) == id);
-            if (!remove) e.Users.Add(new JObject { ["UserId"] = id, ["UserType"] = type });
+            if (!remove) e.Users.Add(new JObject { ["UserId"] = id, ["UserType"] = type, ["PIN"] = pin });
             Report("DoorLock/DoorLockProgrammingEventNotificationCommand", Head(Message(0x101, 0x21, new JObject
             {
                 ["UserID"] = id, ["UserType"] = type, ["UserStatus"] = remove ? 0 : 1, ["ProgramEventSoure"] = 0, ["ProgramEventCode"] = remove ? 3 : 2,
@@ -134,11 +135,11 @@ namespace GatewayStandIn
         static string ModeName(int mode) => mode == 1 ? "AtHome" : mode == 2 ? "AwayHome" : "";
 
         /// <summary>The door lock reports who opened or locked it.</summary>
-        void DoorLockEvent(Device d, Endpoint e, int code)
+        void DoorLockEvent(Device d, Endpoint e, int code, int source = 0)
         {
             Report("DoorLock/DoorLockOperatingEventNotificationCommand", Head(Message(0x101, 0x20, new JObject
             {
-                ["UserID"] = 0, ["OperationEventSoure"] = 0, ["OperationEventCode"] = code, ["PIN"] = 0, ["ZigbeeLocalTime"] = DateTimeOffset.Now.ToUnixTimeSeconds()
+                ["UserID"] = 0, ["OperationEventSoure"] = source, ["OperationEventCode"] = code, ["PIN"] = 0, ["ZigbeeLocalTime"] = DateTimeOffset.Now.ToUnixTimeSeconds()
             }), d, e));
         }
 
@@ -325,19 +326,22 @@ namespace GatewayStandIn
 
             // ---- security ----
             string AdminPassword() => (string)Sec["AdminPassword"] ?? "admin";
+            // the app sends the admin password as a 32-byte field, NUL-padded
+            string Pw(JToken t) => ((string)t ?? "").TrimEnd('\0');
             JObject Zones() => Sec["Zones"] as JObject ?? (JObject)(Sec["Zones"] = new JObject());
             JArray Users() => Sec["Users"] as JArray ?? (JArray)(Sec["Users"] = new JArray());
-            On("Security/AdminLogin", r => r.Reply("Security/AdminLogin_Respon", new JObject { ["Result"] = (string)r.Data["Password"] == AdminPassword() ? 0 : 1 }));
+            int UserOf(JToken password) => Int(Users().FirstOrDefault(u => Pw(u["Password"]) == Pw(password))?["UserId"]);
+            On("Security/AdminLogin", r => r.Reply("Security/AdminLogin_Respon", new JObject { ["Result"] = Pw(r.Data["Password"]) == AdminPassword() ? 0 : 1 }));
             On("Security/AdminLogOut", r => r.Reply("Security/AdminLogOut_Respon", new JObject { ["Result"] = 0 }));
             On("Security/ChangeAdminPassword", r =>
             {
-                bool ok = (string)r.Data["OldPassword"] == AdminPassword();
-                if (ok) Sec["AdminPassword"] = r.Data["Password"];
+                bool ok = Pw(r.Data["OldPassword"]) == AdminPassword();
+                if (ok) Sec["AdminPassword"] = Pw(r.Data["Password"]);
                 r.Reply("Security/ChangeAdminPassword_Respon", new JObject { ["NewPassword"] = AdminPassword(), ["Result"] = ok ? 0 : 1 });
             });
             On("Security/AdminSetNewPassword", r =>
             {
-                Sec["AdminPassword"] = r.Data["Password"];
+                Sec["AdminPassword"] = Pw(r.Data["Password"]);
                 r.Reply("Security/AdminSetNewPassword_Respon", new JObject { ["Result"] = 0 });
             });
             On("Security/CatDelayTime", r => r.Reply("Security/CatDelayTime_Respon", new JObject { ["EntranceDelayTime"] = Int(Sec["EntranceDelayTime"]), ["GoOutDelayTime"] = Int(Sec["GoOutDelayTime"]) }));
@@ -460,20 +464,25 @@ namespace GatewayStandIn
             {
                 int mode = Int(r.Data["ModeId"]);
                 bool busy = Int(Sec["ModeUsing"]) != 0 && Int(Sec["ModeUsing"]) != mode;
-                if (!busy) { Sec["ModeUsing"] = mode; Sec["Setting"] = Int(r.Data["Setting"]); }
-                var data = new JObject { ["ModeId"] = mode, ["ModeName"] = ModeName(mode), ["Setting"] = Int(r.Data["Setting"]), ["ModeIdBeUsing"] = Int(Sec["ModeUsing"]), ["Result"] = busy ? 2 : 0 };
+                // 2: the user password (one of users 1-5) is wrong; 4: another mode is armed
+                bool wrong = UserOf(r.Data["UserPassword"]) == 0;
+                if (!busy && !wrong) { Sec["ModeUsing"] = mode; Sec["Setting"] = Int(r.Data["Setting"]); }
+                var data = new JObject { ["ModeId"] = mode, ["ModeName"] = ModeName(mode), ["Setting"] = Int(r.Data["Setting"]), ["ModeIdBeUsing"] = Int(Sec["ModeUsing"]), ["Result"] = wrong ? 2 : busy ? 4 : 0 };
+                // EnOrWithdrawSucceedReport is for arming by a logic or a panel (OperationWay 0, 1), not for the app's own request
                 Report("Security/EnableMode_Respon", Message(0, 4012, data));
-                if (!busy) Report("Security/EnOrWithdrawSucceedReport", Message(0, 4035, new JObject { ["EnOrWithdraw"] = 1, ["ModeId"] = mode, ["OperationWay"] = 0 }));
             });
             On("Security/WithdrawMode", r =>
             {
-                int mode = Int(Sec["ModeUsing"]);
+                int mode = Int(Sec["ModeUsing"]), user = UserOf(r.Data["UserPassword"]);
+                // 2: the user password is wrong
+                if (user == 0) { Report("Security/WithdrawMode_Respon", Message(0, 4013, new JObject { ["ModeId"] = mode, ["ModeName"] = ModeName(mode), ["PasswordType"] = 0, ["Result"] = 2 })); return; }
                 Sec["ModeUsing"] = 0;
-                Report("Security/WithdrawMode_Respon", Message(0, 4013, new JObject { ["ModeId"] = mode, ["ModeName"] = ModeName(mode), ["PasswordType"] = 0, ["Result"] = 0 }));
-                Report("Security/EnOrWithdrawSucceedReport", Message(0, 4035, new JObject { ["EnOrWithdraw"] = 0, ["ModeId"] = mode, ["OperationWay"] = 0 }));
+                Report("Security/WithdrawMode_Respon", Message(0, 4013, new JObject { ["ModeId"] = mode, ["ModeName"] = ModeName(mode), ["PasswordType"] = user, ["Result"] = 0 }));
             });
 
             // ---- pass-through to a device's own protocol (hex: length, command little-endian, ...) ----
+            var lockKeys = new Dictionary<string, int>();
+            string LittleEndian(int v) { var h = v.ToString("X8"); return h.Substring(6, 2) + h.Substring(4, 2) + h.Substring(2, 2) + h.Substring(0, 2); }
             On("ClientDataPassthrough", r => WithDevice(r, d =>
             {
                 var pass = (string)r.Data["PassData"] ?? "";
@@ -492,9 +501,36 @@ namespace GatewayStandIn
                     Answer((7 + users.Length / 2).ToString("X2") + "5204" + pass.Substring(6, 4) + "00" + "01" + "01" + users);
                     return;
                 }
-                // any other command: the device's default answer (0x0002) naming the command, status 0
-                Answer("07" + "0200" + "0000" + cmd + "00");
-                if (cmd == "5704" && lockEp != null) { lockEp.Set(0x101, 0, 2); Changed(d, lockEp, new List<(int, int)> { (0x101, 0) }); DoorLockEvent(d, lockEp, 2); }
+                string data = pass.Length > 10 ? pass.Substring(10) : "";
+                if (cmd == "6004" && lockEp != null)
+                {
+                    // key for the next password (0x0460 -> 0x0461): key type, then key + 0x190605, 4 bytes little-endian
+                    lockKeys[d.Mac] = new Random().Next(1, 0xFFFF);
+                    Answer("0A" + "6104" + "0401" + data.PadLeft(2, '0').Substring(0, 2) + LittleEndian(lockKeys[d.Mac] + 0x190605));
+                    return;
+                }
+                // a password sent with the key: ((password as hex) ^ key) + 0x190605, little-endian; one of the lock users' PINs
+                bool PinOk() => data.Length >= 8 && lockKeys.TryGetValue(d.Mac, out int key)
+                    && lockEp.Users.Any(u => u["PIN"] != null && Convert.ToInt32((string)u["PIN"], 16) == ((Convert.ToInt32(LittleEndian(Convert.ToInt32(data.Substring(0, 8), 16)), 16) - 0x190605) ^ key));
+                if (cmd == "5304" && lockEp != null)
+                {
+                    // verify a password (0x0453 -> 0x0454): 0 right, 1 wrong
+                    Answer("06" + "5404" + "0401" + (PinOk() ? "00" : "01"));
+                    return;
+                }
+                if (cmd == "5704" && lockEp != null && data.StartsWith("10"))
+                {
+                    // normally-open mode (0x0457 -> 0x0458): 10 on, 11 off; 12/13 set it
+                    Answer("06" + "5804" + "0401" + (lockEp.Get(0xFC01, 0x57) == 1 ? "10" : "11"));
+                    return;
+                }
+                if (cmd == "5704" && lockEp != null) lockEp.Set(0xFC01, 0x57, data.StartsWith("12") ? 1 : 0);
+                bool unlock = cmd == "6204" && lockEp != null, ok = unlock && PinOk();
+                // any other command: the device's default answer (0x0002) naming the command, status 0 (a remote unlock with a wrong password: 1)
+                Answer("07" + "0200" + "0000" + cmd + (unlock && !ok ? "01" : "00"));
+                // a remote unlock (0x0462): the lock opens and reports it (source 1 remote; code 2 unlock, 5 wrong password)
+                if (ok) { lockEp.Set(0x101, 0, 2); Changed(d, lockEp, new List<(int, int)> { (0x101, 0) }); }
+                if (unlock) DoorLockEvent(d, lockEp, ok ? 2 : 5, 1);
             }));
 
             // ---- files the app keeps on the gateway ----

@@ -13,7 +13,7 @@ namespace Home.Tests
             using (var s = new Stack())
             {
                 // A new account gets a default residence, which the home page names.
-                Register(s, "13800002001");
+                s.Register("13800002001", "abc12345");
                 Assert.True(s.Shows(Stack.Text(R.uMyHome)));
                 OpenResidenceList(s);
 
@@ -47,7 +47,7 @@ namespace Home.Tests
         {
             using (var s = new Stack())
             {
-                Register(s, "13800002002");
+                s.Register("13800002002", "abc12345");
                 OpenResidenceList(s);
                 s.Tap(Stack.Text(R.uMyHome));
 
@@ -79,25 +79,6 @@ namespace Home.Tests
             }
         }
 
-        /// <summary>Registers a phone account on the screens; the app then signs in and shows the home page.</summary>
-        static void Register(Stack s, string phone)
-        {
-            s.Tap("<Item/Check1.png>");
-            s.Tap(Stack.Text(R.Register));
-            s.Type(Stack.Text(R.PleaseInputPhoneNum), phone);
-            s.Type(Stack.Text(R.PleaseInputPWD), "abc12345");
-            s.Type(Stack.Text(R.PleaseComfirePWD), "abc12345");
-            s.Tap(Stack.Text(R.SendVerificationCode));
-            s.WaitFor(Stack.Text(R.Confrim));
-            s.Tap(Stack.Text(R.Confrim));
-            s.Type(Stack.Text(R.PleaseInputVerificationCode), s.VerificationCode(phone));
-            // The form's title is Register too: the button is the last.
-            s.Send("tap " + After(s, Stack.Text(R.Register), Stack.Text(R.Register)));
-            s.WaitFor(Stack.Text(R.uWell), 30);
-            // The notice, then the first-run guides.
-            while (s.Shows(Stack.Text(R.uWell)) || s.Shows(Stack.Text(R.IKnow)))
-                s.Tap(s.Shows(Stack.Text(R.uWell)) ? Stack.Text(R.uWell) : Stack.Text(R.IKnow));
-        }
 
         /// <summary>The name on the row marked as the current residence</summary>
         static string Current(Stack s)

@@ -7,6 +7,10 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using Xunit;
+using S = Shared.R.MyInternationalizationString;
+
+// Each test runs a whole program (three processes): two at a time keep a small machine from timing out.
+[assembly: CollectionBehavior(MaxParallelThreads = 2)]
 
 namespace Home.Tests
 {
@@ -21,6 +25,7 @@ namespace Home.Tests
         readonly List<Process> processes = new List<Process>();
         readonly List<string> cloudOutput = new List<string>();
         Process phone;
+        Process gateway;
 
         public string Data { get; } = Path.Combine(Path.GetTempPath(), "home-test-" + Guid.NewGuid().ToString("N"));
         public string Server { get; }
@@ -46,8 +51,8 @@ namespace Home.Tests
             GatewayIp = "127.0.2." + n;
             if (gateway)
             {
-                var gw = Start("Gateway", "--ip", GatewayIp, "--state", Path.Combine(Data, "gateway.json"));
-                gw.BeginOutputReadLine();
+                this.gateway = Start("Gateway", "--ip", GatewayIp, "--state", Path.Combine(Data, "gateway.json"));
+                this.gateway.BeginOutputReadLine();
             }
             phone = Start("AndroidHost", "--server", Server, "--data", Data, "--ip", phoneIp, "--broadcast", GatewayIp);
             Screen = ReadScreen();
@@ -143,6 +148,56 @@ namespace Home.Tests
         }
 
         public static string Text(int id) => Shared.Language.StringByID(id);
+
+        /// <summary>A line to the gateway stand-in's console (e.g. "alarm MAC EP 1", "lockuser MAC TYPE ID PIN"): what a device does by hand.</summary>
+        public void Gateway(string command)
+        {
+            gateway.StandardInput.WriteLine(command);
+            gateway.StandardInput.Flush();
+        }
+
+        /// <summary>
+        /// Registers the phone number through the sign-in form's Register page, with the code from the cloud
+        /// (returned); the app signs in by itself and the home page shows (see Home).
+        /// </summary>
+        public string Register(string phone, string password)
+        {
+            Agree();
+            Tap(Text(S.Register));
+            Type(Text(S.PleaseInputPhoneNum), phone);
+            Type(Text(S.PleaseInputPWD), password);
+            Type(Text(S.PleaseComfirePWD), password);
+            Tap(Text(S.SendVerificationCode));
+            WaitFor(Text(S.Confrim));
+            Tap(Text(S.Confrim));
+            string code = VerificationCode(phone);
+            Type(Text(S.PleaseInputVerificationCode), code);
+            // The title of the form says Register too: tap the button, the last one.
+            Send("tap " + Screen.Last(l => l.EndsWith(" " + Text(S.Register))).Trim().Split('.')[0]);
+            Home();
+            return code;
+        }
+
+        /// <summary>Waits for the home page of an account with no gateway, closing the app's first-run notice and guides.</summary>
+        public void Home()
+        {
+            for (int i = 0; i < 60 && !Shows(Text(S.NewAccountNeedBingGW)); i++)
+            {
+                if (Shows(Text(S.uWell)))
+                    Tap(Text(S.uWell));
+                else if (Shows(Text(S.IKnow)))
+                    Tap(Text(S.IKnow));
+                else
+                    Send("wait 0.5");
+            }
+            WaitFor(Text(S.NewAccountNeedBingGW), 0);
+        }
+
+        /// <summary>Ticks the privacy policy on the sign-in form (each new form asks again).</summary>
+        public void Agree()
+        {
+            Tap("<Item/Check1.png>");
+        }
 
         static void WaitUntil(Func<bool> done, double seconds)
         {

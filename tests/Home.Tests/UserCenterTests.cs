@@ -76,21 +76,7 @@ namespace Home.Tests
         static Stack SignedIn()
         {
             var stack = new Stack();
-            stack.Tap("<Item/Check1.png>");
-            stack.Tap(Stack.Text(S.Register));
-            stack.Type(Stack.Text(S.PleaseInputPhoneNum), Phone);
-            stack.Type(Stack.Text(S.PleaseInputPWD), "abc12345");
-            stack.Type(Stack.Text(S.PleaseComfirePWD), "abc12345");
-            stack.Tap(Stack.Text(S.SendVerificationCode));
-            stack.Tap(Stack.Text(S.Confrim));
-            stack.Type(Stack.Text(S.PleaseInputVerificationCode), stack.VerificationCode(Phone));
-            stack.Send("tap " + stack.Screen.Last(l => l.EndsWith(" " + Stack.Text(S.Register))).Trim().Split('.')[0]);
-            stack.WaitFor(Stack.Text(S.uWell));
-            stack.Tap(Stack.Text(S.uWell));
-            // The first visit of a new residence shows guides over the home page.
-            stack.Send("wait 1");
-            while (stack.Shows(Stack.Text(S.IKnow)))
-                stack.Tap(Stack.Text(S.IKnow));
+            stack.Register(Phone, "abc12345");
             stack.Tap(Stack.Text(S.Me));
             return stack;
         }

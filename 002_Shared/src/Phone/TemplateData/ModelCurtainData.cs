@@ -98,7 +98,7 @@ namespace Shared.Phone.TemplateData
         public int data = 0;
         public override List<string> GetSendGatewayValue()
         {
-            string acModeText = RenvetoDeviceAttributeLogic.Current.GetWriteDeviceAttributeText(DeviceMac, DeviceEpoint, 513, 4099, DataDefine.UINT8, this.data);
+            string acModeText = RenvetoDeviceAttributeLogic.Current.GetWriteDeviceAttributeText(DeviceMac, DeviceEpoint, 514, 4097, DataDefine.UINT8, this.data);
             List<string> listSend = new List<string>();
             listSend.Add(acModeText);
             return listSend;

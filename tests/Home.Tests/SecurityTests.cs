@@ -1,0 +1,166 @@
+using System.Linq;
+using Xunit;
+using R = Shared.R.MyInternationalizationString;
+
+namespace Home.Tests
+{
+    /// <summary>Security (arm, a sensor's alarm, disarm) and the door lock's remote unlock, against the gateway stand-in.</summary>
+    public class SecurityTests
+    {
+        const string DoorSensor = "00124B00AA00000D", Lock = "00124B00AA000010";
+
+        [Fact]
+        public void ArmedPerimeterRaisesTheDoorSensorsAlarmUntilDisarmed()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800009001", "abc12345");
+                AddGateway(s);
+                s.Tap(Stack.Text(R.Me));
+                s.Tap(Stack.Text(R.uSafety));
+                s.WaitFor("<Safeguard/ProtectionAtHome.png>");
+                // The zone list first asks for the account's secondary password, which the owner sets here.
+                Menu(s, R.uGarrisonAreaList);
+                s.Tap(Stack.Text(R.OkMsg));
+                s.Tap(Stack.Text(R.uPasswordAuthentication));
+                Pin(s, "1234");
+                Pin(s, "1234");
+                s.Send("back");
+                Menu(s, R.uGarrisonAreaList);
+                Pin(s, "1234");
+                s.Tap(Stack.Text(R.uPerimeterSectors));
+                s.Tap(Stack.Text(R.ID_ExistSensor));
+                s.Tap("<Item/Add.png>");
+                s.Tap("Door/window sensor");
+                s.Tap(Stack.Text(R.uFinish));
+                s.WaitFor(Stack.Text(R.ID_MaskSetting));
+                s.Send("back");
+                s.Send("back");
+                s.Send("back");
+                // Arming asks for a security user password: user 1's is set on the gateway first.
+                Menu(s, R.uPasswordSettion);
+                Pin(s, "1234");
+                s.Tap(Stack.Text(R.ID_UserPassword_Setting));
+                s.Tap(Stack.Text(R.ID_Password1));
+                Pin(s, "2580");
+                Pin(s, "2580");
+                s.WaitFor(Stack.Text(R.uNowUsePassword));
+                s.Send("back");
+                s.Send("back");
+                s.Send("back");
+
+                s.Tap("<Safeguard/ProtectionAtHome.png>");
+                Pin(s, "2580");
+                Until(s, () => Selected(s, "<Safeguard/ProtectionAtHome.png>"));
+                s.Gateway("alarm " + DoorSensor + " 1 1");
+                s.WaitFor(Stack.Text(R.uDoorOrWindowHadBeenOpen));
+                // The security log keeps the alarm: the zone and the sensor.
+                s.Tap(Stack.Text(R.uSecurityLog));
+                Assert.True(s.Shows(Stack.Text(R.uPerimeterSectors)) && s.Shows("Door/window sensor"), string.Join("\n", s.Screen));
+
+                s.Tap("<Safeguard/WithdrawGarrison.png>");
+                Pin(s, "2580");
+                Until(s, () => Selected(s, "<Safeguard/WithdrawGarrison.png>"));
+                Assert.False(Selected(s, "<Safeguard/ProtectionAtHome.png>"));
+            }
+        }
+
+        [Fact]
+        public void TheLockOpensRemotelyWithItsPasswordAndTheSecondaryPassword()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800009002", "abc12345");
+                AddGateway(s);
+                // A password user (type 0) enrolled at the lock itself.
+                s.Gateway("lockuser " + Lock + " 0 1 123456");
+                // The lock goes into a room, where the Category page shows it.
+                s.Tap(Stack.Text(R.Me));
+                s.Tap(Stack.Text(R.uResidence));
+                s.Tap(Stack.Text(R.uMyHome));
+                s.Tap("<Item/Add.png>");
+                s.Tap(Stack.Text(R.MyRoom_NewRoom));
+                s.Type(Stack.Text(R.uPleaseInputRoomName), "Hall");
+                s.Tap(Stack.Text(R.uSave));
+                s.Send("back");
+                s.Send("back");
+                s.Tap(Stack.Text(R.uDevice));
+                s.WaitFor("Door lock");
+                s.Tap("Door lock");
+                s.Tap(Stack.Text(R.uInstallationLocation) + "：");
+                s.Tap("Hall");
+                s.Tap(Stack.Text(R.uFinish));
+                s.Tap(Stack.Text(R.uSave));
+                s.Send("back");
+                s.Tap(Stack.Text(R.Category));
+                s.Tap(Stack.Text(R.uFunction));
+                s.Tap("Hall");
+                s.Tap("Door lock");
+                s.WaitFor("<DoorLock/DoorLockOpen.png>", 30);
+
+                // The first unlock binds the lock's password; the app then wants unlocking by app allowed
+                // in the secondary authentication, whose password the owner sets now.
+                s.Tap("<DoorLock/DoorLockOpen.png>");
+                s.Tap(Stack.Text(R.GoSetting));
+                s.Tap("<Item/Switch2.png>");
+                s.Type(Stack.Text(R.InputUnlockPasswrd), "123456");
+                s.Tap("confrim");
+                s.WaitFor(Stack.Text(R.GoSetting));
+                s.Tap(Stack.Text(R.GoSetting));
+                s.Tap(Stack.Text(R.uPasswordAuthentication));
+                Pin(s, "1234");
+                Pin(s, "1234");
+                s.Send("tap " + s.Screen.Last(l => l.EndsWith(" <Item/Switch2.png>")).Trim().Split('.')[0]);
+                Pin(s, "1234");
+                s.Send("back");
+                s.Send("back");
+
+                s.Tap("<DoorLock/DoorLockOpen.png>");
+                s.Tap(Stack.Text(R.DoorlockConfirm));
+                Pin(s, "1234");
+                // The lock reports the open: the page shows it open until the app shows it closed again.
+                s.WaitFor(Stack.Text(R.DoorLockOpen));
+            }
+        }
+
+        /// <summary>Binds the gateway that the search finds to the residence, and goes back to the home page.</summary>
+        static void AddGateway(Stack s)
+        {
+            s.Tap(Stack.Text(R.AddSmartGW));
+            s.Tap(Stack.Text(R.uWiredGateway));
+            if (s.Shows(Stack.Text(R.uNeglect)))
+                s.Tap(Stack.Text(R.uNeglect));
+            s.Tap(Stack.Text(R.uNextway));
+            Until(s, () => s.Screen.Any(l => l.Contains("] ZigBee Gateway")), 30);
+            s.Send("tap " + s.Screen.First(l => l.Contains("] ZigBee Gateway")).Trim().Split('.')[0]);
+            Until(s, () => s.Shows(Stack.Text(R.uFinish)) || s.Shows(Stack.Text(R.OkMsg)), 30);
+            for (int i = 0; i < 10 && !s.Shows(Stack.Text(R.Me)); i++)
+                s.Send(s.Shows(Stack.Text(R.OkMsg)) ? "tap " + s.Find(Stack.Text(R.OkMsg)) : "back");
+            Until(s, () => !s.Shows(Stack.Text(R.NewAccountNeedBingGW)));
+        }
+
+        /// <summary>Enters a number on the app's number pad.</summary>
+        static void Pin(Stack s, string digits)
+        {
+            foreach (char c in digits)
+                s.Tap(c.ToString());
+        }
+
+        /// <summary>A choice of the top right menu.</summary>
+        static void Menu(Stack s, int text)
+        {
+            s.Tap("<Item/More.png>");
+            s.Tap(Stack.Text(text));
+        }
+
+        static bool Selected(Stack s, string text) => s.Screen.Any(l => l.EndsWith("[tap, selected] " + text));
+
+        /// <summary>Waits (the app runs meanwhile) until the screen is as asked.</summary>
+        static void Until(Stack s, System.Func<bool> done, int seconds = 15)
+        {
+            for (int i = 0; i < seconds * 2 && !done(); i++)
+                s.Send("wait 0.5");
+            Assert.True(done(), string.Join("\n", s.Screen));
+        }
+    }
+}
