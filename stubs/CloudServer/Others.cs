@@ -94,6 +94,25 @@ namespace CloudServerStandIn
                 var msg = new Message { Id = State.NewId(), HomeId = r.Str("HomeId"), Topic = r.Str("Topic"), PayloadJson = r.Str("PayloadJson"), CreatedOnUtc = State.Now() };
                 return Accounts.Change(() => S.Messages.Add(msg), msg.Id);
             }, false);
+            // What a gateway reports to the cloud (the gateway stand-in started with --cloud): kept as the home's
+            // messages; a door lock's operating event (code 2 unlock) also goes into the lock's history.
+            Program.Map("StandIn/GatewayReport", r =>
+            {
+                var msg = new Message { Id = State.NewId(), HomeId = r.Str("HomeId"), Topic = r.Str("Topic"), PayloadJson = r.Str("PayloadJson"), CreatedOnUtc = State.Now() };
+                var report = JObject.Parse(msg.PayloadJson);
+                return Accounts.Change(() =>
+                {
+                    S.Messages.Add(msg);
+                    if (msg.Topic != "/DoorLock/DoorLockOperatingEventNotificationCommand" || (int?)report["Data"]?["OperationEventCode"] != 2) return;
+                    string lockId = report.Value<string>("DeviceAddr") + "_" + report.Value<int>("Epoint");
+                    var user = S.DoorLockUsers.FirstOrDefault(x => x.HomeId == msg.HomeId && x.DoorLockId == lockId && x.DoorLockLocalUserId == report["Data"].Value<int>("UserID").ToString());
+                    S.DoorLockHistory.Add(new DoorLockHistory
+                    {
+                        Id = State.NewId(), HomeId = msg.HomeId, DoorLockId = lockId, CloudAccountId = user?.CloudAccountId ?? string.Empty,
+                        OpenLockMode = user?.OpenLockMode ?? report["Data"].Value<int>("OperationEventSoure"), UnlockTime = DateTime.UtcNow.ToString("yyyy-MM-dd'T'HH:mm:ss")
+                    });
+                }, msg.Id);
+            }, false);
             Program.Map("StandIn/AddAirQualityRecord", r => Accounts.Change(() => S.AirQuality.Add(new JObject
             {
                 ["HomeId"] = r.Str("HomeId"),

@@ -529,7 +529,13 @@ namespace GatewayStandIn
                 // any other command: the device's default answer (0x0002) naming the command, status 0 (a remote unlock with a wrong password: 1)
                 Answer("07" + "0200" + "0000" + cmd + (unlock && !ok ? "01" : "00"));
                 // a remote unlock (0x0462): the lock opens and reports it (source 1 remote; code 2 unlock, 5 wrong password)
-                if (ok) { lockEp.Set(0x101, 0, 2); Changed(d, lockEp, new List<(int, int)> { (0x101, 0) }); }
+                if (ok)
+                {
+                    lockEp.Set(0x101, 0, 2);
+                    Changed(d, lockEp, new List<(int, int)> { (0x101, 0) });
+                    // the lock locks itself again after a few seconds
+                    Task.Delay(5000).ContinueWith(_ => { lock (sync) { lockEp.Set(0x101, 0, 1); Changed(d, lockEp, new List<(int, int)> { (0x101, 0) }); } Save(); });
+                }
                 if (unlock) DoorLockEvent(d, lockEp, ok ? 2 : 5, 1);
             }));
 

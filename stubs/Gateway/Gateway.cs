@@ -132,7 +132,18 @@ namespace GatewayStandIn
         {
             Broker.Log($"-> {topic} {Short(msg.ToString(Formatting.None))}");
             Broker.SendAll(topic, Encoding.UTF8.GetBytes(msg.ToString(Formatting.None)));
+            // the reports the cloud keeps as the home's messages (the message centre, a lock's history)
+            if (CloudUrl != null && CloudTopics.Contains(topic))
+                http.PostAsync(CloudUrl.TrimEnd('/') + "/StandIn/GatewayReport", new System.Net.Http.StringContent(new JObject
+                {
+                    ["HomeId"] = S.HomeId, ["GatewayId"] = Id, ["Topic"] = "/" + topic, ["PayloadJson"] = msg.ToString(Formatting.None)
+                }.ToString(), Encoding.UTF8, "application/json")).ContinueWith(t => { if (t.IsFaulted) Broker.Log("cloud: " + t.Exception.InnerException.Message); });
         }
+
+        /// <summary>The cloud's address (--cloud), where the gateway reports alarms and events; none: no cloud.</summary>
+        public string CloudUrl;
+        static readonly string[] CloudTopics = { "IASInfoReport", "Alarms/SendAlarmInform", "Security/WithdrawMode_Respon", "Security/EnableMode_Respon",
+            "Logic/Execute_Respon", "Scene/Exec_Respon", "DoorLock/DoorLockOperatingEventNotificationCommand" };
 
         public (Device, Endpoint) Find(string addr, int ep)
         {
@@ -214,7 +225,12 @@ namespace GatewayStandIn
                 r.Reply("ZbGw/ChangeChannel_Respon", new JObject { ["Status"] = 0, ["Channel"] = S.Channel });
             });
             On("ZbGw/GetPanId", r => r.Reply("ZbGw/GetPanId_Respon", new JObject { ["PANID"] = Convert.ToInt32(Id.Substring(Id.Length - 4), 16) }));
-            On("GwReboot", r => r.Reply("GwReboot_Respon", new JObject { ["Result"] = 2 }));
+            // Result 0: the reboot starts; 2 once it is up again (here after a few seconds).
+            On("GwReboot", r =>
+            {
+                r.Reply("GwReboot_Respon", new JObject { ["Result"] = 0 });
+                Task.Delay(3000).ContinueWith(_ => r.Reply("GwReboot_Respon", new JObject { ["Result"] = 2 }));
+            });
             On("GwLinuxReset", r => r.Reply("GwLinuxReset_Respon", new JObject { ["Result"] = 2 }));
             On("GwLinuxLocate_Respon", r => Broker.Log("locate: the gateway's light blinks"));
             Action<Request> reset = r =>

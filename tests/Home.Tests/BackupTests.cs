@@ -12,7 +12,8 @@ namespace Home.Tests
         {
             using (var s = new Stack())
             {
-                Register(s, "13800004001");
+                s.Register("13800004001", "abc12345");
+                s.Tap(Stack.Text(R.Me));
                 OpenResidence(s);
                 s.Tap("<Item/Add.png>");
                 s.Tap(Stack.Text(R.MyRoom_NewRoom));
@@ -56,6 +57,51 @@ namespace Home.Tests
             }
         }
 
+        [Fact]
+        public void BackUpAndRestoreTheGatewaysData()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800004002", "abc12345");
+                s.AddGateway();
+                s.Tap(Stack.Text(R.Me));
+                s.Tap(Stack.Text(R.uDevice));
+                s.Tap(Stack.Text(R.uGatewayManagement));
+                s.Tap(Stack.Text(R.uMainGateway));
+                OpenGatewayData(s);
+
+                // The gateway sends its data to the cloud; then its automatic backup is turned on.
+                s.Tap(Stack.Text(R.uUploadDataToDb));
+                s.Type(Stack.Text(R.uPleaseInpuBackupName), "GwOne");
+                s.Tap(Stack.Text(R.OkMsg));
+                s.WaitFor(Stack.Text(R.uUploadDataSuccess), 30);
+                s.WaitFor(Stack.Text(R.uDwonloadDataFromDb));
+                s.Tap("<Item/Switch2.png>");
+                Assert.True(AutoBackupOn(s));
+
+                // The restore brings the gateway's data back as it was: automatic backup off.
+                s.Tap(Stack.Text(R.uDwonloadDataFromDb));
+                s.WaitFor("GwOne");
+                s.Tap("GwOne");
+                s.Tap(Stack.Text(R.uDownLoad));
+                s.Tap(Stack.Text(R.OkMsg));
+                s.WaitFor(Stack.Text(R.uDwonloadDataFromDb), 150);
+                s.Send("back");
+                OpenGatewayData(s);
+                Assert.False(AutoBackupOn(s));
+            }
+        }
+
+        /// <summary>From the gateway's page: its data page, once it has read the automatic backup switch.</summary>
+        static void OpenGatewayData(Stack s)
+        {
+            s.Tap(Stack.Text(R.uDataUploadAndDownLoad));
+            s.Send("wait 1");
+            s.WaitFor(Stack.Text(R.uDwonloadDataFromDb));
+        }
+
+        static bool AutoBackupOn(Stack s) => s.Screen.Any(l => l.EndsWith("selected] <Item/Switch2.png>"));
+
         /// <summary>From the Me page: the current residence's page with its rooms.</summary>
         static void OpenResidence(Stack s)
         {
@@ -71,26 +117,6 @@ namespace Home.Tests
             s.Send("back");
             s.Tap(Stack.Text(R.uDataBackup));
             s.WaitFor(Stack.Text(R.AutoBackup));
-        }
-
-        /// <summary>Registers a phone account on the screens, then passes the notice and the first-run guides to the Me page.</summary>
-        static void Register(Stack s, string phone)
-        {
-            s.Tap("<Item/Check1.png>");
-            s.Tap(Stack.Text(R.Register));
-            s.Type(Stack.Text(R.PleaseInputPhoneNum), phone);
-            s.Type(Stack.Text(R.PleaseInputPWD), "abc12345");
-            s.Type(Stack.Text(R.PleaseComfirePWD), "abc12345");
-            s.Tap(Stack.Text(R.SendVerificationCode));
-            s.WaitFor(Stack.Text(R.Confrim));
-            s.Tap(Stack.Text(R.Confrim));
-            s.Type(Stack.Text(R.PleaseInputVerificationCode), s.VerificationCode(phone));
-            // The form's title is Register too: the button is the last.
-            s.Send("tap " + s.Screen.Where(l => l.EndsWith(" " + Stack.Text(R.Register))).Select(l => l.Trim().Split('.')[0]).Last());
-            s.WaitFor(Stack.Text(R.uWell), 30);
-            while (s.Shows(Stack.Text(R.uWell)) || s.Shows(Stack.Text(R.IKnow)))
-                s.Tap(s.Shows(Stack.Text(R.uWell)) ? Stack.Text(R.uWell) : Stack.Text(R.IKnow));
-            s.Tap(Stack.Text(R.Me));
         }
     }
 }

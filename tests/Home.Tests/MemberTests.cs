@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Net.Http;
 using System.Text;
 using Xunit;
@@ -21,6 +20,7 @@ namespace Home.Tests
             {
                 // The member signs in on their own phone: the owner's residence is theirs to use, as a member.
                 SignIn(member, Member);
+                member.WaitFor(Stack.Text(S.uWell), 30);
                 member.Tap(Stack.Text(S.uWell));
                 Assert.True(member.Shows(Stack.Text(S.uMyHome)));
                 member.Tap(Stack.Text(S.Me));
@@ -31,7 +31,7 @@ namespace Home.Tests
         }
 
         [Fact]
-        public void OwnerPromotesAndRemovesTheMember()
+        public void RemovedMemberLosesTheResidence()
         {
             using (var owner = OwnerWithMember())
             {
@@ -47,11 +47,15 @@ namespace Home.Tests
                 owner.Tap(Stack.Text(S.OkMsg));
                 owner.WaitFor(Stack.Text(S.MenberManagement));
                 Assert.False(owner.Shows(Member));
-                // The cloud no longer lists it either.
-                owner.Send("back");
-                owner.Tap(Stack.Text(S.uMember));
-                owner.Send("wait 2");
-                Assert.False(owner.Shows(Member));
+
+                // Signed in now, the account has no residence but a new one of its own.
+                using (var member = new Stack(owner))
+                {
+                    SignIn(member, Member);
+                    member.Home();
+                    member.Tap(Stack.Text(S.Me));
+                    member.WaitFor(Stack.Text(S.Administrator));
+                }
             }
         }
 
@@ -62,23 +66,7 @@ namespace Home.Tests
         static Stack OwnerWithMember()
         {
             var owner = new Stack();
-            owner.Tap("<Item/Check1.png>");
-            owner.Tap(Stack.Text(S.Register));
-            owner.Type(Stack.Text(S.PleaseInputPhoneNum), Owner);
-            owner.Type(Stack.Text(S.PleaseInputPWD), Pwd);
-            owner.Type(Stack.Text(S.PleaseComfirePWD), Pwd);
-            owner.Tap(Stack.Text(S.SendVerificationCode));
-            owner.WaitFor(Stack.Text(S.Confrim));
-            owner.Tap(Stack.Text(S.Confrim));
-            owner.Type(Stack.Text(S.PleaseInputVerificationCode), owner.VerificationCode(Owner));
-            TapLast(owner, Stack.Text(S.Register));
-            owner.WaitFor(Stack.Text(S.uWell), 30);
-            owner.Tap(Stack.Text(S.uWell));
-            for (int i = 0; i < 4; i++)
-            {
-                owner.WaitFor(Stack.Text(S.IKnow));
-                owner.Tap(Stack.Text(S.IKnow));
-            }
+            owner.Register(Owner, Pwd);
 
             using (var http = new HttpClient())
             {
@@ -87,7 +75,6 @@ namespace Home.Tests
                     + "\",\"EnterPassword\":\"" + Pwd + "\",\"Code\":\"" + owner.VerificationCode(Member) + "\"}");
             }
 
-            owner.WaitFor(Stack.Text(S.Me));
             owner.Tap(Stack.Text(S.Me));
             owner.Tap(Stack.Text(S.uMember));
             owner.Tap("<Item/Add.png>");
@@ -109,18 +96,10 @@ namespace Home.Tests
 
         static void SignIn(Stack phone, string account)
         {
-            phone.Tap("<Item/Check1.png>");
+            phone.Agree();
             phone.Type(Stack.Text(S.PleaseInputPhoneNum), account);
             phone.Type(Stack.Text(S.PleaseInputPWD), Pwd);
-            TapLast(phone, Stack.Text(S.Login));
-            phone.WaitFor(Stack.Text(S.uWell), 30);
-        }
-
-        /// <summary>Taps the last view with the text (a form's title may carry the same text as its button).</summary>
-        static void TapLast(Stack phone, string text)
-        {
-            var line = phone.Screen.Last(l => l.EndsWith(" " + text));
-            phone.Send("tap " + int.Parse(line.Trim().Split('.')[0]));
+            phone.Tap(Stack.Text(S.Login));
         }
     }
 }

@@ -10,12 +10,12 @@ namespace Home.Tests
         const string DoorSensor = "00124B00AA00000D", Lock = "00124B00AA000010";
 
         [Fact]
-        public void ArmedPerimeterRaisesTheDoorSensorsAlarmUntilDisarmed()
+        public void ArmingAtHomeThenTheDoorSensorsAlarmIsShownAndLoggedThenDisarming()
         {
             using (var s = new Stack(gateway: true))
             {
                 s.Register("13800009001", "abc12345");
-                AddGateway(s);
+                s.AddGateway();
                 s.Tap(Stack.Text(R.Me));
                 s.Tap(Stack.Text(R.uSafety));
                 s.WaitFor("<Safeguard/ProtectionAtHome.png>");
@@ -41,7 +41,8 @@ namespace Home.Tests
                 Menu(s, R.uPasswordSettion);
                 Pin(s, "1234");
                 s.Tap(Stack.Text(R.ID_UserPassword_Setting));
-                s.Tap(Stack.Text(R.ID_Password1));
+                s.WaitFor(Stack.Text(R.ID_Password) + "1");
+                s.Tap(Stack.Text(R.ID_Password) + "1");
                 Pin(s, "2580");
                 Pin(s, "2580");
                 s.WaitFor(Stack.Text(R.uNowUsePassword));
@@ -49,6 +50,12 @@ namespace Home.Tests
                 s.Send("back");
                 s.Send("back");
 
+                // The gateway refuses a wrong user password, and the app says so.
+                s.Tap("<Safeguard/ProtectionAtHome.png>");
+                Pin(s, "1111");
+                s.WaitFor(Stack.Text(R.uUserPasswordIsError));
+                s.Tap(Stack.Text(R.OkMsg));
+                Assert.True(Selected(s, "<Safeguard/WithdrawGarrison.png>"));
                 s.Tap("<Safeguard/ProtectionAtHome.png>");
                 Pin(s, "2580");
                 Until(s, () => Selected(s, "<Safeguard/ProtectionAtHome.png>"));
@@ -62,6 +69,10 @@ namespace Home.Tests
                 Pin(s, "2580");
                 Until(s, () => Selected(s, "<Safeguard/WithdrawGarrison.png>"));
                 Assert.False(Selected(s, "<Safeguard/ProtectionAtHome.png>"));
+                // The gateway reported the alarm to the cloud too: the message centre lists it.
+                s.Send("back");
+                s.Tap("<Item/Message.png>");
+                s.WaitFor(Stack.Text(R.uDoorOrWindowHadBeenOpen));
             }
         }
 
@@ -71,7 +82,7 @@ namespace Home.Tests
             using (var s = new Stack(gateway: true))
             {
                 s.Register("13800009002", "abc12345");
-                AddGateway(s);
+                s.AddGateway();
                 // A password user (type 0) enrolled at the lock itself.
                 s.Gateway("lockuser " + Lock + " 0 1 123456");
                 // The lock goes into a room, where the Category page shows it.
@@ -118,25 +129,12 @@ namespace Home.Tests
                 s.Tap("<DoorLock/DoorLockOpen.png>");
                 s.Tap(Stack.Text(R.DoorlockConfirm));
                 Pin(s, "1234");
-                // The lock reports the open: the page shows it open until the app shows it closed again.
-                s.WaitFor(Stack.Text(R.DoorLockOpen));
+                // The page shows the lock open for a while; the lock's report of the open goes into its history.
+                Until(s, () => !s.Shows("<DoorLock/RecordIcon.png>"));
+                Until(s, () => s.Shows("<DoorLock/RecordIcon.png>"));
+                s.Tap("<DoorLock/RecordIcon.png>");
+                s.WaitFor("<Item/UnLockSuccess.png>");
             }
-        }
-
-        /// <summary>Binds the gateway that the search finds to the residence, and goes back to the home page.</summary>
-        static void AddGateway(Stack s)
-        {
-            s.Tap(Stack.Text(R.AddSmartGW));
-            s.Tap(Stack.Text(R.uWiredGateway));
-            if (s.Shows(Stack.Text(R.uNeglect)))
-                s.Tap(Stack.Text(R.uNeglect));
-            s.Tap(Stack.Text(R.uNextway));
-            Until(s, () => s.Screen.Any(l => l.Contains("] ZigBee Gateway")), 30);
-            s.Send("tap " + s.Screen.First(l => l.Contains("] ZigBee Gateway")).Trim().Split('.')[0]);
-            Until(s, () => s.Shows(Stack.Text(R.uFinish)) || s.Shows(Stack.Text(R.OkMsg)), 30);
-            for (int i = 0; i < 10 && !s.Shows(Stack.Text(R.Me)); i++)
-                s.Send(s.Shows(Stack.Text(R.OkMsg)) ? "tap " + s.Find(Stack.Text(R.OkMsg)) : "back");
-            Until(s, () => !s.Shows(Stack.Text(R.NewAccountNeedBingGW)));
         }
 
         /// <summary>Enters a number on the app's number pad.</summary>

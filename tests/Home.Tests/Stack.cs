@@ -47,11 +47,12 @@ namespace Home.Tests
             cloud.BeginOutputReadLine();
             WaitUntil(() => { try { using (new TcpClient("127.0.0.1", port)) return true; } catch (SocketException) { return false; } }, 20);
             // The app takes 127.0.0.1 for "no Wi-Fi"; the phone and its gateway get loopback addresses of their own.
-            string phoneIp = "127.0.1." + n;
-            GatewayIp = "127.0.2." + n;
+            // (The third byte follows the test process, so that test runs side by side don't share addresses.)
+            string phoneIp = "127.1." + Environment.ProcessId % 250 + "." + n;
+            GatewayIp = "127.2." + Environment.ProcessId % 250 + "." + n;
             if (gateway)
             {
-                this.gateway = Start("Gateway", "--ip", GatewayIp, "--state", Path.Combine(Data, "gateway.json"));
+                this.gateway = Start("Gateway", "--ip", GatewayIp, "--state", Path.Combine(Data, "gateway.json"), "--cloud", Server);
                 this.gateway.BeginOutputReadLine();
             }
             phone = Start("AndroidHost", "--server", Server, "--data", Data, "--ip", phoneIp, "--broadcast", GatewayIp);
@@ -64,8 +65,8 @@ namespace Home.Tests
             Directory.CreateDirectory(Data);
             int n = Interlocked.Increment(ref next);
             Server = cloud.Server;
-            GatewayIp = "127.0.2." + n;
-            phone = Start("AndroidHost", "--server", Server, "--data", Data, "--ip", "127.0.1." + n, "--broadcast", GatewayIp);
+            GatewayIp = "127.2." + Environment.ProcessId % 250 + "." + n;
+            phone = Start("AndroidHost", "--server", Server, "--data", Data, "--ip", "127.1." + Environment.ProcessId % 250 + "." + n, "--broadcast", GatewayIp);
             Screen = ReadScreen();
         }
 
@@ -191,6 +192,29 @@ namespace Home.Tests
                     Send("wait 0.5");
             }
             WaitFor(Text(S.NewAccountNeedBingGW), 0);
+        }
+
+        /// <summary>
+        /// From the home page of an account with no gateway: adds the gateway that the search finds (the wired
+        /// gateway's screens; the residence has no location, the tip is passed by) and goes back to the home page.
+        /// Returns the gateway's name.
+        /// </summary>
+        public string AddGateway()
+        {
+            Tap(Text(S.AddSmartGW));
+            Tap(Text(S.uWiredGateway));
+            if (Shows(Text(S.uNeglect)))
+                Tap(Text(S.uNeglect));
+            Tap(Text(S.uNextway));
+            // The search list marks a gateway of no residence as new.
+            string name = "ZigBee Gateway " + GatewayIp.Split('.').Last();
+            WaitFor(name + Text(S.uNewTip1), 30);
+            Tap(name + Text(S.uNewTip1));
+            WaitFor(Text(S.uFinish), 30);
+            Tap(Text(S.uFinish));
+            WaitFor(Text(S.uGobackToHomePage));
+            Tap(Text(S.uGobackToHomePage));
+            return name;
         }
 
         /// <summary>Ticks the privacy policy on the sign-in form (each new form asks again).</summary>

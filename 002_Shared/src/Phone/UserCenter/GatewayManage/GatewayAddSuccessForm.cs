@@ -9,9 +9,9 @@ namespace Shared.Phone.UserCenter.GatewayManage
     {
         public void ShowForm()
         {
-            // The title depends on whether the wired gateway list form is open; otherwise the
+            // The title depends on whether the wired gateway search form is open; otherwise the
             // wireless setup title is used.
-            if (UserCenterResourse.DicActionForm.ContainsKey("WiredGatewayListForm"))
+            if (UserCenterResourse.DicActionForm.ContainsKey("WiredGatewaySearchForm"))
             {
                 SetTitleText(Language.StringByID(R.@string.ID_15048_线路添加成功));
             }
