@@ -153,10 +153,10 @@ namespace Home.Tests
 
         static bool Selected(Stack s, string text) => s.Screen.Any(l => l.EndsWith("[tap, selected] " + text));
 
-        /// <summary>Waits (the app runs meanwhile) until the screen is as asked.</summary>
-        static void Until(Stack s, System.Func<bool> done, int seconds = 15)
+        /// <summary>Waits (the app runs meanwhile) until the screen is as asked; at most 15 seconds.</summary>
+        static void Until(Stack s, System.Func<bool> done)
         {
-            for (int i = 0; i < seconds * 2 && !done(); i++)
+            for (int i = 0; i < 30 && !done(); i++)
                 s.Send("wait 0.5");
             Assert.True(done(), string.Join("\n", s.Screen));
         }

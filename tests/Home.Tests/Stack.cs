@@ -4,8 +4,12 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Xunit;
 using S = Shared.R.MyInternationalizationString;
 
@@ -59,13 +63,13 @@ namespace Home.Tests
             Screen = ReadScreen();
         }
 
-        /// <summary>A second phone, on fresh data and an address of its own, using the cloud of another stack.</summary>
+        /// <summary>A second phone, on fresh data and an address of its own, using the cloud and home network of another stack.</summary>
         public Stack(Stack cloud)
         {
             Directory.CreateDirectory(Data);
             int n = Interlocked.Increment(ref next);
             Server = cloud.Server;
-            GatewayIp = "127.2." + Environment.ProcessId % 250 + "." + n;
+            GatewayIp = cloud.GatewayIp;
             phone = Start("AndroidHost", "--server", Server, "--data", Data, "--ip", "127.1." + Environment.ProcessId % 250 + "." + n, "--broadcast", GatewayIp);
             Screen = ReadScreen();
         }
@@ -202,19 +206,101 @@ namespace Home.Tests
         public string AddGateway()
         {
             Tap(Text(S.AddSmartGW));
-            Tap(Text(S.uWiredGateway));
-            if (Shows(Text(S.uNeglect)))
-                Tap(Text(S.uNeglect));
-            Tap(Text(S.uNextway));
-            // The search list marks a gateway of no residence as new.
             string name = "ZigBee Gateway " + GatewayIp.Split('.').Last();
-            WaitFor(name + Text(S.uNewTip1), 30);
+            SearchWired(name);
             Tap(name + Text(S.uNewTip1));
             WaitFor(Text(S.uFinish), 30);
             Tap(Text(S.uFinish));
             WaitFor(Text(S.uGobackToHomePage));
             Tap(Text(S.uGobackToHomePage));
             return name;
+        }
+
+        /// <summary>
+        /// From the add-gateway menu: searches on the wired gateway's screens (the residence has no location,
+        /// the tip is passed by) until the list marks the named gateway as new (a gateway of no residence).
+        /// </summary>
+        public void SearchWired(string name)
+        {
+            Tap(Text(S.uWiredGateway));
+            if (Shows(Text(S.uNeglect)))
+                Tap(Text(S.uNeglect));
+            Tap(Text(S.uNextway));
+            WaitFor(name + Text(S.uNewTip1), 30);
+        }
+
+        /// <summary>
+        /// From the home page: makes a room of the residence and puts the device in it on the device's
+        /// settings page; leaves the Me page showing.
+        /// </summary>
+        public void PutInRoom(string device, string room)
+        {
+            Tap(Text(S.Me));
+            Tap(Text(S.uResidence));
+            WaitFor(Text(S.uNowResidence));
+            Tap(Text(S.uMyHome));
+            Tap("<Item/Add.png>");
+            Tap(Text(S.MyRoom_NewRoom));
+            Type(Text(S.uPleaseInputRoomName), room);
+            Tap(Text(S.uSave));
+            Send("back");
+            Send("back");
+            Tap(Text(S.uDevice));
+            WaitFor(device);
+            Tap(device);
+            Tap(Text(S.uDeviceNotAssignedRoom));
+            Tap(room);
+            Tap(Text(S.uFinish));
+            Tap(Text(S.uSave));
+            Send("back");
+        }
+
+        /// <summary>
+        /// From the home page: registers the account straight with the cloud and adds it as a member by its
+        /// account (Me, members); leaves the member list showing.
+        /// </summary>
+        public void AddMember(string account, string password)
+        {
+            using (var http = new HttpClient())
+            {
+                Post(http, "ZigbeeUsers/RegisterSendVerCode", "{\"Account\":\"" + account + "\"}");
+                Post(http, "ZigbeeUsers/ValidataCodeAndRegisterAccount", "{\"Account\":\"" + account + "\",\"Password\":\"" + password
+                    + "\",\"EnterPassword\":\"" + password + "\",\"Code\":\"" + VerificationCode(account) + "\"}");
+            }
+            Tap(Text(S.Me));
+            Tap(Text(S.uMember));
+            Tap("<Item/Add.png>");
+            Tap(Text(S.uInputAccount));
+            Type(Text(S.uPleaseInputAddMemberId), account);
+            Tap(Text(S.uNextway));
+            WaitFor(Text(S.uConfirmAdd));
+            Tap(Text(S.uConfirmAdd));
+            WaitFor(Text(S.uAddMemberSuccess));
+        }
+
+        void Post(HttpClient http, string path, string json)
+        {
+            var reply = http.PostAsync(Server + "/" + path, new StringContent(json, Encoding.UTF8, "application/json")).Result;
+            Assert.Contains("\"Success\"", reply.Content.ReadAsStringAsync().Result);
+        }
+
+        /// <summary>Signs in on the sign-in form.</summary>
+        public void SignIn(string account, string password)
+        {
+            Agree();
+            Type(Text(S.PleaseInputPhoneNum), account);
+            Type(Text(S.PleaseInputPWD), password);
+            Tap(Text(S.Login));
+        }
+
+        /// <summary>The state a stand-in keeps in the stack's data folder (read again while it is being written).</summary>
+        public JObject State(string file)
+        {
+            for (int i = 0; ; i++)
+            {
+                try { return JObject.Parse(File.ReadAllText(Path.Combine(Data, file))); }
+                catch (Exception e) when ((e is IOException || e is JsonException) && i < 20) { Thread.Sleep(100); }
+            }
         }
 
         /// <summary>Ticks the privacy policy on the sign-in form (each new form asks again).</summary>

@@ -1,0 +1,48 @@
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Xunit;
+using R = Shared.R.MyInternationalizationString;
+
+namespace Home.Tests
+{
+    /// <summary>A bound gateway from the gateway list: its information, a new name, and its removal from the residence.</summary>
+    public class GatewayManageTests
+    {
+        [Fact]
+        public void RenameAndRemoveTheGateway()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800009301", "abc12345");
+                string name = s.AddGateway();
+                s.Tap(Stack.Text(R.Me));
+                s.Tap(Stack.Text(R.uDevice));
+                s.Tap(Stack.Text(R.uGatewayManagement));
+                s.WaitFor(Row(name));
+                s.Tap(Row(name));
+                // The gateway's information: its name and id.
+                s.Tap(Stack.Text(R.uGeneralInformation));
+                s.WaitFor((string)s.State("cloud.json")["Gateways"][0]["GatewayUniqueId"]);
+                Assert.True(s.Shows(name), string.Join("\n", s.Screen));
+                s.Send("back");
+                // A new name reaches the gateway and shows in the list.
+                s.Send("type " + s.Screen.First(l => l.EndsWith("[input] '" + name + "'")).Trim().Split('.')[0] + " Hall");
+                s.Tap(Stack.Text(R.uSave));
+                s.WaitFor(Row("Hall"));
+                Assert.Equal("Hall", (string)s.State("gateway.json")["GwName"]);
+                // Removed from the residence: the cloud releases it, its home id is cleared, the list is empty.
+                s.Tap(Stack.Text(R.uDelete));
+                s.Tap(Stack.Text(R.OkMsg));
+                s.WaitFor(Stack.Text(R.uHadNotBindGatewayMsg));
+                Assert.Empty((JArray)s.State("cloud.json")["Gateways"]);
+                Assert.Equal("", (string)s.State("gateway.json")["HomeId"]);
+                // A new search finds it as new.
+                s.Tap("<Item/Add.png>");
+                s.SearchWired("Hall");
+            }
+        }
+
+        /// <summary>The gateway list's row text: the name and the main-gateway mark.</summary>
+        static string Row(string name) => name + "(" + Stack.Text(R.uMainGateway) + ")";
+    }
+}
