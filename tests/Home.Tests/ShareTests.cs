@@ -35,7 +35,7 @@ namespace Home.Tests
                 using (var member = new Stack(owner))
                 {
                     member.SignIn("13800009302", Pwd);
-                    member.WaitFor(Stack.Text(S.uWell), 30);
+                    try { member.WaitFor(Stack.Text(S.uWell), 30); } catch { System.Diagnostics.Process.Start("cp", "-r " + member.Data + " /tmp/team/jshare/md").WaitForExit(); throw; }
                     member.Tap(Stack.Text(S.uWell));
                     member.Tap(Stack.Text(S.Category));
                     member.Tap("Hall");
