@@ -1,8 +1,4 @@
-using System;
-using System.IO;
 using System.Linq;
-using System.Threading;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using R = Shared.R.MyInternationalizationString;
@@ -22,9 +18,9 @@ namespace Home.Tests
                 s.Register("13800009201", "abc12345");
                 s.AddGateway();
                 // The gateway took the residence's id, and the cloud bound it to the same residence.
-                string home = (string)State(s, "gateway.json")["HomeId"];
+                string home = (string)s.State("gateway.json")["HomeId"];
                 Assert.NotEqual("", home);
-                Assert.Equal(home, (string)((JArray)State(s, "cloud.json")["Gateways"]).Single()["HomeId"]);
+                Assert.Equal(home, (string)((JArray)s.State("cloud.json")["Gateways"]).Single()["HomeId"]);
 
                 s.Tap(Stack.Text(R.Me));
                 s.Tap(Stack.Text(R.uDevice));
@@ -41,24 +37,7 @@ namespace Home.Tests
                 s.Register("13800009202", "abc12345");
                 s.AddGateway();
                 // New devices are in no room: the user makes one and puts the light in it on the light's settings page.
-                s.Tap(Stack.Text(R.Me));
-                s.Tap(Stack.Text(R.uResidence));
-                s.WaitFor(Stack.Text(R.uNowResidence));
-                s.Tap(Stack.Text(R.uMyHome));
-                s.Tap("<Item/Add.png>");
-                s.Tap(Stack.Text(R.MyRoom_NewRoom));
-                s.Type(Stack.Text(R.uPleaseInputRoomName), "Kitchen");
-                s.Tap(Stack.Text(R.uSave));
-                s.Send("back");
-                s.Send("back");
-                s.Tap(Stack.Text(R.uDevice));
-                s.WaitFor(Light);
-                s.Tap(Light);
-                s.Tap(Stack.Text(R.uDeviceNotAssignedRoom));
-                s.Tap("Kitchen");
-                s.Tap(Stack.Text(R.uFinish));
-                s.Tap(Stack.Text(R.uSave));
-                s.Send("back");
+                s.PutInRoom(Light, "Kitchen");
                 // The room's row on the Category page opens the light's control card.
                 s.Tap(Stack.Text(R.Category));
                 s.Tap("Kitchen");
@@ -69,9 +48,9 @@ namespace Home.Tests
 
                 s.Tap("<Item/Switch.png>");
                 s.WaitFor(Status(R.uOpen1));
-                for (int i = 0; i < 20 && LightOn(s) != 1; i++)
+                for (int i = 0; i < 20 && s.LightOn() != 1; i++)
                     s.Send("wait 0.2");
-                Assert.Equal(1, LightOn(s));
+                Assert.Equal(1, s.LightOn());
                 // Switched off at the wall: the gateway's report shows on the card.
                 s.Gateway("set 00124B00AA000001 1 6 0 0");
                 s.WaitFor(Status(R.Close));
@@ -80,18 +59,5 @@ namespace Home.Tests
 
         /// <summary>The card's status line: the text id Current and the status.</summary>
         static string Status(int id) => Stack.Text(R.Current) + "  " + Stack.Text(id);
-
-        /// <summary>The light's on/off attribute in the gateway's kept state.</summary>
-        static int LightOn(Stack s) => (int)((JArray)State(s, "gateway.json")["Devices"]).First(d => (string)d["Mac"] == "00124B00AA000001")["Endpoints"][0]["Attributes"]["6/0"];
-
-        /// <summary>The state a stand-in keeps in the stack's data folder (read again while it is being written).</summary>
-        static JObject State(Stack s, string file)
-        {
-            for (int i = 0; ; i++)
-            {
-                try { return JObject.Parse(File.ReadAllText(Path.Combine(s.Data, file))); }
-                catch (Exception e) when ((e is IOException || e is JsonException) && i < 20) { Thread.Sleep(100); }
-            }
-        }
     }
 }

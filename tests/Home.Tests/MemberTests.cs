@@ -1,5 +1,3 @@
-using System.Net.Http;
-using System.Text;
 using Xunit;
 using S = Shared.R.MyInternationalizationString;
 
@@ -19,7 +17,7 @@ namespace Home.Tests
             using (var member = new Stack(owner))
             {
                 // The member signs in on their own phone: the owner's residence is theirs to use, as a member.
-                SignIn(member, Member);
+                member.SignIn(Member, Pwd);
                 member.WaitFor(Stack.Text(S.uWell), 30);
                 member.Tap(Stack.Text(S.uWell));
                 Assert.True(member.Shows(Stack.Text(S.uMyHome)));
@@ -51,7 +49,7 @@ namespace Home.Tests
                 // Signed in now, the account has no residence but a new one of its own.
                 using (var member = new Stack(owner))
                 {
-                    SignIn(member, Member);
+                    member.SignIn(Member, Pwd);
                     member.Home();
                     member.Tap(Stack.Text(S.Me));
                     member.WaitFor(Stack.Text(S.Administrator));
@@ -59,47 +57,14 @@ namespace Home.Tests
             }
         }
 
-        /// <summary>
-        /// The owner registers on the phone, the member's account is registered straight with the cloud,
-        /// and the owner adds it by account; the stack is left on the member list.
-        /// </summary>
+        /// <summary>The owner registers on the phone and adds the member; the stack is left on the member list.</summary>
         static Stack OwnerWithMember()
         {
             var owner = new Stack();
             owner.Register(Owner, Pwd);
-
-            using (var http = new HttpClient())
-            {
-                Post(http, owner, "ZigbeeUsers/RegisterSendVerCode", "{\"Account\":\"" + Member + "\"}");
-                Post(http, owner, "ZigbeeUsers/ValidataCodeAndRegisterAccount", "{\"Account\":\"" + Member + "\",\"Password\":\"" + Pwd
-                    + "\",\"EnterPassword\":\"" + Pwd + "\",\"Code\":\"" + owner.VerificationCode(Member) + "\"}");
-            }
-
-            owner.Tap(Stack.Text(S.Me));
-            owner.Tap(Stack.Text(S.uMember));
-            owner.Tap("<Item/Add.png>");
-            owner.Tap(Stack.Text(S.uInputAccount));
-            owner.Type(Stack.Text(S.uPleaseInputAddMemberId), Member);
-            owner.Tap(Stack.Text(S.uNextway));
-            owner.WaitFor(Stack.Text(S.uConfirmAdd));
-            owner.Tap(Stack.Text(S.uConfirmAdd));
-            owner.WaitFor(Stack.Text(S.uAddMemberSuccess));
+            owner.AddMember(Member, Pwd);
             Assert.True(owner.Shows(Member));
             return owner;
-        }
-
-        static void Post(HttpClient http, Stack stack, string path, string json)
-        {
-            var reply = http.PostAsync(stack.Server + "/" + path, new StringContent(json, Encoding.UTF8, "application/json")).Result;
-            Assert.Contains("\"Success\"", reply.Content.ReadAsStringAsync().Result);
-        }
-
-        static void SignIn(Stack phone, string account)
-        {
-            phone.Agree();
-            phone.Type(Stack.Text(S.PleaseInputPhoneNum), account);
-            phone.Type(Stack.Text(S.PleaseInputPWD), Pwd);
-            phone.Tap(Stack.Text(S.Login));
         }
     }
 }

@@ -1,5 +1,3 @@
-using System.Linq;
-using Newtonsoft.Json.Linq;
 using Xunit;
 using S = Shared.R.MyInternationalizationString;
 
@@ -19,7 +17,6 @@ namespace Home.Tests
                 owner.Register("13800009301", Pwd);
                 owner.AddGateway();
                 owner.PutInRoom(Light, "Hall");
-                owner.Send("back");
                 owner.AddMember("13800009302", Pwd);
                 // The member's page: shared content, add, tick the room, share.
                 owner.Tap("13800009302");
@@ -35,7 +32,7 @@ namespace Home.Tests
                 using (var member = new Stack(owner))
                 {
                     member.SignIn("13800009302", Pwd);
-                    try { member.WaitFor(Stack.Text(S.uWell), 30); } catch { System.Diagnostics.Process.Start("cp", "-r " + member.Data + " /tmp/team/jshare/md").WaitForExit(); throw; }
+                    member.WaitFor(Stack.Text(S.uWell), 30);
                     member.Tap(Stack.Text(S.uWell));
                     member.Tap(Stack.Text(S.Category));
                     member.Tap("Hall");
@@ -43,14 +40,11 @@ namespace Home.Tests
                     member.WaitFor(Light);
                     member.Tap(Light);
                     member.Tap("<Item/Switch.png>");
-                    for (int i = 0; i < 20 && LightOn(owner) != 1; i++)
+                    for (int i = 0; i < 20 && owner.LightOn() != 1; i++)
                         member.Send("wait 0.2");
-                    Assert.Equal(1, LightOn(owner));
+                    Assert.Equal(1, owner.LightOn());
                 }
             }
         }
-
-        /// <summary>The light's on/off attribute in the gateway's kept state.</summary>
-        static int LightOn(Stack s) => (int)((JArray)s.State("gateway.json")["Devices"]).First(d => (string)d["Mac"] == "00124B00AA000001")["Endpoints"][0]["Attributes"]["6/0"];
     }
 }

@@ -303,6 +303,9 @@ namespace Home.Tests
             }
         }
 
+        /// <summary>The on/off light's on/off attribute in the gateway's kept state.</summary>
+        public int LightOn() => (int)((JArray)State("gateway.json")["Devices"]).First(d => (string)d["Mac"] == "00124B00AA000001")["Endpoints"][0]["Attributes"]["6/0"];
+
         /// <summary>Ticks the privacy policy on the sign-in form (each new form asks again).</summary>
         public void Agree()
         {

@@ -131,12 +131,12 @@ namespace Shared.Phone.UserCenter
         //开始进度条
         public void Start()
         {
-            // Calling Start again while the dialog is open does nothing.
+            // Calling Start again while the dialog is open (or queued to open) does nothing.
             if (bodyFrameLayout == null)
             {
                 RenvetoThreadLogic.Current.RunMain(() =>
                 {
-                    InitProgressFormBar();
+                    if (bodyFrameLayout == null) InitProgressFormBar();
                 }, ShowErrorMode.NO);
             }
         }
