@@ -20,6 +20,22 @@ namespace GatewayStandIn
 
         public void JoinNow() { permitJoinUntil = DateTime.Now.AddSeconds(5); Join(); }
 
+        /// <summary>A panel's key pressed: it acts on its bindings, on/off targets as its key mode (attribute 6533 of on/off) says
+        /// (100 on, 101 off, else toggle), bound scenes (BindType 2) run.</summary>
+        public void Press(string addr, int epoint)
+        {
+            var (_, key) = Find(addr, epoint);
+            if (key == null) return;
+            int mode = key.Get(6, 6533);
+            foreach (var b in S.Binds.Where(b => (string)b["DeviceAddr"] == addr && Int(b["Epoint"]) == epoint).ToList())
+            {
+                if (Int(b["BindType"]) == 2) { OpenScene(Int(b["BindScenesId"]), 0); continue; }
+                var (d, e) = Find((string)b["BindMacAddr"], Int(b["BindEpoint"]));
+                if (e != null && Int(b["BindCluster"]) == 6) Changed(d, e, Zcl.Control(e, 6, mode == 100 ? 1 : mode == 101 ? 0 : 2, null));
+            }
+            Save();
+        }
+
         /// <summary>A task of a scene, logic or security action (TaskType 1 on/off, 3 level, 5 air conditioner, 6 curtain).</summary>
         void RunTask(string addr, int epoint, JObject task)
         {
@@ -320,7 +336,8 @@ namespace GatewayStandIn
             });
             On("Bind/ClearBindInfo", r =>
             {
-                S.Binds.RemoveAll(b => (string)b["DeviceAddr"] == r.Addr);
+                // the bindings of the endpoint (a panel's key) the app names
+                S.Binds.RemoveAll(b => (string)b["DeviceAddr"] == r.Addr && Int(b["Epoint"]) == r.Ep);
                 r.Reply("Bind/ClearBindInfo_Respon", new JObject { ["Result"] = 0 });
             });
 
@@ -524,6 +541,46 @@ namespace GatewayStandIn
                     Answer("06" + "5804" + "0401" + (lockEp.Get(0xFC01, 0x57) == 1 ? "10" : "11"));
                     return;
                 }
+                if (cmd == "0300" && pass.Length >= 12)
+                {
+                    // a panel's key functions (0x0003 -> 0x0004), level at byte 5: level 1 the functions (1 key mode, 3 indicator ring,
+                    // 4 border light); level 2 the asked function (the key mode when none is named) and its modes (1 scene, 100 on/off,
+                    // 200 dimming, 300 curtain); level 3 the asked function and mode (on/off when none is named) and the mode's kinds
+                    string level = pass.Substring(10, 2), asked = pass.Length >= 16 ? pass.Substring(12, 4) : "0100", mode = pass.Length >= 20 ? pass.Substring(16, 4) : "6400";
+                    int m = Convert.ToInt32(mode.Substring(2, 2) + mode.Substring(0, 2), 16);
+                    string values = level == "01" ? "010003000400" : level == "02" ? asked + "0100" + "6400" + "C800" + "2C01"
+                        : asked + mode + string.Concat(Enumerable.Range(m, m == 100 ? 3 : m == 200 ? 6 : m == 300 ? 5 : 0).Select(k => LittleEndian(k).Substring(0, 4)));
+                    Answer((5 + values.Length / 2).ToString("X2") + "0400" + "0001" + level + values);
+                    return;
+                }
+                // a panel's settings, kept on its first endpoint (cluster 0xFC01): key colours (0x0401 set, 0x0404 -> 0x0405), indicator and
+                // backlight levels (0x0402, 0x0406 -> 0x0407), energy saving (0x0403, 0x0408 -> 0x0409), vibration (0x0800, 0x0801 -> 0x0802);
+                // a set gets the default answer below
+                var panel = d.Endpoints[0];
+                int Hex(int at, int len) => Convert.ToInt32(pass.Substring(at, len), 16);
+                int Kept(int attr, int def) => panel.Has(0xFC01, attr) ? panel.Get(0xFC01, attr) : def;
+                void Keep(int attr, int v) => panel.Set(0xFC01, attr, v);
+                void PanelAnswer(string command, string values) => Answer((4 + values.Length / 2).ToString("X2") + command + "0101" + values);
+                if (cmd == "0104" && pass.Length >= 26)
+                    for (int k = 1; k <= 16; k++)
+                        if (((Hex(12, 2) << 8 | Hex(10, 2)) >> (k - 1) & 1) == 1) { Keep(0x4040 + k, Hex(14, 6)); Keep(0x4050 + k, Hex(20, 6)); }
+                if (cmd == "0404" && pass.Length >= 12)
+                {
+                    int k = Hex(10, 2);
+                    PanelAnswer("0504", pass.Substring(10, 2) + Kept(0x4040 + k, 0xFFFFFF).ToString("X6") + Kept(0x4050 + k, 0).ToString("X6"));
+                    return;
+                }
+                if (cmd == "0204" && pass.Length >= 14) { Keep(0x4061, Hex(10, 2)); Keep(0x4062, Hex(12, 2)); }
+                if (cmd == "0604") { PanelAnswer("0704", Kept(0x4061, 100).ToString("X2") + Kept(0x4062, 100).ToString("X2")); return; }
+                if (cmd == "0304" && pass.Length >= 18) { Keep(0x4081, Hex(10, 2)); Keep(0x4082, Hex(14, 2) << 8 | Hex(12, 2)); Keep(0x4083, Hex(16, 2)); }
+                if (cmd == "0804")
+                {
+                    int time = Kept(0x4082, 60);
+                    PanelAnswer("0904", Kept(0x4081, 0).ToString("X2") + (time & 0xFF).ToString("X2") + (time >> 8).ToString("X2") + Kept(0x4083, 20).ToString("X2"));
+                    return;
+                }
+                if (cmd == "0008" && pass.Length >= 18) { Keep(0x8011, Hex(10, 2)); Keep(0x8012, Hex(12, 2)); Keep(0x8013, Hex(16, 2) << 8 | Hex(14, 2)); }
+                if (cmd == "0108") { PanelAnswer("0208", Kept(0x8011, 1).ToString("X2") + Kept(0x8012, 1).ToString("X2") + Kept(0x8013, 20).ToString("X4")); return; }
                 if (cmd == "5704" && lockEp != null) lockEp.Set(0xFC01, 0x57, data.StartsWith("12") ? 1 : 0);
                 bool unlock = cmd == "6204" && lockEp != null, ok = unlock && PinOk();
                 // any other command: the device's default answer (0x0002) naming the command, status 0 (a remote unlock with a wrong password: 1)

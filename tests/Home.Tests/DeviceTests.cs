@@ -70,11 +70,7 @@ namespace Home.Tests
             s.Register(phone, "abc12345");
             s.AddGateway();
             s.PutInRoom(device, "Lounge");
-            s.Tap(Stack.Text(R.Category));
-            s.Tap("Lounge");
-            s.Tap(Stack.Text(R.uFunction));
-            s.WaitFor(row ?? device);
-            s.Tap(row ?? device);
+            s.OpenCard("Lounge", row ?? device);
         }
     }
 }

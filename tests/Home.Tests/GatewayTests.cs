@@ -39,11 +39,7 @@ namespace Home.Tests
                 // New devices are in no room: the user makes one and puts the light in it on the light's settings page.
                 s.PutInRoom(Light, "Kitchen");
                 // The room's row on the Category page opens the light's control card.
-                s.Tap(Stack.Text(R.Category));
-                s.Tap("Kitchen");
-                s.Tap(Stack.Text(R.uFunction));
-                s.WaitFor(Light);
-                s.Tap(Light);
+                s.OpenCard("Kitchen", Light);
                 s.WaitFor(Status(R.Close));
 
                 s.Tap("<Item/Switch.png>");

@@ -255,6 +255,16 @@ namespace Home.Tests
             Send("back");
         }
 
+        /// <summary>From a page with the navigation bar: opens the device's control card from its room on the Category page.</summary>
+        public void OpenCard(string room, string device)
+        {
+            Tap(Text(S.Category));
+            Tap(room);
+            Tap(Text(S.uFunction));
+            WaitFor(device);
+            Tap(device);
+        }
+
         /// <summary>
         /// From the home page: registers the account straight with the cloud and adds it as a member by its
         /// account (Me, members); leaves the member list showing.
