@@ -177,7 +177,7 @@ namespace Shared.Phone.UserCenter
             var keyNumStatus = new KeyNumStatus();
             // 把发送的指令的值进行切换。
             System.Type mod = keyNumStatus.GetType();
-            mod.InvokeMember("Key" + panel.DeviceEpoint.ToString(), System.Reflection.BindingFlags.SetProperty, null, keyNumStatus, new object[] { true });
+            mod.InvokeMember("Key" + panel.DeviceEpoint.ToString(), System.Reflection.BindingFlags.SetField, null, keyNumStatus, new object[] { true });
 
             CommonDevice.ResponseAllData result = SetPanelColorInfoAsync(panel, colorData, keyNumStatus);
             if (result == null || result.responseData == null)
@@ -302,7 +302,7 @@ namespace Shared.Phone.UserCenter
                 {
                     // 按属性名称取属性值
                     System.Type mod = keyNumStatus.GetType();
-                    var objKeyNumStatus = mod.InvokeMember("Key" + i.ToString(), System.Reflection.BindingFlags.GetProperty, null, keyNumStatus, null);
+                    var objKeyNumStatus = mod.InvokeMember("Key" + i.ToString(), System.Reflection.BindingFlags.GetField, null, keyNumStatus, null);
 
                     Int32 val = 0;
                     if (Convert.ToBoolean(objKeyNumStatus))// 获取值并计算

@@ -28,8 +28,8 @@ namespace Shared.Phone.Category.Controls
             MostRightIconControl btnSwitch = AddSwitchControl();
             btnSwitch.ButtonClickEvent += delegate {
                 // Level is read by reflection, so the device type must expose a readable Level
-                // property or this throws before anything is sent.
-                Int32 tmpLevel = Convert.ToInt32(i_device.GetType().InvokeMember("Level", System.Reflection.BindingFlags.GetProperty, null, i_device, null));
+                // field or this throws before anything is sent.
+                Int32 tmpLevel = Convert.ToInt32(i_device.GetType().InvokeMember("Level", System.Reflection.BindingFlags.GetField, null, i_device, null));
 
                 if (Config.Instance.Home.IsVirtually)
                 {
@@ -38,7 +38,7 @@ namespace Shared.Phone.Category.Controls
                     // so the shown level is raised to 100.
                     if (((LightBase)i_device).OnOffStatus == 1 && tmpLevel == 0)
                     {
-                        i_device.GetType().InvokeMember("Level", System.Reflection.BindingFlags.SetProperty, null, i_device, new Object[] { 100 });
+                        i_device.GetType().InvokeMember("Level", System.Reflection.BindingFlags.SetField, null, i_device, new Object[] { 100 });
                     }
                     this.RefreshControlInfo(device);
                     return;

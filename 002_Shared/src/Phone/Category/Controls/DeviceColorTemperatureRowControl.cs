@@ -25,9 +25,9 @@ namespace Shared.Phone.Category.Controls
             AddDetailInfoEvent(i_device);
             MostRightIconControl btnSwitch = AddSwitchControl();
             btnSwitch.ButtonClickEvent += delegate {
-                // Reflection on Level: the concrete device type must have a Level property, or the
+                // Reflection on Level: the concrete device type must have a Level field, or the
                 // click throws.
-                Int32 tmpLevel = Convert.ToInt32(i_device.GetType().InvokeMember("Level", System.Reflection.BindingFlags.GetProperty, null, i_device, null));
+                Int32 tmpLevel = Convert.ToInt32(i_device.GetType().InvokeMember("Level", System.Reflection.BindingFlags.GetField, null, i_device, null));
                 if (Config.Instance.Home.IsVirtually)
                 {
                     ((LightBase)i_device).OnOffStatus = btnSwitch.IsSelected ? 0 : 1;
@@ -35,7 +35,7 @@ namespace Shared.Phone.Category.Controls
                     // does not appear dark.
                     if (((LightBase)i_device).OnOffStatus == 1 && tmpLevel == 0)
                     {
-                        i_device.GetType().InvokeMember("Level", System.Reflection.BindingFlags.SetProperty, null, i_device, new Object[] { 100 });
+                        i_device.GetType().InvokeMember("Level", System.Reflection.BindingFlags.SetField, null, i_device, new Object[] { 100 });
                     }
                     this.RefreshControlInfo(device);
                     return;

@@ -166,11 +166,11 @@ namespace Shared.Phone.MainPage.ControlForm
 
         private void SetSwitchCommand(bool isOpen)
         {
-            // Level is read by reflection, so any device type exposing a Level property works; a
-            // missing property throws.
+            // Level is read by reflection, so any device type exposing a Level field works; a
+            // missing field throws.
             int nowLevel = Convert.ToInt32(device.GetType().
                 InvokeMember("Level",
-                System.Reflection.BindingFlags.GetProperty, null, device, null));
+                System.Reflection.BindingFlags.GetField, null, device, null));
 
             if (Config.Instance.Home.IsVirtually)
             {
@@ -181,7 +181,7 @@ namespace Shared.Phone.MainPage.ControlForm
                 if (((LightBase)device).OnOffStatus == 1 && nowLevel == 0)
                     device.GetType().
                         InvokeMember("Level",
-                        System.Reflection.BindingFlags.SetProperty, null, device, new object[] { 100 });
+                        System.Reflection.BindingFlags.SetField, null, device, new object[] { 100 });
 
                 RefreshSwitchStatu(isOpen);
                 return;

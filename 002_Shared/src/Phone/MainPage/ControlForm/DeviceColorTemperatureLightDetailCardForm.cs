@@ -206,8 +206,8 @@ namespace Shared.Phone.MainPage.ControlForm
         private void SetSwitchCommand(bool isOpen)
             {
             // Level is read through reflection by name, so the device type must have a public
-            // Level property.
-            int level = Convert.ToInt32(device.GetType().InvokeMember("Level", System.Reflection.BindingFlags.Default | System.Reflection.BindingFlags.GetProperty, null, device, null));
+            // Level field.
+            int level = Convert.ToInt32(device.GetType().InvokeMember("Level", System.Reflection.BindingFlags.Default | System.Reflection.BindingFlags.GetField, null, device, null));
 
             if (Config.Instance.Home.IsVirtually)
                 {
@@ -215,7 +215,7 @@ namespace Shared.Phone.MainPage.ControlForm
                 // In a demo home, turning on at level 0 sets Level to 100 so the bar shows
                 // something.
                 if (((LightBase)device).OnOffStatus == 1 && level == 0)
-                    device.GetType().InvokeMember("Level", System.Reflection.BindingFlags.Default | System.Reflection.BindingFlags.SetProperty, null, device, new object[] { 100 });
+                    device.GetType().InvokeMember("Level", System.Reflection.BindingFlags.Default | System.Reflection.BindingFlags.SetField, null, device, new object[] { 100 });
                 RefreshSwitchStatu(isOpen);
                 return;
                 }

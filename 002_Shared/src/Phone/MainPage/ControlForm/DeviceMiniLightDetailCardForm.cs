@@ -250,14 +250,14 @@ namespace Shared.Phone.MainPage.ControlForm
         private void SetLightSwitchCommand(bool isOpen)
             {
             // Level is read through reflection, so the device type must have a public Level
-            // property.
-            int level = Convert.ToInt32(device.GetType().InvokeMember("Level", System.Reflection.BindingFlags.Default | System.Reflection.BindingFlags.GetProperty, null, device, null));
+            // field.
+            int level = Convert.ToInt32(device.GetType().InvokeMember("Level", System.Reflection.BindingFlags.Default | System.Reflection.BindingFlags.GetField, null, device, null));
 
             if (Config.Instance.Home.IsVirtually)
                 {
                 ((LightBase)device).OnOffStatus = isOpen ? 1 : 0;
                 if (((LightBase)device).OnOffStatus == 1 && level == 0)
-                    device.GetType().InvokeMember("Level", System.Reflection.BindingFlags.Default | System.Reflection.BindingFlags.SetProperty, null, device, new object[] { 100 });
+                    device.GetType().InvokeMember("Level", System.Reflection.BindingFlags.Default | System.Reflection.BindingFlags.SetField, null, device, new object[] { 100 });
 
                 RefreshSwitchStatu(isOpen);
                 return;

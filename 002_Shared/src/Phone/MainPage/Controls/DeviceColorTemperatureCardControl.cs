@@ -13,13 +13,13 @@ namespace Shared.Phone.MainPage.Controls {
             btnSwitch.ButtonClickEvent += (e1, e2) => {
                 // Level is read by reflection before any change, so the branches below see the
                 // level from before the tap.
-                var lightLev = Convert.ToInt32 (i_device.GetType ().InvokeMember ("Level", System.Reflection.BindingFlags.GetProperty, null, i_device, null));
+                var lightLev = Convert.ToInt32 (i_device.GetType ().InvokeMember ("Level", System.Reflection.BindingFlags.GetField, null, i_device, null));
                 if (Config.Instance.Home.IsVirtually) {
                     (i_device as LightBase).OnOffStatus = (btnSwitch.IsSelected == true ? 0 : 1);
                     // Turning on at level 0 sets the level to 100 so the light is not left on at
                     // zero brightness.
                     if ((i_device as LightBase).OnOffStatus == 1 && lightLev == (int) 0) {
-                        i_device.GetType ().InvokeMember ("Level", System.Reflection.BindingFlags.SetProperty, null, i_device, new object [] { 100 });
+                        i_device.GetType ().InvokeMember ("Level", System.Reflection.BindingFlags.SetField, null, i_device, new object [] { 100 });
                     }
                     RefreshControlInfo (device);
                 } else {
