@@ -20,6 +20,8 @@ namespace GatewayStandIn
         public int HwVersion = 1, ImgVersion = 1, ImgTypeId = 0, DriveCode = 0, ZigbeeType = 1, PowerSource = 1, IsOnline = 1;
         public long JoinTime;
         public List<Endpoint> Endpoints = new List<Endpoint>();
+        /// <summary>settings the device keeps in its own protocol (pass-through), by name: hex as it answers them, or text</summary>
+        public Dictionary<string, string> Kept = new Dictionary<string, string>();
         public Endpoint Ep(int ep) => Endpoints.FirstOrDefault(e => e.Epoint == ep);
     }
 
@@ -53,19 +55,20 @@ namespace GatewayStandIn
                 case 0x0006: return 0x10;
                 case 0x0008: return 0x20;
                 case 0x0001: return 0x20;
-                case 0x0102: return attr == 0 ? 0x30 : 0x20;
+                case 0x0102: return attr == 0 ? 0x30 : attr == 1 || attr == 0x10 || attr == 0x11 ? 0x21 : attr == 0x17 ? 0x18 : 0x20;
                 case 0x0201: return attr == 0x1C ? 0x30 : (attr == 0x1003 || attr == 0x1001 ? 0x19 : 0x29);
                 case 0x0202: return attr == 0x1001 ? 0x19 : 0x30;
                 case 0x0402: return 0x29;
                 case 0x0405: return 0x21;
                 case 0x042A: case 0x040D: return 0x39;
                 case 0x0101: return 0x30;
+                case 0x000A: return attr == 0 || attr == 8 ? 0xE2 : 0x21;
                 case 0x0502: return 0x30;
                 default: return 0x21;
             }
         }
 
-        static int LengthOf(int type) => type == 0x10 || type == 0x20 || type == 0x30 || type == 0x18 ? 1 : type == 0x39 ? 4 : 2;
+        static int LengthOf(int type) => type == 0x10 || type == 0x20 || type == 0x30 || type == 0x18 ? 1 : type == 0x39 || type == 0xE2 ? 4 : 2;
 
         /// <summary>Attribute value as the app parses it: AttriButeDataHex little-endian, AttriButeData the number.</summary>
         public static JObject Attribute(int cluster, int attr, int value)

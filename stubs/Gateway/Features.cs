@@ -134,7 +134,7 @@ namespace GatewayStandIn
             if (!remove) e.Users.Add(new JObject { ["UserId"] = id, ["UserType"] = type, ["PIN"] = pin });
             Report("DoorLock/DoorLockProgrammingEventNotificationCommand", Head(Message(0x101, 0x21, new JObject
             {
-                ["UserID"] = id, ["UserType"] = type, ["UserStatus"] = remove ? 0 : 1, ["ProgramEventSoure"] = 0, ["ProgramEventCode"] = remove ? 3 : 2,
+                ["UserID"] = id, ["UserType"] = type, ["UserStatus"] = remove ? 0 : 1, ["ProgramEventSoure"] = type, ["ProgramEventCode"] = remove ? 3 : 2,
                 ["PIN"] = 0, ["ZigbeeLocalTime"] = DateTimeOffset.Now.ToUnixTimeSeconds()
             }), d, e));
             Save();
@@ -507,6 +507,7 @@ namespace GatewayStandIn
                 string cmd = pass.Substring(2, 4);
                 var lockEp = d.Endpoints.FirstOrDefault(e => e.Device_ID == 10);
                 void Answer(string hex) => r.Reply("ZbDataPassthrough", new JObject { ["PassData"] = hex }, null, new JObject { ["DeviceAddr"] = d.Mac, ["Epoint"] = r.Ep });
+                if (DeviceSetting(d, pass, Answer, lockKeys)) return;
                 if (cmd == "5104" && lockEp != null)
                 {
                     // door-lock users (0x0451 -> 0x0452): one page, each user as 4 hex digits (id middle, id low, type, id high)

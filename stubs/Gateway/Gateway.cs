@@ -158,9 +158,10 @@ namespace GatewayStandIn
         {
             foreach (var a in attrs.Distinct())
             {
-                // basic cluster: the node's strings; OTA cluster: its firmware version, hardware version, image type
+                // basic cluster: the node's strings; OTA cluster: its firmware version, hardware version, image type; time: the clock
                 var attr = cluster == 0 ? Zcl.Basic(d, a)
                     : cluster == 0x19 ? Zcl.Attribute(cluster, a, a == 2 ? d.ImgVersion : a == 0xFE00 ? d.HwVersion : a == 8 ? d.ImgTypeId : ep.Get(cluster, a))
+                    : cluster == 0x0A && a == 0 ? Zcl.Attribute(cluster, a, Clock(ep))
                     : Zcl.Attribute(cluster, a, ep.Get(cluster, a));
                 var msg = Message(cluster, command, new JObject { ["CluterID"] = cluster, ["AttriBute"] = new JArray(attr) });
                 foreach (var p in DeviceHead(d, ep).Properties()) msg[p.Name] = p.Value;
@@ -201,7 +202,7 @@ namespace GatewayStandIn
                 ["StartTime"] = new DateTimeOffset(Started).ToUnixTimeSeconds(), ["JoinMode"] = permitJoinUntil > DateTime.Now ? 1 : 0,
                 ["GwIP"] = Ip, ["AccountId"] = S.AccountId, ["Mask"] = 8, ["RouteESSID"] = "", ["DNSServer"] = Ip, ["AppVersion"] = AppVersion,
                 ["ZigbeeVersion"] = ZigbeeVersion, ["ZigbeeMacAddr"] = "00124B00" + Id.Substring(Id.Length - 8), ["HomeId"] = S.HomeId, ["IsConnectCloud"] = 0,
-                ["StateCode"] = "", ["LinuxImageType"] = 6, ["LinuxHWVersion"] = 1, ["LinuxFWVersion"] = AppVersion, ["ZbHWVersion"] = 1,
+                ["StateCode"] = "", ["LinuxImageType"] = LinuxImageType, ["LinuxHWVersion"] = 1, ["LinuxFWVersion"] = AppVersion, ["ZbHWVersion"] = 1,
                 ["ZbFWVersion"] = ZigbeeVersion, ["ZbImageType"] = 1,
             }));
             On("GetZbGwVersion", r => r.Reply("GetZbGwVersionRespon", new JObject { ["AppVersion"] = AppVersion, ["ZigbeeVersion"] = ZigbeeVersion }));
@@ -303,10 +304,9 @@ namespace GatewayStandIn
             On("SetWritableValue", r => WithEndpoint(r, (d, e) =>
             {
                 int cluster = (int?)r.Body["Cluster_ID"] ?? 0, attr = (int?)r.Data["AttributeId"] ?? 0;
-                var value = r.Data["AttributeData"];
-                e.Set(cluster, attr, value.Type == JTokenType.Integer ? (int)value : 0);
+                var written = Write(e, cluster, attr, r.Data["AttributeData"]);
                 r.Reply("SetWritableValue_Respon", new JObject { ["Cluster"] = cluster, ["Status"] = 0, ["AttributeId"] = attr });
-                ReportAttributes(d, e, cluster, new[] { attr });
+                ReportAttributes(d, e, cluster, written);
             }));
             On("SendSwitchCommand", r => WithEndpoint(r, (d, e) =>
             {

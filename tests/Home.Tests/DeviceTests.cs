@@ -27,8 +27,8 @@ namespace Home.Tests
         {
             using (var s = new Stack(gateway: true))
             {
-                // The stand-in's unit runs cooling at 24 degrees in a 26 degree room.
-                OpenCard(s, "13800009102", "Air conditioner gateway");
+                // The stand-in's first indoor unit runs cooling at 24 degrees in a 26 degree room.
+                OpenCard(s, "13800009102", "Air conditioner gateway", Stack.Text(R.uIndoorUnit) + "1");
                 s.Tap("<AC/OpenOrClose.png>");
                 s.WaitFor(Status(R.Close));
                 s.Tap("<AC/OpenOrClose.png>");

@@ -20,9 +20,9 @@ namespace ZigBee.Device
         /// </summary>
         LevelControl = 0x0008,
         /// <summary>
-        /// 门锁 0x0101
+        /// 门锁时间 0x000A: the lock's clock (time cluster), which TimeSettignPage reads and takes back as a 0x000A report
         /// </summary>
-        DoorLock = 0x0101,
+        DoorLock = 0x000A,
         /// <summary>
         /// 窗帘 0x0102
         /// </summary>
