@@ -37,7 +37,7 @@ namespace Home.Tests
         /// <summary>The last screen the phone showed.</summary>
         public List<string> Screen { get; private set; }
 
-        public Stack(bool gateway = false)
+        public Stack(bool gateway = false, params string[] gatewayArgs)
         {
             Directory.CreateDirectory(Data);
             int n = Interlocked.Increment(ref next);
@@ -56,7 +56,7 @@ namespace Home.Tests
             GatewayIp = "127.2." + Environment.ProcessId % 250 + "." + n;
             if (gateway)
             {
-                this.gateway = Start("Gateway", "--ip", GatewayIp, "--state", Path.Combine(Data, "gateway.json"), "--cloud", Server);
+                this.gateway = Start("Gateway", new[] { "--ip", GatewayIp, "--state", Path.Combine(Data, "gateway.json"), "--cloud", Server }.Concat(gatewayArgs).ToArray());
                 this.gateway.BeginOutputReadLine();
             }
             phone = Start("AndroidHost", "--server", Server, "--data", Data, "--ip", phoneIp, "--broadcast", GatewayIp);
