@@ -1,0 +1,186 @@
+using System;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Xunit;
+using R = Shared.R.MyInternationalizationString;
+
+namespace Home.Tests
+{
+    /// <summary>
+    /// The door lock's administration (its users given to accounts, frozen, enrolled and removed, temporary passwords, its
+    /// clock) and its linkage, against the gateway stand-in, where a user opens the lock at the lock (console unlock).
+    /// </summary>
+    public class DoorLockTests
+    {
+        const string Lock = "00124B00AA000010";
+
+        [Fact]
+        public void LockUsersAreGivenFrozenEnrolledAndRemoved()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800001721", "abc12345");
+                s.AddGateway();
+                // The lock's users go to members with authority: the member gets it.
+                s.AddMember("13800001722", "abc12345");
+                s.WaitFor("13800001722");
+                s.Tap("13800001722");
+                s.Tap("<Item/NotAuthority.png>");
+                s.Tap(Stack.Text(R.OkMsg));
+                s.WaitFor(Stack.Text(R.uConfirm1));
+                s.Tap(Stack.Text(R.uConfirm1));
+                for (int i = 0; i < 4 && !s.Shows(Stack.Text(R.uDevice)); i++)
+                    s.Send("back");
+                s.Gateway("lockuser " + Lock + " 0 1 123456");
+                UserManagement(s);
+                // The lock's password user 1 is given to the member.
+                Give(s, "13800001722");
+                s.WaitFor(Stack.Text(R.FrozenUser));
+                s.Tap("<DoorLock/Switch.png>");
+                s.Tap(Stack.Text(R.DoorlockConfirm));
+                DeviceSettingsTests.Until(s, () => (int?)User(s, 1)?["Frozen"] == 1);
+                // At the lock, the frozen user's password is refused: the lock stays locked.
+                s.Gateway("unlock " + Lock + " 1");
+                s.Send("wait 1");
+                Assert.Equal(1, (int)LockEndpoint(s)["Attributes"]["257/0"]);
+
+                // The owner enrols a password at the lock (user 2), names it, and removes it again.
+                s.Send("back");
+                s.WaitFor("13800001721");
+                s.Tap("13800001721");
+                s.Tap(Stack.Text(R.LockMethod));
+                s.Tap("<DoorLock/AddIcon.png>");
+                s.Tap(Stack.Text(R.AddPassword));
+                s.Gateway("lockuser " + Lock + " 0 2 654321");
+                s.WaitFor("[tap] " + Stack.Text(R.NextStepXm));
+                s.Tap(Stack.Text(R.NextStepXm));
+                s.Type(Stack.Text(R.Password) + "ID2", "Back door");
+                s.Tap(Stack.Text(R.DoorLockComplete));
+                s.WaitFor("'Back door'");
+                s.Send("tap " + s.Screen.Last(l => l.EndsWith(" " + Stack.Text(R.uDelete))).Trim().Split('.')[0]);
+                s.Tap(Stack.Text(R.DoorlockConfirm));
+                DeviceSettingsTests.Until(s, () => User(s, 2) == null && !s.Shows("'Back door'"));
+            }
+        }
+
+        [Fact]
+        public void ATemporaryPasswordOpensTheLockAndTheLocksClockIsSet()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800001723", "abc12345");
+                s.AddGateway();
+                s.PutInRoom("Door lock", "Hall");
+                s.OpenCard("Hall", "Door lock");
+                s.WaitFor("<DoorLock/SettingIcon.png>", 30);
+                s.Tap("<DoorLock/SettingIcon.png>");
+                s.Tap(Stack.Text(R.TemporaryPassword));
+                SecondaryPassword(s);
+                s.Tap(Stack.Text(R.TemporaryPassword));
+                Pin(s, "1234");
+                s.WaitFor(Stack.Text(R.ClickGenerate));
+                s.Tap(Stack.Text(R.ClickGenerate));
+                string password = s.Screen.First(l => l.Contains("[input, off] '")).Split('\'')[1];
+                s.Tap(Stack.Text(R.Confrim));
+                // The lock keeps it as its user 246 for a day: the password opens it at the lock.
+                DeviceSettingsTests.Until(s, () => (string)User(s, 246)?["PIN"] == password);
+                s.Gateway("unlock " + Lock + " 246");
+                DeviceSettingsTests.Until(s, () => (int)LockEndpoint(s)["Attributes"]["257/0"] == 2);
+
+                // The lock's clock is read and set to the phone's time.
+                s.WaitFor("<DoorLock/Left.png>");
+                s.Tap("<DoorLock/Left.png>");
+                s.Tap(Stack.Text(R.uDoorLocksTime));
+                Func<string, bool> date = l => l.Contains("[tap] 20") && l.Contains(Stack.Text(R.Year));
+                DeviceSettingsTests.Until(s, () => s.Screen.Any(date));
+                s.Send("tap " + s.Screen.First(date).Trim().Split('.')[0]);
+                s.Tap(Stack.Text(R.Complete));
+                DeviceSettingsTests.Until(s, () => LockEndpoint(s)["Attributes"]["10/8"] != null);
+            }
+        }
+
+        [Fact]
+        public void OpeningTheLockWithAPasswordRunsItsLinkage()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800001724", "abc12345");
+                s.AddGateway();
+                s.PutInRoom("On/off light", "Kitchen");
+                s.Gateway("lockuser " + Lock + " 0 1 123456");
+                UserManagement(s);
+                Give(s, "13800001724");
+                // The owner's linkage: when password 1 opens the lock, the light goes on.
+                s.Tap(Stack.Text(R.LinkageEvent));
+                s.WaitFor("<ZigeeLogic/lockadd.png>");
+                s.Tap("<ZigeeLogic/lockadd.png>");
+                TapButtonAfter(s, Stack.Text(R.selectunlockingmode));
+                TapButtonAfter(s, "13800001724");
+                TapButtonAfter(s, Stack.Text(R.Password) + "ID1");
+                s.Tap(Stack.Text(R.complete));
+                TapButtonAfter(s, Stack.Text(R.addaction));
+                TapButtonAfter(s, Stack.Text(R.device));
+                s.Tap("On/off light");
+                TapButtonAfter(s, Stack.Text(R.open));
+                s.Tap(Stack.Text(R.complete));
+                TapButtonAfter(s, Stack.Text(R.Save));
+                DeviceSettingsTests.Until(s, () => ((JArray)s.State("gateway.json")["Logics"]).Any(l => (string)l["Conditions"][0]["MacAddr"] == Lock));
+                Assert.Equal(0, s.LightOn());
+                s.Gateway("unlock " + Lock + " 1");
+                DeviceSettingsTests.Until(s, () => s.LightOn() == 1);
+            }
+        }
+
+        /// <summary>Taps the button that follows the caption (the logic pages' rows are a caption, then a button).</summary>
+        static void TapButtonAfter(Stack s, string caption)
+        {
+            s.Find(caption);
+            s.Send("tap " + s.Screen.SkipWhile(l => !l.EndsWith(" " + caption)).First(l => l.EndsWith("[tap] <Button>")).Trim().Split('.')[0]);
+        }
+
+        /// <summary>From the home page: the lock's user management, with the owner's secondary password set on the way.</summary>
+        static void UserManagement(Stack s)
+        {
+            DeviceSettingsTests.OpenSettings(s, "Door lock");
+            s.Tap(Stack.Text(R.uUserManage));
+            SecondaryPassword(s);
+            s.Tap(Stack.Text(R.uUserManage));
+            Pin(s, "1234");
+            s.WaitFor(Stack.Text(R.Undistributed));
+        }
+
+        /// <summary>From user management: gives the lock's unassigned password user 1 to the account and opens the account's page.</summary>
+        static void Give(Stack s, string account)
+        {
+            s.Tap(Stack.Text(R.Undistributed));
+            s.WaitFor(Stack.Text(R.Password) + "ID1");
+            s.Tap(Stack.Text(R.Password) + "ID1");
+            s.Tap(account);
+            s.Tap(Stack.Text(R.Complete));
+            s.WaitFor(Stack.Text(R.DistributeSuccess));
+            s.Send("back");
+            s.WaitFor(account);
+            s.Tap(account);
+        }
+
+        /// <summary>Asked for the secondary authentication: the owner sets its password (1234) and comes back.</summary>
+        static void SecondaryPassword(Stack s)
+        {
+            s.Tap(Stack.Text(R.GoSetting));
+            s.Tap(Stack.Text(R.uPasswordAuthentication));
+            Pin(s, "1234");
+            Pin(s, "1234");
+            s.Send("back");
+        }
+
+        static void Pin(Stack s, string digits)
+        {
+            foreach (char c in digits)
+                s.Tap(c.ToString());
+        }
+
+        static JObject LockEndpoint(Stack s) => (JObject)DeviceSettingsTests.Node(s, Lock)["Endpoints"][0];
+
+        static JObject User(Stack s, int id) => (JObject)LockEndpoint(s)["Users"].FirstOrDefault(u => (int)u["UserId"] == id);
+    }
+}
