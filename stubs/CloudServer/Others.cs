@@ -365,7 +365,7 @@ namespace CloudServerStandIn
             return Accounts.Change(() => S.DoorLockHistory.RemoveAll(x => gone.Contains(x)));
         }
 
-        /// <summary>The firmware table (empty unless the data file holds some): the app and its gateways learn there is nothing newer</summary>
+        /// <summary>The firmware table (filled through StandIn/AddFirmware): the versions of one image kind, or the app's (by Name)</summary>
         static object FirmwareList(Req r)
         {
             string name = r.Str("Name"), hw = r.Str("HardwareVersion"), type = r.Str("DeviceType");

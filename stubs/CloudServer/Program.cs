@@ -60,6 +60,7 @@ namespace CloudServerStandIn
             Homes.Register();
             Backups.Register();
             Others.Register();
+            Firmwares.Register();
 
             var app = builder.Build();
             app.Run(Handle);

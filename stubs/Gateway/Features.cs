@@ -1,6 +1,6 @@
 // Stand-in for the ZigBee gateway: what it keeps for the app besides devices - scenes, logic
 // (automations), bindings, security (zones, arming, alarms), device pass-through, files stored on
-// the gateway, backup/restore, and firmware queries.
+// the gateway, backup/restore (firmware: Firmware.cs).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -503,7 +503,7 @@ namespace GatewayStandIn
             On("ClientDataPassthrough", r => WithDevice(r, d =>
             {
                 var pass = (string)r.Data["PassData"] ?? "";
-                if (pass.Length < 6) return;
+                if (pass.Length < 6 || AcModule(r, d, pass)) return;
                 string cmd = pass.Substring(2, 4);
                 var lockEp = d.Endpoints.FirstOrDefault(e => e.Device_ID == 10);
                 void Answer(string hex) => r.Reply("ZbDataPassthrough", new JObject { ["PassData"] = hex }, null, new JObject { ["DeviceAddr"] = d.Mac, ["Epoint"] = r.Ep });
@@ -696,16 +696,6 @@ namespace GatewayStandIn
             });
             On("ZbGwOperation/SaveNVFile", r => r.Reply("ZbGwOperation/SaveNVFile_Respon", new JObject { ["Flag"] = 0 }));
             On("ZbGwOperation/RestoreNV", r => r.Reply("ZbGwOperation/RestoreNV_Respon", new JObject { ["Flag"] = 0 }));
-
-            // ---- firmware: versions are answered; no image is on the gateway to upgrade with ----
-            On("VirtualDrive/CatDriveCode", r => r.Reply("VirtualDrive/CatDriveCode_Respon", new JObject { ["DriveCodeList"] = new JArray() }));
-            On("ZbGwOperation/LinuxUpgrade", r => r.Reply("ZbGwOperation/LinuxUpgrade_Respon", new JObject { ["Result"] = 3 }));
-            On("ZbGwOperation/Upgrade", r => r.Reply("ZbGwOperation/Upgrade_Respon", new JObject { ["Flag"] = 3, ["Percent"] = 0 }));
-            On("VirtualDrive/Upgrade", r => r.Reply("VirtualDrive/Upgrade_Respon", new JObject { ["Flag"] = 3, ["DriveCode"] = r.Data["DriveCode"], ["Percent"] = 0 }));
-            On("DownloadFile", r => r.Reply("DownloadFile_Respon", new JObject { ["Status"] = 1 }));
-            On("OTA/SetImage", r => r.Reply("OTA/SetImage_Respon", new JObject { ["Result"] = 1 }));
-            On("OTA/StartUpdate", r => r.Reply("OTA/StartUpdate_Respon", new JObject { ["Result"] = 1 }));
-            On("OTA/KillUpdate", r => r.Reply("OTA/KillUpdate_Respon", new JObject { ["Result"] = 0 }));
         }
 
         string BackupFile => "GatewayData_" + Id + ".json";

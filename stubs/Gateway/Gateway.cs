@@ -30,6 +30,7 @@ namespace GatewayStandIn
         public JObject Security = new JObject();
         /// <summary>files the app stores on the gateway: path -> base64 content</summary>
         public Dictionary<string, string> Files = new Dictionary<string, string>();
+        public FirmwareState Firmware = new FirmwareState();
     }
 
     /// <summary>A command received from one client.</summary>
@@ -197,12 +198,12 @@ namespace GatewayStandIn
             // ---- gateway ----
             On("GetZbGwInfo", r => r.Reply("GetZbGwInfo_Respon", new JObject
             {
-                ["GwId"] = Id, ["GwMac"] = Id, ["GwName"] = S.GwName, ["GWSN"] = Id, ["DriveCodeList"] = new JArray(), ["IsDominant"] = 1,
+                ["GwId"] = Id, ["GwMac"] = Id, ["GwName"] = S.GwName, ["GWSN"] = Id, ["DriveCodeList"] = JArray.FromObject(Drivers), ["IsDominant"] = 1,
                 ["StartTime"] = new DateTimeOffset(Started).ToUnixTimeSeconds(), ["JoinMode"] = permitJoinUntil > DateTime.Now ? 1 : 0,
                 ["GwIP"] = Ip, ["AccountId"] = S.AccountId, ["Mask"] = 8, ["RouteESSID"] = "", ["DNSServer"] = Ip, ["AppVersion"] = AppVersion,
                 ["ZigbeeVersion"] = ZigbeeVersion, ["ZigbeeMacAddr"] = "00124B00" + Id.Substring(Id.Length - 8), ["HomeId"] = S.HomeId, ["IsConnectCloud"] = 0,
-                ["StateCode"] = "", ["LinuxImageType"] = 6, ["LinuxHWVersion"] = 1, ["LinuxFWVersion"] = AppVersion, ["ZbHWVersion"] = 1,
-                ["ZbFWVersion"] = ZigbeeVersion, ["ZbImageType"] = 1,
+                ["StateCode"] = "", ["LinuxImageType"] = LinuxImageType, ["LinuxHWVersion"] = 1, ["LinuxFWVersion"] = AppVersion, ["ZbHWVersion"] = 1,
+                ["ZbFWVersion"] = ZigbeeVersion, ["ZbImageType"] = CoordinatorImageType,
             }));
             On("GetZbGwVersion", r => r.Reply("GetZbGwVersionRespon", new JObject { ["AppVersion"] = AppVersion, ["ZigbeeVersion"] = ZigbeeVersion }));
             On("GwSetHomeId", r =>
@@ -336,11 +337,12 @@ namespace GatewayStandIn
                 if (time > 0 && S.Waiting.Count > 0) Task.Delay(3000).ContinueWith(_ => Join());
             });
             RegisterFeatures();
+            RegisterFirmware();
         }
 
         DateTime permitJoinUntil = DateTime.MinValue;
-        const long AppVersion = 10100;
-        const int ZigbeeVersion = 1010;
+        long AppVersion => S.Firmware.Linux;
+        int ZigbeeVersion => S.Firmware.Coordinator;
 
         static JObject Head(JObject msg, Device d, Endpoint e)
         {

@@ -1,0 +1,75 @@
+using System;
+using System.IO;
+using System.Net.Http;
+using System.Text;
+using Xunit;
+using R = Shared.R.MyInternationalizationString;
+
+namespace Home.Tests
+{
+    /// <summary>
+    /// Updates offered from the images the maker publishes to the cloud (put in through its StandIn path, as the
+    /// real cloud gets them from elsewhere): the gateway's own firmware, a device's, the AC gateway's module, the app.
+    /// </summary>
+    public class FirmwareTests
+    {
+        [Fact]
+        public void UpdateTheGatewayFirmware()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800009401", "abc12345");
+                string name = s.AddGateway();
+                // The gateway runs Linux 1.01.00 (image type 6) and coordinator 0.10.10 (image type 1), both hardware 1.
+                Publish(s, "{\"Name\":\"Linux_V1.02.00.bin\",\"FirmwareVersion\":\"10200\",\"HardwareVersion\":\"1\",\"DeviceType\":\"6\",\"FirmwareManaFirstType\":1,\"FirmwareManaSecondType\":0}");
+                Publish(s, "{\"Name\":\"Coordinator_V0.10.20.bin\",\"FirmwareVersion\":\"1020\",\"HardwareVersion\":\"1\",\"DeviceType\":\"1\",\"FirmwareManaFirstType\":1,\"FirmwareManaSecondType\":1}");
+                s.Tap(Stack.Text(R.Me));
+                s.Tap(Stack.Text(R.uDevice));
+                s.Tap(Stack.Text(R.uGatewayManagement));
+                s.WaitFor(name + "(" + Stack.Text(R.uMainGateway) + ")");
+                s.Tap(name + "(" + Stack.Text(R.uMainGateway) + ")");
+                s.Tap(Stack.Text(R.uFirmwareUpdate));
+                s.WaitFor(Stack.Text(R.uLevelUp));
+                Assert.True(s.Shows(Version("1.02.00")) && s.Shows(Version("0.10.20")), string.Join("\n", s.Screen));
+                // The gateway fetches both images and installs them; the app waits two minutes for Linux to restart.
+                s.Tap(Stack.Text(R.uLevelUp));
+                s.WaitFor(Stack.Text(R.uGatewayUpdateSuccess), 200);
+                s.WaitFor(Stack.Text(R.uNothing));
+                s.Tap("Linux");
+                s.WaitFor(Version("1.02.00"));
+                s.Send("back");
+                s.Tap(Stack.Text(R.uCoordinator));
+                s.WaitFor(Version("0.10.20"));
+            }
+        }
+
+        [Fact]
+        public void UpdateTheApp()
+        {
+            using (var s = new Stack())
+            {
+                s.Register("13800009402", "abc12345");
+                string apk = Convert.ToBase64String(Encoding.UTF8.GetBytes("the new app"));
+                Publish(s, "{\"Name\":\"ZigbeeApp\",\"FirmwareVersion\":\"1.1.0121020102\",\"Content\":\"" + apk + "\"}");
+                s.Tap(Stack.Text(R.Me));
+                s.Tap(Stack.Text(R.uAboutMe));
+                s.WaitFor(Stack.Text(R.Update));
+                s.Tap(Stack.Text(R.Update));
+                s.WaitFor(Stack.Text(R.Updating) + " 100%");
+                Assert.Equal("the new app", File.ReadAllText(Path.Combine(s.Data, "home.apk")));
+            }
+        }
+
+        /// <summary>An image published to the cloud (StandIn/AddFirmware; without Content the cloud makes it from the header fields).</summary>
+        static void Publish(Stack s, string json)
+        {
+            using (var http = new HttpClient())
+            {
+                var reply = http.PostAsync(s.Server + "/StandIn/AddFirmware", new StringContent(json, Encoding.UTF8, "application/json")).Result;
+                Assert.Contains("\"Success\"", reply.Content.ReadAsStringAsync().Result);
+            }
+        }
+
+        static string Version(string version) => Stack.Text(R.uVersionAbbreviation) + version;
+    }
+}
