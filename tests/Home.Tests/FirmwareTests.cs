@@ -44,6 +44,43 @@ namespace Home.Tests
         }
 
         [Fact]
+        public void UpdateADeviceFirmware()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                // The door lock runs image 0.00.01 of type 2800, hardware 2800; its OTA endpoint takes the new one.
+                OpenDevice(s, "13800009403", "{\"Name\":\"DoorLock_V0.00.02.ota\",\"FirmwareVersion\":\"2\",\"HardwareVersion\":\"2800\",\"DeviceType\":\"2800\",\"FirmwareManaFirstType\":2}", "Door lock");
+                // The settings page marks the firmware row once it has found the newer image.
+                s.WaitFor("<Item/NewVersion.png>");
+                s.Tap(Stack.Text(R.uFirmwareUpdate));
+                s.WaitFor(Version("0.00.02"));
+                s.Tap(Stack.Text(R.uLevelUp));
+                s.WaitFor(Stack.Text(R.uDeviceUpdateSuccess), 60);
+                s.WaitFor(Stack.Text(R.uNothing));
+                Assert.True(s.Shows(Version("0.00.02")), string.Join("\n", s.Screen));
+            }
+        }
+
+        [Fact]
+        public void UpdateTheAirConditionerModule()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                // A module image for the AC gateway (hardware and image type 3600); the module takes its version from the header.
+                OpenDevice(s, "13800009404", "{\"Name\":\"IRACC_DAK_V2.bin\",\"FirmwareVersion\":\"2\",\"HardwareVersion\":\"3600\",\"DeviceType\":\"3600\",\"FirmwareManaFirstType\":2}", "Air conditioner gateway");
+                s.WaitFor("IRACC_V1");
+                s.Tap(Stack.Text(R.uFirmwareUpdate));
+                s.Tap(Stack.Text(R.uAirConditioningModule));
+                s.WaitFor(Stack.Text(R.uLevelUp));
+                s.Tap("<NormalSelectControl>");
+                s.Tap(Stack.Text(R.uLevelUp));
+                s.WaitFor(Stack.Text(R.uDeviceUpdateSuccess), 60);
+                s.Send("back");
+                s.WaitFor("IRACC_DAK_V2");
+            }
+        }
+
+        [Fact]
         public void UpdateTheApp()
         {
             using (var s = new Stack())
@@ -58,6 +95,18 @@ namespace Home.Tests
                 s.WaitFor(Stack.Text(R.Updating) + " 100%");
                 Assert.Equal("the new app", File.ReadAllText(Path.Combine(s.Data, "home.apk")));
             }
+        }
+
+        /// <summary>From the start: a new account adds the gateway, the image is published, the device's settings page opens.</summary>
+        static void OpenDevice(Stack s, string phone, string image, string device)
+        {
+            s.Register(phone, "abc12345");
+            s.AddGateway();
+            Publish(s, image);
+            s.Tap(Stack.Text(R.Me));
+            s.Tap(Stack.Text(R.uDevice));
+            s.WaitFor(device);
+            s.Tap(device);
         }
 
         /// <summary>An image published to the cloud (StandIn/AddFirmware; without Content the cloud makes it from the header fields).</summary>
