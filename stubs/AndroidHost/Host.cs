@@ -1,7 +1,10 @@
 // Stand-in for the phone (Android) that starts the app: it creates com.renveto.home.Application as Android
 // does, calls OnCreate, starts the launcher activity Shared.BaseActivity, and owns the UI ("main") thread,
 // which drains what Shared.Application.RunOnMainThread queued. Its text screen lists the top page's views
-// that show text or take a tap, numbered, and takes tap N, type N TEXT, slide SEEKBARTYPE VALUE, back, wait SECONDS and quit.
+// that show text or take a tap, numbered, and takes what a user does (tap N, press N, type N TEXT,
+// slide SEEKBARTYPE VALUE, swipe N left|right, drawer, draw POINTS, pick N ITEM..., scan, back) and what the
+// phone gets (push id|received|opened TEXT, locate LATITUDE LONGITUDE), wait SECONDS and quit. It delivers a
+// push as Android does: to the app's receivers whose [IntentFilter] (the manifest) names the action.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -134,6 +137,9 @@ namespace AndroidHost
                         Focus(input);
                     view.Tap();
                     break;
+                case "press":
+                    Shown(parts)?.LongPress();
+                    break;
                 case "type":
                     if (!(Shown(parts) is EditText edit))
                     {
@@ -147,7 +153,7 @@ namespace AndroidHost
                 case "slide":
                     // A finger on a seek bar (not listed on the screen): the first shown one of that type, e.g. slide CurtainSeekBar 40.
                     int value = 0;
-                    var bar = parts.Length > 2 && int.TryParse(parts[2], out value) ? Bars(Shared.Application.MainPage).FirstOrDefault(b => b.GetType().Name == parts[1]) : null;
+                    var bar = parts.Length > 2 && int.TryParse(parts[2], out value) ? ShownOf<SeekBarView>(Shared.Application.MainPage).FirstOrDefault(b => b.GetType().Name == parts[1]) : null;
                     if (bar == null)
                     {
                         notes.Add("! slide SEEKBARTYPE VALUE: no such seek bar shown");
@@ -158,12 +164,129 @@ namespace AndroidHost
                     bar.OnProgressChangedEvent?.Invoke(bar, value);
                     bar.OnStopTrackingTouchEvent?.Invoke(bar, value);
                     break;
+                case "swipe":
+                    Swipe(parts);
+                    break;
+                case "drawer":
+                    // A swipe in from the screen's left edge.
+                    if (!ShownOf<UIDrawerLayout>(Shared.Application.MainPage).Any(d => d.OpenLeftMenu()))
+                        notes.Add("! no drawer opens here");
+                    break;
+                case "draw":
+                    var gesture = parts.Length > 1 && parts[1].All(c => c >= '1' && c <= '9') ? ShownOf<GestureLockView>(Shared.Application.MainPage).FirstOrDefault() : null;
+                    if (gesture == null)
+                        notes.Add("! draw POINTS (1 to 9, row by row): no gesture lock shown");
+                    else
+                        gesture.Draw(parts[1]);
+                    break;
+                case "pick":
+                    Pick(parts);
+                    break;
+                case "scan":
+                    notes.Add(ScanCode() ?? "! no code shown");
+                    break;
+                case "push":
+                    Push(parts);
+                    break;
+                case "locate":
+                    if (parts.Length < 3 || !double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var latitude)
+                        || !double.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out var longitude))
+                        notes.Add("! locate LATITUDE LONGITUDE");
+                    else if (!Shared.Application.ReportLocation(longitude, latitude))
+                        notes.Add("! the app's location service is not running");
+                    break;
                 default:
-                    notes.Add("! commands: tap N, type N TEXT, slide SEEKBARTYPE VALUE, back, wait SECONDS, quit");
+                    notes.Add("! commands: tap N, press N, type N TEXT, slide SEEKBARTYPE VALUE, swipe N left|right, drawer, draw POINTS, pick N ITEM..., scan, "
+                        + "push id|received|opened TEXT, locate LATITUDE LONGITUDE, back, wait SECONDS, quit");
                     return true;
             }
             Settle();
             return true;
+        }
+
+        /// <summary>A finger swiped across view N: the carousel holding it turns to the next page (left) or the one before (right).</summary>
+        void Swipe(string[] parts)
+        {
+            var view = Shown(parts);
+            if (view == null)
+                return;
+            int step = parts.Length > 2 && parts[2] == "left" ? 1 : parts.Length > 2 && parts[2] == "right" ? -1 : 0;
+            var pages = view as HorizontalPages;
+            for (var v = view; pages == null && v != null; v = v.Parent)
+                pages = v as HorizontalPages;
+            if (step == 0 || pages == null)
+                notes.Add("! swipe N left|right: N must be on a carousel");
+            else if (pages.PageIndex + step >= 0 && pages.PageIndex + step < pages.ChildrenCount)
+                pages.PageIndex += step;
+        }
+
+        /// <summary>Turns the wheels of picker N to the items given, one a wheel (an item is found by its text, else by how it begins).</summary>
+        void Pick(string[] parts)
+        {
+            var picker = Shown(parts) as UIPickerView;
+            var items = parts.Length > 2 ? parts[2].Split(' ', StringSplitOptions.RemoveEmptyEntries) : new string[0];
+            if (picker == null || items.Length == 0 || items.Length > 3)
+            {
+                notes.Add("! pick N ITEM [ITEM [ITEM]]: N must be a picker");
+                return;
+            }
+            var index = new[] { picker.Index1, picker.Index2, picker.Index3 };
+            for (int wheel = 0; wheel < items.Length; wheel++)
+            {
+                // A linked second wheel shows the items of the first wheel's choice.
+                picker.setCurrentItems(index[0], index[1], index[2]);
+                var list = wheel == 0 ? picker.Items1 : wheel == 1 ? picker.Items2 : picker.Items3;
+                int i = list == null ? -1 : list.IndexOf(items[wheel]);
+                if (i < 0 && list != null)
+                    i = list.FindIndex(item => item.StartsWith(items[wheel], StringComparison.Ordinal));
+                if (i < 0)
+                {
+                    notes.Add("! wheel " + (wheel + 1) + " has no item " + items[wheel]);
+                    return;
+                }
+                index[wheel] = i;
+                if (wheel == 0 && index[0] != picker.Index1)
+                    index[1] = index[2] = 0;
+            }
+            picker.Select(index[0], index[1], index[2]);
+        }
+
+        /// <summary>A JPush broadcast (push id REGID, push received EXTRAS, push opened EXTRAS) to the app's receivers that take its action.</summary>
+        void Push(string[] parts)
+        {
+            var kinds = new Dictionary<string, (string Action, string Extra)>
+            {
+                ["id"] = (CN.Jpush.Android.Api.JPushInterface.ActionRegistrationId, CN.Jpush.Android.Api.JPushInterface.ExtraRegistrationId),
+                ["received"] = (CN.Jpush.Android.Api.JPushInterface.ActionNotificationReceived, CN.Jpush.Android.Api.JPushInterface.ExtraExtra),
+                ["opened"] = (CN.Jpush.Android.Api.JPushInterface.ActionNotificationOpened, CN.Jpush.Android.Api.JPushInterface.ExtraExtra),
+            };
+            if (parts.Length < 3 || !kinds.TryGetValue(parts[1], out var kind))
+            {
+                notes.Add("! push id REGID | push received EXTRAS | push opened EXTRAS");
+                return;
+            }
+            var intent = new Android.Content.Intent(kind.Action);
+            intent.PutExtra(kind.Extra, parts[2]);
+            var receivers = typeof(com.renveto.home.Application).Assembly.GetTypes().Where(t => typeof(Android.Content.BroadcastReceiver).IsAssignableFrom(t)
+                && t.GetCustomAttributes<Android.Content.IntentFilterAttribute>().Any(f => f.Actions.Contains(kind.Action)));
+            foreach (var type in receivers)
+                ((Android.Content.BroadcastReceiver)Activator.CreateInstance(type)).OnReceive(App, intent);
+        }
+
+        /// <summary>Reads the first code shown in an image on the screen, as another phone's camera would; null when none is.</summary>
+        string ScanCode()
+        {
+            foreach (var view in ShownOf<View>(Shared.Application.MainPage))
+            {
+                var png = (view as Button)?.ImageBytes ?? (view as ImageView)?.ImageBytes;
+                var image = png == null ? null : Png.Read(png);
+                if (image == null)
+                    continue;
+                var result = new ZXing.BarcodeReaderGeneric().Decode(new ZXing.RGBLuminanceSource(image.Value.Rgba, image.Value.Width, image.Value.Height, ZXing.RGBLuminanceSource.BitmapFormat.RGBA32));
+                if (result != null)
+                    return "scanned: " + result.Text;
+            }
+            return null;
         }
 
         View Shown(string[] parts)
@@ -253,6 +376,11 @@ namespace AndroidHost
         {
             if (!view.Visible)
                 return;
+            if (view is UIDrawerLayout drawer && drawer.IsLeftMenuOpen)
+            {
+                Walk(drawer.LeftView, lines);
+                return;
+            }
             var text = TextOf(view);
             var input = view as EditText;
             bool tap = TakesTap(view);
@@ -262,8 +390,12 @@ namespace AndroidHost
                 var marks = new List<string>();
                 if (input != null)
                     marks.Add("input");
+                else if (view is UIPickerView)
+                    marks.Add("picker");
                 else if (tap)
                     marks.Add("tap");
+                if (view.MouseLongEventHandler != null)
+                    marks.Add("press");
                 if (!Enabled(view))
                     marks.Add("off");
                 if (view is Button button && button.IsSelected)
@@ -286,40 +418,39 @@ namespace AndroidHost
                     Walk(page, lines);
                 return;
             }
-            var cover = CoveringChild(group);
-            int start = 0;
-            for (int i = 0; i < group.ChildrenCount; i++)
-            {
-                if (group.GetChildren(i) == cover)
-                    start = i;
-            }
-            for (int i = start; i < group.ChildrenCount; i++)
-            {
-                var child = group.GetChildren(i);
-                if (child != null)
-                    Walk(child, lines);
-            }
+            foreach (var child in ShownChildren(group))
+                Walk(child, lines);
         }
 
-        /// <summary>The seek bars shown, in the order Walk lists views.</summary>
-        static IEnumerable<SeekBarView> Bars(View view)
+        /// <summary>The children of a group that show: from the one covering the rest, then a row's menu views.</summary>
+        static IEnumerable<View> ShownChildren(ViewGroup group)
+        {
+            var children = Enumerable.Range(0, group.ChildrenCount).Select(i => group.GetChildren(i)).Where(c => c != null).ToList();
+            int start = Math.Max(0, children.IndexOf(CoveringChild(group)));
+            var shown = children.Skip(start);
+            return group is RowLayout row ? shown.Concat(row.MenuViews) : shown;
+        }
+
+        /// <summary>The views of a type shown, in the order Walk lists views.</summary>
+        static IEnumerable<T> ShownOf<T>(View view) where T : View
         {
             if (view == null || !view.Visible)
-                return Enumerable.Empty<SeekBarView>();
-            if (view is SeekBarView bar)
-                return new[] { bar };
+                return Enumerable.Empty<T>();
+            var self = view is T t ? new[] { t } : Enumerable.Empty<T>();
+            if (view is UIDrawerLayout drawer && drawer.IsLeftMenuOpen)
+                return self.Concat(ShownOf<T>(drawer.LeftView));
             if (view is PageLayout pages)
-                return Bars(pages.GetChildren(pages.PageIndex));
+                return self.Concat(ShownOf<T>(pages.GetChildren(pages.PageIndex)));
             if (!(view is ViewGroup group))
-                return Enumerable.Empty<SeekBarView>();
-            var children = Enumerable.Range(0, group.ChildrenCount).Select(i => group.GetChildren(i)).ToList();
-            int start = Math.Max(0, children.IndexOf(CoveringChild(group)));
-            return children.Skip(start).SelectMany(Bars);
+                return self;
+            return self.Concat(ShownChildren(group).SelectMany(ShownOf<T>));
         }
 
-        /// <summary>The child that hides what was added before it: the shown page of a PageLayout, else the last visible group child filling its parent.</summary>
+        /// <summary>The child that hides what was added before it: an open drawer, the shown page of a PageLayout, else the last visible group child filling its parent.</summary>
         static View CoveringChild(View view)
         {
+            if (view is UIDrawerLayout drawer && drawer.IsLeftMenuOpen)
+                return drawer.LeftView;
             if (view is PageLayout pages)
                 return pages.GetChildren(pages.PageIndex);
             if (!(view is ViewGroup group))
@@ -335,6 +466,9 @@ namespace AndroidHost
 
         static string TextOf(View view)
         {
+            if (view is UIPickerView picker)
+                return string.Join(" | ", new[] { (picker.Items1, picker.Index1), (picker.Items2, picker.Index2), (picker.Items3, picker.Index3) }
+                    .Where(w => w.Item1 != null && w.Item2 >= 0 && w.Item2 < w.Item1.Count).Select(w => w.Item1[w.Item2]));
             if (view is Button button)
                 return button.Text;
             if (view is EditText input)

@@ -1,7 +1,7 @@
 // Stand-in for the JPush (Jiguang push) Android SDK: CN.Jpush.Android.Api.JPushInterface and
 // CN.Jpush.Android.Service.PushService. No push service is reached from this machine: the app gets
-// no registration id, and no push arrives unless a test raises one (it hands the app's receiver an
-// Intent whose action and extras carry the names below).
+// no registration id, and no push arrives unless the phone's host delivers one (its push command hands
+// the app's receiver an Intent whose action and extras carry the names below).
 namespace CN.Jpush.Android.Api
 {
     /// <summary>The SDK's static interface: intent actions and extras, set-up, registration id.</summary>

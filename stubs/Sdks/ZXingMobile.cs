@@ -1,7 +1,8 @@
 // Stand-in for ZXing.Net.Mobile on Android (namespace ZXing.Mobile): the camera scanner screen
 // (MobileBarcodeScanner) and the writer that renders a code to an Android Bitmap (BarcodeWriter,
 // BitmapRenderer). ZXing's core (encoding, BitMatrix, Result) is the real ZXing.Net package.
-// There is no camera on this machine: a scan ends at once without a result.
+// There is no camera on this machine: a scan ends at once without a result. The renderer draws the
+// matrix it is given, black on white.
 using System.Threading.Tasks;
 using Android.Graphics;
 using ZXing.Common;
@@ -57,9 +58,16 @@ namespace ZXing.Mobile
             return Render(matrix, format, content, null);
         }
 
+        /// <summary>A set bit is a black pixel, the rest are white.</summary>
         public Bitmap Render(BitMatrix matrix, BarcodeFormat format, string content, EncodingOptions options)
         {
-            return new Bitmap(matrix.Width, matrix.Height);
+            var bitmap = new Bitmap(matrix.Width, matrix.Height);
+            for (int y = 0; y < matrix.Height; y++)
+            {
+                for (int x = 0; x < matrix.Width; x++)
+                    bitmap.SetPixel(x, y, matrix[x, y] ? Color.Black : Color.Rgb(255, 255, 255));
+            }
+            return bitmap;
         }
     }
 }

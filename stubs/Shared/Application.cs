@@ -1,6 +1,7 @@
 // Stand-in for the maker's cross-platform UI framework (namespace Shared): the application, the
 // activity, the language strings and platform helpers. Host hooks (kept minimal): Application.MainPage
-// is the root view, Application.RunMainThreadActions() runs what RunOnMainThread queued, View.Tap()
+// is the root view, Application.RunMainThreadActions() runs what RunOnMainThread queued,
+// Application.ReportLocation gives the phone a location fix, View.Tap()
 // taps a view, BaseActivity.Start(application) runs the create and refresh actions the app set, and
 // BaseActivity.OnBackPressed() is the back key.
 using System;
@@ -79,14 +80,26 @@ namespace Shared
 
         /// <summary>Raised with (longitude, latitude) when the location service has a fix.</summary>
         public static Action<double, double> LocationAction;
+        static bool locationServiceRunning;
 
-        /// <summary>The stand-in's phone has no GPS: no fix is reported.</summary>
+        /// <summary>Starts the location service: from now on each fix the phone gets is raised through LocationAction.</summary>
         public static void StartGPSLocationService()
         {
+            locationServiceRunning = true;
         }
 
         public static void StopGPSLocationService()
         {
+            locationServiceRunning = false;
+        }
+
+        /// <summary>Host hook: the phone gets a fix; raised through LocationAction while the service runs. True when it was raised.</summary>
+        public static bool ReportLocation(double longitude, double latitude)
+        {
+            if (!locationServiceRunning)
+                return false;
+            LocationAction?.Invoke(longitude, latitude);
+            return true;
         }
     }
 

@@ -1,5 +1,6 @@
 // Stand-in for the maker's cross-platform UI framework (namespace Shared): the view tree, headless.
-// Views keep their properties and children; nothing is drawn. A host raises taps (View.Tap).
+// Views keep their properties and children; nothing is drawn. A host raises taps (View.Tap), long presses
+// (View.LongPress), drawn gestures (GestureLockView.Draw) and the left drawer (UIDrawerLayout.OpenLeftMenu).
 using System;
 using System.Collections.Generic;
 
@@ -111,6 +112,13 @@ namespace Shared
             MouseDownEventHandler?.Invoke(this, e);
             MouseUpEventHandler?.Invoke(this, e);
         }
+
+        /// <summary>Host hook: a finger held on this view raises MouseLongEventHandler (a disabled view takes none).</summary>
+        public void LongPress()
+        {
+            if (Enable)
+                MouseLongEventHandler?.Invoke(this, new MouseEventArgs { X = Width / 2f, Y = Height / 2f });
+        }
     }
 
     /// <summary>A view holding children.</summary>
@@ -142,7 +150,7 @@ namespace Shared
                 children.Add(view);
         }
 
-        internal void Remove(View view)
+        internal virtual void Remove(View view)
         {
             if (children.Remove(view))
             {
@@ -318,6 +326,12 @@ namespace Shared
         public void showCorrectStatus(bool correct)
         {
         }
+
+        /// <summary>Host hook: a finger drawn through the points (1 to 9, row by row) raises OnLockVerifyEvent with them and their count.</summary>
+        public void Draw(string points)
+        {
+            OnLockVerifyEvent?.Invoke(points, points.Length);
+        }
     }
 
     public class ImageView : View
@@ -356,22 +370,41 @@ namespace Shared
         }
     }
 
-    /// <summary>A list row; its left and right menu views show on a swipe (here they are plain children).</summary>
+    /// <summary>A list row; its left and right menu views show on a swipe. They are kept apart from the children (RemoveAll keeps them).</summary>
     public class RowLayout : ViewGroup
     {
+        readonly List<View> menuViews = new List<View>();
         public uint LineColor { get; set; }
         public int SubViewWidth { get; set; }
         public bool IsUseSameSubViewWidth { get; set; } = true;
         public Action OpenMenuAction;
 
+        /// <summary>Host hook: the left menu views, then the right ones.</summary>
+        public IReadOnlyList<View> MenuViews => menuViews;
+
         public void AddLeftView(View view)
         {
-            AddChidren(view);
+            AddMenuView(view);
         }
 
         public void AddRightView(View view)
         {
-            AddChidren(view);
+            AddMenuView(view);
+        }
+
+        void AddMenuView(View view)
+        {
+            view.Parent?.Remove(view);
+            menuViews.Add(view);
+            view.Parent = this;
+        }
+
+        internal override void Remove(View view)
+        {
+            if (menuViews.Remove(view))
+                view.Parent = null;
+            else
+                base.Remove(view);
         }
 
         public void HideMenu()
@@ -430,20 +463,32 @@ namespace Shared
         }
     }
 
-    /// <summary>A page with a side drawer.</summary>
+    /// <summary>A page with a side drawer, shown over the page while open.</summary>
     public class UIDrawerLayout : ViewGroup
     {
+        /// <summary>While true, the drawer can't be swiped open.</summary>
         public bool IsDrawerLockMode { get; set; }
-        /// <summary>The drawer's content.</summary>
+        /// <summary>The drawer's content (kept apart from the children; its parent is the layout).</summary>
         public View LeftView { get; private set; }
+        /// <summary>Host hook: whether the drawer is open.</summary>
+        public bool IsLeftMenuOpen { get; private set; }
 
         public void AddLeftView(View view)
         {
             LeftView = view;
+            view.Parent = this;
+        }
+
+        /// <summary>Host hook: a swipe in from the left edge opens the drawer, unless it is locked; true when it is open.</summary>
+        public bool OpenLeftMenu()
+        {
+            IsLeftMenuOpen = IsLeftMenuOpen || (!IsDrawerLockMode && LeftView != null);
+            return IsLeftMenuOpen;
         }
 
         public void CloseLeftMenu()
         {
+            IsLeftMenuOpen = false;
         }
     }
 }
