@@ -235,16 +235,7 @@ namespace Home.Tests
         /// </summary>
         public void PutInRoom(string device, string room)
         {
-            Tap(Text(S.Me));
-            Tap(Text(S.uResidence));
-            WaitFor(Text(S.uNowResidence));
-            Tap(Text(S.uMyHome));
-            Tap("<Item/Add.png>");
-            Tap(Text(S.MyRoom_NewRoom));
-            Type(Text(S.uPleaseInputRoomName), room);
-            Tap(Text(S.uSave));
-            Send("back");
-            Send("back");
+            NewRoom(room);
             Tap(Text(S.uDevice));
             WaitFor(device);
             Tap(device);
@@ -327,6 +318,40 @@ namespace Home.Tests
             var watch = Stopwatch.StartNew();
             while (!done() && watch.Elapsed.TotalSeconds < seconds)
                 Thread.Sleep(100);
+        }
+
+        /// <summary>From a page with the navigation bar: makes a room of the residence (Me, residence); leaves the Me page showing.</summary>
+        public void NewRoom(string room)
+        {
+            Tap(Text(S.Me));
+            Tap(Text(S.uResidence));
+            WaitFor(Text(S.uNowResidence));
+            Tap(Text(S.uMyHome));
+            Tap("<Item/Add.png>");
+            Tap(Text(S.MyRoom_NewRoom));
+            Type(Text(S.uPleaseInputRoomName), room);
+            Tap(Text(S.uSave));
+            Send("back");
+            Send("back");
+        }
+
+        /// <summary>From the Me page: opens Second authentication, under the personal info.</summary>
+        public void SecondAuthentication()
+        {
+            Tap("<ImageView>");
+            Tap(Text(S.uSecondAuthentication));
+        }
+
+        /// <summary>On the scene editor: adds a step that switches the device (in the room the list opens on) on, then saves the scene.</summary>
+        public void SaveSceneSwitchingOn(string device)
+        {
+            Tap("<Item/Add.png>");
+            Tap(Text(S.uFunction));
+            Tap(device);
+            Tap(Text(S.uSimpleOpen));
+            Tap(Text(S.uFinish));
+            Tap(Text(S.uFinish));
+            Tap(Text(S.uFinish));
         }
 
         public void Dispose()

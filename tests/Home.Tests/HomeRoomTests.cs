@@ -1,0 +1,79 @@
+using System.Linq;
+using Xunit;
+using R = Shared.R.MyInternationalizationString;
+
+namespace Home.Tests
+{
+    /// <summary>Home by residence and by room: the long press on the home's name, the room drawer, the room pages.</summary>
+    public class HomeRoomTests
+    {
+        [Fact]
+        public void LongPressOnTheHomesNameSwitchesTheResidence()
+        {
+            using (var s = new Stack())
+            {
+                s.Register("13800021001", "abc12345");
+                s.Tap(Stack.Text(R.Me));
+                s.Tap(Stack.Text(R.uResidence));
+                s.WaitFor(Stack.Text(R.uNowResidence));
+                s.Tap("<Item/Add.png>");
+                s.Type(Stack.Text(R.uPleaseInputResidenceName), "Villa");
+                s.Tap(Stack.Text(R.OkMsg));
+                s.WaitFor("Villa");
+                s.Send("back");
+                s.Tap(Stack.Text(R.HomePage));
+                s.Send("press " + s.Find(Stack.Text(R.uMyHome)));
+                s.Tap("Villa");
+                s.WaitFor("[press] Villa");
+            }
+        }
+
+        [Fact]
+        public void UnassignedDeviceAndSceneGoIntoARoomFromTheDrawerAndHomeShowsThemByRoom()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800021002", "abc12345");
+                s.AddGateway();
+                s.NewRoom("Kitchen");
+                s.Tap(Stack.Text(R.HomePage));
+                Assign(s, R.uFunction, "On/off light", "Kitchen");
+                s.Tap("<Item/Back.png>");
+                // A scene of no room, switching the light on.
+                s.Tap(Stack.Text(R.Category));
+                s.Tap("<Item/Add_Category.png>");
+                s.Type(Stack.Text(R.PleaseInputSceneName), "Evening");
+                s.SaveSceneSwitchingOn("On/off light");
+                s.WaitFor(Stack.Text(R.Automation));
+                s.Tap(Stack.Text(R.HomePage));
+                Assign(s, R.uScence, "Evening", "Kitchen");
+
+                // The drawer's room card shows the room on Home, with its scene and its device.
+                s.Tap("Kitchen");
+                s.WaitFor("Kitchen");
+                s.Tap(Stack.Text(R.Scence));
+                s.WaitFor("Evening");
+                s.Tap(Stack.Text(R.Function));
+                s.WaitFor("On/off light");
+                // The room pages swipe back to the favourites, which hold neither.
+                s.Send("swipe " + s.Find("Kitchen") + " right");
+                s.WaitFor(Stack.Text(R.Favorite));
+                Assert.False(s.Shows("On/off light") || s.Shows("Kitchen"), string.Join("\n", s.Screen));
+            }
+        }
+
+        /// <summary>From Home: the drawer's Unallocated card puts the device or scene (on the given tab) into the room; leaves the drawer showing.</summary>
+        static void Assign(Stack s, int tab, string name, string room)
+        {
+            s.Send("drawer");
+            s.Tap(Stack.Text(R.Unallocated));
+            s.Tap(Stack.Text(tab));
+            s.Tap(name);
+            s.Tap(Stack.Text(R.AddTo));
+            s.Tap(room);
+            s.Tap(Stack.Text(R.uFinish));
+            Assert.False(s.Shows(name), string.Join("\n", s.Screen));
+            s.Tap("<Item/Back.png>");
+        }
+    }
+}
