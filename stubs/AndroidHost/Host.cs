@@ -253,7 +253,8 @@ namespace AndroidHost
         {
             if (!view.Visible)
                 return;
-            var text = TextOf(view);
+            // One line a view: a line break in a text shows as \n.
+            var text = TextOf(view)?.Replace("\r\n", "\n").Replace("\n", "\\n");
             var input = view as EditText;
             bool tap = TakesTap(view);
             if (input != null || tap || !string.IsNullOrEmpty(text))
