@@ -1,7 +1,7 @@
 // Stand-in for the phone (Android) that starts the app: it creates com.renveto.home.Application as Android
 // does, calls OnCreate, starts the launcher activity Shared.BaseActivity, and owns the UI ("main") thread,
 // which drains what Shared.Application.RunOnMainThread queued. Its text screen lists the top page's views
-// that show text or take a tap, numbered, and takes tap N, type N TEXT, slide SEEKBARTYPE VALUE, back, wait SECONDS and quit.
+// that show text or take a tap, numbered, and takes tap N, type N TEXT, slide SEEKBARTYPE VALUE, wifi SSID, back, wait SECONDS and quit.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -158,8 +158,12 @@ namespace AndroidHost
                     bar.OnProgressChangedEvent?.Invoke(bar, value);
                     bar.OnStopTrackingTouchEvent?.Invoke(bar, value);
                     break;
+                case "wifi":
+                    // The user joins a Wi-Fi network in the phone's settings (e.g. a gateway's hotspot): the name the app reads.
+                    Shared.Net.NetWiFi.SSID = command.Trim().Substring(4).Trim();
+                    break;
                 default:
-                    notes.Add("! commands: tap N, type N TEXT, slide SEEKBARTYPE VALUE, back, wait SECONDS, quit");
+                    notes.Add("! commands: tap N, type N TEXT, slide SEEKBARTYPE VALUE, wifi SSID, back, wait SECONDS, quit");
                     return true;
             }
             Settle();

@@ -53,6 +53,7 @@ namespace Shared.Net
         public static string PhoneAddress = "127.0.0.1";
         /// <summary>Where the gateway search is sent; "0.0.0.0" means none.</summary>
         public static string BroadcastAddress = "0.0.0.0";
+        /// <summary>The Wi-Fi network the phone joined (the host's wifi command); empty for none named.</summary>
         public static string SSID = string.Empty;
 
         public IPAddress BroadcastIpAddress => IPAddress.Parse(BroadcastAddress);
