@@ -14,7 +14,7 @@ using Newtonsoft.Json.Linq;
 namespace GatewayStandIn
 {
     /// <summary>What the gateway keeps across restarts (the --state file).</summary>
-    public class State
+    public partial class State
     {
         public string HomeId = "";
         public string AccountId = "";
