@@ -208,10 +208,7 @@ namespace Home.Tests
             Tap(Text(S.AddSmartGW));
             string name = "ZigBee Gateway " + GatewayIp.Split('.').Last();
             SearchWired(name);
-            Tap(name + Text(S.uNewTip1));
-            WaitFor(Text(S.uFinish), 30);
-            Tap(Text(S.uFinish));
-            WaitFor(Text(S.uGobackToHomePage));
+            BindFound(name);
             Tap(Text(S.uGobackToHomePage));
             return name;
         }
@@ -222,10 +219,7 @@ namespace Home.Tests
         /// </summary>
         public void SearchWired(string name)
         {
-            Tap(Text(S.uWiredGateway));
-            if (Shows(Text(S.uNeglect)))
-                Tap(Text(S.uNeglect));
-            Tap(Text(S.uNextway));
+            OpenAddPages(Text(S.uWiredGateway));
             WaitFor(name + Text(S.uNewTip1), 30);
         }
 
@@ -337,6 +331,27 @@ namespace Home.Tests
                 process.Dispose();
             }
             try { Directory.Delete(Data, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        }
+
+        /// <summary>
+        /// From the add-gateway menu: opens the row's pages and goes past the first one (the residence has no
+        /// location, the tip is passed by).
+        /// </summary>
+        public void OpenAddPages(string row)
+        {
+            Tap(row);
+            if (Shows(Text(S.uNeglect)))
+                Tap(Text(S.uNeglect));
+            Tap(Text(S.uNextway));
+        }
+
+        /// <summary>From the search's list: binds the named new gateway and waits for the add-success page.</summary>
+        public void BindFound(string name)
+        {
+            Tap(name + Text(S.uNewTip1));
+            WaitFor(Text(S.uFinish), 30);
+            Tap(Text(S.uFinish));
+            WaitFor(Text(S.uGobackToHomePage));
         }
     }
 }
