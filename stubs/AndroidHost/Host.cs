@@ -2,9 +2,9 @@
 // does, calls OnCreate, starts the launcher activity Shared.BaseActivity, and owns the UI ("main") thread,
 // which drains what Shared.Application.RunOnMainThread queued. Its text screen lists the top page's views
 // that show text or take a tap, numbered, and takes what a user does (tap N, press N, type N TEXT,
-// slide SEEKBARTYPE VALUE, swipe N left|right, drawer, draw POINTS, pick N ITEM..., scan, back) and what the
-// phone gets (push id|received|opened TEXT, locate LATITUDE LONGITUDE), wait SECONDS and quit. It delivers a
-// push as Android does: to the app's receivers whose [IntentFilter] (the manifest) names the action.
+// slide SEEKBARTYPE VALUE, swipe N left|right, drawer, draw POINTS, pick N ITEM..., scan, wifi SSID, back) and
+// what the phone gets (push id|received|opened TEXT, locate LATITUDE LONGITUDE), wait SECONDS and quit. It
+// delivers a push as Android does: to the app's receivers whose [IntentFilter] (the manifest) names the action.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -195,9 +195,13 @@ namespace AndroidHost
                     else if (!Shared.Application.ReportLocation(longitude, latitude))
                         notes.Add("! the app's location service is not running");
                     break;
+                case "wifi":
+                    // The user joins a Wi-Fi network in the phone's settings (e.g. a gateway's hotspot): the name the app reads.
+                    Shared.Net.NetWiFi.SSID = command.Trim().Substring(4).Trim();
+                    break;
                 default:
                     notes.Add("! commands: tap N, press N, type N TEXT, slide SEEKBARTYPE VALUE, swipe N left|right, drawer, draw POINTS, pick N ITEM..., scan, "
-                        + "push id|received|opened TEXT, locate LATITUDE LONGITUDE, back, wait SECONDS, quit");
+                        + "wifi SSID, push id|received|opened TEXT, locate LATITUDE LONGITUDE, back, wait SECONDS, quit");
                     return true;
             }
             Settle();
@@ -381,7 +385,8 @@ namespace AndroidHost
                 Walk(drawer.LeftView, lines);
                 return;
             }
-            var text = TextOf(view);
+            // One line a view: a line break in a text shows as \n.
+            var text = TextOf(view)?.Replace("\r\n", "\n").Replace("\n", "\\n");
             var input = view as EditText;
             bool tap = TakesTap(view);
             if (input != null || tap || !string.IsNullOrEmpty(text))
