@@ -18,7 +18,7 @@ namespace Home.Tests
                 s.Tap(Stack.Text(R.uGestureAuthentication));
                 // Four points are too few; the second drawing must repeat the first.
                 Draw(s, "1235");
-                s.WaitFor(Stack.Text(R.必须不小于个点));
+                s.WaitFor(Stack.Text(R.必须不小于个点).Replace("{0}", "4"));
                 Draw(s, "12369");
                 s.WaitFor(Stack.Text(R.请再次输入));
                 Draw(s, "12369");
