@@ -293,10 +293,11 @@ namespace AndroidHost
                 if (group.GetChildren(i) == cover)
                     start = i;
             }
-            for (int i = start; i < group.ChildrenCount; i++)
+            // A tip (a toast) shows above the pages added after it, for its time.
+            for (int i = 0; i < group.ChildrenCount; i++)
             {
                 var child = group.GetChildren(i);
-                if (child != null)
+                if (child != null && (i >= start || child is Tip))
                     Walk(child, lines);
             }
         }

@@ -140,6 +140,7 @@ namespace CloudServerStandIn
         /// <summary>The sign-in answer (UserLoginRes)</summary>
         static Reply LoginReply(Account acc, string account)
         {
+            Emq.SignedIn(acc);
             return Reply.Ok(new JObject
             {
                 ["Token"] = State.NewId(),

@@ -1,6 +1,6 @@
 // Stand-in for the app's cloud server: residences (App/AddHome, EditHome, DelHome, GetHomePager,
 // SellHome), their gateways, members (sub-accounts), shared content (ZigbeeDataShare/...), the
-// connection data for shared residences (App/GetSharedHomeApiControl) and the remote broker (EmqMqtt).
+// connection data for shared residences (App/GetSharedHomeApiControl) and the cloud's broker (EmqMqtt, see Emq).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -79,7 +79,11 @@ namespace CloudServerStandIn
             var deny = Deny(r, home, 3);
             if (deny != null) return deny;
             if (S.Gateways.Any(g => g.HomeId == home.Id)) return Reply.Code("CurrentHomeExixtsGatewayBind");
-            return Accounts.Change(() => RemoveHome(home.Id));
+            return Accounts.Change(() =>
+            {
+                foreach (var m in S.Members.Where(m => m.HomeId == home.Id)) Emq.Push(m.Guid, "Push/Deleted");
+                RemoveHome(home.Id);
+            });
         }
 
         static void RemoveHome(string id)
@@ -170,13 +174,17 @@ namespace CloudServerStandIn
             if (deny != null) return deny;
             var ids = r.StrList("BindGateways").Where(x => !string.IsNullOrWhiteSpace(x)).ToList();
             if (ids.Count == 0) return Reply.Code("ParameterOrEmpty");
-            if (S.Gateways.Any(g => ids.Contains(g.GatewayUniqueId) && g.HomeId != home.Id)) return Reply.Code("BindGatewaysExists");
+            // Bound to another residence of the same account: refused; of another account's: taken over.
+            if (S.Gateways.Any(g => ids.Contains(g.GatewayUniqueId) && g.HomeId != home.Id && S.FindHome(g.HomeId)?.OwnerGuid == home.OwnerGuid)) return Reply.Code("BindGatewaysExists");
             return Accounts.Change(() =>
             {
+                S.Gateways.RemoveAll(g => ids.Contains(g.GatewayUniqueId) && g.HomeId != home.Id);
                 foreach (var id in ids.Where(id => !S.Gateways.Any(g => g.GatewayUniqueId == id)))
                 {
-                    S.Gateways.Add(new Gateway { GatewayUniqueId = id, HomeId = home.Id, MacMark = id, CreatedOnUtc = State.Now() });
+                    var key = Emq.KeyOf(id);
+                    S.Gateways.Add(new Gateway { GatewayUniqueId = id, HomeId = home.Id, MacMark = key.MacMark, AesKey = key.AesKey, CreatedOnUtc = State.Now() });
                 }
+                foreach (var id in ids) Emq.GatewayBound(home, id);
             });
         }
 
@@ -199,7 +207,7 @@ namespace CloudServerStandIn
             var deny = Deny(r, home, 1);
             if (deny != null) return deny;
             return Reply.Ok(Program.Pager(S.Gateways.Where(g => g.HomeId == home.Id)
-                .Select(g => new { g.GatewayUniqueId, g.AesKey, g.MacMark, g.MqttOnlineStatus }), r));
+                .Select(g => new { g.GatewayUniqueId, g.AesKey, g.MacMark, MqttOnlineStatus = Emq.Online(g.GatewayUniqueId) }), r));
         }
 
         /// <summary>The members of a residence (MemberInfoRes); DistributedMark here names the residence</summary>
@@ -248,7 +256,7 @@ namespace CloudServerStandIn
             if (m == null) return Reply.Code("NoExist");
             var deny = Deny(r, S.FindHome(m.HomeId), 3, "Fail");
             if (deny != null) return deny;
-            return Accounts.Change(() => m.AccountType = m.AccountType == 1 ? 0 : 1);
+            return Accounts.Change(() => { m.AccountType = m.AccountType == 1 ? 0 : 1; Emq.Push(m.Guid, "Push/Update"); });
         }
 
         static object DeletedSubAccount(Req r)
@@ -258,7 +266,7 @@ namespace CloudServerStandIn
             if (deny != null) return deny;
             var m = S.Members.FirstOrDefault(x => x.HomeId == home.Id && (x.Guid == r.Str("SubAccount") || x.Id == r.Str("SubAccount")));
             if (m == null) return Reply.Code("NoExist");
-            return Accounts.Change(() => RemoveMember(m));
+            return Accounts.Change(() => { RemoveMember(m); Emq.Push(home.Id + "_" + m.Guid, "PrimaryUserDelYou"); });
         }
 
         static void RemoveMember(Member m)
@@ -277,7 +285,7 @@ namespace CloudServerStandIn
             if (m == null) return Reply.Code("DistributedMarkNoRecord");
             bool? allow = r.Bool("IsAllowRemoteCtrl");
             if (allow == null) return Reply.Code("ParameterOrEmpty");
-            return Accounts.Change(() => m.IsAllowRemoteCtrl = allow.Value);
+            return Accounts.Change(() => { m.IsAllowRemoteCtrl = allow.Value; Emq.Push(m.Guid, "Push/Update"); });
         }
 
         /// <summary>A member leaves a residence shared with it</summary>
@@ -348,7 +356,7 @@ namespace CloudServerStandIn
             if (share == null) return Reply.Code("NoRecord");
             var deny = Deny(r, S.FindHome(share.HomeId), 2, "Fail");
             if (deny != null) return deny;
-            return Accounts.Change(() => S.Shares.Remove(share));
+            return Accounts.Change(() => { S.Shares.Remove(share); Emq.Push(share.SubGuid, "Push/DeletedShareData"); });
         }
 
         /// <summary>A share may be read by the residence's managers and by the member it is shared with</summary>
@@ -384,10 +392,7 @@ namespace CloudServerStandIn
             return Reply.Ok(new JArray(S.Shares.Where(x => x.HomeId == home.Id).Select(x => ShareObj(x, false))));
         }
 
-        /// <summary>
-        /// The remote MQTT broker's connection data. No remote broker is provided: the address is
-        /// --emq (empty by default, so the app stays with the gateway on the local network).
-        /// </summary>
+        /// <summary>The cloud's MQTT broker (Emq) and the caller's client id there, that of its latest sign-in</summary>
         static object MqttInfo(Req r, Home shared)
         {
             if (shared != null)
@@ -396,10 +401,11 @@ namespace CloudServerStandIn
                 if (m == null) return Reply.Code("NoPermission");
                 if (!m.IsAllowRemoteCtrl) return Reply.Code("NotAllowRemoteCtrl");
             }
+            if (r.Caller.EmqClientId == null) Accounts.Change(() => r.Caller.EmqClientId = State.NewId());
             return Reply.Ok(new JObject
             {
                 ["ConnEmqDomainPort"] = Program.EmqAddress,
-                ["ConnEmqClientId"] = r.Caller.Guid,
+                ["ConnEmqClientId"] = r.Caller.EmqClientId,
                 ["ConnEmqUserName"] = r.Caller.Guid,
                 ["ConnEmqPwd"] = Program.Md5(r.Caller.Guid)
             });

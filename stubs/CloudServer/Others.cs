@@ -401,6 +401,7 @@ namespace CloudServerStandIn
             int days = r.Int("timeType", 0) == 2 ? 30 : (r.Int("timeType", 0) == 1 ? 7 : 1);
             var since = DateTime.UtcNow.AddDays(-days);
             string gw = r.Str("gatewayId"), addr = r.Str("deviceAddr"), type = r.Str("deviceType");
+            gw = S.GatewayKeys.FirstOrDefault(k => k.MacMark == gw)?.GatewayUniqueId ?? gw;   // the app names the gateway by its MacMark
             int ep = r.Int("epoint", 0);
             var list = S.AirQuality.Where(x => (string)x["HomeId"] == home.Id && (gw == string.Empty || (string)x["GatewayId"] == gw)
                 && (string)x["DeviceAddr"] == addr && (int)x["Epoint"] == ep && (type == string.Empty || (string)x["DataType"] == type)

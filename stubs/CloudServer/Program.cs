@@ -25,8 +25,8 @@ namespace CloudServerStandIn
         public static State S;
         /// <summary>This server's own base address, handed to the app wherever it takes a server address</summary>
         public static string BaseUrl;
-        /// <summary>The remote MQTT broker the app is told about (EmqMqtt); empty keeps the app on the local gateway</summary>
-        public static string EmqAddress = string.Empty;
+        /// <summary>The cloud's MQTT broker (Emq), as EmqMqtt names it: tcp://HOST:PORT</summary>
+        public static string EmqAddress;
 
         static readonly Dictionary<string, (Func<Req, object> Handler, bool Auth)> Routes = new Dictionary<string, (Func<Req, object>, bool)>(StringComparer.OrdinalIgnoreCase);
 
@@ -46,7 +46,8 @@ namespace CloudServerStandIn
                 builder.WebHost.UseUrls(urls);
             }
             BaseUrl = (builder.Configuration["base"] ?? urls.Split(';')[0]).TrimEnd('/');
-            EmqAddress = builder.Configuration["emq"] ?? string.Empty;
+            var http = new Uri(urls.Split(';')[0]);
+            EmqAddress = builder.Configuration["emq"] ?? "tcp://" + http.Host + ":" + (http.Port + 1000);
             builder.WebHost.ConfigureKestrel(o => o.Limits.MaxRequestBodySize = null);
             builder.Services.Configure<FormOptions>(o =>
             {
@@ -60,6 +61,8 @@ namespace CloudServerStandIn
             Homes.Register();
             Backups.Register();
             Others.Register();
+            Emq.Register();
+            Emq.Start(EmqAddress);
 
             var app = builder.Build();
             app.Run(Handle);

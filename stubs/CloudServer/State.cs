@@ -24,6 +24,8 @@ namespace CloudServerStandIn
         public string GesturePwd = string.Empty;
         public string StringPwd = string.Empty;
         public string RegID = string.Empty;
+        /// <summary>The client id on the cloud's broker of the account's latest sign-in</summary>
+        public string EmqClientId;
         public string Latitude;
         public string Longitude;
         public string CreatedOnUtc;
@@ -226,6 +228,7 @@ namespace CloudServerStandIn
         public List<JObject> VideoMonitors = new List<JObject>();
         public List<JObject> VideoPasswords = new List<JObject>();
         public List<JObject> AreaCodes = new List<JObject>();
+        public List<GatewayKey> GatewayKeys = new List<GatewayKey>();
 
         [JsonIgnore]
         public string FilePath;

@@ -32,6 +32,8 @@ namespace GatewayStandIn
         /// </summary>
         public string MacMark, RemoteKey;
         readonly ConcurrentDictionary<string, bool> remoteClients = new ConcurrentDictionary<string, bool>();
+        /// <summary>The link to the cloud's broker (--cloud), where the remote way also goes; null: none.</summary>
+        public CloudLink Cloud;
 
         public Broker(Gateway gateway) { gw = gateway; MacMark = gateway.Id; }
 
@@ -70,15 +72,19 @@ namespace GatewayStandIn
                 bool remote = RemoteKey != null && topic.StartsWith(remoteIn);
                 if (!remote && (topic.StartsWith("/") || topic.StartsWith(gw.Id + "/"))) return Task.CompletedTask;   // not for the gateway: passes on
                 e.ProcessPublish = false;                                        // a command for the gateway, not for other clients
-                if (remote) { topic = topic.Substring(remoteIn.Length); remoteClients[e.ClientId] = true; }
-                var payload = e.ApplicationMessage.Payload.ToArray();
-                var clientId = e.ClientId;
-                // one client's commands are carried out in the order they came
-                lock (queues) queues[clientId] = (queues.TryGetValue(clientId, out var last) ? last : Task.CompletedTask).ContinueWith(_ => Receive(clientId, topic, payload, remote));
+                if (remote) topic = topic.Substring(remoteIn.Length);
+                Enqueue(e.ClientId, topic, e.ApplicationMessage.Payload.ToArray(), remote);
                 return Task.CompletedTask;
             };
             await server.StartAsync();
             Log($"MQTT broker on {ip}:1883");
+        }
+
+        /// <summary>A command for the gateway: one client's commands are carried out in the order they came.</summary>
+        public void Enqueue(string clientId, string topic, byte[] payload, bool remote)
+        {
+            if (remote) remoteClients[clientId] = true;
+            lock (queues) queues[clientId] = (queues.TryGetValue(clientId, out var last) ? last : Task.CompletedTask).ContinueWith(_ => Receive(clientId, topic, payload, remote));
         }
 
         void Receive(string clientId, string topic, byte[] payload, bool remote)
@@ -146,13 +152,14 @@ namespace GatewayStandIn
             var msg = new MqttApplicationMessageBuilder().WithTopic("/ZigbeeGateWayToClient/" + MacMark + "/Common/" + topic)
                 .WithPayload(Aes(payload, RemoteKey, true)).WithQualityOfServiceLevel(MQTTnet.Protocol.MqttQualityOfServiceLevel.AtLeastOnce).Build();
             server.InjectApplicationMessage(new InjectedMqttApplicationMessage(msg) { SenderClientId = "remote" }).Wait();
+            Cloud?.Publish(msg);
         }
 
         /// <summary>A report goes to every connected client.</summary>
         public void SendAll(string topic, byte[] payload)
         {
             foreach (var id in keys.Keys.ToList()) if (!remoteClients.ContainsKey(id)) SendTo(id, topic, payload);
-            if (!remoteClients.IsEmpty) SendRemote(topic, payload);
+            if (RemoteKey != null && (!remoteClients.IsEmpty || Cloud != null)) SendRemote(topic, payload);
         }
 
         /// <summary>AES-CBC, PKCS7, key = UTF-8 bytes of the key text, IV = its first 16 bytes (as ZigBee.Common.SecuritySet).</summary>

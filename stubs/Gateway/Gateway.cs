@@ -174,6 +174,7 @@ namespace GatewayStandIn
         public void Changed(Device d, Endpoint ep, List<(int, int)> changed)
         {
             foreach (var g in changed.GroupBy(c => c.Item1)) ReportAttributes(d, ep, g.Key, g.Select(c => c.Item2));
+            ReportReadings(d, ep, changed);
         }
 
         /// <summary>The IAS zone report of a sensor (alarm 1 on or off).</summary>

@@ -2,6 +2,7 @@
 // and the photo picker, kept as plain views holding their values.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Shared
 {
@@ -183,10 +184,13 @@ namespace Shared
         }
     }
 
-    /// <summary>A chart drawn from an ECharts option (kept, not drawn).</summary>
+    /// <summary>A chart drawn from an ECharts option (kept, not drawn); its text is what its points' tips tell.</summary>
     public class MyEchartsViewOn : View
     {
         public string Option { get; private set; }
+
+        public string Text => Option == null ? null : string.Join(" | ", System.Text.RegularExpressions.Regex.Matches(Option, "mark:'([^']+)'")
+            .Select(m => m.Groups[1].Value.Replace("<br/>", " ")));
 
         public void ShowWithOption(string option)
         {

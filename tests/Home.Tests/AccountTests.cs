@@ -54,6 +54,21 @@ namespace Home.Tests
             }
         }
 
+        [Fact]
+        public void SigningInOnASecondPhoneSignsTheFirstOut()
+        {
+            using (var first = new Stack())
+            {
+                first.Register(Phone, "abc12345");
+                using (var second = new Stack(first))
+                {
+                    second.SignIn(Phone, "abc12345");
+                    // The cloud's push reaches the first phone: the app's message, then its sign-in form.
+                    first.WaitFor(Stack.Text(S.uHadBeenLoginAndOffLine), 30);
+                    first.WaitFor(Stack.Text(S.LoginByCode));
+                }
+            }
+        }
 
         /// <summary>The code the cloud prints after the given one (the same value again only by chance)</summary>
         static string NewCode(Stack stack, string previous)

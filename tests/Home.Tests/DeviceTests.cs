@@ -45,7 +45,7 @@ namespace Home.Tests
         }
 
         [Fact]
-        public void SensorReadingSetOnTheGatewayShowsOnItsCard()
+        public void SensorReadingSetOnTheGatewayShowsOnItsCardAndInItsHistory()
         {
             using (var s = new Stack(gateway: true))
             {
@@ -53,6 +53,9 @@ namespace Home.Tests
                 s.WaitFor("23.5");
                 s.Gateway("set 00124B00AA00000A 2 1026 0 2710");
                 s.WaitFor("27.1");
+                // The gateway reported the reading to the cloud; the history's chart shows it.
+                s.Tap(Stack.Text(R.CheckAirQualitySensorHistory));
+                s.WaitFor(Stack.Text(R.uTemperature) + ":27.1℃");
             }
         }
 

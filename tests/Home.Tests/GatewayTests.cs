@@ -53,6 +53,38 @@ namespace Home.Tests
             }
         }
 
+        [Fact]
+        public void TakeOverTheGatewayOfAnotherAccountsResidence()
+        {
+            using (var first = new Stack(gateway: true))
+            {
+                first.Register("13800009203", "abc12345");
+                string name = first.AddGateway();
+                using (var second = new Stack(first))
+                {
+                    first.RegisterInCloud("13800009204", "abc12345");
+                    second.SignIn("13800009204", "abc12345");
+                    second.Home();
+                    // The search lists the gateway as bound elsewhere: the user takes it over.
+                    second.Tap(Stack.Text(R.AddSmartGW));
+                    second.Tap(Stack.Text(R.uWiredGateway));
+                    if (second.Shows(Stack.Text(R.uNeglect)))
+                        second.Tap(Stack.Text(R.uNeglect));
+                    second.Tap(Stack.Text(R.uNextway));
+                    second.WaitFor(Stack.Text(R.uNeedToRebind), 30);
+                    second.Tap(name);
+                    second.Tap(Stack.Text(R.OkMsg));
+                    // Back on the list, the gateway no longer needs rebinding: the cloud has it in the new residence.
+                    second.WaitFor(Stack.Text(R.uFixedPosition), 60);
+                    Assert.False(second.Shows(Stack.Text(R.uNeedToRebind)));
+                    var cloud = first.State("cloud.json");
+                    string home = (string)((JArray)cloud["Homes"]).Single(h => (string)h["OwnerGuid"] == (string)cloud["Accounts"][1]["Guid"])["Id"];
+                    Assert.Equal(home, (string)((JArray)cloud["Gateways"]).Single()["HomeId"]);
+                    Assert.Equal(home, (string)first.State("gateway.json")["HomeId"]);
+                }
+            }
+        }
+
         /// <summary>The card's status line: the text id Current and the status.</summary>
         static string Status(int id) => Stack.Text(R.Current) + "  " + Stack.Text(id);
     }

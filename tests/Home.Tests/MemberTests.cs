@@ -1,3 +1,4 @@
+using Newtonsoft.Json.Linq;
 using Xunit;
 using S = Shared.R.MyInternationalizationString;
 
@@ -32,6 +33,7 @@ namespace Home.Tests
         public void RemovedMemberLosesTheResidence()
         {
             using (var owner = OwnerWithMember())
+            using (var member = new Stack(owner))
             {
                 owner.Tap(Member);
                 owner.WaitFor("<Item/NotAuthority.png>");
@@ -41,19 +43,17 @@ namespace Home.Tests
                 Assert.True(owner.Shows(Stack.Text(S.uMemberHadActionAuthority)));
                 owner.Tap(Stack.Text(S.uConfirm1));
 
+                // The member uses the residence on their own phone while the owner removes them.
+                member.SignIn(Member, Pwd);
+                member.WaitFor(Stack.Text(S.uWell), 30);
                 owner.Tap(Stack.Text(S.RemoveBotton));
                 owner.Tap(Stack.Text(S.OkMsg));
                 owner.WaitFor(Stack.Text(S.MenberManagement));
                 Assert.False(owner.Shows(Member));
-
-                // Signed in now, the account has no residence but a new one of its own.
-                using (var member = new Stack(owner))
-                {
-                    member.SignIn(Member, Pwd);
-                    member.Home();
-                    member.Tap(Stack.Text(S.Me));
-                    member.WaitFor(Stack.Text(S.Administrator));
-                }
+                // The cloud's push signs the member out with the app's message; the cloud keeps no member.
+                member.WaitFor(Stack.Text(S.uShardResidenceHadDeletePleaseTakeToAdmin));
+                member.WaitFor(Stack.Text(S.LoginByCode));
+                Assert.Empty((JArray)owner.State("cloud.json")["Members"]);
             }
         }
 

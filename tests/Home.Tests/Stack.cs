@@ -41,12 +41,10 @@ namespace Home.Tests
         {
             Directory.CreateDirectory(Data);
             int n = Interlocked.Increment(ref next);
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            int port = FreePort();
             Server = "http://127.0.0.1:" + port;
-            var cloud = Start("CloudServer", "--urls", Server, "--data", Path.Combine(Data, "cloud.json"));
+            // The cloud's MQTT broker gets a free port of its own too.
+            var cloud = Start("CloudServer", "--urls", Server, "--data", Path.Combine(Data, "cloud.json"), "--emq", "tcp://127.0.0.1:" + FreePort());
             cloud.OutputDataReceived += (s, e) => { if (e.Data != null) lock (cloudOutput) cloudOutput.Add(e.Data); };
             cloud.BeginOutputReadLine();
             WaitUntil(() => { try { using (new TcpClient("127.0.0.1", port)) return true; } catch (SocketException) { return false; } }, 20);
@@ -72,6 +70,15 @@ namespace Home.Tests
             GatewayIp = cloud.GatewayIp;
             phone = Start("AndroidHost", "--server", Server, "--data", Data, "--ip", "127.1." + Environment.ProcessId % 250 + "." + n, "--broadcast", GatewayIp);
             Screen = ReadScreen();
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
 
         Process Start(string program, params string[] args)
@@ -271,12 +278,7 @@ namespace Home.Tests
         /// </summary>
         public void AddMember(string account, string password)
         {
-            using (var http = new HttpClient())
-            {
-                Post(http, "ZigbeeUsers/RegisterSendVerCode", "{\"Account\":\"" + account + "\"}");
-                Post(http, "ZigbeeUsers/ValidataCodeAndRegisterAccount", "{\"Account\":\"" + account + "\",\"Password\":\"" + password
-                    + "\",\"EnterPassword\":\"" + password + "\",\"Code\":\"" + VerificationCode(account) + "\"}");
-            }
+            RegisterInCloud(account, password);
             Tap(Text(S.Me));
             Tap(Text(S.uMember));
             Tap("<Item/Add.png>");
@@ -337,6 +339,17 @@ namespace Home.Tests
                 process.Dispose();
             }
             try { Directory.Delete(Data, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        }
+
+        /// <summary>Registers the account straight with the cloud (its own code, from the cloud's console).</summary>
+        public void RegisterInCloud(string account, string password)
+        {
+            using (var http = new HttpClient())
+            {
+                Post(http, "ZigbeeUsers/RegisterSendVerCode", "{\"Account\":\"" + account + "\"}");
+                Post(http, "ZigbeeUsers/ValidataCodeAndRegisterAccount", "{\"Account\":\"" + account + "\",\"Password\":\"" + password
+                    + "\",\"EnterPassword\":\"" + password + "\",\"Code\":\"" + VerificationCode(account) + "\"}");
+            }
         }
     }
 }
