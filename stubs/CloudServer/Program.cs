@@ -62,6 +62,7 @@ namespace CloudServerStandIn
             Backups.Register();
             Others.Register();
             Emq.Register();
+            Intercom.Register();
             Emq.Start(EmqAddress);
 
             var app = builder.Build();

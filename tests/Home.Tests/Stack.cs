@@ -290,7 +290,7 @@ namespace Home.Tests
             WaitFor(Text(S.uAddMemberSuccess));
         }
 
-        void Post(HttpClient http, string path, string json)
+        public void Post(HttpClient http, string path, string json)
         {
             var reply = http.PostAsync(Server + "/" + path, new StringContent(json, Encoding.UTF8, "application/json")).Result;
             Assert.Contains("\"Success\"", reply.Content.ReadAsStringAsync().Result);
