@@ -427,12 +427,15 @@ namespace AndroidHost
                 Walk(child, lines);
         }
 
-        /// <summary>The children of a group that show: from the one covering the rest, then a row's menu views.</summary>
+        /// <summary>
+        /// The children of a group that show: from the one covering the rest (and a tip, a toast, shows above the pages
+        /// added after it, for its time), then a row's menu views.
+        /// </summary>
         static IEnumerable<View> ShownChildren(ViewGroup group)
         {
             var children = Enumerable.Range(0, group.ChildrenCount).Select(i => group.GetChildren(i)).Where(c => c != null).ToList();
             int start = Math.Max(0, children.IndexOf(CoveringChild(group)));
-            var shown = children.Skip(start);
+            var shown = children.Where((c, i) => i >= start || c is Tip);
             return group is RowLayout row ? shown.Concat(row.MenuViews) : shown;
         }
 
