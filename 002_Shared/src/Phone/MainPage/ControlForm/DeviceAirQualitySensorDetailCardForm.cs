@@ -389,7 +389,7 @@ namespace Shared.Phone.MainPage.ControlForm
 
 				}
 
-				// The 0x0402, 0x040D, 0x0405 and 0x041A reports each trigger a full UpdateStatus
+				// The 0x0402, 0x040D, 0x0405 and 0x042A reports each trigger a full UpdateStatus
 				// when attribute 0x0000 is present. Any other attribute in those clusters falls
 				// through.
 				if (report.DeviceStatusReport.CluterID == 0x0402)
@@ -444,7 +444,7 @@ namespace Shared.Phone.MainPage.ControlForm
                     }
                 }
 
-                if (report.DeviceStatusReport.CluterID == 0x041A)
+                if (report.DeviceStatusReport.CluterID == 0x042A)
                 {
                     var attributes = report.DeviceStatusReport.AttriBute;
                     foreach (var item in attributes)
