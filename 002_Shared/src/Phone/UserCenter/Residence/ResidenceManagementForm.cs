@@ -686,6 +686,13 @@ namespace Shared.Phone.UserCenter.Residence
                     return;
                 }
             }
+            // The only residence on the phone: the user signs in again instead of switching.
+            if (Config.Instance.HomeFilePathList.Count == 1)
+            {
+                CloseProgressBar();
+                UserCenterLogic.ReLoginAgain(Config.Instance.Account, true);
+                return;
+            }
 
             // Pick the residence that becomes current after deletion. It is the entry just before
             // the deleted one in HomeFilePathList, or the one after it when the deleted entry is
