@@ -1982,7 +1982,7 @@ namespace ZigBee.Device
                     int size = 2048;
                     System.DateTime dateTime1 = System.DateTime.Now;
                     int i = 0;
-                    while (i < fileBytes.Length)
+                    while (true)
                     {
                         while (!isRespond)
                         {
@@ -1995,6 +1995,7 @@ namespace ZigBee.Device
                             }
                             await Task.Delay(10);
                         }
+                        if (i >= fileBytes.Length) { break; }
                         isRespond = false;
                         int tempSize;
                         byte finish = 0;
