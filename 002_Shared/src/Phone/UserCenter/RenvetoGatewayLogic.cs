@@ -277,6 +277,7 @@ namespace Shared.Phone.UserCenter
                     }
                     return -1;
                 }
+                zbGateway.HomeId = Config.Instance.HomeId;
             }
             // Cloud result 0 (already bound elsewhere) stops here before anything is stored
             // locally. Result -1 (network error) continues and queues the ID so
