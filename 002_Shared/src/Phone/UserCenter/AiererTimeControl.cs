@@ -56,6 +56,7 @@ namespace Shared.Phone.UserCenter
                 btnOrangeTextView.Y += chidrenYaxis;
                 btnTextView.Y += chidrenYaxis;                
             }
+            ButtonClickEvent += (sender, e) => ShowSelectTime(airer, bodyFrameLayout, btnTextView, i_caption, type);
         }
 
         /// <summary>
