@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 using R = Shared.R.MyInternationalizationString;
 
@@ -55,6 +56,87 @@ namespace Home.Tests
                 s.WaitFor("27.1");
             }
         }
+
+        [Fact]
+        public void DimmerAndColourTemperatureLightInTheirRoomsSwitchAndDim()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800009104", "abc12345");
+                s.AddGateway();
+                s.PutInRoom("Dimmer", "Lounge");
+                // A room made while a device is in another: the device file, then the room layout, go to the gateway.
+                s.PutInRoom("Colour temperature light", "Study");
+                Assert.Contains("\"Study\"", File(s, "space.json"));
+                Assert.Contains("\"00124B00AA000003\" \"0x01\"", File(s, "DeviceRoomInfo.json"));
+
+                // The stand-in's dimmer is off at level 128, the colour-temperature light on at 200.
+                s.OpenCard("Lounge", "Dimmer");
+                s.Tap("<Item/Switch.png>");
+                s.WaitFor(Status(Stack.Text(R.uBrightness) + "  50%"));
+                s.Send("slide WaveSeekBar 30");
+                s.WaitFor(Status(Stack.Text(R.uBrightness) + "  30%"));
+                s.Kept("00124B00AA000002", 8, "8/0", 77);
+                s.Send("back");
+                s.OpenCard("Study", "Colour temperature light");
+                s.Send("slide WaveSeekBar 40");
+                s.WaitFor(Status(Stack.Text(R.uBrightness) + "  40%"));
+                s.Tap("<Item/Switch.png>");
+                s.WaitFor(Status(R.Close));
+                s.Kept("00124B00AA000003", 1, "6/0", 0);
+            }
+        }
+
+        [Fact]
+        public void AirQualityCardFollowsAPm25Report()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                OpenCard(s, "13800009105", "Air quality sensor");
+                s.WaitFor("18");
+                s.Gateway("set 00124B00AA00000C 1 1066 0 57");
+                s.WaitFor("57");
+            }
+        }
+
+        [Fact]
+        public void AirerCardShowsItsFunctionsAndItsTimerIsKept()
+        {
+            const string Airer = "00124B00AA000007";
+            using (var s = new Stack(gateway: true))
+            {
+                // The light from the card; the wind (endpoint 3) switched on at the airer.
+                OpenCard(s, "13800009106", "Airer");
+                s.WaitFor(Status(R.Close));
+                s.Tap("<Airer/LightOffline.png>");
+                s.WaitFor(Status(R.uOpen1));
+                s.Kept(Airer, 2, "6/0", 1);
+                s.Gateway("set " + Airer + " 3 6 0 1");
+                for (int i = 0; i < 20 && !Selected(s, "<Airer/WindOffline.png>"); i++)
+                    s.Send("wait 0.2");
+                Assert.True(Selected(s, "<Airer/WindOffline.png>") && Selected(s, "<Airer/LightOffline.png>") && !Selected(s, "<Airer/DryOffline.png>"));
+
+                // The disinfect timer (endpoint 5) from the device's function settings: the picker's first choice, a minute.
+                s.Send("back");
+                s.Tap(Stack.Text(R.Me));
+                s.Tap(Stack.Text(R.uDevice));
+                s.WaitFor("Airer");
+                s.Tap("Airer");
+                s.Tap(Stack.Text(R.uFunctionSettingUp));
+                s.Tap(Stack.Text(R.AirerDisinfectTime) + "：");
+                s.Tap(Stack.Text(R.Complete));
+                s.Kept(Airer, 5, "6/16385", 1);
+                s.Send("back");
+                s.Tap(Stack.Text(R.uFunctionSettingUp));
+                Assert.True(s.Shows("1" + Stack.Text(R.AirerMin)));
+            }
+        }
+
+        static bool Selected(Stack s, string view) => s.Screen.Any(l => l.EndsWith("selected] " + view));
+
+        /// <summary>A file the app stored on the gateway (its kept state).</summary>
+        static string File(Stack s, string name) =>
+            System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String((string)s.State("gateway.json")["Files"]["/etc/renvetoDat/" + name]));
 
         /// <summary>The card's status line: the text id Current and the status.</summary>
         static string Status(int id) => Status(Stack.Text(id));

@@ -17,9 +17,7 @@ namespace Home.Tests
             using (var member = new Stack(owner))
             {
                 // The member signs in on their own phone: the owner's residence is theirs to use, as a member.
-                member.SignIn(Member, Pwd);
-                member.WaitFor(Stack.Text(S.uWell), 30);
-                member.Tap(Stack.Text(S.uWell));
+                SignInAsMember(member);
                 Assert.True(member.Shows(Stack.Text(S.uMyHome)));
                 member.Tap(Stack.Text(S.Me));
                 member.WaitFor(Stack.Text(S.uResidence));
@@ -55,6 +53,33 @@ namespace Home.Tests
                     member.WaitFor(Stack.Text(S.Administrator));
                 }
             }
+        }
+
+        [Fact]
+        public void MemberLeavesTheSharedResidence()
+        {
+            using (var owner = OwnerWithMember())
+            using (var member = new Stack(owner))
+            {
+                // Invited before ever signing in, the member has only the shared residence on the phone.
+                SignInAsMember(member);
+                member.Tap(Stack.Text(S.Me));
+                member.Tap(Stack.Text(S.uResidence));
+                member.WaitFor(Stack.Text(S.uNowResidence));
+                member.Tap(Stack.Text(S.uMyHome));
+                member.Tap(Stack.Text(S.Online_delete));
+                member.Tap(Stack.Text(S.OkMsg));
+                // Left, the member is asked to sign in again.
+                member.WaitFor("'" + Member + "' (" + Stack.Text(S.PleaseInputPhoneNum) + ")");
+            }
+        }
+
+        /// <summary>The member signs in on a phone and passes the residence's welcome.</summary>
+        static void SignInAsMember(Stack member)
+        {
+            member.SignIn(Member, Pwd);
+            member.WaitFor(Stack.Text(S.uWell), 30);
+            member.Tap(Stack.Text(S.uWell));
         }
 
         /// <summary>The owner registers on the phone and adds the member; the stack is left on the member list.</summary>

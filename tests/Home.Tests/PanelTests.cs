@@ -56,14 +56,41 @@ namespace Home.Tests
             }
         }
 
+        [Fact]
+        public void KeyColourSavedOnThePanel()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800009402", "abc12345");
+                s.AddGateway();
+                s.Tap(Stack.Text(R.Me));
+                OpenSettings(s);
+                // Key 1's backlight: the colour when pressed (the second colour row), typed as hex.
+                s.Tap(Stack.Text(R.uBackLight));
+                s.WaitFor(Stack.Text(R.uSave));
+                s.Send("tap " + s.Screen.Last(l => l.EndsWith(" " + Stack.Text(R.uColor))).Trim().Split('.')[0]);
+                s.Send("type " + s.Screen.First(l => l.Contains("[input] 'FFFFFF'")).Trim().Split('.')[0] + " FF0000");
+                s.Tap(Stack.Text(R.Confrim));
+                s.Tap(Stack.Text(R.uSave));
+                // The panel keeps key 1's open colour (attribute 0x4041 of its settings cluster 0xFC01).
+                s.Kept("00124B00AA000009", 1, "64513/16449", 0xFF0000);
+            }
+        }
+
         /// <summary>From the Me page: the binding targets of the panel's first key.</summary>
         static void OpenTargets(Stack s)
+        {
+            OpenSettings(s);
+            s.Tap(Stack.Text(R.uBindTargets));
+        }
+
+        /// <summary>From the Me page: the settings of the panel's first key.</summary>
+        static void OpenSettings(Stack s)
         {
             s.Tap(Stack.Text(R.uDevice));
             s.WaitFor(Panel);
             s.Tap(Panel);
             s.Tap(Stack.Text(R.uPanelSettion));
-            s.Tap(Stack.Text(R.uBindTargets));
         }
 
         /// <summary>The card's status line: the text id Current and the status.</summary>

@@ -240,7 +240,9 @@ namespace Home.Tests
             WaitFor(Text(S.uNowResidence));
             Tap(Text(S.uMyHome));
             Tap("<Item/Add.png>");
-            Tap(Text(S.MyRoom_NewRoom));
+            // With no floor and one room the app asks first whether to make a floor or a room.
+            if (Shows(Text(S.MyRoom_NewRoom)))
+                Tap(Text(S.MyRoom_NewRoom));
             Type(Text(S.uPleaseInputRoomName), room);
             Tap(Text(S.uSave));
             Send("back");
@@ -337,6 +339,16 @@ namespace Home.Tests
                 process.Dispose();
             }
             try { Directory.Delete(Data, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        }
+
+        /// <summary>Waits (the app runs meanwhile) until an attribute of a device's endpoint in the gateway's kept state has the value.</summary>
+        public void Kept(string mac, int endpoint, string attribute, int value)
+        {
+            int Now() => (int?)((JArray)State("gateway.json")["Devices"]).First(d => (string)d["Mac"] == mac)["Endpoints"]
+                .First(e => (int)e["Epoint"] == endpoint)["Attributes"][attribute] ?? -1;
+            for (int i = 0; i < 20 && Now() != value; i++)
+                Send("wait 0.2");
+            Assert.Equal(value, Now());
         }
     }
 }
