@@ -22,12 +22,10 @@ namespace Home.Tests
                 // The zone list first asks for the account's secondary password, which the owner sets here.
                 Menu(s, R.uGarrisonAreaList);
                 s.Tap(Stack.Text(R.OkMsg));
-                s.Tap(Stack.Text(R.uPasswordAuthentication));
-                Pin(s, "1234");
-                Pin(s, "1234");
+                s.SetPin("1234");
                 s.Send("back");
                 Menu(s, R.uGarrisonAreaList);
-                Pin(s, "1234");
+                s.Pin("1234");
                 s.Tap(Stack.Text(R.uPerimeterSectors));
                 s.Tap(Stack.Text(R.ID_ExistSensor));
                 s.Tap("<Item/Add.png>");
@@ -39,12 +37,12 @@ namespace Home.Tests
                 s.Send("back");
                 // Arming asks for a security user password: user 1's is set on the gateway first.
                 Menu(s, R.uPasswordSettion);
-                Pin(s, "1234");
+                s.Pin("1234");
                 s.Tap(Stack.Text(R.ID_UserPassword_Setting));
                 s.WaitFor(Stack.Text(R.ID_Password) + "1");
                 s.Tap(Stack.Text(R.ID_Password) + "1");
-                Pin(s, "2580");
-                Pin(s, "2580");
+                s.Pin("2580");
+                s.Pin("2580");
                 s.WaitFor(Stack.Text(R.uNowUsePassword));
                 s.Send("back");
                 s.Send("back");
@@ -52,12 +50,12 @@ namespace Home.Tests
 
                 // The gateway refuses a wrong user password, and the app says so.
                 s.Tap("<Safeguard/ProtectionAtHome.png>");
-                Pin(s, "1111");
+                s.Pin("1111");
                 s.WaitFor(Stack.Text(R.uUserPasswordIsError));
                 s.Tap(Stack.Text(R.OkMsg));
                 Assert.True(Selected(s, "<Safeguard/WithdrawGarrison.png>"));
                 s.Tap("<Safeguard/ProtectionAtHome.png>");
-                Pin(s, "2580");
+                s.Pin("2580");
                 Until(s, () => Selected(s, "<Safeguard/ProtectionAtHome.png>"));
                 s.Gateway("alarm " + DoorSensor + " 1 1");
                 s.WaitFor(Stack.Text(R.uDoorOrWindowHadBeenOpen));
@@ -66,7 +64,7 @@ namespace Home.Tests
                 Assert.True(s.Shows(Stack.Text(R.uPerimeterSectors)) && s.Shows("Door/window sensor"), string.Join("\n", s.Screen));
 
                 s.Tap("<Safeguard/WithdrawGarrison.png>");
-                Pin(s, "2580");
+                s.Pin("2580");
                 Until(s, () => Selected(s, "<Safeguard/WithdrawGarrison.png>"));
                 Assert.False(Selected(s, "<Safeguard/ProtectionAtHome.png>"));
                 // The gateway reported the alarm to the cloud too: the message centre lists it.
@@ -118,30 +116,21 @@ namespace Home.Tests
                 s.Tap("confrim");
                 s.WaitFor(Stack.Text(R.GoSetting));
                 s.Tap(Stack.Text(R.GoSetting));
-                s.Tap(Stack.Text(R.uPasswordAuthentication));
-                Pin(s, "1234");
-                Pin(s, "1234");
+                s.SetPin("1234");
                 s.Send("tap " + s.Screen.Last(l => l.EndsWith(" <Item/Switch2.png>")).Trim().Split('.')[0]);
-                Pin(s, "1234");
+                s.Pin("1234");
                 s.Send("back");
                 s.Send("back");
 
                 s.Tap("<DoorLock/DoorLockOpen.png>");
                 s.Tap(Stack.Text(R.DoorlockConfirm));
-                Pin(s, "1234");
+                s.Pin("1234");
                 // The page shows the lock open for a while; the lock's report of the open goes into its history.
                 Until(s, () => !s.Shows("<DoorLock/RecordIcon.png>"));
                 Until(s, () => s.Shows("<DoorLock/RecordIcon.png>"));
                 s.Tap("<DoorLock/RecordIcon.png>");
                 s.WaitFor("<Item/UnLockSuccess.png>");
             }
-        }
-
-        /// <summary>Enters a number on the app's number pad.</summary>
-        static void Pin(Stack s, string digits)
-        {
-            foreach (char c in digits)
-                s.Tap(c.ToString());
         }
 
         /// <summary>A choice of the top right menu.</summary>

@@ -28,6 +28,7 @@ namespace Home.Tests
         static int next;
         readonly List<Process> processes = new List<Process>();
         readonly List<string> cloudOutput = new List<string>();
+        readonly List<string> gatewayOutput = new List<string>();
         Process phone;
         Process gateway;
 
@@ -57,6 +58,7 @@ namespace Home.Tests
             if (gateway)
             {
                 this.gateway = Start("Gateway", "--ip", GatewayIp, "--state", Path.Combine(Data, "gateway.json"), "--cloud", Server);
+                this.gateway.OutputDataReceived += (s, e) => { if (e.Data != null) lock (gatewayOutput) gatewayOutput.Add(e.Data); };
                 this.gateway.BeginOutputReadLine();
             }
             phone = Start("AndroidHost", "--server", Server, "--data", Data, "--ip", phoneIp, "--broadcast", GatewayIp);
@@ -271,12 +273,7 @@ namespace Home.Tests
         /// </summary>
         public void AddMember(string account, string password)
         {
-            using (var http = new HttpClient())
-            {
-                Post(http, "ZigbeeUsers/RegisterSendVerCode", "{\"Account\":\"" + account + "\"}");
-                Post(http, "ZigbeeUsers/ValidataCodeAndRegisterAccount", "{\"Account\":\"" + account + "\",\"Password\":\"" + password
-                    + "\",\"EnterPassword\":\"" + password + "\",\"Code\":\"" + VerificationCode(account) + "\"}");
-            }
+            RegisterInCloud(account, password);
             Tap(Text(S.Me));
             Tap(Text(S.uMember));
             Tap("<Item/Add.png>");
@@ -288,10 +285,14 @@ namespace Home.Tests
             WaitFor(Text(S.uAddMemberSuccess));
         }
 
-        void Post(HttpClient http, string path, string json)
+        /// <summary>A request straight to the cloud, as another phone or the cloud's own side makes it; the cloud answers Success.</summary>
+        public void Post(string path, string json)
         {
-            var reply = http.PostAsync(Server + "/" + path, new StringContent(json, Encoding.UTF8, "application/json")).Result;
-            Assert.Contains("\"Success\"", reply.Content.ReadAsStringAsync().Result);
+            using (var http = new HttpClient())
+            {
+                var reply = http.PostAsync(Server + "/" + path, new StringContent(json, Encoding.UTF8, "application/json")).Result;
+                Assert.Contains("\"Success\"", reply.Content.ReadAsStringAsync().Result);
+            }
         }
 
         /// <summary>Signs in on the sign-in form.</summary>
@@ -337,6 +338,55 @@ namespace Home.Tests
                 process.Dispose();
             }
             try { Directory.Delete(Data, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        }
+
+        /// <summary>
+        /// Registers the account straight with the cloud, as another phone would, and returns the code the
+        /// cloud sent for it.
+        /// </summary>
+        public string RegisterInCloud(string account, string password)
+        {
+            Post("ZigbeeUsers/RegisterSendVerCode", "{\"Account\":\"" + account + "\"}");
+            string code = VerificationCode(account);
+            Post("ZigbeeUsers/ValidataCodeAndRegisterAccount", "{\"Account\":\"" + account + "\",\"Password\":\"" + password
+                + "\",\"EnterPassword\":\"" + password + "\",\"Code\":\"" + code + "\"}");
+            return code;
+        }
+
+        /// <summary>The phone restarts: its process ends and the app starts again on the same data.</summary>
+        public void Restart()
+        {
+            var args = phone.StartInfo.ArgumentList.Skip(1).ToArray();
+            phone.Kill(true);
+            phone.WaitForExit();
+            phone = Start("AndroidHost", args);
+            Screen = ReadScreen();
+        }
+
+        /// <summary>
+        /// Waits until the gateway stand-in's console tells of what the gateway did where the app can't see it
+        /// (a device or the gateway blinks); at most 10 seconds.
+        /// </summary>
+        public void GatewayTold(string text)
+        {
+            Func<bool> told = () => { lock (gatewayOutput) return gatewayOutput.Any(l => l.Contains(text)); };
+            WaitUntil(told, 10);
+            Assert.True(told(), "the gateway did not tell '" + text + "'");
+        }
+
+        /// <summary>Enters a number on the app's number pad.</summary>
+        public void Pin(string digits)
+        {
+            foreach (char c in digits)
+                Tap(c.ToString());
+        }
+
+        /// <summary>On the second authentication page: sets the numeric password (the PIN), entered twice.</summary>
+        public void SetPin(string digits)
+        {
+            Tap(Text(S.uPasswordAuthentication));
+            Pin(digits);
+            Pin(digits);
         }
     }
 }
