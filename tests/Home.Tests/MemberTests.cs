@@ -33,13 +33,7 @@ namespace Home.Tests
         {
             using (var owner = OwnerWithMember())
             {
-                owner.Tap(Member);
-                owner.WaitFor("<Item/NotAuthority.png>");
-                owner.Tap("<Item/NotAuthority.png>");
-                owner.Tap(Stack.Text(S.OkMsg));
-                owner.WaitFor(Stack.Text(S.uSubAccountLevelIsUp));
-                Assert.True(owner.Shows(Stack.Text(S.uMemberHadActionAuthority)));
-                owner.Tap(Stack.Text(S.uConfirm1));
+                Promote(owner);
 
                 owner.Tap(Stack.Text(S.RemoveBotton));
                 owner.Tap(Stack.Text(S.OkMsg));
@@ -57,6 +51,39 @@ namespace Home.Tests
             }
         }
 
+        [Fact]
+        public void MemberIsPromotedDemotedAndLosesRemoteControl()
+        {
+            using (var owner = OwnerWithMember())
+            {
+                Promote(owner);
+                Assert.Equal(1, (int)Kept(owner)["AccountType"]);
+                owner.Tap("<Item/HadAuthority.png>");
+                Assert.True(owner.Shows(Stack.Text(S.uDownSubAccountLevel)));
+                owner.Tap(Stack.Text(S.OkMsg));
+                owner.WaitFor(Stack.Text(S.uMemberAuthorizationSuccess));
+                owner.Tap(Stack.Text(S.uConfirm1));
+                owner.WaitFor("<Item/NotAuthority.png>");
+                Assert.Equal(0, (int)Kept(owner)["AccountType"]);
+                // Remote control is allowed to a new member; the switch takes it away.
+                Assert.True((bool)Kept(owner)["IsAllowRemoteCtrl"]);
+                owner.Tap("<Item/Switch2.png>");
+                Assert.False((bool)Kept(owner)["IsAllowRemoteCtrl"]);
+            }
+        }
+
+        /// <summary>From the member list: the member made an administrator, the success page confirmed.</summary>
+        static void Promote(Stack owner)
+        {
+            owner.Tap(Member);
+            owner.WaitFor("<Item/NotAuthority.png>");
+            owner.Tap("<Item/NotAuthority.png>");
+            owner.Tap(Stack.Text(S.OkMsg));
+            owner.WaitFor(Stack.Text(S.uSubAccountLevelIsUp));
+            Assert.True(owner.Shows(Stack.Text(S.uMemberHadActionAuthority)));
+            owner.Tap(Stack.Text(S.uConfirm1));
+        }
+
         /// <summary>The owner registers on the phone and adds the member; the stack is left on the member list.</summary>
         static Stack OwnerWithMember()
         {
@@ -66,5 +93,8 @@ namespace Home.Tests
             Assert.True(owner.Shows(Member));
             return owner;
         }
+
+        /// <summary>The member as the cloud keeps it</summary>
+        static Newtonsoft.Json.Linq.JToken Kept(Stack owner) => Assert.Single(owner.State("cloud.json")["Members"]);
     }
 }

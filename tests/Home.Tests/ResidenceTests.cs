@@ -1,10 +1,11 @@
 using System.Linq;
+using Newtonsoft.Json.Linq;
 using Xunit;
 using R = Shared.R.MyInternationalizationString;
 
 namespace Home.Tests
 {
-    /// <summary>Residences, and the floors and rooms inside one, kept through the app's own screens.</summary>
+    /// <summary>Residences, and the floors and rooms inside one, kept through the app's own screens, and a residence handed over to another account.</summary>
     public class ResidenceTests
     {
         [Fact]
@@ -76,6 +77,41 @@ namespace Home.Tests
                 s.Tap(Stack.Text(R.Online_delete));
                 s.Tap(Stack.Text(R.OkMsg));
                 Assert.False(s.Shows("Upper") || s.Shows(Stack.Text(R.Residence_floorList)));
+            }
+        }
+
+        [Fact]
+        public void ResidenceIsTransferredToAnotherAccountById()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800002003", "abc12345");
+                s.AddGateway();
+                s.RegisterInCloud("13800002004", "abc12345");
+                OpenResidenceList(s);
+                // The transfer wants the PIN of the second authentication, which the owner sets on the way.
+                s.Tap(Stack.Text(R.uTransfer));
+                s.Tap(Stack.Text(R.OkMsg));
+                s.SetPin("1234");
+                s.Send("back");
+                s.Tap(Stack.Text(R.uTransfer));
+                s.Pin("1234");
+                // With no backup yet, one is made and uploaded first.
+                s.WaitFor(Stack.Text(R.uAddBackup));
+                s.Tap(Stack.Text(R.OkMsg));
+                s.WaitFor(Stack.Text(R.uInputAccount), 30);
+                s.Tap(Stack.Text(R.uInputAccount));
+                s.Type(Stack.Text(R.uPleaseInputReceiverPhoneOrEmail), "13800002004");
+                s.Tap(Stack.Text(R.uNextway));
+                s.Tap(Stack.Text(R.uConfirm1));
+                // The transfer waits 15 seconds for a change of mind, then the receiver owns the residence.
+                s.WaitFor(Stack.Text(R.uTransferSuccess), 40);
+                var cloud = s.State("cloud.json");
+                Assert.Equal((string)cloud["Accounts"][1]["Guid"], (string)cloud["Homes"][0]["OwnerGuid"]);
+                Assert.Single((JArray)cloud["Backups"]);
+                // The old owner has no residence left: the app signs out.
+                s.Tap(Stack.Text(R.uFinish));
+                s.WaitFor(Stack.Text(R.LoginByCode));
             }
         }
 

@@ -8,7 +8,7 @@ using S = Shared.R.MyInternationalizationString;
 
 namespace Home.Tests
 {
-    /// <summary>The signed-in user's own pages in Me: the user's name, the message centre, feedback.</summary>
+    /// <summary>The signed-in user's own pages in Me: the user's name, the message centre, feedback, the PIN of the second authentication.</summary>
     public class UserCenterTests
     {
         const string Phone = "13800000002";
@@ -71,6 +71,44 @@ namespace Home.Tests
                 Assert.Equal(new[] { "The lights answer slowly", "1", "a@b.cn" }, new[] { "Content", "ContentType", "Email" }.Select(k => (string)feedback[k]));
             }
         }
+        [Fact]
+        public void PinIsSetChangedAndResetByCodeAndGuardsTheRemoteUnlockSwitch()
+        {
+            using (var stack = SignedIn())
+            {
+                stack.Tap("<ImageView>");
+                stack.Tap(Stack.Text(S.uSecondAuthentication));
+                stack.SetPin("1234");
+                stack.WaitFor(Stack.Text(S.uGotoEditor));
+                Assert.Equal("1234", Pin(stack));
+                // A change asks for the old PIN first: a wrong one is refused, the right one lets the new in.
+                stack.Tap(Stack.Text(S.uPasswordAuthentication));
+                stack.Pin("9999");
+                stack.Pin("1234");
+                stack.Pin("5678");
+                stack.Pin("5678");
+                stack.WaitFor(Stack.Text(S.uGotoEditor));
+                Assert.Equal("5678", Pin(stack));
+                // Forgotten: a code to the account's phone lets a new PIN in without the old.
+                stack.Tap(Stack.Text(S.uPasswordAuthentication));
+                stack.Tap("忘记二级密码");
+                stack.Tap(Stack.Text(S.StringGetVerificationCode));
+                stack.Type(Stack.Text(S.StringVerificationCode), stack.VerificationCode(Phone));
+                stack.WaitFor(Stack.Text(S.uDelete));
+                stack.Pin("2468");
+                stack.Pin("2468");
+                stack.WaitFor(Stack.Text(S.uGotoEditor));
+                Assert.Equal("2468", Pin(stack));
+                // The remote unlock switch turns on only after the PIN: a wrong one is refused.
+                stack.Tap("<Item/Switch2.png>");
+                stack.Pin("5678");
+                stack.WaitFor(Stack.Text(S.uOldPsswordIsError));
+                stack.Pin("2468");
+                stack.WaitFor("<Item/Switch2.png>");
+                Assert.Contains(stack.Screen, l => l.EndsWith("[tap, selected] <Item/Switch2.png>"));
+            }
+        }
+
 
         /// <summary>Registers an account (the app signs in by itself and makes the first residence) and opens Me</summary>
         static Stack SignedIn()
@@ -91,6 +129,9 @@ namespace Home.Tests
         }
 
         static JObject Cloud(Stack stack) => JObject.Parse(File.ReadAllText(Path.Combine(stack.Data, "cloud.json")));
+
+        /// <summary>The account's PIN as the cloud keeps it</summary>
+        static string Pin(Stack stack) => (string)Cloud(stack)["Accounts"][0]["StringPwd"];
 
         static JArray Messages(Stack stack) => (JArray)Cloud(stack)["Messages"];
 
