@@ -5,7 +5,7 @@ using R = Shared.R.MyInternationalizationString;
 
 namespace Home.Tests
 {
-    /// <summary>A bound gateway from the gateway list: its information, a new name, and its removal from the residence.</summary>
+    /// <summary>A bound gateway from the gateway list: its information, a new name, its removal from the residence, locating it and refreshing it.</summary>
     public class GatewayManageTests
     {
         [Fact]
@@ -41,6 +41,32 @@ namespace Home.Tests
                 s.SearchWired("Hall");
             }
         }
+        [Fact]
+        public void LocateBlinksTheGatewayAndRefreshReadsADeviceJoinedAtTheGateway()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800009302", "abc12345");
+                string name = s.AddGateway();
+                s.Tap(Stack.Text(R.Me));
+                s.Tap(Stack.Text(R.uDevice));
+                s.WaitFor("On/off light");
+                // A device joins at the gateway by its own button: the app's list doesn't know it yet.
+                s.Gateway("join");
+                s.Send("wait 2");
+                Assert.False(s.Shows("3-way relay (new)"));
+                s.Tap(Stack.Text(R.uGatewayManagement));
+                s.WaitFor(Row(name));
+                s.Tap(Stack.Text(R.uFixedPosition));
+                s.GatewayTold("locate: the gateway's light blinks");
+                // Refreshing the active gateway reads its devices again and goes back to the device list.
+                s.Tap(Stack.Text(R.uRefresh));
+                s.Tap(Stack.Text(R.OkMsg));
+                s.WaitFor("3-way relay (new)");
+                Assert.True(s.Shows(Stack.Text(R.DeviceManagement)));
+            }
+        }
+
 
         /// <summary>The gateway list's row text: the name and the main-gateway mark.</summary>
         static string Row(string name) => name + "(" + Stack.Text(R.uMainGateway) + ")";
