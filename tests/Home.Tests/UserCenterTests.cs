@@ -76,8 +76,7 @@ namespace Home.Tests
         {
             using (var stack = SignedIn())
             {
-                stack.Tap("<ImageView>");
-                stack.Tap(Stack.Text(S.uSecondAuthentication));
+                stack.SecondAuthentication();
                 stack.SetPin("1234");
                 stack.WaitFor(Stack.Text(S.uGotoEditor));
                 Assert.Equal("1234", Pin(stack));
