@@ -18,11 +18,8 @@ namespace Home.Tests
                 // What the intercom service holds from its installation: the residence is room 1502 of building 2, unit 3,
                 // whose outdoor unit is "Gate A".
                 string home = (string)s.State("cloud.json")["Homes"][0]["Id"];
-                using (var http = new HttpClient())
-                {
-                    s.Post(http, "StandIn/AddVideoBinding", "{\"HomeID\":\"" + home + "\",\"FLCommunityID\":\"7\",\"FLBuildingID\":\"0203\",\"FLRoomID\":\"1502\"}");
-                    s.Post(http, "StandIn/AddVideoMonitor", "{\"cmtID\":\"7\",\"unitno\":\"0203\",\"aliasName\":\"Gate A\",\"uuid\":\"GATE-A\"}");
-                }
+                s.Post("StandIn/AddVideoBinding", "{\"HomeID\":\"" + home + "\",\"FLCommunityID\":\"7\",\"FLBuildingID\":\"0203\",\"FLRoomID\":\"1502\"}");
+                s.Post("StandIn/AddVideoMonitor", "{\"cmtID\":\"7\",\"unitno\":\"0203\",\"aliasName\":\"Gate A\",\"uuid\":\"GATE-A\"}");
                 s.AddGateway();
                 s.Tap("<Item/videoIntercom.png>");
                 Assert.True(s.Shows("Gate A") && s.Shows("2" + Stack.Text(R.dong) + "3" + Stack.Text(R.unit)), string.Join("\n", s.Screen));
