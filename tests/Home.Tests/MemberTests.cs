@@ -1,3 +1,4 @@
+using Newtonsoft.Json.Linq;
 using Xunit;
 using S = Shared.R.MyInternationalizationString;
 
@@ -17,9 +18,7 @@ namespace Home.Tests
             using (var member = new Stack(owner))
             {
                 // The member signs in on their own phone: the owner's residence is theirs to use, as a member.
-                member.SignIn(Member, Pwd);
-                member.WaitFor(Stack.Text(S.uWell), 30);
-                member.Tap(Stack.Text(S.uWell));
+                SignInAsMember(member);
                 Assert.True(member.Shows(Stack.Text(S.uMyHome)));
                 member.Tap(Stack.Text(S.Me));
                 member.WaitFor(Stack.Text(S.uResidence));
@@ -32,29 +31,82 @@ namespace Home.Tests
         public void RemovedMemberLosesTheResidence()
         {
             using (var owner = OwnerWithMember())
+            using (var member = new Stack(owner))
             {
-                owner.Tap(Member);
-                owner.WaitFor("<Item/NotAuthority.png>");
-                owner.Tap("<Item/NotAuthority.png>");
-                owner.Tap(Stack.Text(S.OkMsg));
-                owner.WaitFor(Stack.Text(S.uSubAccountLevelIsUp));
-                Assert.True(owner.Shows(Stack.Text(S.uMemberHadActionAuthority)));
-                owner.Tap(Stack.Text(S.uConfirm1));
+                Promote(owner);
 
+                // The member uses the residence on their own phone while the owner removes them.
+                member.SignIn(Member, Pwd);
+                member.WaitFor(Stack.Text(S.uWell), 30);
                 owner.Tap(Stack.Text(S.RemoveBotton));
                 owner.Tap(Stack.Text(S.OkMsg));
                 owner.WaitFor(Stack.Text(S.MenberManagement));
                 Assert.False(owner.Shows(Member));
-
-                // Signed in now, the account has no residence but a new one of its own.
-                using (var member = new Stack(owner))
-                {
-                    member.SignIn(Member, Pwd);
-                    member.Home();
-                    member.Tap(Stack.Text(S.Me));
-                    member.WaitFor(Stack.Text(S.Administrator));
-                }
+                // The cloud's push signs the member out with the app's message; the cloud keeps no member.
+                member.WaitFor(Stack.Text(S.uShardResidenceHadDeletePleaseTakeToAdmin));
+                member.WaitFor(Stack.Text(S.LoginByCode));
+                Assert.Empty((JArray)owner.State("cloud.json")["Members"]);
             }
+        }
+
+        [Fact]
+        public void MemberLeavesTheSharedResidence()
+        {
+            using (var owner = OwnerWithMember())
+            using (var member = new Stack(owner))
+            {
+                // Invited before ever signing in, the member has only the shared residence on the phone.
+                SignInAsMember(member);
+                member.Tap(Stack.Text(S.Me));
+                member.Tap(Stack.Text(S.uResidence));
+                member.WaitFor(Stack.Text(S.uNowResidence));
+                member.Tap(Stack.Text(S.uMyHome));
+                member.Tap(Stack.Text(S.Online_delete));
+                member.Tap(Stack.Text(S.OkMsg));
+                // Left, the member is asked to sign in again.
+                member.WaitFor("'" + Member + "' (" + Stack.Text(S.PleaseInputPhoneNum) + ")");
+            }
+        }
+
+        /// <summary>The member signs in on a phone and passes the residence's welcome.</summary>
+        static void SignInAsMember(Stack member)
+        {
+            member.SignIn(Member, Pwd);
+            member.WaitFor(Stack.Text(S.uWell), 30);
+            member.Tap(Stack.Text(S.uWell));
+        }
+
+        [Fact]
+        public void MemberIsPromotedDemotedAndLosesRemoteControl()
+        {
+            using (var owner = OwnerWithMember())
+            {
+                Promote(owner);
+                Assert.Equal(1, (int)Kept(owner)["AccountType"]);
+                owner.Tap("<Item/HadAuthority.png>");
+                Assert.True(owner.Shows(Stack.Text(S.uDownSubAccountLevel)));
+                owner.Tap(Stack.Text(S.OkMsg));
+                owner.WaitFor(Stack.Text(S.uMemberAuthorizationSuccess));
+                owner.Tap(Stack.Text(S.uConfirm1));
+                owner.WaitFor("<Item/NotAuthority.png>");
+                Assert.Equal(0, (int)Kept(owner)["AccountType"]);
+                // Remote control is allowed to a new member; the switch takes it away.
+                Assert.True((bool)Kept(owner)["IsAllowRemoteCtrl"]);
+                owner.Tap("<Item/Switch2.png>");
+                Assert.False((bool)Kept(owner)["IsAllowRemoteCtrl"]);
+            }
+        }
+
+        /// <summary>From the member list: the member made an administrator, the success page confirmed.</summary>
+        static void Promote(Stack owner)
+        {
+            owner.Tap(Member);
+            owner.WaitFor("<Item/NotAuthority.png>");
+            owner.Tap("<Item/NotAuthority.png>");
+            owner.Tap(Stack.Text(S.OkMsg));
+            owner.WaitFor(Stack.Text(S.uSubAccountLevelIsUp));
+            Assert.True(owner.Shows(Stack.Text(S.uMemberHadActionAuthority)));
+            owner.Tap(Stack.Text(S.uConfirm1));
         }
 
         /// <summary>The owner registers on the phone and adds the member; the stack is left on the member list.</summary>
@@ -66,5 +118,8 @@ namespace Home.Tests
             Assert.True(owner.Shows(Member));
             return owner;
         }
+
+        /// <summary>The member as the cloud keeps it</summary>
+        static Newtonsoft.Json.Linq.JToken Kept(Stack owner) => Assert.Single(owner.State("cloud.json")["Members"]);
     }
 }

@@ -28,6 +28,7 @@ namespace Home.Tests
         static int next;
         readonly List<Process> processes = new List<Process>();
         readonly List<string> cloudOutput = new List<string>();
+        readonly List<string> gatewayOutput = new List<string>();
         Process phone;
         Process gateway;
 
@@ -41,12 +42,10 @@ namespace Home.Tests
         {
             Directory.CreateDirectory(Data);
             int n = Interlocked.Increment(ref next);
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            int port = FreePort();
             Server = "http://127.0.0.1:" + port;
-            var cloud = Start("CloudServer", "--urls", Server, "--data", Path.Combine(Data, "cloud.json"));
+            // The cloud's MQTT broker gets a free port of its own too.
+            var cloud = Start("CloudServer", "--urls", Server, "--data", Path.Combine(Data, "cloud.json"), "--emq", "tcp://127.0.0.1:" + FreePort());
             cloud.OutputDataReceived += (s, e) => { if (e.Data != null) lock (cloudOutput) cloudOutput.Add(e.Data); };
             cloud.BeginOutputReadLine();
             WaitUntil(() => { try { using (new TcpClient("127.0.0.1", port)) return true; } catch (SocketException) { return false; } }, 20);
@@ -57,6 +56,7 @@ namespace Home.Tests
             if (gateway)
             {
                 this.gateway = Start("Gateway", new[] { "--ip", GatewayIp, "--state", Path.Combine(Data, "gateway.json"), "--cloud", Server }.Concat(gatewayArgs).ToArray());
+                this.gateway.OutputDataReceived += (s, e) => { if (e.Data != null) lock (gatewayOutput) gatewayOutput.Add(e.Data); };
                 this.gateway.BeginOutputReadLine();
             }
             phone = Start("AndroidHost", "--server", Server, "--data", Data, "--ip", phoneIp, "--broadcast", GatewayIp);
@@ -72,6 +72,15 @@ namespace Home.Tests
             GatewayIp = cloud.GatewayIp;
             phone = Start("AndroidHost", "--server", Server, "--data", Data, "--ip", "127.1." + Environment.ProcessId % 250 + "." + n, "--broadcast", GatewayIp);
             Screen = ReadScreen();
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
 
         Process Start(string program, params string[] args)
@@ -208,10 +217,7 @@ namespace Home.Tests
             Tap(Text(S.AddSmartGW));
             string name = "ZigBee Gateway " + GatewayIp.Split('.').Last();
             SearchWired(name);
-            Tap(name + Text(S.uNewTip1));
-            WaitFor(Text(S.uFinish), 30);
-            Tap(Text(S.uFinish));
-            WaitFor(Text(S.uGobackToHomePage));
+            BindFound(name);
             Tap(Text(S.uGobackToHomePage));
             return name;
         }
@@ -222,10 +228,7 @@ namespace Home.Tests
         /// </summary>
         public void SearchWired(string name)
         {
-            Tap(Text(S.uWiredGateway));
-            if (Shows(Text(S.uNeglect)))
-                Tap(Text(S.uNeglect));
-            Tap(Text(S.uNextway));
+            OpenAddPages(Text(S.uWiredGateway));
             WaitFor(name + Text(S.uNewTip1), 30);
         }
 
@@ -235,16 +238,7 @@ namespace Home.Tests
         /// </summary>
         public void PutInRoom(string device, string room)
         {
-            Tap(Text(S.Me));
-            Tap(Text(S.uResidence));
-            WaitFor(Text(S.uNowResidence));
-            Tap(Text(S.uMyHome));
-            Tap("<Item/Add.png>");
-            Tap(Text(S.MyRoom_NewRoom));
-            Type(Text(S.uPleaseInputRoomName), room);
-            Tap(Text(S.uSave));
-            Send("back");
-            Send("back");
+            NewRoom(room);
             Tap(Text(S.uDevice));
             WaitFor(device);
             Tap(device);
@@ -271,12 +265,7 @@ namespace Home.Tests
         /// </summary>
         public void AddMember(string account, string password)
         {
-            using (var http = new HttpClient())
-            {
-                Post(http, "ZigbeeUsers/RegisterSendVerCode", "{\"Account\":\"" + account + "\"}");
-                Post(http, "ZigbeeUsers/ValidataCodeAndRegisterAccount", "{\"Account\":\"" + account + "\",\"Password\":\"" + password
-                    + "\",\"EnterPassword\":\"" + password + "\",\"Code\":\"" + VerificationCode(account) + "\"}");
-            }
+            RegisterInCloud(account, password);
             Tap(Text(S.Me));
             Tap(Text(S.uMember));
             Tap("<Item/Add.png>");
@@ -288,10 +277,14 @@ namespace Home.Tests
             WaitFor(Text(S.uAddMemberSuccess));
         }
 
-        void Post(HttpClient http, string path, string json)
+        /// <summary>A request straight to the cloud, as another phone or the cloud's own side makes it; the cloud answers Success.</summary>
+        public void Post(string path, string json)
         {
-            var reply = http.PostAsync(Server + "/" + path, new StringContent(json, Encoding.UTF8, "application/json")).Result;
-            Assert.Contains("\"Success\"", reply.Content.ReadAsStringAsync().Result);
+            using (var http = new HttpClient())
+            {
+                var reply = http.PostAsync(Server + "/" + path, new StringContent(json, Encoding.UTF8, "application/json")).Result;
+                Assert.Contains("\"Success\"", reply.Content.ReadAsStringAsync().Result);
+            }
         }
 
         /// <summary>Signs in on the sign-in form.</summary>
@@ -329,6 +322,42 @@ namespace Home.Tests
                 Thread.Sleep(100);
         }
 
+        /// <summary>From a page with the navigation bar: makes a room of the residence (Me, residence); leaves the Me page showing.</summary>
+        public void NewRoom(string room)
+        {
+            Tap(Text(S.Me));
+            Tap(Text(S.uResidence));
+            WaitFor(Text(S.uNowResidence));
+            Tap(Text(S.uMyHome));
+            Tap("<Item/Add.png>");
+            // With no floor and one room the app asks first whether to make a floor or a room.
+            if (Shows(Text(S.MyRoom_NewRoom)))
+                Tap(Text(S.MyRoom_NewRoom));
+            Type(Text(S.uPleaseInputRoomName), room);
+            Tap(Text(S.uSave));
+            Send("back");
+            Send("back");
+        }
+
+        /// <summary>From the Me page: opens Second authentication, under the personal info.</summary>
+        public void SecondAuthentication()
+        {
+            Tap("<ImageView>");
+            Tap(Text(S.uSecondAuthentication));
+        }
+
+        /// <summary>On the scene editor: adds a step that switches the device (in the room the list opens on) on, then saves the scene.</summary>
+        public void SaveSceneSwitchingOn(string device)
+        {
+            Tap("<Item/Add.png>");
+            Tap(Text(S.uFunction));
+            Tap(device);
+            Tap(Text(S.uSimpleOpen));
+            Tap(Text(S.uFinish));
+            Tap(Text(S.uFinish));
+            Tap(Text(S.uFinish));
+        }
+
         public void Dispose()
         {
             foreach (var process in processes)
@@ -337,6 +366,86 @@ namespace Home.Tests
                 process.Dispose();
             }
             try { Directory.Delete(Data, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        }
+
+        /// <summary>
+        /// From the add-gateway menu: opens the row's pages and goes past the first one (the residence has no
+        /// location, the tip is passed by).
+        /// </summary>
+        public void OpenAddPages(string row)
+        {
+            Tap(row);
+            if (Shows(Text(S.uNeglect)))
+                Tap(Text(S.uNeglect));
+            Tap(Text(S.uNextway));
+        }
+
+        /// <summary>From the search's list: binds the named new gateway and waits for the add-success page.</summary>
+        public void BindFound(string name)
+        {
+            Tap(name + Text(S.uNewTip1));
+            WaitFor(Text(S.uFinish), 30);
+            Tap(Text(S.uFinish));
+            WaitFor(Text(S.uGobackToHomePage));
+        }
+
+        /// <summary>Waits (the app runs meanwhile) until an attribute of a device's endpoint in the gateway's kept state has the value.</summary>
+        public void Kept(string mac, int endpoint, string attribute, int value)
+        {
+            int Now() => (int?)((JArray)State("gateway.json")["Devices"]).First(d => (string)d["Mac"] == mac)["Endpoints"]
+                .First(e => (int)e["Epoint"] == endpoint)["Attributes"][attribute] ?? -1;
+            for (int i = 0; i < 20 && Now() != value; i++)
+                Send("wait 0.2");
+            Assert.Equal(value, Now());
+        }
+
+        /// <summary>
+        /// Registers the account straight with the cloud, as another phone would, and returns the code the
+        /// cloud sent for it.
+        /// </summary>
+        public string RegisterInCloud(string account, string password)
+        {
+            Post("ZigbeeUsers/RegisterSendVerCode", "{\"Account\":\"" + account + "\"}");
+            string code = VerificationCode(account);
+            Post("ZigbeeUsers/ValidataCodeAndRegisterAccount", "{\"Account\":\"" + account + "\",\"Password\":\"" + password
+                + "\",\"EnterPassword\":\"" + password + "\",\"Code\":\"" + code + "\"}");
+            return code;
+        }
+
+        /// <summary>The phone restarts: its process ends and the app starts again on the same data.</summary>
+        public void Restart()
+        {
+            var args = phone.StartInfo.ArgumentList.Skip(1).ToArray();
+            phone.Kill(true);
+            phone.WaitForExit();
+            phone = Start("AndroidHost", args);
+            Screen = ReadScreen();
+        }
+
+        /// <summary>
+        /// Waits until the gateway stand-in's console tells of what the gateway did where the app can't see it
+        /// (a device or the gateway blinks); at most 10 seconds.
+        /// </summary>
+        public void GatewayTold(string text)
+        {
+            Func<bool> told = () => { lock (gatewayOutput) return gatewayOutput.Any(l => l.Contains(text)); };
+            WaitUntil(told, 10);
+            Assert.True(told(), "the gateway did not tell '" + text + "'");
+        }
+
+        /// <summary>Enters a number on the app's number pad.</summary>
+        public void Pin(string digits)
+        {
+            foreach (char c in digits)
+                Tap(c.ToString());
+        }
+
+        /// <summary>On the second authentication page: sets the numeric password (the PIN), entered twice.</summary>
+        public void SetPin(string digits)
+        {
+            Tap(Text(S.uPasswordAuthentication));
+            Pin(digits);
+            Pin(digits);
         }
     }
 }

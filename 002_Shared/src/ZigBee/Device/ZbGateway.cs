@@ -1982,7 +1982,7 @@ namespace ZigBee.Device
                     int size = 2048;
                     System.DateTime dateTime1 = System.DateTime.Now;
                     int i = 0;
-                    while (i < fileBytes.Length)
+                    while (true)
                     {
                         while (!isRespond)
                         {
@@ -1995,6 +1995,7 @@ namespace ZigBee.Device
                             }
                             await Task.Delay(10);
                         }
+                        if (i >= fileBytes.Length) { break; }
                         isRespond = false;
                         int tempSize;
                         byte finish = 0;
@@ -2898,7 +2899,7 @@ namespace ZigBee.Device
                         {
                             RemoteMqttClient.ApplicationMessageReceivedAsync += async e =>
                             {
-                                if (e.ApplicationMessage.Topic == "/ZigbeeGateWayToClient/" + Config.Instance.ConnEmqClientId + "/Push/NotifySqueeze" || e.ApplicationMessage.Topic == "/ZigbeeGateWayToClient/" + Config.Instance.Guid + "/Push/Deleted" || e.ApplicationMessage.Topic == "/ZigbeeGateWayToClient/" + Config.Instance.Guid + "/Push/DeletedShareData" || e.ApplicationMessage.Topic == "/ZigbeeGateWayToClient/" + Config.Instance.Guid + "/Push/Update" || e.ApplicationMessage.Topic == "/ZigbeeGateWayToClient/" + Config.Instance.Home.Id + "_" + Config.Instance.Guid + "/PrimaryUserDelYou")
+                                if (e.ApplicationMessage.Topic == "/ZigbeeGateWayToClient/" + Config.Instance.ConnEmqClientId + "/Push/NotifySqueeze" || e.ApplicationMessage.Topic == "/ZigbeeGateWayToClient/" + Config.Instance.Guid + "/Push/Deleted" || e.ApplicationMessage.Topic == "/ZigbeeGateWayToClient/" + Config.Instance.Guid + "/Push/DeletedShareData" || e.ApplicationMessage.Topic == "/ZigbeeGateWayToClient/" + Config.Instance.Guid + "/Push/Update" || e.ApplicationMessage.Topic == "/ZigbeeGateWayToClient/" + Config.Instance.Home.Id + "_" + Config.Instance.Guid + "/PrimaryUserDelYou" || e.ApplicationMessage.Topic.EndsWith("/NotifyGateWayInfoChange"))
                                 {
                                     mqttRemoteClient_MqttMsgPublishReceived(e);
                                     return;
