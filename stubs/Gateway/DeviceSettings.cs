@@ -1,9 +1,9 @@
 // Stand-in for the ZigBee gateway: settings the maker's own devices keep and answer in their own
 // protocol (pass-through hex: length, command little-endian, ..., values from character 10): the PIR
 // sensor's settings, light levels and lux, the multi-function panel's proximity sensor and
-// temperature correction, the AC gateway's model version, the air-quality sensor's LED times, the
-// door lock's users (removed, frozen) and temporary passwords; a user opening the lock at the lock,
-// with the lock's linkage; the curtain's limit string; and the mini gateway (its image type and its
+// temperature correction, the air-quality sensor's LED times, the door lock's users (removed,
+// frozen) and temporary passwords; a user opening the lock at the lock, with the lock's linkage;
+// the curtain's limit string; a device's clock; and the mini gateway (its image type and its
 // night light).
 using System;
 using System.Collections.Generic;
@@ -85,11 +85,6 @@ namespace GatewayStandIn
                     return false;
                 case "0105": Answer("0205", Kept("Proximity", "00" + "6400" + "0500")); return true;
                 case "0305": if (data.Length >= 10) d.Kept["Correction" + data.Substring(0, 4)] = data.Substring(4, 6); return false;
-                // AC gateway: its model version (0x0258 -> 0x0259): status, then 35 characters NUL-padded
-                case "5802":
-                    var version = Encoding.ASCII.GetBytes(Kept("AcModelVersion", "")).Take(35).ToArray();
-                    Answer("5902", "00" + Convert.ToHexString(version).PadRight(70, '0'));
-                    return true;
                 // air-quality sensor: LED time slots 0x0412 (set: slot, on, start hour and minute, end hour and minute, remark)
                 // and 0x0411 -> 0x0413 (the asked slot; an empty slot is off)
                 case "1204": if (data.Length >= 12) d.Kept["LedTime" + data.Substring(0, 2)] = data; return false;

@@ -100,8 +100,8 @@ namespace Home.Tests
                 s.Register("13800001713", "abc12345");
                 s.AddGateway();
                 OpenSettings(s, "Air conditioner gateway");
-                // The model version comes from the AC gateway itself (0x0258), dashes left out.
-                s.WaitFor("ZBACGWV1.0.2");
+                // The model version comes from the AC gateway's module (0x0258).
+                s.WaitFor("IRACC_V1");
                 s.Tap(Stack.Text(R.uIndoorUnitSettion));
                 s.WaitFor(Stack.Text(R.uIndoorUnit) + "3");
                 s.Tap(Stack.Text(R.uIndoorUnit) + "2");
