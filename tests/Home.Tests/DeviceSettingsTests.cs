@@ -24,7 +24,7 @@ namespace Home.Tests
                 OpenSettings(s, "Multi-function panel");
                 s.WaitFor(Stack.Text(R.TemperatureSource));
                 s.Tap("<Item/Switch2.png>");
-                Until(s, () => Kept(s, Panel, "Proximity")?.StartsWith("01") == true);
+                Until(s, () => Setting(s, Panel, "Proximity")?.StartsWith("01") == true);
                 // The 2-key panel's temperature sensor becomes the panel's temperature source.
                 s.Tap(Stack.Text(R.TemperatureSource));
                 s.WaitFor(Stack.Text(R.TemperatureSensor));
@@ -37,7 +37,7 @@ namespace Home.Tests
                 s.Tap(Stack.Text(R.DataCorrection));
                 s.Type("'0'", "-1.5");
                 s.Tap(Stack.Text(R.Finish));
-                Until(s, () => Kept(s, Panel, "Correction0000") == "029600");
+                Until(s, () => Setting(s, Panel, "Correction0000") == "029600");
 
                 // Opened again, the page reads both back from the gateway.
                 s.Send("back");
@@ -67,7 +67,7 @@ namespace Home.Tests
                 s.Tap(Stack.Text(R.uFinish));
                 s.Tap(Stack.Text(R.uSave));
                 // mode: the byte at character 14 of the settings
-                Until(s, () => Kept(s, Pir, "PirSettings")?.Substring(14, 2) == "00");
+                Until(s, () => Setting(s, Pir, "PirSettings")?.Substring(14, 2) == "00");
                 s.WaitFor(Stack.Text(R.uWorkMode));
                 s.Tap(Stack.Text(R.uWorkMode));
                 s.WaitFor(Stack.Text(R.uHafeAutoMode));
@@ -83,7 +83,7 @@ namespace Home.Tests
                 s.Tap("On/off light");
                 s.Tap(Stack.Text(R.uConfirm1));
                 s.Tap(Stack.Text(R.StringPublicSave));
-                Until(s, () => Kept(s, Pir, "PirSettings")?.Substring(2, 2) == "62"
+                Until(s, () => Setting(s, Pir, "PirSettings")?.Substring(2, 2) == "62"
                     && ((JArray)s.State("gateway.json")["Binds"]).Any(b => (string)b["DeviceAddr"] == Pir && (string)b["BindMacAddr"] == "00124B00AA000001"));
                 s.WaitFor(Stack.Text(R.uBindTargets));
                 s.Tap(Stack.Text(R.uBindTargets));
@@ -107,18 +107,18 @@ namespace Home.Tests
                 s.Tap(Stack.Text(R.uIndoorUnit) + "2");
                 s.WaitFor(Stack.Text(R.uAirConditionerSwing));
                 s.Tap("<Item/Switch2.png>");
-                Until(s, () => Attribute(s, AcGateway, 2, "514/4097") == 0);
+                s.Kept(AcGateway, 2, "514/4097", 0);
                 // Dry mode (bit value 2 of the five) is left out of the unit's modes.
                 s.Tap(Stack.Text(R.uAirConditionerMode));
                 s.WaitFor(Stack.Text(R.uMode_Dry));
                 s.Tap(Stack.Text(R.uMode_Dry));
                 s.Tap(Stack.Text(R.uSave));
-                Until(s, () => Attribute(s, AcGateway, 2, "513/4099") == 29);
+                s.Kept(AcGateway, 2, "513/4099", 29);
                 s.WaitFor(Stack.Text(R.uAirConditionerMode));
                 s.Tap(Stack.Text(R.uAirConditionerMode));
                 s.WaitFor(Stack.Text(R.uMode_Dry));
                 Assert.Equal(4, s.Screen.Count(l => l.EndsWith(" <Item/ItemSelected.png>")));
-                Assert.Equal(1, Attribute(s, AcGateway, 1, "514/4097"));
+                s.Kept(AcGateway, 1, "514/4097", 1);
             }
         }
 
@@ -135,14 +135,15 @@ namespace Home.Tests
                 s.Tap(Stack.Text(R.uDirection));
                 s.Tap(Stack.Text(R.uReverseDirection));
                 s.Tap(Stack.Text(R.uFinish));
-                Until(s, () => Attribute(s, Curtain, 1, "258/23") == 1);
+                s.Kept(Curtain, 1, "258/23", 1);
                 // The curtain (3000 mm) moves to 20% and that is saved as its open limit; the close limit stays.
                 s.Send("slide SeekBarControl 20");
-                Until(s, () => Attribute(s, Curtain, 1, "258/8") == 20);
+                s.Kept(Curtain, 1, "258/8", 20);
                 s.Send("wait 0.5");
                 s.Tap(Stack.Text(R.uSave));
                 s.Tap(Stack.Text(R.OkMsg));
-                Until(s, () => Attribute(s, Curtain, 1, "258/16") == 600 && Attribute(s, Curtain, 1, "258/17") == 3000);
+                s.Kept(Curtain, 1, "258/16", 600);
+                s.Kept(Curtain, 1, "258/17", 3000);
                 s.Send("back");
                 s.Tap(Stack.Text(R.uDirectionAndLimit));
                 s.WaitFor(Stack.Text(R.uReverseDirection));
@@ -196,9 +197,7 @@ namespace Home.Tests
         internal static JObject Node(Stack s, string mac) => (JObject)((JArray)s.State("gateway.json")["Devices"]).First(d => (string)d["Mac"] == mac);
 
         /// <summary>A setting the device keeps (gateway stand-in's state), or null.</summary>
-        static string Kept(Stack s, string mac, string name) => (string)Node(s, mac)["Kept"]?[name];
-
-        static int? Attribute(Stack s, string mac, int ep, string key) => (int?)Node(s, mac)["Endpoints"].First(e => (int)e["Epoint"] == ep)["Attributes"][key];
+        static string Setting(Stack s, string mac, string name) => (string)Node(s, mac)["Kept"]?[name];
 
         /// <summary>Waits (the app runs meanwhile) until done; at most 15 seconds.</summary>
         internal static void Until(Stack s, Func<bool> done)

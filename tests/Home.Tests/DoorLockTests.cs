@@ -77,7 +77,7 @@ namespace Home.Tests
                 s.Tap(Stack.Text(R.TemporaryPassword));
                 SecondaryPassword(s);
                 s.Tap(Stack.Text(R.TemporaryPassword));
-                Pin(s, "1234");
+                s.Pin("1234");
                 s.WaitFor(Stack.Text(R.ClickGenerate));
                 s.Tap(Stack.Text(R.ClickGenerate));
                 string password = s.Screen.First(l => l.Contains("[input, off] '")).Split('\'')[1];
@@ -145,7 +145,7 @@ namespace Home.Tests
             s.Tap(Stack.Text(R.uUserManage));
             SecondaryPassword(s);
             s.Tap(Stack.Text(R.uUserManage));
-            Pin(s, "1234");
+            s.Pin("1234");
             s.WaitFor(Stack.Text(R.Undistributed));
         }
 
@@ -167,16 +167,8 @@ namespace Home.Tests
         static void SecondaryPassword(Stack s)
         {
             s.Tap(Stack.Text(R.GoSetting));
-            s.Tap(Stack.Text(R.uPasswordAuthentication));
-            Pin(s, "1234");
-            Pin(s, "1234");
+            s.SetPin("1234");
             s.Send("back");
-        }
-
-        static void Pin(Stack s, string digits)
-        {
-            foreach (char c in digits)
-                s.Tap(c.ToString());
         }
 
         static JObject LockEndpoint(Stack s) => (JObject)DeviceSettingsTests.Node(s, Lock)["Endpoints"][0];
