@@ -56,46 +56,6 @@ namespace GatewayStandIn
             Changed(d, e, changed);
         }
 
-        /// <summary>Runs a scene's members in order (devices, other scenes), after its delay.</summary>
-        readonly Dictionary<int, (int delay, DateTime at)> delayedScenes = new Dictionary<int, (int, DateTime)>();
-
-        void OpenScene(int id, int delay, int depth = 0)
-        {
-            var scene = Scene(id);
-            if (scene == null || depth > 4) return;
-            if (delay > 0) delayedScenes[id] = (delay, DateTime.Now.AddSeconds(delay));
-            Task.Delay(delay * 1000).ContinueWith(_ =>
-            {
-                lock (sync)
-                {
-                    delayedScenes.Remove(id);
-                    foreach (JObject m in (JArray)scene["DeviceList"])
-                    {
-                        if (Int(m["Type"]) == 0) foreach (JObject t in m["TaskList"] ?? new JArray()) RunTask((string)m["DeviceAddr"], Int(m["Epoint"]), t);
-                        else if (Int(m["Type"]) == 1) OpenScene(Int(m["ElseScenesId"]), Int(m["DelayTime"]), depth + 1);
-                    }
-                    Report("Scene/Exec_Respon", Message(0, 0x0323, new JObject { ["ScenesId"] = id }));
-                }
-                Save();
-            });
-        }
-
-        /// <summary>Logic whose device condition names this endpoint runs its actions (devices, scenes).</summary>
-        void RunLogicsOn(Device d, Endpoint ep)
-        {
-            foreach (var l in S.Logics.Where(l => Int(l["IsEnable"]) == 1).ToList())
-            {
-                var conds = l["Conditions"] as JArray ?? new JArray();
-                if (!conds.Any(c => (string)c["Type"] == "1" && (string)c["MacAddr"] == d.Mac && Int(c["Epoint"]) == ep.Epoint)) continue;
-                foreach (JObject a in l["Actions"] as JArray ?? new JArray())
-                {
-                    if (Int(a["LinkType"]) == 0) foreach (JObject t in a["TaskList"] ?? new JArray()) RunTask((string)a["DeviceAddr"], Int(a["Epoint"]), t);
-                    else if (Int(a["LinkType"]) == 2) OpenScene(Int(a["ScenesId"]), 0);
-                }
-                Report("Logic/Execute_Respon", Message(0, 2010, new JObject { ["LogicId"] = l["LogicId"], ["LogicName"] = l["LogicName"] }));
-            }
-        }
-
         /// <summary>An alarm from a sensor in a zone of the armed mode: zone and mode trigger reports.</summary>
         void SecurityZoneTriggered(Device d, Endpoint ep, int alarm)
         {
@@ -255,6 +215,12 @@ namespace GatewayStandIn
             On("Logic/AddLogic", r =>
             {
                 var l = (JObject)r.Data.DeepClone();
+                // a device action's tasks come as "taskList" and are kept (and read back) as "TaskList"
+                foreach (var a in (l["Actions"] as JArray ?? new JArray()).OfType<JObject>().Where(a => a["taskList"] != null))
+                {
+                    a["TaskList"] = a["taskList"];
+                    a.Remove("taskList");
+                }
                 int id = Int(l["LogicId"]);
                 var old = id == 0 ? null : Logic(id);
                 if (old != null) S.Logics.Remove(old);

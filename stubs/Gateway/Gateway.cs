@@ -170,10 +170,14 @@ namespace GatewayStandIn
             }
         }
 
-        /// <summary>Changes attributes and reports each change, as a device's attribute report does.</summary>
+        /// <summary>Changes attributes and reports each change, as a device's attribute report does; logics on them may run.</summary>
         public void Changed(Device d, Endpoint ep, List<(int, int)> changed)
         {
-            foreach (var g in changed.GroupBy(c => c.Item1)) ReportAttributes(d, ep, g.Key, g.Select(c => c.Item2));
+            foreach (var g in changed.GroupBy(c => c.Item1))
+            {
+                ReportAttributes(d, ep, g.Key, g.Select(c => c.Item2));
+                LogicsOn(d, ep, g.Key);
+            }
         }
 
         /// <summary>The IAS zone report of a sensor (alarm 1 on or off).</summary>
@@ -188,7 +192,7 @@ namespace GatewayStandIn
             foreach (var p in DeviceHead(d, ep).Properties()) msg[p.Name] = p.Value;
             Report("IASInfoReport", msg);
             SecurityZoneTriggered(d, ep, alarm);
-            RunLogicsOn(d, ep);
+            LogicsOn(d, ep, 0x500);
             Save();
         }
 
@@ -336,6 +340,7 @@ namespace GatewayStandIn
                 if (time > 0 && S.Waiting.Count > 0) Task.Delay(3000).ContinueWith(_ => Join());
             });
             RegisterFeatures();
+            StartLogicClock();
         }
 
         DateTime permitJoinUntil = DateTime.MinValue;

@@ -245,14 +245,7 @@ namespace Home.Tests
             Tap(Text(S.uSave));
             Send("back");
             Send("back");
-            Tap(Text(S.uDevice));
-            WaitFor(device);
-            Tap(device);
-            Tap(Text(S.uDeviceNotAssignedRoom));
-            Tap(room);
-            Tap(Text(S.uFinish));
-            Tap(Text(S.uSave));
-            Send("back");
+            MoveToRoom(device, room);
         }
 
         /// <summary>From a page with the navigation bar: opens the device's control card from its room on the Category page.</summary>
@@ -337,6 +330,48 @@ namespace Home.Tests
                 process.Dispose();
             }
             try { Directory.Delete(Data, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        }
+
+        /// <summary>From the Me page: puts the device in a room of the residence on the device's settings page; leaves the Me page showing.</summary>
+        public void MoveToRoom(string device, string room)
+        {
+            Tap(Text(S.uDevice));
+            WaitFor(device);
+            Tap(device);
+            Tap(Text(S.uDeviceNotAssignedRoom));
+            Tap(room);
+            Tap(Text(S.uFinish));
+            Tap(Text(S.uSave));
+            Send("back");
+        }
+
+        /// <summary>
+        /// From a page with the navigation bar: starts a new scene of the room on the Category page, its name
+        /// and room set; add its targets (AddSceneTarget), then uFinish makes it on the gateway.
+        /// </summary>
+        public void NewScene(string name, string room)
+        {
+            Tap(Text(S.Category));
+            Tap(Text(S.uScence));
+            Tap(room);
+            Tap("<Item/Add_Category.png>");
+            Type(Text(S.PleaseInputSceneName), name);
+            Tap(Text(S.uDeviceNotAssignedRoom));
+            Tap(room);
+            Tap(Text(S.uFinish));
+        }
+
+        /// <summary>On a new scene's page: adds a target that switches the device of the room on.</summary>
+        public void AddSceneTarget(string room, string device)
+        {
+            Tap(Text(S.AddScentTargetAction));
+            Tap(Text(S.uFunction));
+            Tap(room);
+            WaitFor(device);
+            Tap(device);
+            Tap(Text(S.uSimpleOpen));
+            Tap(Text(S.uFinish));
+            Tap(Text(S.uFinish));
         }
     }
 }

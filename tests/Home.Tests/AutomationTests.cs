@@ -1,0 +1,45 @@
+using Xunit;
+using R = Shared.R.MyInternationalizationString;
+
+namespace Home.Tests
+{
+    /// <summary>Automations made on the Category page and carried out by the gateway stand-in.</summary>
+    public class AutomationTests
+    {
+        [Fact]
+        public void ADoorSensorsAutomationSwitchesTheLightOn()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800018001", "abc12345");
+                s.AddGateway();
+                s.PutInRoom("On/off light", "Hall");
+                s.MoveToRoom("Door/window sensor", "Hall");
+                // If the door opens, the light goes on.
+                s.Tap(Stack.Text(R.Category));
+                s.Tap(Stack.Text(R.Automation));
+                s.WaitFor("<Item/Add_Category.png>");
+                s.Tap("<Item/Add_Category.png>");
+                Row(s, R.device);
+                s.Tap("Door/window sensor");
+                Row(s, R.logicopen);
+                s.Tap(Stack.Text(R.complete));
+                Row(s, R.execute);
+                Row(s, R.device);
+                s.Tap("On/off light");
+                Row(s, R.open);
+                s.Tap(Stack.Text(R.complete));
+                Row(s, R.Save);
+                s.WaitFor("automation1");
+
+                s.Gateway("alarm 00124B00AA00000D 1 1");
+                for (int i = 0; i < 30 && s.LightOn() == 0; i++)
+                    s.Send("wait 0.1");
+                Assert.Equal(1, s.LightOn());
+            }
+        }
+
+        /// <summary>Taps the row (a button after its caption) of the logic pages.</summary>
+        static void Row(Stack s, int caption) => s.Send("tap " + (s.Find(Stack.Text(caption)) + 1));
+    }
+}

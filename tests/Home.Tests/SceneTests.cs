@@ -1,0 +1,44 @@
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Xunit;
+using R = Shared.R.MyInternationalizationString;
+
+namespace Home.Tests
+{
+    /// <summary>Scenes made on the Category page and run by the gateway stand-in.</summary>
+    public class SceneTests
+    {
+        [Fact]
+        public void ASceneSwitchesItsSecondDeviceOnlyAfterItsDelayStep()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800018002", "abc12345");
+                s.AddGateway();
+                s.PutInRoom("On/off light", "Hall");
+                s.MoveToRoom("Dimmer", "Hall");
+                // The light, a delay (its default, a second), the dimmer.
+                s.NewScene("Evening", "Hall");
+                s.AddSceneTarget("Hall", "On/off light");
+                s.Tap(Stack.Text(R.AddScentTargetAction));
+                s.Tap(Stack.Text(R.Delay));
+                s.Tap(Stack.Text(R.uSave));
+                s.AddSceneTarget("Hall", "Dimmer");
+                s.Tap(Stack.Text(R.uFinish));
+                s.WaitFor("Evening");
+
+                // Run from its room: the light goes on at once, the dimmer a second later.
+                s.Tap("Evening");
+                for (int i = 0; i < 20 && s.LightOn() == 0; i++)
+                    s.Send("wait 0.1");
+                Assert.Equal(1, s.LightOn());
+                Assert.Equal(0, DimmerOn(s));
+                for (int i = 0; i < 30 && DimmerOn(s) == 0; i++)
+                    s.Send("wait 0.1");
+                Assert.Equal(1, DimmerOn(s));
+            }
+        }
+
+        static int DimmerOn(Stack s) => (int)((JArray)s.State("gateway.json")["Devices"]).First(d => (string)d["Mac"] == "00124B00AA000002")["Endpoints"][0]["Attributes"]["6/0"];
+    }
+}
