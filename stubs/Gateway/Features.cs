@@ -300,6 +300,16 @@ namespace GatewayStandIn
                 }
                 r.Reply("Bind/RemoveBind_Respon", new JObject { ["DeviceAddr"] = r.Addr, ["Epoint"] = r.Ep, ["RemoveBindList"] = list });
             });
+            On("Bind/SyncMsgToBindSource", r => WithDevice(r, d =>
+            {
+                // the bindings that name the device are written again to their sources (panels, keys):
+                // Result 1 when the device or one of those sources is off line
+                var sources = S.Binds.Where(b => (string)b["DeviceAddr"] == d.Mac || (string)b["BindMacAddr"] == d.Mac)
+                    .Select(b => S.Devices.FirstOrDefault(x => x.Mac == (string)b["DeviceAddr"])).Where(x => x != null).Distinct().ToList();
+                bool online = d.IsOnline == 1 && sources.All(x => x.IsOnline == 1);
+                Broker.Log($"sync {d.Mac}: {(online ? "written to" : "can't reach")} {sources.Count} bind source(s)");
+                r.Reply("Bind/SyncMsgToBindSourceRespon", new JObject { ["Result"] = online ? 0 : 1 });
+            }));
             On("Bind/ClearBindInfo", r =>
             {
                 // the bindings of the endpoint (a panel's key) the app names
