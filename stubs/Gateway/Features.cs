@@ -404,23 +404,24 @@ namespace GatewayStandIn
             });
             On("Security/DisablePushMessage", r =>
             {
-                Sec["DisablePush" + Int(r.Data["ZoneId"])] = Int(r.Data["IsDisablePushMessage"]);
-                r.Reply("Security/DisablePushMessage_Respon", new JObject { ["ZoneId"] = r.Data["ZoneId"], ["Result"] = 0 });
+                Sec["DisablePush" + Int(r.Data["ZoneType"])] = Int(r.Data["IsDisablePushMessage"]);
+                r.Reply("Security/DisablePushMessage_Respon", new JObject { ["ZoneType"] = r.Data["ZoneType"], ["IsDisablePushMessage"] = r.Data["IsDisablePushMessage"], ["Result"] = 0 });
             });
             // alarm actions: ActionType 1-3 (zones above 3 share 3); Type 0 a device's tasks, 1 a scene
             JArray ZoneActions(int type) => (Sec["ZoneActions"] as JObject ?? (JObject)(Sec["ZoneActions"] = new JObject()))[type.ToString()] as JArray
                 ?? (JArray)(Sec["ZoneActions"][type.ToString()] = new JArray());
             bool SameAction(JToken a, JToken b) => Int(a["Type"]) == Int(b["Type"]) && (Int(a["Type"]) == 1 ? Int(a["ScenesId"]) == Int(b["ScenesId"])
                 : (string)a["DeviceAddr"] == (string)b["DeviceAddr"] && Int(a["Epoint"]) == Int(b["Epoint"]));
-            JObject ActionsOf(int type) => new JObject { ["ActionType"] = type, ["Result"] = 0, ["IsDisablePushMessage"] = Int(Sec["DisablePush" + type]), ["Actions"] = ZoneActions(type) };
+            JObject ActionsOf(int type) => new JObject { ["ActionType"] = type, ["Result"] = 0, ["IsDisablePushMessage"] = Int(Sec["DisablePush" + type]), ["Actions"] = new JArray(ZoneActions(type).Select(SceneNamed)) };
             On("Security/AddZoneAction", r =>
             {
                 int type = Int(r.Data["ActionType"]);
                 var result = new JArray();
                 foreach (JObject a in r.Data["Actions"] as JArray ?? new JArray())
                 {
+                    var kept = Int(a["Type"]) == 2 ? PushTargets(ZoneActions(type), a, true) : a;
                     foreach (var old in ZoneActions(type).Where(x => SameAction(x, a)).ToList()) old.Remove();
-                    ZoneActions(type).Add(a);
+                    ZoneActions(type).Add(kept);
                     result.Add(new JObject { ["Type"] = a["Type"]?.ToString() ?? "0", ["DeviceAddr"] = a["DeviceAddr"], ["Epoint"] = Int(a["Epoint"]), ["ScenesId"] = Int(a["ScenesId"]), ["Status"] = "0" });
                 }
                 r.Reply("Security/AddZoneAction_Respon", new JObject { ["ActionType"] = type, ["Result"] = 0, ["Actions"] = result });
@@ -431,11 +432,22 @@ namespace GatewayStandIn
                 var result = new JArray();
                 foreach (JObject a in r.Data["Actions"] as JArray ?? new JArray())
                 {
+                    var rest = Int(a["Type"]) == 2 ? PushTargets(ZoneActions(type), a, false) : null;
                     var hits = ZoneActions(type).Where(x => SameAction(x, a)).ToList();
                     hits.ForEach(h => h.Remove());
+                    if (rest != null) ZoneActions(type).Add(rest);
                     result.Add(new JObject { ["Type"] = Int(a["Type"]), ["DeviceAddr"] = a["DeviceAddr"], ["Epoint"] = Int(a["Epoint"]), ["ScenesId"] = Int(a["ScenesId"]), ["Status"] = hits.Count > 0 ? 0 : 1 });
                 }
                 r.Reply("Security/DelZoneAction_Respon", new JObject { ["ActionType"] = type, ["Result"] = 0, ["Actions"] = result });
+            });
+            On("Security/AddPushNumberNote", r =>
+            {
+                // a note (a name) for one of the push numbers (the duress contacts of ActionType 253)
+                int type = Int(r.Data["ActionType"]);
+                var target = ZoneActions(type).Where(a => Int(a["Type"]) == 2).SelectMany(a => a["PushTarget"] as JArray ?? new JArray())
+                    .FirstOrDefault(t => (string)t["PushNumber"] == (string)r.Data["PushNumber"]);
+                if (target != null) target["PushNumberNote"] = r.Data["PushNumberNote"];
+                r.Reply("Security/AddPushNumberNote_Respon", new JObject { ["ActionType"] = type, ["Result"] = target == null ? 1 : 0 });
             });
             On("Security/CatZoneAction", r => r.Reply("Security/CatZoneAction_Respon", ActionsOf(Int(r.Data["ActionType"]))));
             On("Security/ActionTest", r => { RunZoneActions(Int(r.Data["ActionType"])); r.Reply("Security/ActionTest_Respon", new JObject { ["Result"] = 0 }); });
@@ -721,6 +733,25 @@ namespace GatewayStandIn
         }
 
         static string Path(string dir, string name) => ((dir ?? "/etc/renvetoDat").TrimEnd('/') + "/" + (name ?? "")).TrimEnd('/');
+
+        /// <summary>The push numbers of alarm actions (Type 2, the duress contacts of ActionType 253) are one list: numbers join it (those kept keep their notes) or leave it.</summary>
+        static JObject PushTargets(JArray actions, JObject a, bool add)
+        {
+            var kept = actions.Where(x => Int(x["Type"]) == 2).SelectMany(x => x["PushTarget"] as JArray ?? new JArray()).ToList();
+            var named = (a["PushTarget"] as JArray ?? new JArray()).ToList();
+            var list = add ? kept.Concat(named.Where(t => !kept.Any(k => (string)k["PushNumber"] == (string)t["PushNumber"])))
+                : kept.Where(k => !named.Any(t => (string)t["PushNumber"] == (string)k["PushNumber"]));
+            return new JObject { ["Type"] = 2, ["PushTarget"] = new JArray(list.Select(t => t.DeepClone())) };
+        }
+
+        /// <summary>An alarm action as the gateway lists it: a scene (Type 1) with its name (ESName).</summary>
+        JToken SceneNamed(JToken a)
+        {
+            if (Int(a["Type"]) != 1) return a;
+            var named = a.DeepClone();
+            named["ESName"] = Scene(Int(a["ScenesId"]))?["ScenesName"];
+            return named;
+        }
 
         static bool SameMember(JObject a, JObject b)
         {

@@ -4,7 +4,7 @@ using R = Shared.R.MyInternationalizationString;
 
 namespace Home.Tests
 {
-    /// <summary>Security (arm, a sensor's alarm, disarm) and the door lock's remote unlock, against the gateway stand-in.</summary>
+    /// <summary>Security (arm, a sensor's alarm, disarm; areas' alarm targets and push; duress contacts) and the door lock's remote unlock, against the gateway stand-in.</summary>
     public class SecurityTests
     {
         const string DoorSensor = "00124B00AA00000D", Lock = "00124B00AA000010";
@@ -16,18 +16,8 @@ namespace Home.Tests
             {
                 s.Register("13800009001", "abc12345");
                 s.AddGateway();
-                s.Tap(Stack.Text(R.Me));
-                s.Tap(Stack.Text(R.uSafety));
-                s.WaitFor("<Safeguard/ProtectionAtHome.png>");
-                // The zone list first asks for the account's secondary password, which the owner sets here.
-                Menu(s, R.uGarrisonAreaList);
-                s.Tap(Stack.Text(R.OkMsg));
-                s.Tap(Stack.Text(R.uPasswordAuthentication));
-                Pin(s, "1234");
-                Pin(s, "1234");
-                s.Send("back");
-                Menu(s, R.uGarrisonAreaList);
-                Pin(s, "1234");
+                Safety(s);
+                FirstMenu(s, R.uGarrisonAreaList);
                 s.Tap(Stack.Text(R.uPerimeterSectors));
                 s.Tap(Stack.Text(R.ID_ExistSensor));
                 s.Tap("<Item/Add.png>");
@@ -135,6 +125,88 @@ namespace Home.Tests
                 s.Tap("<DoorLock/RecordIcon.png>");
                 s.WaitFor("<Item/UnLockSuccess.png>");
             }
+        }
+
+        [Fact]
+        public void AnAreasSceneTargetShowsItsNameAndTheAreasPushSwitchIsKept()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800009003", "abc12345");
+                s.AddGateway();
+                s.PutInRoom("On/off light", "Hall");
+                s.NewScene("Night", "Hall");
+                s.AddSceneTarget("Hall", "On/off light");
+                s.Tap(Stack.Text(R.uFinish));
+                s.WaitFor("Night");
+                Safety(s);
+                FirstMenu(s, R.uGarrisonAreaList);
+                s.Tap(Stack.Text(R.uInteriorSectors));
+                // The scene as the area's alarm target: the list names it as the gateway does.
+                s.Tap(Stack.Text(R.ID_AlarmAccessoriesManagement));
+                s.Tap("<Item/Add.png>");
+                s.Tap(Stack.Text(R.uScence));
+                s.Tap("Night");
+                s.Tap(Stack.Text(R.uFinish));
+                s.Send("back");
+                s.WaitFor("Night");
+                s.Send("back");
+
+                // The area's push switch turned off is still off when the app reads the areas again.
+                Assert.True(Selected(s, "<Item/Switch2.png>"));
+                s.Tap("<Item/Switch2.png>");
+                Until(s, () => !Selected(s, "<Item/Switch2.png>"));
+                s.Send("back");
+                s.Send("back");
+                s.Send("back");
+                Safety(s);
+                Menu(s, R.uGarrisonAreaList);
+                Pin(s, "1234");
+                s.Tap(Stack.Text(R.uInteriorSectors));
+                Assert.False(Selected(s, "<Item/Switch2.png>"), string.Join("\n", s.Screen));
+            }
+        }
+
+        [Fact]
+        public void ADuressContactIsAddedWithItsNote()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800009004", "abc12345");
+                s.AddGateway();
+                Safety(s);
+                FirstMenu(s, R.uPasswordSettion);
+                s.Tap(Stack.Text(R.ID_PinCodeManagement));
+                Pin(s, "9999");
+                Pin(s, "9999");
+                s.WaitFor(Stack.Text(R.uContactPersion));
+                s.Tap("<Item/Add.png>");
+                s.Type(Stack.Text(R.uPleaseInputPhoneNumber), "13900001111");
+                s.Type(Stack.Text(R.uPlesaeInputNoteInformation), "Mum");
+                s.Tap(Stack.Text(R.uFinish));
+                s.WaitFor("+86 139****1111 (Mum)");
+            }
+        }
+
+        /// <summary>From a page with the navigation bar: the security page.</summary>
+        static void Safety(Stack s)
+        {
+            s.Tap(Stack.Text(R.Me));
+            s.Tap(Stack.Text(R.uSafety));
+            s.WaitFor("<Safeguard/ProtectionAtHome.png>");
+        }
+
+        /// <summary>A choice of the security page's menu the first time: it asks for the account's secondary password, which the owner sets here (1234).</summary>
+        static void FirstMenu(Stack s, int text)
+        {
+            Menu(s, text);
+            s.Tap(Stack.Text(R.OkMsg));
+            s.Tap(Stack.Text(R.uPasswordAuthentication));
+            Pin(s, "1234");
+            Pin(s, "1234");
+            s.Send("back");
+            Menu(s, text);
+            Pin(s, "1234");
         }
 
         /// <summary>Enters a number on the app's number pad.</summary>
