@@ -100,6 +100,12 @@ namespace GatewayStandIn
             Save();
         }
 
+        /// <summary>A door lock's alarm (cluster 0x101: 0 jammed ... 0xD8 locked from inside; cluster 1, 0x10: low battery), as the lock reports it.</summary>
+        public void LockAlarm(Device d, Endpoint e, int cluster, int code)
+        {
+            Report("Alarms/SendAlarmInform", Head(Message(9, 0, new JObject { ["Clusterid"] = cluster, ["AlarmCode"] = code }), d, e));
+        }
+
         /// <summary>A node goes off line or comes back.</summary>
         public void Online(Device d, int online)
         {
@@ -522,6 +528,14 @@ namespace GatewayStandIn
                     // verify a password (0x0453 -> 0x0454): 0 right, 1 wrong
                     Answer("06" + "5404" + "0401" + (PinOk() ? "00" : "01"));
                     return;
+                }
+                if (cmd == "5504" && lockEp != null)
+                {
+                    // the volume (0x0455), kept on the lock (0xFC01/0x55, 50 at first): AA reads it (0x0456 -> "eb" when silent,
+                    // else the volume in hex, then the volume); EB sets it silent, another value sets that volume (default answer below)
+                    int volume = lockEp.Has(0xFC01, 0x55) ? lockEp.Get(0xFC01, 0x55) : 50;
+                    if (data.StartsWith("AA")) { Answer("07" + "5604" + "0401" + (volume == 0 ? "eb" : volume.ToString("x2")) + volume.ToString("X2")); return; }
+                    if (data.Length >= 2) lockEp.Set(0xFC01, 0x55, data.StartsWith("EB") ? 0 : Convert.ToInt32(data.Substring(0, 2), 16));
                 }
                 if (cmd == "5704" && lockEp != null && data.StartsWith("10"))
                 {
