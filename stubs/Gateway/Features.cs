@@ -677,16 +677,16 @@ namespace GatewayStandIn
             {
                 if (r.Command != 6203)
                 {
-                    // 6202: does the backup hold the gateway's file
-                    bool has = Cloud(r, new JObject { ["PageSetting"] = new JObject { ["Page"] = 1, ["PageSize"] = 500 } }, out var list)
-                        && list.ToString().Contains(BackupFile);
-                    r.Reply("GetDataFileList_Respon", new JObject { ["Status"] = has ? 0 : 1 });
+                    // 6202: does the backup hold a gateway's data file (this gateway's, or the one it replaces)
+                    restoreFile = Cloud(r, new JObject { ["PageSetting"] = new JObject { ["Page"] = 1, ["PageSize"] = 500 } }, out var list)
+                        ? list.SelectTokens("$..BackupFileName").Select(n => (string)n).FirstOrDefault(n => n.StartsWith("GatewayData_")) : null;
+                    r.Reply("GetDataFileList_Respon", new JObject { ["Status"] = restoreFile != null ? 0 : 1 });
                     return;
                 }
-                // 6203: fetch it and restore
+                // 6203: fetch the file found and restore
                 r.Reply("RestoreDataFileProgress_Respon", new JObject { ["Status"] = 0, ["RestoreDataPercent"] = 10 });
                 JObject snap = null;
-                if (Cloud(r, new JObject { ["BackupFileName"] = BackupFile }, out var got))
+                if (restoreFile != null && Cloud(r, new JObject { ["BackupFileName"] = restoreFile }, out var got))
                     try { snap = JObject.Parse(Encoding.UTF8.GetString(Convert.FromBase64String((string)got))); } catch (Exception) { }
                 if (snap == null) { r.Reply("RestoreDataFileProgress_Respon", new JObject { ["Status"] = 1, ["RestoreDataPercent"] = 0 }); return; }
                 r.Reply("RestoreDataFileProgress_Respon", new JObject { ["Status"] = 0, ["RestoreDataPercent"] = 60 });
@@ -711,6 +711,8 @@ namespace GatewayStandIn
         }
 
         string BackupFile => "GatewayData_" + Id + ".json";
+        /// <summary>The data file that the last backup check (6202) found, which the restore (6203) fetches.</summary>
+        string restoreFile;
         static readonly System.Net.Http.HttpClient http = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromSeconds(15) };
 
         /// <summary>

@@ -1,4 +1,8 @@
+using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Text;
 using Xunit;
 using R = Shared.R.MyInternationalizationString;
 
@@ -65,17 +69,8 @@ namespace Home.Tests
                 s.Register("13800004002", "abc12345");
                 s.AddGateway();
                 s.Tap(Stack.Text(R.Me));
-                s.Tap(Stack.Text(R.uDevice));
-                s.Tap(Stack.Text(R.uGatewayManagement));
-                s.Tap(Stack.Text(R.uMainGateway));
-                OpenGatewayData(s);
-
                 // The gateway sends its data to the cloud; then its automatic backup is turned on.
-                s.Tap(Stack.Text(R.uUploadDataToDb));
-                s.Type(Stack.Text(R.uPleaseInpuBackupName), "GwOne");
-                s.Tap(Stack.Text(R.OkMsg));
-                s.WaitFor(Stack.Text(R.uUploadDataSuccess), 30);
-                s.WaitFor(Stack.Text(R.uDwonloadDataFromDb));
+                UploadGatewayData(s, "GwOne");
                 s.Tap("<Item/Switch2.png>");
                 Assert.True(AutoBackupOn(s));
 
@@ -90,6 +85,75 @@ namespace Home.Tests
                 OpenGatewayData(s);
                 Assert.False(AutoBackupOn(s));
             }
+        }
+
+        [Fact]
+        public void ANewGatewayReplacingTheOldOneGetsItsRooms()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800004003", "abc12345");
+                string old = s.AddGateway();
+                // The room goes to the gateway too (its files), and the gateway's data to the cloud.
+                s.PutInRoom("On/off light", "Hall");
+                UploadGatewayData(s, "Old");
+                s.Send("back");
+                s.Send("back");
+
+                // A new gateway box (another id, no data) takes the old one's place on the network and is added.
+                s.Gateway("quit");
+                s.Send("wait 2");
+                var box = Process.Start(new ProcessStartInfo("dotnet") { ArgumentList = { Path.Combine(AppContext.BaseDirectory, "Gateway.dll"),
+                    "--ip", s.GatewayIp, "--id", "5A47000000B2", "--name", "New box", "--state", Path.Combine(s.Data, "gateway2.json") }, RedirectStandardInput = true, RedirectStandardOutput = true });
+                try
+                {
+                    box.BeginOutputReadLine();
+                    s.Tap("<Item/Add.png>");
+                    s.SearchWired("New box");
+                    s.Tap("New box" + Stack.Text(R.uNewTip1));
+                    s.WaitFor(Stack.Text(R.uFinish), 30);
+                    s.Tap(Stack.Text(R.uFinish));
+                    s.Send("back");
+                    s.Send("back");
+
+                    // It replaces the old one with the old one's backup.
+                    s.WaitFor("New box" + "(" + Stack.Text(R.uMainGateway) + ")");
+                    s.Tap("New box" + "(" + Stack.Text(R.uMainGateway) + ")");
+                    s.Tap("<Item/More.png>");
+                    s.Tap(Stack.Text(R.uReplace));
+                    s.Tap(old);
+                    s.Tap(Stack.Text(R.uConfirm1));
+                    s.Tap(Stack.Text(R.OkMsg));
+                    s.WaitFor("Old");
+                    s.Tap("Old");
+                    s.Tap(Stack.Text(R.uReplace));
+                    s.WaitFor(Stack.Text(R.OkMsg), 5);
+                    s.Tap(Stack.Text(R.OkMsg));
+                    // The restored data is the new gateway's before it restarts (the app waits a minute for that):
+                    // the devices' rooms as the app stored them on the old one.
+                    s.WaitFor(Stack.Text(R.uGatewayRerooting), 30);
+                    var rooms = Encoding.UTF8.GetString(Convert.FromBase64String((string)s.State("gateway2.json")["Files"]["/etc/renvetoDat/DeviceRoomInfo.json"]));
+                    Assert.Contains("\"On/off light\"", rooms);
+                }
+                finally
+                {
+                    box.Kill(true);
+                }
+            }
+        }
+
+        /// <summary>From the Me page: the main gateway's data page, where the gateway sends its data to the cloud as a backup of that name.</summary>
+        static void UploadGatewayData(Stack s, string name)
+        {
+            s.Tap(Stack.Text(R.uDevice));
+            s.Tap(Stack.Text(R.uGatewayManagement));
+            s.Tap(Stack.Text(R.uMainGateway));
+            OpenGatewayData(s);
+            s.Tap(Stack.Text(R.uUploadDataToDb));
+            s.Type(Stack.Text(R.uPleaseInpuBackupName), name);
+            s.Tap(Stack.Text(R.OkMsg));
+            s.WaitFor(Stack.Text(R.uUploadDataSuccess), 30);
+            s.WaitFor(Stack.Text(R.uDwonloadDataFromDb));
         }
 
         /// <summary>From the gateway's page: its data page, once it has read the automatic backup switch.</summary>
