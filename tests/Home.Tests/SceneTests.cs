@@ -19,12 +19,11 @@ namespace Home.Tests
                 s.MoveToRoom("Dimmer", "Hall");
                 // The light, a delay (its default, a second), the dimmer.
                 s.NewScene("Evening", "Hall");
-                s.AddSceneTarget("Hall", "On/off light");
-                s.Tap(Stack.Text(R.AddScentTargetAction));
+                s.AddSwitchingOn("On/off light");
+                s.Tap("<Item/Add.png>");
                 s.Tap(Stack.Text(R.Delay));
                 s.Tap(Stack.Text(R.uSave));
-                s.AddSceneTarget("Hall", "Dimmer");
-                s.Tap(Stack.Text(R.uFinish));
+                s.SaveSceneSwitchingOn("Dimmer");
                 s.WaitFor("Evening");
 
                 // Run from its room: the light goes on at once, the dimmer a second later.

@@ -136,8 +136,7 @@ namespace Home.Tests
                 s.AddGateway();
                 s.PutInRoom("On/off light", "Hall");
                 s.NewScene("Night", "Hall");
-                s.AddSceneTarget("Hall", "On/off light");
-                s.Tap(Stack.Text(R.uFinish));
+                s.SaveSceneSwitchingOn("On/off light");
                 s.WaitFor("Night");
                 Safety(s);
                 FirstMenu(s, R.uGarrisonAreaList);

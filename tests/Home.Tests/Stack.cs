@@ -208,10 +208,7 @@ namespace Home.Tests
             Tap(Text(S.AddSmartGW));
             string name = "ZigBee Gateway " + GatewayIp.Split('.').Last();
             SearchWired(name);
-            Tap(name + Text(S.uNewTip1));
-            WaitFor(Text(S.uFinish), 30);
-            Tap(Text(S.uFinish));
-            WaitFor(Text(S.uGobackToHomePage));
+            BindFound(name);
             Tap(Text(S.uGobackToHomePage));
             return name;
         }
@@ -222,10 +219,7 @@ namespace Home.Tests
         /// </summary>
         public void SearchWired(string name)
         {
-            Tap(Text(S.uWiredGateway));
-            if (Shows(Text(S.uNeglect)))
-                Tap(Text(S.uNeglect));
-            Tap(Text(S.uNextway));
+            OpenAddPages(Text(S.uWiredGateway));
             WaitFor(name + Text(S.uNewTip1), 30);
         }
 
@@ -235,16 +229,7 @@ namespace Home.Tests
         /// </summary>
         public void PutInRoom(string device, string room)
         {
-            Tap(Text(S.Me));
-            Tap(Text(S.uResidence));
-            WaitFor(Text(S.uNowResidence));
-            Tap(Text(S.uMyHome));
-            Tap("<Item/Add.png>");
-            Tap(Text(S.MyRoom_NewRoom));
-            Type(Text(S.uPleaseInputRoomName), room);
-            Tap(Text(S.uSave));
-            Send("back");
-            Send("back");
+            NewRoom(room);
             MoveToRoom(device, room);
         }
 
@@ -322,6 +307,35 @@ namespace Home.Tests
                 Thread.Sleep(100);
         }
 
+        /// <summary>From a page with the navigation bar: makes a room of the residence (Me, residence); leaves the Me page showing.</summary>
+        public void NewRoom(string room)
+        {
+            Tap(Text(S.Me));
+            Tap(Text(S.uResidence));
+            WaitFor(Text(S.uNowResidence));
+            Tap(Text(S.uMyHome));
+            Tap("<Item/Add.png>");
+            Tap(Text(S.MyRoom_NewRoom));
+            Type(Text(S.uPleaseInputRoomName), room);
+            Tap(Text(S.uSave));
+            Send("back");
+            Send("back");
+        }
+
+        /// <summary>From the Me page: opens Second authentication, under the personal info.</summary>
+        public void SecondAuthentication()
+        {
+            Tap("<ImageView>");
+            Tap(Text(S.uSecondAuthentication));
+        }
+
+        /// <summary>On the scene editor: adds a step that switches the device (in the room the list opens on) on, then saves the scene.</summary>
+        public void SaveSceneSwitchingOn(string device)
+        {
+            AddSwitchingOn(device);
+            Tap(Text(S.uFinish));
+        }
+
         public void Dispose()
         {
             foreach (var process in processes)
@@ -330,6 +344,27 @@ namespace Home.Tests
                 process.Dispose();
             }
             try { Directory.Delete(Data, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        }
+
+        /// <summary>
+        /// From the add-gateway menu: opens the row's pages and goes past the first one (the residence has no
+        /// location, the tip is passed by).
+        /// </summary>
+        public void OpenAddPages(string row)
+        {
+            Tap(row);
+            if (Shows(Text(S.uNeglect)))
+                Tap(Text(S.uNeglect));
+            Tap(Text(S.uNextway));
+        }
+
+        /// <summary>From the search's list: binds the named new gateway and waits for the add-success page.</summary>
+        public void BindFound(string name)
+        {
+            Tap(name + Text(S.uNewTip1));
+            WaitFor(Text(S.uFinish), 30);
+            Tap(Text(S.uFinish));
+            WaitFor(Text(S.uGobackToHomePage));
         }
 
         /// <summary>From the Me page: puts the device in a room of the residence on the device's settings page; leaves the Me page showing.</summary>
@@ -345,9 +380,20 @@ namespace Home.Tests
             Send("back");
         }
 
+        /// <summary>On the scene editor: adds a step that switches the device (in the room the list opens on) on.</summary>
+        public void AddSwitchingOn(string device)
+        {
+            Tap("<Item/Add.png>");
+            Tap(Text(S.uFunction));
+            Tap(device);
+            Tap(Text(S.uSimpleOpen));
+            Tap(Text(S.uFinish));
+            Tap(Text(S.uFinish));
+        }
+
         /// <summary>
         /// From a page with the navigation bar: starts a new scene of the room on the Category page, its name
-        /// and room set; add its targets (AddSceneTarget), then uFinish makes it on the gateway.
+        /// and room set; add its steps (AddSwitchingOn, ...), then uFinish makes it on the gateway.
         /// </summary>
         public void NewScene(string name, string room)
         {
@@ -358,19 +404,6 @@ namespace Home.Tests
             Type(Text(S.PleaseInputSceneName), name);
             Tap(Text(S.uDeviceNotAssignedRoom));
             Tap(room);
-            Tap(Text(S.uFinish));
-        }
-
-        /// <summary>On a new scene's page: adds a target that switches the device of the room on.</summary>
-        public void AddSceneTarget(string room, string device)
-        {
-            Tap(Text(S.AddScentTargetAction));
-            Tap(Text(S.uFunction));
-            Tap(room);
-            WaitFor(device);
-            Tap(device);
-            Tap(Text(S.uSimpleOpen));
-            Tap(Text(S.uFinish));
             Tap(Text(S.uFinish));
         }
     }
