@@ -239,14 +239,7 @@ namespace Home.Tests
         public void PutInRoom(string device, string room)
         {
             NewRoom(room);
-            Tap(Text(S.uDevice));
-            WaitFor(device);
-            Tap(device);
-            Tap(Text(S.uDeviceNotAssignedRoom));
-            Tap(room);
-            Tap(Text(S.uFinish));
-            Tap(Text(S.uSave));
-            Send("back");
+            MoveToRoom(device, room);
         }
 
         /// <summary>From a page with the navigation bar: opens the device's control card from its room on the Category page.</summary>
@@ -349,12 +342,7 @@ namespace Home.Tests
         /// <summary>On the scene editor: adds a step that switches the device (in the room the list opens on) on, then saves the scene.</summary>
         public void SaveSceneSwitchingOn(string device)
         {
-            Tap("<Item/Add.png>");
-            Tap(Text(S.uFunction));
-            Tap(device);
-            Tap(Text(S.uSimpleOpen));
-            Tap(Text(S.uFinish));
-            Tap(Text(S.uFinish));
+            AddSwitchingOn(device);
             Tap(Text(S.uFinish));
         }
 
@@ -446,6 +434,46 @@ namespace Home.Tests
             Tap(Text(S.uPasswordAuthentication));
             Pin(digits);
             Pin(digits);
+        }
+
+        /// <summary>From the Me page: puts the device in a room of the residence on the device's settings page; leaves the Me page showing.</summary>
+        public void MoveToRoom(string device, string room)
+        {
+            Tap(Text(S.uDevice));
+            WaitFor(device);
+            Tap(device);
+            Tap(Text(S.uDeviceNotAssignedRoom));
+            Tap(room);
+            Tap(Text(S.uFinish));
+            Tap(Text(S.uSave));
+            Send("back");
+        }
+
+        /// <summary>On the scene editor: adds a step that switches the device (in the room the list opens on) on.</summary>
+        public void AddSwitchingOn(string device)
+        {
+            Tap("<Item/Add.png>");
+            Tap(Text(S.uFunction));
+            Tap(device);
+            Tap(Text(S.uSimpleOpen));
+            Tap(Text(S.uFinish));
+            Tap(Text(S.uFinish));
+        }
+
+        /// <summary>
+        /// From a page with the navigation bar: starts a new scene of the room on the Category page, its name
+        /// and room set; add its steps (AddSwitchingOn, ...), then uFinish makes it on the gateway.
+        /// </summary>
+        public void NewScene(string name, string room)
+        {
+            Tap(Text(S.Category));
+            Tap(Text(S.uScence));
+            Tap(room);
+            Tap("<Item/Add_Category.png>");
+            Type(Text(S.PleaseInputSceneName), name);
+            Tap(Text(S.uDeviceNotAssignedRoom));
+            Tap(room);
+            Tap(Text(S.uFinish));
         }
     }
 }
