@@ -83,7 +83,7 @@ namespace Home.Tests
                 // The guide's four pages, each closed by I know, then the home page.
                 foreach (int hint in new[] { S.uLongClickMyHomeCanChangedHome, S.uSlideLeftAndRightToSwitchRoomCards, S.uSlideRightToRoomList, S.uTheContentsOfTheRoomAreShownHere })
                 {
-                    Assert.True(stack.Shows(Stack.Text(hint)), string.Join("\n", stack.Screen));
+                    Assert.True(stack.Shows(Stack.Text(hint).Replace("{0}", "\\n")), string.Join("\n", stack.Screen));
                     stack.Tap(Stack.Text(S.IKnow));
                 }
                 Assert.True(stack.Shows(Stack.Text(S.NewAccountNeedBingGW)));

@@ -18,6 +18,7 @@ namespace Home.Tests
                 s.Tap(Stack.Text(R.Category));
                 s.Tap(Stack.Text(R.Automation));
                 // The simplest automation: at once, it disarms the security.
+                s.WaitFor("<Item/Add_Category.png>", 30);
                 s.Tap("<Item/Add_Category.png>");
                 Button(s, R.timecondition);
                 Button(s, R.immediateexecution);
@@ -38,7 +39,7 @@ namespace Home.Tests
                 Until(s, () => Enabled(s) == 1);
                 s.Tap(Stack.Text(R.del));
                 s.Tap(Stack.Text(R.confrim));
-                s.WaitFor(Stack.Text(R.automationaddtext));
+                s.WaitFor(Stack.Text(R.automationaddtext).Replace("{\\r\\n}", "\\n"));
                 Assert.Empty((JArray)s.State("gateway.json")["Logics"]);
             }
         }

@@ -84,7 +84,7 @@ namespace Home.Tests
                 Promote(owner);
                 Assert.Equal(1, (int)Kept(owner)["AccountType"]);
                 owner.Tap("<Item/HadAuthority.png>");
-                Assert.True(owner.Shows(Stack.Text(S.uDownSubAccountLevel)));
+                Assert.True(owner.Shows(Stack.Text(S.uDownSubAccountLevel).Replace("{0}", Member)), string.Join("\n", owner.Screen));
                 owner.Tap(Stack.Text(S.OkMsg));
                 owner.WaitFor(Stack.Text(S.uMemberAuthorizationSuccess));
                 owner.Tap(Stack.Text(S.uConfirm1));
