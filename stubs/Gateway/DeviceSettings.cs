@@ -121,14 +121,7 @@ namespace GatewayStandIn
             }), d, e));
             foreach (var l in S.Logics.Where(l => Int(l["IsEnable"]) == 1 && (l["Conditions"] as JArray ?? new JArray()).Any(c => Int(c["Cluster_ID"]) == 64529
                 && (string)c["MacAddr"] == d.Mac && Int(c["AttriButeId"]) == way && Int(c["AttriButeData2"]) == userId)).ToList())
-            {
-                foreach (JObject a in l["Actions"] as JArray ?? new JArray())
-                {
-                    if (Int(a["LinkType"]) == 0) foreach (JObject t in a["TaskList"] ?? a["taskList"] ?? new JArray()) RunTask((string)a["DeviceAddr"], Int(a["Epoint"]), t);
-                    else if (Int(a["LinkType"]) == 2) OpenScene(Int(a["ScenesId"]), 0);
-                }
-                Report("Logic/Execute_Respon", Message(0, 2010, new JObject { ["LogicId"] = l["LogicId"], ["LogicName"] = l["LogicName"] }));
-            }
+                RunLogic(l);
             Task.Delay(5000).ContinueWith(_ => { lock (Sync) { e.Set(0x101, 0, 1); Changed(d, e, new List<(int, int)> { (0x101, 0) }); } Save(); });
             Save();
         }

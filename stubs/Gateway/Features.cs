@@ -56,46 +56,6 @@ namespace GatewayStandIn
             Changed(d, e, changed);
         }
 
-        /// <summary>Runs a scene's members in order (devices, other scenes), after its delay.</summary>
-        readonly Dictionary<int, (int delay, DateTime at)> delayedScenes = new Dictionary<int, (int, DateTime)>();
-
-        void OpenScene(int id, int delay, int depth = 0)
-        {
-            var scene = Scene(id);
-            if (scene == null || depth > 4) return;
-            if (delay > 0) delayedScenes[id] = (delay, DateTime.Now.AddSeconds(delay));
-            Task.Delay(delay * 1000).ContinueWith(_ =>
-            {
-                lock (sync)
-                {
-                    delayedScenes.Remove(id);
-                    foreach (JObject m in (JArray)scene["DeviceList"])
-                    {
-                        if (Int(m["Type"]) == 0) foreach (JObject t in m["TaskList"] ?? new JArray()) RunTask((string)m["DeviceAddr"], Int(m["Epoint"]), t);
-                        else if (Int(m["Type"]) == 1) OpenScene(Int(m["ElseScenesId"]), Int(m["DelayTime"]), depth + 1);
-                    }
-                    Report("Scene/Exec_Respon", Message(0, 0x0323, new JObject { ["ScenesId"] = id }));
-                }
-                Save();
-            });
-        }
-
-        /// <summary>Logic whose device condition names this endpoint runs its actions (devices, scenes).</summary>
-        void RunLogicsOn(Device d, Endpoint ep)
-        {
-            foreach (var l in S.Logics.Where(l => Int(l["IsEnable"]) == 1).ToList())
-            {
-                var conds = l["Conditions"] as JArray ?? new JArray();
-                if (!conds.Any(c => (string)c["Type"] == "1" && (string)c["MacAddr"] == d.Mac && Int(c["Epoint"]) == ep.Epoint)) continue;
-                foreach (JObject a in l["Actions"] as JArray ?? new JArray())
-                {
-                    if (Int(a["LinkType"]) == 0) foreach (JObject t in a["TaskList"] ?? new JArray()) RunTask((string)a["DeviceAddr"], Int(a["Epoint"]), t);
-                    else if (Int(a["LinkType"]) == 2) OpenScene(Int(a["ScenesId"]), 0);
-                }
-                Report("Logic/Execute_Respon", Message(0, 2010, new JObject { ["LogicId"] = l["LogicId"], ["LogicName"] = l["LogicName"] }));
-            }
-        }
-
         /// <summary>An alarm from a sensor in a zone of the armed mode: zone and mode trigger reports.</summary>
         void SecurityZoneTriggered(Device d, Endpoint ep, int alarm)
         {
@@ -138,6 +98,12 @@ namespace GatewayStandIn
                 ["PIN"] = 0, ["ZigbeeLocalTime"] = DateTimeOffset.Now.ToUnixTimeSeconds()
             }), d, e));
             Save();
+        }
+
+        /// <summary>A door lock's alarm (cluster 0x101: 0 jammed ... 0xD8 locked from inside; cluster 1, 0x10: low battery), as the lock reports it.</summary>
+        public void LockAlarm(Device d, Endpoint e, int cluster, int code)
+        {
+            Report("Alarms/SendAlarmInform", Head(Message(9, 0, new JObject { ["Clusterid"] = cluster, ["AlarmCode"] = code }), d, e));
         }
 
         /// <summary>A node goes off line or comes back.</summary>
@@ -255,6 +221,12 @@ namespace GatewayStandIn
             On("Logic/AddLogic", r =>
             {
                 var l = (JObject)r.Data.DeepClone();
+                // a device action's tasks come as "taskList" and are kept (and read back) as "TaskList"
+                foreach (var a in (l["Actions"] as JArray ?? new JArray()).OfType<JObject>().Where(a => a["taskList"] != null))
+                {
+                    a["TaskList"] = a["taskList"];
+                    a.Remove("taskList");
+                }
                 int id = Int(l["LogicId"]);
                 var old = id == 0 ? null : Logic(id);
                 if (old != null) S.Logics.Remove(old);
@@ -334,6 +306,16 @@ namespace GatewayStandIn
                 }
                 r.Reply("Bind/RemoveBind_Respon", new JObject { ["DeviceAddr"] = r.Addr, ["Epoint"] = r.Ep, ["RemoveBindList"] = list });
             });
+            On("Bind/SyncMsgToBindSource", r => WithDevice(r, d =>
+            {
+                // the bindings that name the device are written again to their sources (panels, keys):
+                // Result 1 when the device or one of those sources is off line
+                var sources = S.Binds.Where(b => (string)b["DeviceAddr"] == d.Mac || (string)b["BindMacAddr"] == d.Mac)
+                    .Select(b => S.Devices.FirstOrDefault(x => x.Mac == (string)b["DeviceAddr"])).Where(x => x != null).Distinct().ToList();
+                bool online = d.IsOnline == 1 && sources.All(x => x.IsOnline == 1);
+                Broker.Log($"sync {d.Mac}: {(online ? "written to" : "can't reach")} {sources.Count} bind source(s)");
+                r.Reply("Bind/SyncMsgToBindSourceRespon", new JObject { ["Result"] = online ? 0 : 1 });
+            }));
             On("Bind/ClearBindInfo", r =>
             {
                 // the bindings of the endpoint (a panel's key) the app names
@@ -428,23 +410,24 @@ namespace GatewayStandIn
             });
             On("Security/DisablePushMessage", r =>
             {
-                Sec["DisablePush" + Int(r.Data["ZoneId"])] = Int(r.Data["IsDisablePushMessage"]);
-                r.Reply("Security/DisablePushMessage_Respon", new JObject { ["ZoneId"] = r.Data["ZoneId"], ["Result"] = 0 });
+                Sec["DisablePush" + Int(r.Data["ZoneType"])] = Int(r.Data["IsDisablePushMessage"]);
+                r.Reply("Security/DisablePushMessage_Respon", new JObject { ["ZoneType"] = r.Data["ZoneType"], ["IsDisablePushMessage"] = r.Data["IsDisablePushMessage"], ["Result"] = 0 });
             });
             // alarm actions: ActionType 1-3 (zones above 3 share 3); Type 0 a device's tasks, 1 a scene
             JArray ZoneActions(int type) => (Sec["ZoneActions"] as JObject ?? (JObject)(Sec["ZoneActions"] = new JObject()))[type.ToString()] as JArray
                 ?? (JArray)(Sec["ZoneActions"][type.ToString()] = new JArray());
             bool SameAction(JToken a, JToken b) => Int(a["Type"]) == Int(b["Type"]) && (Int(a["Type"]) == 1 ? Int(a["ScenesId"]) == Int(b["ScenesId"])
                 : (string)a["DeviceAddr"] == (string)b["DeviceAddr"] && Int(a["Epoint"]) == Int(b["Epoint"]));
-            JObject ActionsOf(int type) => new JObject { ["ActionType"] = type, ["Result"] = 0, ["IsDisablePushMessage"] = Int(Sec["DisablePush" + type]), ["Actions"] = ZoneActions(type) };
+            JObject ActionsOf(int type) => new JObject { ["ActionType"] = type, ["Result"] = 0, ["IsDisablePushMessage"] = Int(Sec["DisablePush" + type]), ["Actions"] = new JArray(ZoneActions(type).Select(SceneNamed)) };
             On("Security/AddZoneAction", r =>
             {
                 int type = Int(r.Data["ActionType"]);
                 var result = new JArray();
                 foreach (JObject a in r.Data["Actions"] as JArray ?? new JArray())
                 {
+                    var kept = Int(a["Type"]) == 2 ? PushTargets(ZoneActions(type), a, true) : a;
                     foreach (var old in ZoneActions(type).Where(x => SameAction(x, a)).ToList()) old.Remove();
-                    ZoneActions(type).Add(a);
+                    ZoneActions(type).Add(kept);
                     result.Add(new JObject { ["Type"] = a["Type"]?.ToString() ?? "0", ["DeviceAddr"] = a["DeviceAddr"], ["Epoint"] = Int(a["Epoint"]), ["ScenesId"] = Int(a["ScenesId"]), ["Status"] = "0" });
                 }
                 r.Reply("Security/AddZoneAction_Respon", new JObject { ["ActionType"] = type, ["Result"] = 0, ["Actions"] = result });
@@ -455,11 +438,22 @@ namespace GatewayStandIn
                 var result = new JArray();
                 foreach (JObject a in r.Data["Actions"] as JArray ?? new JArray())
                 {
+                    var rest = Int(a["Type"]) == 2 ? PushTargets(ZoneActions(type), a, false) : null;
                     var hits = ZoneActions(type).Where(x => SameAction(x, a)).ToList();
                     hits.ForEach(h => h.Remove());
+                    if (rest != null) ZoneActions(type).Add(rest);
                     result.Add(new JObject { ["Type"] = Int(a["Type"]), ["DeviceAddr"] = a["DeviceAddr"], ["Epoint"] = Int(a["Epoint"]), ["ScenesId"] = Int(a["ScenesId"]), ["Status"] = hits.Count > 0 ? 0 : 1 });
                 }
                 r.Reply("Security/DelZoneAction_Respon", new JObject { ["ActionType"] = type, ["Result"] = 0, ["Actions"] = result });
+            });
+            On("Security/AddPushNumberNote", r =>
+            {
+                // a note (a name) for one of the push numbers (the duress contacts of ActionType 253)
+                int type = Int(r.Data["ActionType"]);
+                var target = ZoneActions(type).Where(a => Int(a["Type"]) == 2).SelectMany(a => a["PushTarget"] as JArray ?? new JArray())
+                    .FirstOrDefault(t => (string)t["PushNumber"] == (string)r.Data["PushNumber"]);
+                if (target != null) target["PushNumberNote"] = r.Data["PushNumberNote"];
+                r.Reply("Security/AddPushNumberNote_Respon", new JObject { ["ActionType"] = type, ["Result"] = target == null ? 1 : 0 });
             });
             On("Security/CatZoneAction", r => r.Reply("Security/CatZoneAction_Respon", ActionsOf(Int(r.Data["ActionType"]))));
             On("Security/ActionTest", r => { RunZoneActions(Int(r.Data["ActionType"])); r.Reply("Security/ActionTest_Respon", new JObject { ["Result"] = 0 }); });
@@ -535,6 +529,14 @@ namespace GatewayStandIn
                     // verify a password (0x0453 -> 0x0454): 0 right, 1 wrong
                     Answer("06" + "5404" + "0401" + (PinOk() ? "00" : "01"));
                     return;
+                }
+                if (cmd == "5504" && lockEp != null)
+                {
+                    // the volume (0x0455), kept on the lock (0xFC01/0x55, 50 at first): AA reads it (0x0456 -> "eb" when silent,
+                    // else the volume in hex, then the volume); EB sets it silent, another value sets that volume (default answer below)
+                    int volume = lockEp.Has(0xFC01, 0x55) ? lockEp.Get(0xFC01, 0x55) : 50;
+                    if (data.StartsWith("AA")) { Answer("07" + "5604" + "0401" + (volume == 0 ? "eb" : volume.ToString("x2")) + volume.ToString("X2")); return; }
+                    if (data.Length >= 2) lockEp.Set(0xFC01, 0x55, data.StartsWith("EB") ? 0 : Convert.ToInt32(data.Substring(0, 2), 16));
                 }
                 if (cmd == "5704" && lockEp != null && data.StartsWith("10"))
                 {
@@ -676,16 +678,16 @@ namespace GatewayStandIn
             {
                 if (r.Command != 6203)
                 {
-                    // 6202: does the backup hold the gateway's file
-                    bool has = Cloud(r, new JObject { ["PageSetting"] = new JObject { ["Page"] = 1, ["PageSize"] = 500 } }, out var list)
-                        && list.ToString().Contains(BackupFile);
-                    r.Reply("GetDataFileList_Respon", new JObject { ["Status"] = has ? 0 : 1 });
+                    // 6202: does the backup hold a gateway's data file (this gateway's, or the one it replaces)
+                    restoreFile = Cloud(r, new JObject { ["PageSetting"] = new JObject { ["Page"] = 1, ["PageSize"] = 500 } }, out var list)
+                        ? list.SelectTokens("$..BackupFileName").Select(n => (string)n).FirstOrDefault(n => n.StartsWith("GatewayData_")) : null;
+                    r.Reply("GetDataFileList_Respon", new JObject { ["Status"] = restoreFile != null ? 0 : 1 });
                     return;
                 }
-                // 6203: fetch it and restore
+                // 6203: fetch the file found and restore
                 r.Reply("RestoreDataFileProgress_Respon", new JObject { ["Status"] = 0, ["RestoreDataPercent"] = 10 });
                 JObject snap = null;
-                if (Cloud(r, new JObject { ["BackupFileName"] = BackupFile }, out var got))
+                if (restoreFile != null && Cloud(r, new JObject { ["BackupFileName"] = restoreFile }, out var got))
                     try { snap = JObject.Parse(Encoding.UTF8.GetString(Convert.FromBase64String((string)got))); } catch (Exception) { }
                 if (snap == null) { r.Reply("RestoreDataFileProgress_Respon", new JObject { ["Status"] = 1, ["RestoreDataPercent"] = 0 }); return; }
                 r.Reply("RestoreDataFileProgress_Respon", new JObject { ["Status"] = 0, ["RestoreDataPercent"] = 60 });
@@ -700,6 +702,8 @@ namespace GatewayStandIn
         }
 
         string BackupFile => "GatewayData_" + Id + ".json";
+        /// <summary>The data file that the last backup check (6202) found, which the restore (6203) fetches.</summary>
+        string restoreFile;
         static readonly System.Net.Http.HttpClient http = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromSeconds(15) };
 
         /// <summary>
@@ -736,6 +740,25 @@ namespace GatewayStandIn
         }
 
         static string Path(string dir, string name) => ((dir ?? "/etc/renvetoDat").TrimEnd('/') + "/" + (name ?? "")).TrimEnd('/');
+
+        /// <summary>The push numbers of alarm actions (Type 2, the duress contacts of ActionType 253) are one list: numbers join it (those kept keep their notes) or leave it.</summary>
+        static JObject PushTargets(JArray actions, JObject a, bool add)
+        {
+            var kept = actions.Where(x => Int(x["Type"]) == 2).SelectMany(x => x["PushTarget"] as JArray ?? new JArray()).ToList();
+            var named = (a["PushTarget"] as JArray ?? new JArray()).ToList();
+            var list = add ? kept.Concat(named.Where(t => !kept.Any(k => (string)k["PushNumber"] == (string)t["PushNumber"])))
+                : kept.Where(k => !named.Any(t => (string)t["PushNumber"] == (string)k["PushNumber"]));
+            return new JObject { ["Type"] = 2, ["PushTarget"] = new JArray(list.Select(t => t.DeepClone())) };
+        }
+
+        /// <summary>An alarm action as the gateway lists it: a scene (Type 1) with its name (ESName).</summary>
+        JToken SceneNamed(JToken a)
+        {
+            if (Int(a["Type"]) != 1) return a;
+            var named = a.DeepClone();
+            named["ESName"] = Scene(Int(a["ScenesId"]))?["ScenesName"];
+            return named;
+        }
 
         static bool SameMember(JObject a, JObject b)
         {

@@ -172,10 +172,14 @@ namespace GatewayStandIn
             }
         }
 
-        /// <summary>Changes attributes and reports each change, as a device's attribute report does.</summary>
+        /// <summary>Changes attributes and reports each change, as a device's attribute report does; logics on them may run.</summary>
         public void Changed(Device d, Endpoint ep, List<(int, int)> changed)
         {
-            foreach (var g in changed.GroupBy(c => c.Item1)) ReportAttributes(d, ep, g.Key, g.Select(c => c.Item2));
+            foreach (var g in changed.GroupBy(c => c.Item1))
+            {
+                ReportAttributes(d, ep, g.Key, g.Select(c => c.Item2));
+                LogicsOn(d, ep, g.Key);
+            }
             ReportReadings(d, ep, changed);
         }
 
@@ -191,7 +195,7 @@ namespace GatewayStandIn
             foreach (var p in DeviceHead(d, ep).Properties()) msg[p.Name] = p.Value;
             Report("IASInfoReport", msg);
             SecurityZoneTriggered(d, ep, alarm);
-            RunLogicsOn(d, ep);
+            LogicsOn(d, ep, 0x500);
             Save();
         }
 
@@ -339,6 +343,7 @@ namespace GatewayStandIn
             });
             RegisterFeatures();
             RegisterFirmware();
+            StartLogicClock();
         }
 
         DateTime permitJoinUntil = DateTime.MinValue;
