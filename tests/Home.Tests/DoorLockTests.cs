@@ -69,10 +69,7 @@ namespace Home.Tests
         {
             using (var s = new Stack(gateway: true))
             {
-                s.Register("13800001723", "abc12345");
-                s.AddGateway();
-                s.PutInRoom("Door lock", "Hall");
-                s.OpenCard("Hall", "Door lock");
+                LockPage(s, "13800001723");
                 s.WaitFor("<DoorLock/SettingIcon.png>", 30);
                 s.Tap("<DoorLock/SettingIcon.png>");
                 s.Tap(Stack.Text(R.TemporaryPassword));
@@ -137,10 +134,7 @@ namespace Home.Tests
         {
             using (var s = new Stack(gateway: true))
             {
-                s.Register("13800018004", "abc12345");
-                s.AddGateway();
-                s.PutInRoom("Door lock", "Hall");
-                s.OpenCard("Hall", "Door lock");
+                LockPage(s, "13800018004");
                 // The page reads the lock's volume (the stand-in's lock starts at 50%); the dialog sets 30%.
                 s.WaitFor("[tap, selected] <DoorLock/VolumeIcon.png>", 30);
                 s.Tap("<DoorLock/VolumeIcon.png>");
@@ -170,6 +164,15 @@ namespace Home.Tests
                 s.WaitFor(Stack.Text(R.uDoorLockAlarmMsg1));
                 Assert.True(s.Shows("Door lock"), string.Join("\n", s.Screen));
             }
+        }
+
+        /// <summary>Registers, adds the gateway, puts the lock in a room (Hall) and opens the lock's page from it.</summary>
+        static void LockPage(Stack s, string phone)
+        {
+            s.Register(phone, "abc12345");
+            s.AddGateway();
+            s.PutInRoom("Door lock", "Hall");
+            s.OpenCard("Hall", "Door lock");
         }
 
         /// <summary>Taps the button that follows the caption (the logic pages' rows are a caption, then a button).</summary>
