@@ -43,7 +43,7 @@ namespace GatewayStandIn
 
     public partial class Gateway
     {
-        const int LinuxImageType = 6, CoordinatorImageType = 1;
+        const int CoordinatorImageType = 1;
         /// <summary>/tmp: the images downloaded since the start (file name -> content)</summary>
         readonly Dictionary<string, byte[]> tmp = new Dictionary<string, byte[]>();
         /// <summary>the image set for over-the-air upgrades and the devices upgrading now (MAC)</summary>

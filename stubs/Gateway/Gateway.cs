@@ -159,9 +159,10 @@ namespace GatewayStandIn
         {
             foreach (var a in attrs.Distinct())
             {
-                // basic cluster: the node's strings; OTA cluster: its firmware version, hardware version, image type
+                // basic cluster: the node's strings; OTA cluster: its firmware version, hardware version, image type; time: the clock
                 var attr = cluster == 0 ? Zcl.Basic(d, a)
                     : cluster == 0x19 ? Zcl.Attribute(cluster, a, a == 2 ? d.ImgVersion : a == 0xFE00 ? d.HwVersion : a == 8 ? d.ImgTypeId : ep.Get(cluster, a))
+                    : cluster == 0x0A && a == 0 ? Zcl.Attribute(cluster, a, Clock(ep))
                     : Zcl.Attribute(cluster, a, ep.Get(cluster, a));
                 var msg = Message(cluster, command, new JObject { ["CluterID"] = cluster, ["AttriBute"] = new JArray(attr) });
                 foreach (var p in DeviceHead(d, ep).Properties()) msg[p.Name] = p.Value;
@@ -309,10 +310,9 @@ namespace GatewayStandIn
             On("SetWritableValue", r => WithEndpoint(r, (d, e) =>
             {
                 int cluster = (int?)r.Body["Cluster_ID"] ?? 0, attr = (int?)r.Data["AttributeId"] ?? 0;
-                var value = r.Data["AttributeData"];
-                e.Set(cluster, attr, value.Type == JTokenType.Integer ? (int)value : 0);
+                var written = Write(e, cluster, attr, r.Data["AttributeData"]);
                 r.Reply("SetWritableValue_Respon", new JObject { ["Cluster"] = cluster, ["Status"] = 0, ["AttributeId"] = attr });
-                ReportAttributes(d, e, cluster, new[] { attr });
+                ReportAttributes(d, e, cluster, written);
             }));
             On("SendSwitchCommand", r => WithEndpoint(r, (d, e) =>
             {
