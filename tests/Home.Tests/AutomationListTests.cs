@@ -34,9 +34,9 @@ namespace Home.Tests
                 Assert.Equal(1, Enabled(s));
 
                 Button(s, "Morning");
-                Until(s, () => Enabled(s) == 0);
+                s.Until(() => Enabled(s) == 0);
                 Button(s, "Morning");
-                Until(s, () => Enabled(s) == 1);
+                s.Until(() => Enabled(s) == 1);
                 s.Tap(Stack.Text(R.del));
                 s.Tap(Stack.Text(R.confrim));
                 s.WaitFor(Stack.Text(R.automationaddtext).Replace("{\\r\\n}", "\\n"));
@@ -51,13 +51,5 @@ namespace Home.Tests
 
         /// <summary>The automation's enable flag in the gateway's kept state.</summary>
         static int Enabled(Stack s) => (int)((JArray)s.State("gateway.json")["Logics"]).Single()["IsEnable"];
-
-        /// <summary>Waits (the app runs meanwhile) until the gateway's state is as asked; at most 10 seconds.</summary>
-        static void Until(Stack s, System.Func<bool> done)
-        {
-            for (int i = 0; i < 20 && !done(); i++)
-                s.Send("wait 0.5");
-            Assert.True(done());
-        }
     }
 }

@@ -24,20 +24,20 @@ namespace Home.Tests
                 OpenSettings(s, "Multi-function panel");
                 s.WaitFor(Stack.Text(R.TemperatureSource));
                 s.Tap("<Item/Switch2.png>");
-                Until(s, () => Setting(s, Panel, "Proximity")?.StartsWith("01") == true);
+                s.Until(() => Setting(s, Panel, "Proximity")?.StartsWith("01") == true);
                 // The 2-key panel's temperature sensor becomes the panel's temperature source.
                 s.Tap(Stack.Text(R.TemperatureSource));
                 s.WaitFor(Stack.Text(R.TemperatureSensor));
                 s.Tap(Stack.Text(R.TemperatureSensor));
                 s.Tap(Stack.Text(R.Save));
-                Until(s, () => ((JArray)s.State("gateway.json")["Binds"]).Any(b => (string)b["DeviceAddr"] == Panel && (int)b["BindCluster"] == 1026
+                s.Until(() => ((JArray)s.State("gateway.json")["Binds"]).Any(b => (string)b["DeviceAddr"] == Panel && (int)b["BindCluster"] == 1026
                     && (string)b["BindMacAddr"] == "00124B00AA000009" && (int)b["BindEpoint"] == 5));
                 // Its temperature reads 1.5 degrees high: corrected by -1.5 (direction 2, 150).
                 s.WaitFor(Stack.Text(R.DataCorrection));
                 s.Tap(Stack.Text(R.DataCorrection));
                 s.Type("'0'", "-1.5");
                 s.Tap(Stack.Text(R.Finish));
-                Until(s, () => Setting(s, Panel, "Correction0000") == "029600");
+                s.Until(() => Setting(s, Panel, "Correction0000") == "029600");
 
                 // Opened again, the page reads both back from the gateway.
                 s.Send("back");
@@ -67,7 +67,7 @@ namespace Home.Tests
                 s.Tap(Stack.Text(R.uFinish));
                 s.Tap(Stack.Text(R.uSave));
                 // mode: the byte at character 14 of the settings
-                Until(s, () => Setting(s, Pir, "PirSettings")?.Substring(14, 2) == "00");
+                s.Until(() => Setting(s, Pir, "PirSettings")?.Substring(14, 2) == "00");
                 s.WaitFor(Stack.Text(R.uWorkMode));
                 s.Tap(Stack.Text(R.uWorkMode));
                 s.WaitFor(Stack.Text(R.uHafeAutoMode));
@@ -83,7 +83,7 @@ namespace Home.Tests
                 s.Tap("On/off light");
                 s.Tap(Stack.Text(R.uConfirm1));
                 s.Tap(Stack.Text(R.StringPublicSave));
-                Until(s, () => Setting(s, Pir, "PirSettings")?.Substring(2, 2) == "62"
+                s.Until(() => Setting(s, Pir, "PirSettings")?.Substring(2, 2) == "62"
                     && ((JArray)s.State("gateway.json")["Binds"]).Any(b => (string)b["DeviceAddr"] == Pir && (string)b["BindMacAddr"] == "00124B00AA000001"));
                 s.WaitFor(Stack.Text(R.uBindTargets));
                 s.Tap(Stack.Text(R.uBindTargets));
@@ -179,7 +179,7 @@ namespace Home.Tests
                 s.Tap(Stack.Text(R.uFunctionSettingUp));
                 s.Type("'" + Stack.Text(R.uMiniNightLight) + "'", "Bedside");
                 s.Tap(Stack.Text(R.uSave));
-                Until(s, () => (string)Node(s, "00124B00AA000016")["Endpoints"][0]["Name"] == "Bedside");
+                s.Until(() => (string)Node(s, "00124B00AA000016")["Endpoints"][0]["Name"] == "Bedside");
                 s.Tap(Stack.Text(R.uFunctionSettingUp));
                 s.WaitFor("'Bedside'");
             }
@@ -198,13 +198,5 @@ namespace Home.Tests
 
         /// <summary>A setting the device keeps (gateway stand-in's state), or null.</summary>
         static string Setting(Stack s, string mac, string name) => (string)Node(s, mac)["Kept"]?[name];
-
-        /// <summary>Waits (the app runs meanwhile) until done; at most 15 seconds.</summary>
-        internal static void Until(Stack s, Func<bool> done)
-        {
-            for (int i = 0; i < 30 && !done(); i++)
-                s.Send("wait 0.5");
-            Assert.True(done(), string.Join("\n", s.Screen));
-        }
     }
 }

@@ -39,7 +39,7 @@ namespace Home.Tests
                 s.WaitFor(Stack.Text(R.FrozenUser));
                 s.Tap("<DoorLock/Switch.png>");
                 s.Tap(Stack.Text(R.DoorlockConfirm));
-                DeviceSettingsTests.Until(s, () => (int?)User(s, 1)?["Frozen"] == 1);
+                s.Until(() => (int?)User(s, 1)?["Frozen"] == 1);
                 // At the lock, the frozen user's password is refused: the lock stays locked.
                 s.Gateway("unlock " + Lock + " 1");
                 s.Send("wait 1");
@@ -60,7 +60,7 @@ namespace Home.Tests
                 s.WaitFor("'Back door'");
                 s.Send("tap " + s.Screen.Last(l => l.EndsWith(" " + Stack.Text(R.uDelete))).Trim().Split('.')[0]);
                 s.Tap(Stack.Text(R.DoorlockConfirm));
-                DeviceSettingsTests.Until(s, () => User(s, 2) == null && !s.Shows("'Back door'"));
+                s.Until(() => User(s, 2) == null && !s.Shows("'Back door'"));
             }
         }
 
@@ -81,19 +81,19 @@ namespace Home.Tests
                 string password = s.Screen.First(l => l.Contains("[input, off] '")).Split('\'')[1];
                 s.Tap(Stack.Text(R.Confrim));
                 // The lock keeps it as its user 246 for a day: the password opens it at the lock.
-                DeviceSettingsTests.Until(s, () => (string)User(s, 246)?["PIN"] == password);
+                s.Until(() => (string)User(s, 246)?["PIN"] == password);
                 s.Gateway("unlock " + Lock + " 246");
-                DeviceSettingsTests.Until(s, () => (int)LockEndpoint(s)["Attributes"]["257/0"] == 2);
+                s.Until(() => (int)LockEndpoint(s)["Attributes"]["257/0"] == 2);
 
                 // The lock's clock is read and set to the phone's time.
                 s.WaitFor("<DoorLock/Left.png>");
                 s.Tap("<DoorLock/Left.png>");
                 s.Tap(Stack.Text(R.uDoorLocksTime));
                 Func<string, bool> date = l => l.Contains("[tap] 20") && l.Contains(Stack.Text(R.Year));
-                DeviceSettingsTests.Until(s, () => s.Screen.Any(date));
+                s.Until(() => s.Screen.Any(date));
                 s.Send("tap " + s.Screen.First(date).Trim().Split('.')[0]);
                 s.Tap(Stack.Text(R.Complete));
-                DeviceSettingsTests.Until(s, () => LockEndpoint(s)["Attributes"]["10/8"] != null);
+                s.Until(() => LockEndpoint(s)["Attributes"]["10/8"] != null);
             }
         }
 
@@ -122,10 +122,10 @@ namespace Home.Tests
                 TapButtonAfter(s, Stack.Text(R.open));
                 s.Tap(Stack.Text(R.complete));
                 TapButtonAfter(s, Stack.Text(R.Save));
-                DeviceSettingsTests.Until(s, () => ((JArray)s.State("gateway.json")["Logics"]).Any(l => (string)l["Conditions"][0]["MacAddr"] == Lock));
+                s.Until(() => ((JArray)s.State("gateway.json")["Logics"]).Any(l => (string)l["Conditions"][0]["MacAddr"] == Lock));
                 Assert.Equal(0, s.LightOn());
                 s.Gateway("unlock " + Lock + " 1");
-                DeviceSettingsTests.Until(s, () => s.LightOn() == 1);
+                s.Until(() => s.LightOn() == 1);
             }
         }
 

@@ -31,12 +31,12 @@ namespace Home.Tests
                 // Switching makes it the current residence; only the current one can be deleted.
                 s.Tap("Cottage");
                 s.Tap(Stack.Text(R.OkMsg));
-                Until(s, () => s.Shows("Cottage") && Current(s) == "Cottage");
+                s.Until(() => s.Shows("Cottage") && Current(s) == "Cottage");
                 s.Tap("Cottage");
                 s.Tap(Stack.Text(R.Online_delete));
                 s.Tap(Stack.Text(R.OkMsg));
                 // The list comes again from the cloud: the default residence is left, and current.
-                Until(s, () => !s.Shows("Cottage") && Current(s) == Stack.Text(R.uMyHome));
+                s.Until(() => !s.Shows("Cottage") && Current(s) == Stack.Text(R.uMyHome));
                 // The last own residence cannot be deleted.
                 s.Tap(Stack.Text(R.uMyHome));
                 Assert.True(s.Shows(Stack.Text(R.MyResidence_clickShuiFuXinXi)) && !s.Shows(Stack.Text(R.Online_delete)));
@@ -135,14 +135,6 @@ namespace Home.Tests
         {
             var line = s.Screen.SkipWhile(l => !l.EndsWith(" " + first)).Skip(1).First(l => l.EndsWith(" " + text));
             return int.Parse(line.Trim().Split('.')[0]);
-        }
-
-        /// <summary>Waits (the app runs meanwhile) until the screen is as asked; at most 15 seconds.</summary>
-        static void Until(Stack s, System.Func<bool> done)
-        {
-            for (int i = 0; i < 30 && !done(); i++)
-                s.Send("wait 0.5");
-            Assert.True(done(), string.Join("\n", s.Screen));
         }
     }
 }

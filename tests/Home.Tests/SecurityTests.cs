@@ -48,7 +48,7 @@ namespace Home.Tests
                 Assert.True(Selected(s, "<Safeguard/WithdrawGarrison.png>"));
                 s.Tap("<Safeguard/ProtectionAtHome.png>");
                 s.Pin("2580");
-                Until(s, () => Selected(s, "<Safeguard/ProtectionAtHome.png>"));
+                s.Until(() => Selected(s, "<Safeguard/ProtectionAtHome.png>"));
                 s.Gateway("alarm " + DoorSensor + " 1 1");
                 s.WaitFor(Stack.Text(R.uDoorOrWindowHadBeenOpen));
                 // The security log keeps the alarm: the zone and the sensor.
@@ -57,7 +57,7 @@ namespace Home.Tests
 
                 s.Tap("<Safeguard/WithdrawGarrison.png>");
                 s.Pin("2580");
-                Until(s, () => Selected(s, "<Safeguard/WithdrawGarrison.png>"));
+                s.Until(() => Selected(s, "<Safeguard/WithdrawGarrison.png>"));
                 Assert.False(Selected(s, "<Safeguard/ProtectionAtHome.png>"));
                 // The gateway reported the alarm to the cloud too: the message centre lists it.
                 s.Send("back");
@@ -118,8 +118,8 @@ namespace Home.Tests
                 s.Tap(Stack.Text(R.DoorlockConfirm));
                 s.Pin("1234");
                 // The page shows the lock open for a while; the lock's report of the open goes into its history.
-                Until(s, () => !s.Shows("<DoorLock/RecordIcon.png>"));
-                Until(s, () => s.Shows("<DoorLock/RecordIcon.png>"));
+                s.Until(() => !s.Shows("<DoorLock/RecordIcon.png>"));
+                s.Until(() => s.Shows("<DoorLock/RecordIcon.png>"));
                 s.Tap("<DoorLock/RecordIcon.png>");
                 s.WaitFor("<Item/UnLockSuccess.png>");
             }
@@ -152,7 +152,7 @@ namespace Home.Tests
                 // The area's push switch turned off is still off when the app reads the areas again.
                 Assert.True(Selected(s, "<Item/Switch2.png>"));
                 s.Tap("<Item/Switch2.png>");
-                Until(s, () => !Selected(s, "<Item/Switch2.png>"));
+                s.Until(() => !Selected(s, "<Item/Switch2.png>"));
                 s.Send("back");
                 s.Send("back");
                 s.Send("back");
@@ -212,13 +212,5 @@ namespace Home.Tests
         }
 
         static bool Selected(Stack s, string text) => s.Screen.Any(l => l.EndsWith("[tap, selected] " + text));
-
-        /// <summary>Waits (the app runs meanwhile) until the screen is as asked; at most 15 seconds.</summary>
-        static void Until(Stack s, System.Func<bool> done)
-        {
-            for (int i = 0; i < 30 && !done(); i++)
-                s.Send("wait 0.5");
-            Assert.True(done(), string.Join("\n", s.Screen));
-        }
     }
 }

@@ -308,6 +308,14 @@ namespace Home.Tests
             Tap("<Item/Check1.png>");
         }
 
+        /// <summary>Waits (the app runs meanwhile) until the screen or a stand-in's state is as asked; at most 15 seconds.</summary>
+        public void Until(Func<bool> done)
+        {
+            for (int i = 0; i < 30 && !done(); i++)
+                Send("wait 0.5");
+            Assert.True(done(), string.Join("\n", Screen));
+        }
+
         static void WaitUntil(Func<bool> done, double seconds)
         {
             var watch = Stopwatch.StartNew();
