@@ -251,8 +251,9 @@ namespace Shared.Phone.UserCenter.GatewayManage
             this.closeDeviceManagForm = false;
             RenvetoThreadLogic.Current.RunMain(() =>
             {
-                // The device list form is opened if not present; otherwise this form closes and
-                // the device list rebuilds itself.
+                // The device list form is opened if not present; otherwise the device list is
+                // rebuilt for the selected gateway, then this form closes (the list, already on
+                // that gateway, is not rebuilt a second time on its return).
                 if (UserCenterResourse.DicActionForm.ContainsKey("DeviceListMainForm") == false)
                 {
                     DeviceListMainForm deviceForm = new DeviceListMainForm();
@@ -260,8 +261,8 @@ namespace Shared.Phone.UserCenter.GatewayManage
                 }
                 else
                 {
-                    this.CloseForm();
                     this.LoadFormMethodByName("DeviceListMainForm", "InitMiddleFrame");
+                    this.CloseForm();
                 }
             }, ShowErrorMode.YES);
         }
