@@ -27,7 +27,7 @@ namespace AndroidHost
         public string Data;
         /// <summary>The phone's Wi-Fi address (--ip); "127.0.0.1" means no Wi-Fi (the app then sends no gateway search).</summary>
         public string Ip = "127.0.0.1";
-        /// <summary>Where the gateway search goes (--broadcast); "0.0.0.0" means none.</summary>
+        /// <summary>Where the gateway search goes (--broadcast; addresses separated by commas for more than one gateway); "0.0.0.0" means none.</summary>
         public string Broadcast = "0.0.0.0";
 
         public static HostOptions Parse(string[] args)
@@ -90,9 +90,9 @@ namespace AndroidHost
             }
             Shared.Net.NetWiFi.PhoneAddress = options.Ip;
             Shared.Net.NetWiFi.BroadcastAddress = options.Broadcast;
-            // The gateway's hotspot address (AP mode): the gateway stand-in sits where the search goes.
+            // The gateway's hotspot address (AP mode): the gateway stand-in sits where the search goes (the first).
             if (options.Broadcast != "0.0.0.0")
-                Shared.Phone.UserCenter.RenvetoWifiLogic.ApGatewayAddress = options.Broadcast;
+                Shared.Phone.UserCenter.RenvetoWifiLogic.ApGatewayAddress = options.Broadcast.Split(',')[0];
             if (options.Server == null)
                 return;
             // Every cloud base address the app names goes to the given server.

@@ -16,7 +16,7 @@ namespace AndroidHost
             catch (ArgumentException ex)
             {
                 Console.Error.WriteLine(ex.Message);
-                Console.Error.WriteLine("usage: AndroidHost [--server URL] [--data DIR] [--ip ADDRESS] [--broadcast ADDRESS]");
+                Console.Error.WriteLine("usage: AndroidHost [--server URL] [--data DIR] [--ip ADDRESS] [--broadcast ADDRESS[,ADDRESS]]");
                 return 2;
             }
             // The screen goes to stdout; what the app itself writes to the console goes to stderr.

@@ -141,6 +141,9 @@ namespace GatewayStandIn
                 }.ToString(), Encoding.UTF8, "application/json")).ContinueWith(t => { if (t.IsFaulted) Broker.Log("cloud: " + t.Exception.InnerException.Message); });
         }
 
+        /// <summary>Whether it is its home's main gateway (not with --secondary: another gateway of the home is).</summary>
+        public bool Main = true;
+
         /// <summary>The cloud's address (--cloud), where the gateway reports alarms and events; none: no cloud.</summary>
         public string CloudUrl;
         static readonly string[] CloudTopics = { "IASInfoReport", "Alarms/SendAlarmInform", "Security/WithdrawMode_Respon", "Security/EnableMode_Respon",
@@ -204,7 +207,7 @@ namespace GatewayStandIn
             // ---- gateway ----
             On("GetZbGwInfo", r => r.Reply("GetZbGwInfo_Respon", new JObject
             {
-                ["GwId"] = Id, ["GwMac"] = Id, ["GwName"] = S.GwName, ["GWSN"] = Id, ["DriveCodeList"] = JArray.FromObject(Drivers), ["IsDominant"] = 1,
+                ["GwId"] = Id, ["GwMac"] = Id, ["GwName"] = S.GwName, ["GWSN"] = Id, ["DriveCodeList"] = JArray.FromObject(Drivers), ["IsDominant"] = Main ? 1 : 0,
                 ["StartTime"] = new DateTimeOffset(Started).ToUnixTimeSeconds(), ["JoinMode"] = permitJoinUntil > DateTime.Now ? 1 : 0,
                 ["GwIP"] = Ip, ["AccountId"] = S.AccountId, ["Mask"] = 8, ["RouteESSID"] = "", ["DNSServer"] = Ip, ["AppVersion"] = AppVersion,
                 ["ZigbeeVersion"] = ZigbeeVersion, ["ZigbeeMacAddr"] = "00124B00" + Id.Substring(Id.Length - 8), ["HomeId"] = S.HomeId, ["IsConnectCloud"] = 0,

@@ -51,12 +51,23 @@ namespace Shared.Net
     {
         /// <summary>The phone's address; "127.0.0.1" means no network.</summary>
         public static string PhoneAddress = "127.0.0.1";
-        /// <summary>Where the gateway search is sent; "0.0.0.0" means none.</summary>
+        /// <summary>
+        /// Where the gateway search is sent; "0.0.0.0" means none. Addresses separated by commas stand for a
+        /// network with more than one gateway: a broadcast reaches them all, here each read gives the next.
+        /// </summary>
         public static string BroadcastAddress = "0.0.0.0";
         /// <summary>The Wi-Fi network the phone joined (the host's wifi command); empty for none named.</summary>
         public static string SSID = string.Empty;
+        static int nextBroadcast;
 
-        public IPAddress BroadcastIpAddress => IPAddress.Parse(BroadcastAddress);
+        public IPAddress BroadcastIpAddress
+        {
+            get
+            {
+                var all = BroadcastAddress.Split(',');
+                return IPAddress.Parse(all[nextBroadcast++ % all.Length].Trim());
+            }
+        }
 
         public string GetIPAddress()
         {
