@@ -108,13 +108,7 @@ namespace Home.Tests
                 try
                 {
                     box.BeginOutputReadLine();
-                    s.Tap("<Item/Add.png>");
-                    s.SearchWired("New box");
-                    s.Tap("New box" + Stack.Text(R.uNewTip1));
-                    s.WaitFor(Stack.Text(R.uFinish), 30);
-                    s.Tap(Stack.Text(R.uFinish));
-                    s.Send("back");
-                    s.Send("back");
+                    s.AddFromGatewayList("New box");
 
                     // It replaces the old one with the old one's backup.
                     s.WaitFor("New box" + "(" + Stack.Text(R.uMainGateway) + ")");

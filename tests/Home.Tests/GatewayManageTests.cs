@@ -5,7 +5,7 @@ using R = Shared.R.MyInternationalizationString;
 
 namespace Home.Tests
 {
-    /// <summary>A bound gateway from the gateway list: its information, a new name, its removal from the residence, locating it and refreshing it.</summary>
+    /// <summary>A bound gateway from the gateway list: its information, a new name, its removal from the residence, locating it, refreshing it and switching to another.</summary>
     public class GatewayManageTests
     {
         [Fact]
@@ -66,7 +66,32 @@ namespace Home.Tests
                 Assert.True(s.Shows(Stack.Text(R.DeviceManagement)));
             }
         }
-
+        [Fact]
+        public void SwitchingToTheSecondGatewayListsItsDevices()
+        {
+            using (var s = new Stack(2))
+            {
+                s.Register("13800009303", "abc12345");
+                string name = s.AddGateway();
+                // A second gateway on the home network, bound from the gateway list: not the home's main gateway.
+                s.SecondGateway();
+                s.Tap(Stack.Text(R.Me));
+                s.Tap(Stack.Text(R.uDevice));
+                s.Tap(Stack.Text(R.uGatewayManagement));
+                s.AddFromGatewayList("Hall gateway");
+                s.WaitFor("Hall gateway(" + Stack.Text(R.uChidrenGateway) + ")");
+                Assert.True(s.Shows(Row(name)), string.Join("\n", s.Screen));
+                Assert.Equal(2, ((JArray)s.State("cloud.json")["Gateways"]).Count);
+                // Switched to it, the device list is its own: its night light, once, and none of the main gateway's devices.
+                s.Tap(Stack.Text(R.uSwitch1));
+                s.Tap(Stack.Text(R.OkMsg));
+                s.WaitFor("Night light");
+                s.Send("wait 2");
+                Assert.Single(s.Screen, l => l.EndsWith(" Night light"));
+                Assert.False(s.Shows("On/off light"));
+                Assert.Contains(s.Screen, l => l.TrimEnd().EndsWith(" Hall gateway"));
+            }
+        }
 
         /// <summary>The gateway list's row text: the name and the main-gateway mark.</summary>
         static string Row(string name) => name + "(" + Stack.Text(R.uMainGateway) + ")";

@@ -35,10 +35,17 @@ namespace Home.Tests
         public string Data { get; } = Path.Combine(Path.GetTempPath(), "home-test-" + Guid.NewGuid().ToString("N"));
         public string Server { get; }
         public string GatewayIp { get; }
+        public string SecondGatewayIp { get; }
         /// <summary>The last screen the phone showed.</summary>
         public List<string> Screen { get; private set; }
 
-        public Stack(bool gateway = false, params string[] gatewayArgs)
+        public Stack(bool gateway = false, params string[] gatewayArgs) : this(gateway ? 1 : 0, gatewayArgs) { }
+
+        /// <summary>
+        /// With 2 gateways the home network has a second gateway's address (SecondGatewayIp) too, which the
+        /// phone's search reaches in turn with the first's; its stand-in starts at SecondGateway.
+        /// </summary>
+        public Stack(int gateways, params string[] gatewayArgs)
         {
             Directory.CreateDirectory(Data);
             int n = Interlocked.Increment(ref next);
@@ -53,13 +60,14 @@ namespace Home.Tests
             // (The third byte follows the test process, so that test runs side by side don't share addresses.)
             string phoneIp = "127.1." + Environment.ProcessId % 250 + "." + n;
             GatewayIp = "127.2." + Environment.ProcessId % 250 + "." + n;
-            if (gateway)
+            SecondGatewayIp = "127.3." + Environment.ProcessId % 250 + "." + n;
+            if (gateways > 0)
             {
                 this.gateway = Start("Gateway", new[] { "--ip", GatewayIp, "--state", Path.Combine(Data, "gateway.json"), "--cloud", Server }.Concat(gatewayArgs).ToArray());
                 this.gateway.OutputDataReceived += (s, e) => { if (e.Data != null) lock (gatewayOutput) gatewayOutput.Add(e.Data); };
                 this.gateway.BeginOutputReadLine();
             }
-            phone = Start("AndroidHost", "--server", Server, "--data", Data, "--ip", phoneIp, "--broadcast", GatewayIp);
+            phone = Start("AndroidHost", "--server", Server, "--data", Data, "--ip", phoneIp, "--broadcast", gateways > 1 ? GatewayIp + "," + SecondGatewayIp : GatewayIp);
             Screen = ReadScreen();
         }
 
@@ -482,6 +490,30 @@ namespace Home.Tests
             Tap(Text(S.uDeviceNotAssignedRoom));
             Tap(room);
             Tap(Text(S.uFinish));
+        }
+
+        /// <summary>From the gateway list: adds the named new gateway that the wired search finds and goes back to the list.</summary>
+        public void AddFromGatewayList(string name)
+        {
+            Tap("<Item/Add.png>");
+            SearchWired(name);
+            Tap(name + Text(S.uNewTip1));
+            WaitFor(Text(S.uFinish), 30);
+            Tap(Text(S.uFinish));
+            Send("back");
+            Send("back");
+        }
+
+        /// <summary>
+        /// Starts the second gateway (a stack of 2): named Hall gateway, not its home's main gateway, with a
+        /// device of its own, the table's night light (devices.json MiniGateway); it keeps gateway2.json.
+        /// </summary>
+        public void SecondGateway()
+        {
+            var table = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "devices.json")));
+            File.WriteAllText(Path.Combine(Data, "devices2.json"), new JObject { ["Devices"] = table["MiniGateway"] }.ToString());
+            Start("Gateway", "--ip", SecondGatewayIp, "--state", Path.Combine(Data, "gateway2.json"), "--cloud", Server, "--secondary",
+                "--devices", Path.Combine(Data, "devices2.json"), "--name", "Hall gateway").BeginOutputReadLine();
         }
     }
 }
