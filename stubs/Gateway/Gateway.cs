@@ -135,10 +135,17 @@ namespace GatewayStandIn
             Broker.SendAll(topic, Encoding.UTF8.GetBytes(msg.ToString(Formatting.None)));
             // the reports the cloud keeps as the home's messages (the message centre, a lock's history)
             if (CloudUrl != null && CloudTopics.Contains(topic))
-                http.PostAsync(CloudUrl.TrimEnd('/') + "/StandIn/GatewayReport", new System.Net.Http.StringContent(new JObject
+                ToCloud("StandIn/GatewayReport", new JObject
                 {
                     ["HomeId"] = S.HomeId, ["GatewayId"] = Id, ["Topic"] = "/" + topic, ["PayloadJson"] = msg.ToString(Formatting.None)
-                }.ToString(), Encoding.UTF8, "application/json")).ContinueWith(t => { if (t.IsFaulted) Broker.Log("cloud: " + t.Exception.InnerException.Message); });
+                });
+        }
+
+        /// <summary>A report to the cloud (--cloud) on the path, not waited for; a failure is logged.</summary>
+        void ToCloud(string path, JObject body)
+        {
+            http.PostAsync(CloudUrl.TrimEnd('/') + "/" + path, new System.Net.Http.StringContent(body.ToString(), Encoding.UTF8, "application/json"))
+                .ContinueWith(t => { if (t.IsFaulted) Broker.Log("cloud: " + t.Exception.InnerException.Message); });
         }
 
         /// <summary>Whether it is its home's main gateway (not with --secondary: another gateway of the home is).</summary>

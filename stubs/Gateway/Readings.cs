@@ -2,7 +2,6 @@
 // each temperature, humidity and PM2.5 reading a sensor reports goes into the cloud's air-quality history.
 using System.Collections.Generic;
 using System.Linq;
-using System.Text;
 using Newtonsoft.Json.Linq;
 
 namespace GatewayStandIn
@@ -16,10 +15,10 @@ namespace GatewayStandIn
         {
             if (CloudUrl == null || S.HomeId == "") return;
             foreach (var (cluster, _) in changed.Where(c => c.Item2 == 0 && ReadingClusters.Contains(c.Item1)).Distinct())
-                http.PostAsync(CloudUrl.TrimEnd('/') + "/StandIn/AddAirQualityRecord", new System.Net.Http.StringContent(new JObject
+                ToCloud("StandIn/AddAirQualityRecord", new JObject
                 {
                     ["HomeId"] = S.HomeId, ["GatewayId"] = Id, ["DeviceAddr"] = d.Mac, ["Epoint"] = ep.Epoint, ["DataType"] = cluster.ToString(), ["Value"] = ep.Get(cluster, 0).ToString()
-                }.ToString(), Encoding.UTF8, "application/json")).ContinueWith(t => { if (t.IsFaulted) Broker.Log("cloud: " + t.Exception.InnerException.Message); });
+                });
         }
     }
 }
