@@ -119,7 +119,7 @@ namespace Home.Tests
                     s.Send("wait 0.2");
                 Assert.True(Selected(s, "<Airer/WindOffline.png>") && Selected(s, "<Airer/LightOffline.png>") && !Selected(s, "<Airer/DryOffline.png>"));
 
-                // The disinfect timer (endpoint 5) from the device's function settings: the picker's first choice, a minute.
+                // The disinfect timer (endpoint 5) from the device's function settings: the picker's first choice, a minute, shown in its row at once.
                 s.Send("back");
                 s.Tap(Stack.Text(R.Me));
                 s.Tap(Stack.Text(R.uDevice));
@@ -128,6 +128,7 @@ namespace Home.Tests
                 s.Tap(Stack.Text(R.uFunctionSettingUp));
                 s.Tap(Stack.Text(R.AirerDisinfectTime) + "：");
                 s.Tap(Stack.Text(R.Complete));
+                Assert.True(s.Shows("1" + Stack.Text(R.AirerMin)));
                 s.Kept(Airer, 5, "6/16385", 1);
                 s.Send("back");
                 s.Tap(Stack.Text(R.uFunctionSettingUp));

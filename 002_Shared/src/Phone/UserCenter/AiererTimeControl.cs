@@ -128,6 +128,7 @@ namespace Shared.Phone.UserCenter
                         airer.DryTime = (int)(curH * 60 + curM);
                         airer.DryRemainTime = airer.DryTime * 60;
                         tt = airer.DryTime;
+                        txtView.Text = Math.Round(airer.DryTime / 60d, 2).ToString() + Language.StringByID(Shared.R.MyInternationalizationString.AirerHour);
 
                         airer.SetAirerFunTimeDevice(airer.DryTime, 4);
                         DetailCardActionTimeEvent?.Invoke(airer.DryRemainTime, type);
@@ -136,6 +137,7 @@ namespace Shared.Phone.UserCenter
                         airer.WindTime = (int)(curH * 60 + curM);
                         airer.WindRemainTime = airer.WindTime * 60;
                         tt = airer.WindTime;
+                        txtView.Text = Math.Round(airer.WindTime / 60d, 1).ToString() + Language.StringByID(Shared.R.MyInternationalizationString.AirerHour);
 
                         airer.SetAirerFunTimeDevice(airer.WindTime, 3);
                         DetailCardActionTimeEvent?.Invoke(airer.WindRemainTime, type);
@@ -145,6 +147,7 @@ namespace Shared.Phone.UserCenter
                         airer.DisinfectTime = curM;
                         airer.DisinfectRemainTime = airer.DisinfectTime * 60;
                         tt = airer.DisinfectTime;
+                        txtView.Text = airer.DisinfectTime.ToString() + Language.StringByID(Shared.R.MyInternationalizationString.AirerMin);
                         
                         airer.SetAirerFunTimeDevice(airer.DisinfectTime, 5);
                         DetailCardActionTimeEvent?.Invoke(airer.DisinfectRemainTime, type);
