@@ -39,11 +39,19 @@ namespace Home.Tests
                 s.WaitFor(Stack.Text(R.FrozenUser));
                 s.Tap("<DoorLock/Switch.png>");
                 s.Tap(Stack.Text(R.DoorlockConfirm));
-                s.Until(() => (int?)User(s, 1)?["Frozen"] == 1);
-                // At the lock, the frozen user's password is refused: the lock stays locked.
+                // The switch shows the member frozen and the cloud keeps it; at the lock, the frozen user's password is refused.
+                Func<string> freezeSwitch = () => s.Screen.FirstOrDefault(l => l.EndsWith(" <DoorLock/Switch.png>")) ?? "";
+                Func<bool> cloudFrozen = () => (bool)s.State("cloud.json")["DoorLockUsers"].Single(u => (string)u["DoorLockLocalUserId"] == "1")["IsFreezeUser"];
+                s.Until(() => (int?)User(s, 1)?["Frozen"] == 1 && freezeSwitch().Contains("[tap, selected]") && cloudFrozen());
                 s.Gateway("unlock " + Lock + " 1");
                 s.Send("wait 1");
                 Assert.Equal(1, (int)LockEndpoint(s)["Attributes"]["257/0"]);
+                // Unfrozen: the switch is off again, and the user opens the lock.
+                s.Tap("<DoorLock/Switch.png>");
+                s.Tap(Stack.Text(R.DoorlockConfirm));
+                s.Until(() => freezeSwitch().Contains("[tap] ") && !cloudFrozen());
+                s.Gateway("unlock " + Lock + " 1");
+                s.Until(() => (int)LockEndpoint(s)["Attributes"]["257/0"] == 2);
 
                 // The owner enrols a password at the lock (user 2), names it, and removes it again.
                 s.Send("back");
