@@ -48,17 +48,14 @@ namespace GatewayStandIn
             switch (cmd)
             {
                 // door lock: its users (0x0450): 00 removes all, 01 and 10 the listed ids (2 bytes each, low first), 20 and 30 freeze
-                // them, 21 and 31 unfreeze them; a freeze is answered (0x0002) with status 20 (frozen) or 21 (unfrozen), or 01 (refused,
-                // nothing changes) when the lock doesn't have one of the users
+                // them, 21 and 31 unfreeze them; a freeze is answered (0x0002) with status 20 (frozen) or 21 (unfrozen)
                 case "5004" when lockEp != null && data.Length >= 2:
                     var ids = Enumerable.Range(0, (data.Length - 2) / 4).Select(i => LittleEndian(data.Substring(2 + 4 * i, 4))).ToList();
                     string access = data.Substring(0, 2);
                     lockEp.Users.RemoveAll(u => access == "00" || (access == "01" || access == "10") && ids.Contains(Int(u["UserId"])));
                     if (access[0] != '2' && access[0] != '3') return false;
-                    bool has = ids.All(i => lockEp.Users.Any(u => Int(u["UserId"]) == i));
-                    if (has)
-                        foreach (var u in lockEp.Users.Where(u => ids.Contains(Int(u["UserId"])))) u["Frozen"] = access[1] == '0' ? 1 : 0;
-                    Answer("0200", cmd + (has ? "2" + access[1] : "01"));
+                    foreach (var u in lockEp.Users.Where(u => ids.Contains(Int(u["UserId"])))) u["Frozen"] = access[1] == '0' ? 1 : 0;
+                    Answer("0200", cmd + "2" + access[1]);
                     return true;
                 // a temporary password (0x0463): the password sent with the key (as the remote unlock's), valid from, valid to
                 // (4 bytes each, low first); the lock keeps it as a user above 245 and reports it
