@@ -65,6 +65,12 @@ namespace Home.Tests
                 member.Tap(Stack.Text(S.OkMsg));
                 // Left, the member is asked to sign in again.
                 member.WaitFor("'" + Member + "' (" + Stack.Text(S.PleaseInputPhoneNum) + ")");
+                // Signing in again, the member lands in a home of their own: Me shows the owner's rows.
+                member.SignIn(Member, Pwd);
+                member.WaitFor(Stack.Text(S.Me), 30);
+                member.Tap(Stack.Text(S.Me));
+                member.WaitFor(Stack.Text(S.uDevice));
+                Assert.Contains(member.Screen, l => l.EndsWith("[tap] " + Stack.Text(S.uMember)));
             }
         }
 

@@ -686,10 +686,11 @@ namespace Shared.Phone.UserCenter.Residence
                     return;
                 }
             }
-            // The only residence on the phone: the user signs in again instead of switching.
+            // The only residence on the phone: it is dropped and the user signs in again instead of switching.
             if (Config.Instance.HomeFilePathList.Count == 1)
             {
                 CloseProgressBar();
+                RenvetoResidenceLogic.Current.DeleteHouseMemmory(thenHomeId);
                 UserCenterLogic.ReLoginAgain(Config.Instance.Account, true);
                 return;
             }
