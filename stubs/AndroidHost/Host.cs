@@ -2,8 +2,8 @@
 // does, calls OnCreate, starts the launcher activity Shared.BaseActivity, and owns the UI ("main") thread,
 // which drains what Shared.Application.RunOnMainThread queued. Its text screen lists the top page's views
 // that show text or take a tap, numbered, and takes what a user does (tap N, press N, type N TEXT,
-// slide SEEKBARTYPE VALUE, swipe N left|right, drawer, draw POINTS, pick N ITEM..., scan, wifi SSID, back) and
-// what the phone gets (push id|received|opened TEXT, locate LATITUDE LONGITUDE), wait SECONDS and quit. It
+// slide SEEKBARTYPE VALUE, swipe N left|right, drawer, draw POINTS, pick N ITEM..., scan, wifi SSID, photo FILE,
+// back) and what the phone gets (push id|received|opened TEXT, locate LATITUDE LONGITUDE), wait SECONDS and quit. It
 // delivers a push as Android does: to the app's receivers whose [IntentFilter] (the manifest) names the action.
 using System;
 using System.Collections.Generic;
@@ -199,9 +199,17 @@ namespace AndroidHost
                     // The user joins a Wi-Fi network in the phone's settings (e.g. a gateway's hotspot): the name the app reads.
                     Shared.Net.NetWiFi.SSID = command.Trim().Substring(4).Trim();
                     break;
+                case "photo":
+                    // The user gives the picture that the camera takes or the album holds: the next pick hands the app a copy.
+                    var picture = command.Trim().Substring(5).Trim();
+                    if (File.Exists(picture))
+                        CropImage.Picture = picture;
+                    else
+                        notes.Add("! photo FILE: no such file");
+                    break;
                 default:
                     notes.Add("! commands: tap N, press N, type N TEXT, slide SEEKBARTYPE VALUE, swipe N left|right, drawer, draw POINTS, pick N ITEM..., scan, "
-                        + "wifi SSID, push id|received|opened TEXT, locate LATITUDE LONGITUDE, back, wait SECONDS, quit");
+                        + "wifi SSID, photo FILE, push id|received|opened TEXT, locate LATITUDE LONGITUDE, back, wait SECONDS, quit");
                     return true;
             }
             Settle();

@@ -198,17 +198,33 @@ namespace Shared
         }
     }
 
-    /// <summary>Taking or choosing a photo: the stand-in's phone has no camera and no album, so the path is empty.</summary>
+    /// <summary>
+    /// Taking or choosing a photo: the stand-in's phone has no camera, so the picture is the one the user gave
+    /// (the host's photo command); the next pick hands the app a copy of it, written to the file the app names.
+    /// With none given the path is empty (the user cancelled).
+    /// </summary>
     public static class CropImage
     {
+        /// <summary>The picture the user gave for the next pick; null for none.</summary>
+        public static string Picture;
+
         public static void TakePicture(Action<string> action, string fileName, int aspectX, int aspectY, int size)
         {
-            action?.Invoke(string.Empty);
+            action?.Invoke(Pick(fileName));
         }
 
         public static void SelectPicture(Action<string> action, string fileName, int aspectX, int aspectY, int size)
         {
-            action?.Invoke(string.Empty);
+            action?.Invoke(Pick(fileName));
+        }
+
+        static string Pick(string fileName)
+        {
+            if (Picture == null)
+                return string.Empty;
+            Shared.IO.FileUtils.WriteFileByBytes(fileName, System.IO.File.ReadAllBytes(Picture));
+            Picture = null;
+            return Shared.IO.FileUtils.GetImageFilePath(fileName);
         }
     }
 }
