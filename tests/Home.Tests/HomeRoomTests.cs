@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Linq;
+using Newtonsoft.Json.Linq;
 using Xunit;
 using R = Shared.R.MyInternationalizationString;
 
@@ -59,6 +62,22 @@ namespace Home.Tests
                 s.Send("swipe " + s.Find("Kitchen") + " right");
                 s.WaitFor(Stack.Text(R.Favorite));
                 Assert.False(s.Shows("On/off light") || s.Shows("Kitchen"), string.Join("\n", s.Screen));
+            }
+        }
+
+        [Fact]
+        public void NewRoomKeepsThePictureFromTheCamera()
+        {
+            using (var s = new Stack())
+            {
+                s.Register("13800021003", "abc12345");
+                string photo = Path.Combine(AppContext.BaseDirectory, "Photo.png");
+                s.NewRoom("Study", photo);
+                // The home's own copy, not the backup's below it.
+                string file = Directory.GetFiles(s.Data, "Room_*.json", SearchOption.AllDirectories).OrderBy(f => f.Length).First(f => File.ReadAllText(f).Contains("\"Study\""));
+                var room = JObject.Parse(File.ReadAllText(file));
+                Assert.Equal(1, (int)room["BackgroundImageType"]);
+                Assert.Equal(File.ReadAllBytes(photo), File.ReadAllBytes(Path.Combine(Path.GetDirectoryName(file), (string)room["BackgroundImage"])));
             }
         }
 

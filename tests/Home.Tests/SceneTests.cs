@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -35,6 +37,29 @@ namespace Home.Tests
                 for (int i = 0; i < 30 && DimmerOn(s) == 0; i++)
                     s.Send("wait 0.1");
                 Assert.Equal(1, DimmerOn(s));
+            }
+        }
+
+        [Fact]
+        public void ASceneKeepsThePictureFromTheAlbum()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800018003", "abc12345");
+                s.AddGateway();
+                string photo = Path.Combine(AppContext.BaseDirectory, "Photo.png");
+                s.PutInRoom("On/off light", "Hall");
+                s.NewScene("Evening", "Hall");
+                s.Send("photo " + photo);
+                s.Tap("<FrameLayout>");
+                s.Tap(Stack.Text(R.MyAblums));
+                s.SaveSceneSwitchingOn("On/off light");
+                // The home's own copy of the scene, not the backup's below it.
+                string Kept() => Directory.GetFiles(s.Data, "Scene_*.json", SearchOption.AllDirectories).OrderBy(f => f.Length).FirstOrDefault(f => File.ReadAllText(f).Contains("\"Evening\""));
+                s.Until(() => Kept() != null);
+                var scene = JObject.Parse(File.ReadAllText(Kept()));
+                Assert.Equal(2, (int)scene["IconPathType"]);
+                Assert.Equal(File.ReadAllBytes(photo), File.ReadAllBytes(Path.Combine(Path.GetDirectoryName(Kept()), (string)scene["IconPath"])));
             }
         }
 

@@ -331,8 +331,11 @@ namespace Home.Tests
                 Thread.Sleep(100);
         }
 
-        /// <summary>From a page with the navigation bar: makes a room of the residence (Me, residence); leaves the Me page showing.</summary>
-        public void NewRoom(string room)
+        /// <summary>
+        /// From a page with the navigation bar: makes a room of the residence (Me, residence), with the photo's file
+        /// as the camera's picture when one is given; leaves the Me page showing.
+        /// </summary>
+        public void NewRoom(string room, string photo = null)
         {
             Tap(Text(S.Me));
             Tap(Text(S.uResidence));
@@ -342,6 +345,12 @@ namespace Home.Tests
             // With no floor and one room the app asks first whether to make a floor or a room.
             if (Shows(Text(S.MyRoom_NewRoom)))
                 Tap(Text(S.MyRoom_NewRoom));
+            if (photo != null)
+            {
+                Send("photo " + photo);
+                Tap("<FrameLayout>");
+                Tap(Text(S.Photograph));
+            }
             Type(Text(S.uPleaseInputRoomName), room);
             Tap(Text(S.uSave));
             Send("back");

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -8,7 +9,7 @@ using S = Shared.R.MyInternationalizationString;
 
 namespace Home.Tests
 {
-    /// <summary>The signed-in user's own pages in Me: the user's name, the message centre, feedback, the PIN of the second authentication.</summary>
+    /// <summary>The signed-in user's own pages in Me: the user's name and avatar, the message centre, feedback, the PIN of the second authentication.</summary>
     public class UserCenterTests
     {
         const string Phone = "13800000002";
@@ -23,6 +24,21 @@ namespace Home.Tests
                 stack.Send("back");
                 Assert.True(stack.Shows("Alice"));
                 Assert.Equal("Alice", (string)Cloud(stack)["Accounts"][0]["UserName"]);
+            }
+        }
+
+        [Fact]
+        public void AvatarFromTheAlbumIsUploadedAndKeptByTheCloud()
+        {
+            using (var stack = SignedIn())
+            {
+                string photo = Path.Combine(AppContext.BaseDirectory, "Photo.png");
+                // The personal info, then its icon.
+                stack.Tap("<ImageView>");
+                stack.Tap("<ImageView>");
+                stack.Send("photo " + photo);
+                stack.Tap(Stack.Text(S.uGetPictrueFromAlbum));
+                Assert.Equal(Convert.ToBase64String(File.ReadAllBytes(photo)), (string)Cloud(stack)["Accounts"][0]["HeadImage"]);
             }
         }
 
