@@ -38,7 +38,7 @@ namespace Home.Tests
                 stack.Tap("<ImageView>");
                 stack.Send("photo " + photo);
                 stack.Tap(Stack.Text(S.uGetPictrueFromAlbum));
-                Assert.Equal(Convert.ToBase64String(File.ReadAllBytes(photo)), (string)Cloud(stack)["Accounts"][0]["HeadImage"]);
+                stack.Until(() => (string)Cloud(stack)["Accounts"][0]["HeadImage"] == Convert.ToBase64String(File.ReadAllBytes(photo)));
             }
         }
 
