@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
@@ -71,13 +70,11 @@ namespace Home.Tests
             using (var s = new Stack())
             {
                 s.Register("13800021003", "abc12345");
-                string photo = Path.Combine(AppContext.BaseDirectory, "Photo.png");
-                s.NewRoom("Study", photo);
-                // The home's own copy, not the backup's below it.
-                string file = Directory.GetFiles(s.Data, "Room_*.json", SearchOption.AllDirectories).OrderBy(f => f.Length).First(f => File.ReadAllText(f).Contains("\"Study\""));
+                s.NewRoom("Study", Stack.Photo);
+                string file = s.HomeFile("Room_*.json", "Study");
                 var room = JObject.Parse(File.ReadAllText(file));
                 Assert.Equal(1, (int)room["BackgroundImageType"]);
-                Assert.Equal(File.ReadAllBytes(photo), File.ReadAllBytes(Path.Combine(Path.GetDirectoryName(file), (string)room["BackgroundImage"])));
+                Assert.Equal(File.ReadAllBytes(Stack.Photo), File.ReadAllBytes(Path.Combine(Path.GetDirectoryName(file), (string)room["BackgroundImage"])));
             }
         }
 

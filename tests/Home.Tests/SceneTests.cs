@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
@@ -47,19 +46,17 @@ namespace Home.Tests
             {
                 s.Register("13800018003", "abc12345");
                 s.AddGateway();
-                string photo = Path.Combine(AppContext.BaseDirectory, "Photo.png");
                 s.PutInRoom("On/off light", "Hall");
                 s.NewScene("Evening", "Hall");
-                s.Send("photo " + photo);
+                s.Send("photo " + Stack.Photo);
                 s.Tap("<FrameLayout>");
                 s.Tap(Stack.Text(R.MyAblums));
                 s.SaveSceneSwitchingOn("On/off light");
-                // The home's own copy of the scene, not the backup's below it.
-                string Kept() => Directory.GetFiles(s.Data, "Scene_*.json", SearchOption.AllDirectories).OrderBy(f => f.Length).FirstOrDefault(f => File.ReadAllText(f).Contains("\"Evening\""));
+                string Kept() => s.HomeFile("Scene_*.json", "Evening");
                 s.Until(() => Kept() != null);
                 var scene = JObject.Parse(File.ReadAllText(Kept()));
                 Assert.Equal(2, (int)scene["IconPathType"]);
-                Assert.Equal(File.ReadAllBytes(photo), File.ReadAllBytes(Path.Combine(Path.GetDirectoryName(Kept()), (string)scene["IconPath"])));
+                Assert.Equal(File.ReadAllBytes(Stack.Photo), File.ReadAllBytes(Path.Combine(Path.GetDirectoryName(Kept()), (string)scene["IconPath"])));
             }
         }
 

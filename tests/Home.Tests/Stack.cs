@@ -297,6 +297,13 @@ namespace Home.Tests
             Tap(Text(S.Login));
         }
 
+        /// <summary>The tests' picture, which the photo command gives the camera or the album.</summary>
+        public static string Photo { get; } = Path.Combine(AppContext.BaseDirectory, "Photo.png");
+
+        /// <summary>The home's own copy (not the auto-backup's below it) of the phone's file matching the pattern that holds the name; null for none.</summary>
+        public string HomeFile(string pattern, string name) =>
+            Directory.GetFiles(Data, pattern, SearchOption.AllDirectories).OrderBy(f => f.Length).FirstOrDefault(f => File.ReadAllText(f).Contains("\"" + name + "\""));
+
         /// <summary>The state a stand-in keeps in the stack's data folder (read again while it is being written).</summary>
         public JObject State(string file)
         {

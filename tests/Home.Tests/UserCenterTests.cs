@@ -32,13 +32,12 @@ namespace Home.Tests
         {
             using (var stack = SignedIn())
             {
-                string photo = Path.Combine(AppContext.BaseDirectory, "Photo.png");
                 // The personal info, then its icon.
                 stack.Tap("<ImageView>");
                 stack.Tap("<ImageView>");
-                stack.Send("photo " + photo);
+                stack.Send("photo " + Stack.Photo);
                 stack.Tap(Stack.Text(S.uGetPictrueFromAlbum));
-                stack.Until(() => (string)Cloud(stack)["Accounts"][0]["HeadImage"] == Convert.ToBase64String(File.ReadAllBytes(photo)));
+                stack.Until(() => (string)stack.State("cloud.json")["Accounts"][0]["HeadImage"] == Convert.ToBase64String(File.ReadAllBytes(Stack.Photo)));
             }
         }
 
