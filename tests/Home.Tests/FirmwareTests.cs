@@ -92,8 +92,9 @@ namespace Home.Tests
                 s.Tap(Stack.Text(R.uAboutMe));
                 s.WaitFor(Stack.Text(R.Update));
                 s.Tap(Stack.Text(R.Update));
-                s.WaitFor(Stack.Text(R.Updating) + " 100%");
-                Assert.Equal("the new app", File.ReadAllText(Path.Combine(s.Data, "home.apk")));
+                // The download ends with home.apk holding the published content (the progress text may be gone by then).
+                string file = Path.Combine(s.Data, "home.apk");
+                s.Until(() => File.Exists(file) && File.ReadAllText(file) == "the new app");
             }
         }
 

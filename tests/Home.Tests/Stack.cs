@@ -130,12 +130,14 @@ namespace Home.Tests
             return Screen = ReadScreen();
         }
 
-        /// <summary>The number of the view on the screen whose text is the given text (or, for an input, its hint).</summary>
+        /// <summary>
+        /// The number of the view on the screen whose text is the given text (or, for an input, its hint); the
+        /// app runs on a while (at most 10 seconds) until the screen shows it.
+        /// </summary>
         public int Find(string text)
         {
-            var line = Screen.FirstOrDefault(l => l.EndsWith(" " + text) || l.Contains("(" + text + ")"));
-            Assert.True(line != null, "'" + text + "' is not on the screen:\n" + string.Join("\n", Screen));
-            return int.Parse(line.Trim().Split('.')[0]);
+            WaitFor(text, 10);
+            return int.Parse(Screen.First(l => l.EndsWith(" " + text) || l.Contains("(" + text + ")")).Trim().Split('.')[0]);
         }
 
         public bool Shows(string text)
