@@ -40,7 +40,7 @@ namespace Home.Tests
                 s.Tap(Stack.Text(R.del));
                 s.Tap(Stack.Text(R.confrim));
                 s.WaitFor(Stack.Text(R.automationaddtext).Replace("{\\r\\n}", "\\n"));
-                Assert.Empty((JArray)s.State("gateway.json")["Logics"]);
+                s.Until(() => !((JArray)s.State("gateway.json")["Logics"]).Any());
             }
         }
 

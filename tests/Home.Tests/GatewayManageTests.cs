@@ -29,13 +29,13 @@ namespace Home.Tests
                 s.Send("type " + s.Screen.First(l => l.EndsWith("[input] '" + name + "'")).Trim().Split('.')[0] + " Hall");
                 s.Tap(Stack.Text(R.uSave));
                 s.WaitFor(Row("Hall"));
-                Assert.Equal("Hall", (string)s.State("gateway.json")["GwName"]);
+                s.Until(() => (string)s.State("gateway.json")["GwName"] == "Hall");
                 // Removed from the residence: the cloud releases it, its home id is cleared, the list is empty.
                 s.Tap(Stack.Text(R.uDelete));
                 s.Tap(Stack.Text(R.OkMsg));
                 s.WaitFor(Stack.Text(R.uHadNotBindGatewayMsg));
                 Assert.Empty((JArray)s.State("cloud.json")["Gateways"]);
-                Assert.Equal("", (string)s.State("gateway.json")["HomeId"]);
+                s.Until(() => (string)s.State("gateway.json")["HomeId"] == "");
                 // A new search finds it as new.
                 s.Tap("<Item/Add.png>");
                 s.SearchWired("Hall");

@@ -37,8 +37,7 @@ namespace Home.Tests
                 s.Type(Stack.Text(R.uPleaseInputHomeWifiAccount), "Home");
                 s.Type(Stack.Text(R.uPleaseInputWifiPassword), "wifi1234");
                 s.Tap(Stack.Text(R.uNextway));
-                Assert.Equal("Home", (string)s.State("gateway.json")["WifiSsid"]);
-                Assert.Equal("wifi1234", (string)s.State("gateway.json")["WifiPassword"]);
+                s.Until(() => (string)s.State("gateway.json")["WifiSsid"] == "Home" && (string)s.State("gateway.json")["WifiPassword"] == "wifi1234");
                 // Back on the home Wi-Fi, the search finds the gateway.
                 s.Tap(Stack.Text(R.uGotoSettion));
                 s.Send("wifi Home");

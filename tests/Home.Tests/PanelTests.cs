@@ -40,7 +40,7 @@ namespace Home.Tests
                 s.WaitFor(Status(R.Close));
                 s.Gateway("press 00124B00AA000009 1");
                 s.WaitFor(Status(R.uOpen1));
-                Assert.Equal(1, s.LightOn());
+                s.Until(() => s.LightOn() == 1);
 
                 // Removed, the binding no longer switches the light.
                 s.Send("back");
