@@ -405,10 +405,34 @@ namespace Home.Tests
         /// <summary>From the search's list: binds the named new gateway and waits for the add-success page.</summary>
         public void BindFound(string name)
         {
+            DevicesRead(name);
             Tap(name + Text(S.uNewTip1));
             WaitFor(Text(S.uFinish), 30);
             Tap(Text(S.uFinish));
             WaitFor(Text(S.uGobackToHomePage));
+        }
+
+        /// <summary>
+        /// On the search's list: waits (the app runs meanwhile) until the phone keeps the devices of the named
+        /// new gateway, which it reads from the gateway once the search has added it: its Device_ files name the
+        /// id of its Gateway_ZbGateway_ file. The list shows while that read still runs (up to 3 s), and a
+        /// request to the gateway meanwhile (the name that uFinish saves) takes the read's replies, which the
+        /// app waits for in one slot: the phone would keep no device of the gateway, and its device list stays empty.
+        /// </summary>
+        public void DevicesRead(string name)
+        {
+            JObject Read(string file)
+            {
+                try { return JObject.Parse(File.ReadAllText(file)); }
+                catch (Exception e) when (e is IOException || e is JsonException) { return null; }
+            }
+            Until(() =>
+            {
+                var files = Directory.GetFiles(Data, "*", SearchOption.AllDirectories);
+                string id = files.Where(f => Path.GetFileName(f).StartsWith("Gateway_ZbGateway_")).Select(Read)
+                    .Where(g => ((string)g?["GwName"])?.TrimEnd('\0') == name).Select(g => (string)g["GwId"]).FirstOrDefault();
+                return id != null && files.Where(f => Path.GetFileName(f).StartsWith("Device_")).Any(f => (string)Read(f)?["CurrentGateWayId"] == id);
+            });
         }
 
         /// <summary>Waits (the app runs meanwhile) until an attribute of a device's endpoint in the gateway's kept state has the value.</summary>
@@ -515,9 +539,12 @@ namespace Home.Tests
         {
             Tap("<Item/Add.png>");
             SearchWired(name);
+            DevicesRead(name);
             Tap(name + Text(S.uNewTip1));
             WaitFor(Text(S.uFinish), 30);
             Tap(Text(S.uFinish));
+            // Finish closes its page once the gateway has taken the name: back from the search's list after that.
+            Until(() => Screen[0].EndsWith(" GatewaySearchListForm =="));
             Send("back");
             Send("back");
         }
