@@ -145,6 +145,7 @@ namespace Home.Tests
                 s.Tap(Stack.Text(R.uScence));
                 s.Tap("Night");
                 s.Tap(Stack.Text(R.uFinish));
+                s.On("AlarmTargetAddMenuForm");
                 s.Send("back");
                 s.WaitFor("Night");
                 s.Send("back");

@@ -333,6 +333,12 @@ namespace Home.Tests
             Assert.True(done(), string.Join("\n", Screen));
         }
 
+        /// <summary>
+        /// Waits (the app runs meanwhile) until the named page is on top: a page that closes itself once the gateway
+        /// has answered is still there for a while on a busy machine, and back acts on the page on top.
+        /// </summary>
+        public void On(string page) => Until(() => Screen[0].EndsWith(" " + page + " =="));
+
         static void WaitUntil(Func<bool> done, double seconds)
         {
             var watch = Stopwatch.StartNew();
@@ -543,8 +549,7 @@ namespace Home.Tests
             Tap(name + Text(S.uNewTip1));
             WaitFor(Text(S.uFinish), 30);
             Tap(Text(S.uFinish));
-            // Finish closes its page once the gateway has taken the name: back from the search's list after that.
-            Until(() => Screen[0].EndsWith(" GatewaySearchListForm =="));
+            On("GatewaySearchListForm");
             Send("back");
             Send("back");
         }
