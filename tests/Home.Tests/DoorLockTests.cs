@@ -204,6 +204,8 @@ namespace Home.Tests
         /// <summary>From user management: gives the lock's unassigned password user 1 to the account and opens the account's page.</summary>
         static void Give(Stack s, string account)
         {
+            // The unassigned page offers the accounts that user management has read from the cloud by then.
+            s.WaitFor(account);
             s.Tap(Stack.Text(R.Undistributed));
             s.WaitFor(Stack.Text(R.Password) + "ID1");
             s.Tap(Stack.Text(R.Password) + "ID1");
