@@ -37,7 +37,11 @@ namespace Home.Tests
                 s.Type(Stack.Text(R.uPleaseInputHomeWifiAccount), "Home");
                 s.Type(Stack.Text(R.uPleaseInputWifiPassword), "wifi1234");
                 s.Tap(Stack.Text(R.uNextway));
-                s.Until(() => (string)s.State("gateway.json")["WifiSsid"] == "Home" && (string)s.State("gateway.json")["WifiPassword"] == "wifi1234");
+                s.Until(() =>
+                {
+                    var gateway = s.State("gateway.json");
+                    return (string)gateway["WifiSsid"] == "Home" && (string)gateway["WifiPassword"] == "wifi1234";
+                });
                 // Back on the home Wi-Fi, the search finds the gateway.
                 s.Tap(Stack.Text(R.uGotoSettion));
                 s.Send("wifi Home");

@@ -411,11 +411,17 @@ namespace Home.Tests
         /// <summary>From the search's list: binds the named new gateway and waits for the add-success page.</summary>
         public void BindFound(string name)
         {
+            Bind(name);
+            WaitFor(Text(S.uGobackToHomePage));
+        }
+
+        /// <summary>From the search's list: taps the named new gateway once the phone keeps its devices (DevicesRead), then Finish on its page.</summary>
+        void Bind(string name)
+        {
             DevicesRead(name);
             Tap(name + Text(S.uNewTip1));
             WaitFor(Text(S.uFinish), 30);
             Tap(Text(S.uFinish));
-            WaitFor(Text(S.uGobackToHomePage));
         }
 
         /// <summary>
@@ -545,10 +551,7 @@ namespace Home.Tests
         {
             Tap("<Item/Add.png>");
             SearchWired(name);
-            DevicesRead(name);
-            Tap(name + Text(S.uNewTip1));
-            WaitFor(Text(S.uFinish), 30);
-            Tap(Text(S.uFinish));
+            Bind(name);
             On("GatewaySearchListForm");
             Send("back");
             Send("back");
