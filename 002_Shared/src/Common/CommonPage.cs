@@ -187,6 +187,7 @@ namespace Shared.Common
             }
             catch (WebException ex)
             {
+                ex.Response?.Close();
                 // Only these network-level failures mark HTTP as unreachable. HTTP error statuses
                 // and other exceptions just return null.
                 if (ex.Status == WebExceptionStatus.ConnectFailure ||
