@@ -65,11 +65,11 @@ namespace Shared.Common
                 return;
             }
 
-            System.IO.FileInfo fileInfo = new System.IO.FileInfo(Config.Instance.FullPath + oldFilePath);
+            System.IO.FileInfo fileInfo = new System.IO.FileInfo(System.IO.Path.Combine(Config.Instance.FullPath, oldFilePath));
             if (fileInfo.Exists)
             {
                 DeleteFilebyHomeId(newFilePath);
-                fileInfo.MoveTo(Config.Instance.FullPath + newFilePath);
+                fileInfo.MoveTo(System.IO.Path.Combine(Config.Instance.FullPath, newFilePath));
             }
         }
 
