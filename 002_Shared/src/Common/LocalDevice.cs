@@ -403,15 +403,15 @@ namespace Shared.Common
                     RefreshDeviceFunctionType(localDevice, device, false);
                     device = localDevice;
                 }
-            }
-            if (!dicDeviceEpoint.ContainsKey(device.DeviceAddr))
-            {
-                dicDeviceEpoint[device.DeviceAddr] = new HashSet<int>();
-            }
-            // Epoints are kept in a set, so adding the same endpoint again has no effect.
-            if (!dicDeviceEpoint[device.DeviceAddr].Contains(device.DeviceEpoint))
-            {
-                dicDeviceEpoint[device.DeviceAddr].Add(device.DeviceEpoint);
+                if (!dicDeviceEpoint.ContainsKey(device.DeviceAddr))
+                {
+                    dicDeviceEpoint[device.DeviceAddr] = new HashSet<int>();
+                }
+                // Epoints are kept in a set, so adding the same endpoint again has no effect.
+                if (!dicDeviceEpoint[device.DeviceAddr].Contains(device.DeviceEpoint))
+                {
+                    dicDeviceEpoint[device.DeviceAddr].Add(device.DeviceEpoint);
+                }
             }
             bool fileExists = Global.IsExistsByHomeId(device.FilePath);
             device.ReSave();
@@ -986,7 +986,7 @@ namespace Shared.Common
                 List<string> listMac = new List<string>();
                 foreach (CommonDevice device in dicAllDevice.Values)
                 {
-                    if (gwId == device.CurrentGateWayId)
+                    if (gwId == device.CurrentGateWayId && !listMac.Contains(device.DeviceAddr))
                     {
                         listMac.Add(device.DeviceAddr);
                     }
