@@ -45,6 +45,12 @@ namespace GateWay.Droid.RalmeTorVideo.Forms
             base.OnCreate(savedInstanceState);
         }
 
+        public override void OnDestroy()
+        {
+            TimeEnd();
+            base.OnDestroy();
+        }
+
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             // The inflated view has to exist before IniView looks up controls and before
@@ -118,8 +124,13 @@ namespace GateWay.Droid.RalmeTorVideo.Forms
             {
                 System.Threading.Thread.Sleep(15 * 1000);
                 // Activity is null once the fragment is detached. If the screen closes within the
-                // 15 seconds, this call would fail on the background thread.
-                Activity.RunOnUiThread(() =>
+                // 15 seconds, the re-enable is skipped.
+                var activity = Activity;
+                if (activity == null)
+                {
+                    return;
+                }
+                activity.RunOnUiThread(() =>
                 {
                     imgUnlock.Enabled = true;
                     imgUnlock.SetImageResource(Resource.Drawable.unlock_press);
@@ -198,7 +209,12 @@ namespace GateWay.Droid.RalmeTorVideo.Forms
         /// </summary>
         public void Tick(object state)
         {
-            Activity.RunOnUiThread(() =>
+            var activity = Activity;
+            if (activity == null)
+            {
+                return;
+            }
+            activity.RunOnUiThread(() =>
             {
                 Time++;
                 tvTip.SetText(getTime(Time), null);
@@ -287,7 +303,7 @@ namespace GateWay.Droid.RalmeTorVideo.Forms
                 if (mPhone != null && mPhone.IsRinging)
                 {
                     string user_text = "user text";
-                    string screenParams = string.Format("RequestAudio=1\r\nRequestVideo=1\r\nSendAudio=1\r\nSendVideo=1r\nUserData=%s\r\n", user_text);
+                    string screenParams = string.Format("RequestAudio=1\r\nRequestVideo=1\r\nSendAudio=1\r\nSendVideo=1\r\nUserData={0}\r\n", user_text);
                     mPhone.AcceptRing(screenParams);
                 }
                 rlCall.Visibility = ViewStates.Gone;
