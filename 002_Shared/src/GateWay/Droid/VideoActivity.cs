@@ -105,10 +105,10 @@ namespace GateWay.Droid
             {
                 String userData = "";
 
-                // The invite is CRLF-separated key=value lines. All four media flags are 0 here,
-                // and UserData is empty.
-                String inviteData = "SendAudio=0\r\n" +//1：主机发送声音到室内机；0：不发送声音。默认：1
-                        "SendVideo=0\r\n" +//1：主机发送视频；0：不发送视频。默认：1
+                // The invite is CRLF-separated key=value lines. The station sends audio and video,
+                // requests neither, and UserData is empty.
+                String inviteData = "SendAudio=1\r\n" +//1：主机发送声音到室内机；0：不发送声音。默认：1
+                        "SendVideo=1\r\n" +//1：主机发送视频；0：不发送视频。默认：1
                         "RequestAudio=0\r\n" +//1：主机接收声音；0：不接收主机声音。默认：1
                         "RequestVideo=0\r\n" +//1：主机接收视频；0：不接收视频。默认：1
                         "UserData=" + userData + "\r\n";//自定义消息。默认：NULL
