@@ -624,6 +624,10 @@ namespace Shared.Phone.Category
         //
         private void ShowAddTargetMenu()
         {
+            if (this.listAdjustTarget == null)
+            {
+                return;
+            }
             BottomMenuSelectForm menu = new BottomMenuSelectForm();
             menu.AddForm(3);
             menu.AddMenu(Language.StringByID(15070), delegate
@@ -836,9 +840,9 @@ namespace Shared.Phone.Category
             }
             //
             bool hasTarget = false;
-            // listAdjustTarget is null in edit mode if the gateway load failed, and this loop
-            // would then throw.
-            foreach (ZigBee.Device.Scene.DeviceListData data in this.listAdjustTarget)
+            // listAdjustTarget is null in edit mode if the gateway load failed, and it is then
+            // treated as having no targets.
+            foreach (ZigBee.Device.Scene.DeviceListData data in this.listAdjustTarget ?? new List<ZigBee.Device.Scene.DeviceListData>())
             {
                 if(data.Type == 0 || data.Type == 1)
                 {
