@@ -148,7 +148,7 @@ namespace Shared.Phone.Category.Controls
                         else
                         {
                             var room = RenvetoRoomLogic.Current.GetRoomByDevice(device);
-                            if (room == null || this.nowSelectRoom.Id != room.Id)
+                            if (nowSelectRoom.IsLove == false && (room == null || this.nowSelectRoom.Id != room.Id))
                             {
                                 this.RowNeedRemoveEvent?.Invoke();
                                 this.RemoveFromParent();
@@ -365,7 +365,10 @@ namespace Shared.Phone.Category.Controls
         /// </summary>
         public void StartRowLightAppeal()
         {
-            btnStatu.Text = RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device);
+            if (btnStatu != null)
+            {
+                btnStatu.Text = RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device);
+            }
             if (isAppeal)
             {
                 return;
