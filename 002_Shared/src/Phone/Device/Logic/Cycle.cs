@@ -97,6 +97,7 @@ namespace Shared.Phone.Device.Logic
             everyyearview.funFrameLayout.Y = monView.funFrameLayout.Bottom;
             everyyearview.iconBtn.UnSelectedImagePath = "ZigeeLogic/point.png";
             everyyearview.funnameBtn.TextID = MyInternationalizationString.everyyear;
+            middenfrlayout.AddChidren(everyyearview.FunFrameView());
             // The yearly row opens its page but does not clear the once/daily ticks, unlike weekly
             // and monthly.
             everyyearview.clickviewBtn.MouseUpEventHandler += (sender, e) =>
