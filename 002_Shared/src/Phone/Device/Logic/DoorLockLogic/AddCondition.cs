@@ -297,6 +297,8 @@ namespace Shared.Phone.Device.Logic.DoorLockLogic
 						for (int i = 0; i < Logic.CurrentLogic.Accounts.Count; i++)
 						{
 							if (Logic.CurrentLogic.Accounts[i]["Type"] == "1" &&
+								Logic.CurrentLogic.Accounts[i]["Option4"] == Send.CurrentDoorLock.DeviceAddr &&
+								Logic.CurrentLogic.Accounts[i]["Option2"] == Send.CurrentDoorLock.DeviceEpoint.ToString() &&
 								Logic.CurrentLogic.Accounts[i]["UserId"] == userId)
 							{
 								isAccount = true;
