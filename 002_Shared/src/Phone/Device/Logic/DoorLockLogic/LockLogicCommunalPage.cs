@@ -187,12 +187,6 @@ namespace Shared.Phone.Device.Logic.DoorLockLogic
                         csqview.regionNameBtn.Visible = true;
                         Method.RoomNmae(csqview.regionNameBtn,device);
 
-                        // The edit button keeps this row's index in its Tag, and the index is read
-                        // back when the button is pressed. Edit is only tagged inside the Type 1
-                        // branch, so for any other type the handler below finds no Tag when it
-                        // tries to parse it.
-                        csqview.edit.Tag = i;
-
                         switch (device.Type)
                         {
                             case DeviceType.DoorLock:
@@ -217,10 +211,9 @@ namespace Shared.Phone.Device.Logic.DoorLockLogic
 
                     csqview.edit.MouseUpEventHandler += (sender, e) =>
                     {
-                        // The Tag holds the index into the copied list taken when the page was
-                        // built. Deleting a row does not renumber the other rows, so after a
-                        // deletion an index can point at a different condition in CurrentLogic.
-                        var d = int.Parse(csqview.edit.Tag.ToString());
+                        // The index is looked up in CurrentLogic when the button is pressed,
+                        // so it still matches this row's condition after other rows are deleted.
+                        var d = CurrentLogic.Conditions.IndexOf(conditions);
                         AddCondition(d);//编辑条件
                     };
 
@@ -957,17 +950,14 @@ namespace Shared.Phone.Device.Logic.DoorLockLogic
                     eqdeviceview.deviceNameBtn.Text = deviceName;
                     eqdeviceview.iconBtn.UnSelectedImagePath = deviceIcon;
                     eqdeviceview.selecetddevicestateBtn.Text = deviceState;
-                    // The row index is kept as a string and parsed again when tapped. It points
-                    // into the copied list, and that copy goes stale once a row is deleted.
-                    eqdeviceview.edit.Tag = i.ToString();
                     switch (LinkType1)
                     {
                         case 0:
                         case 8:
                             // Only device actions get an edit handler. Each press looks the device
                             // up again by address and endpoint, then opens its state editor over a
-                            // fresh backdrop added to this page. The row index is passed along so
-                            // the editor writes back to the same entry.
+                            // fresh backdrop added to this page. The action's index in CurrentLogic
+                            // is passed along so the editor writes back to the same entry.
                             eqdeviceview.edit.MouseUpEventHandler += (sender, e) =>
                             {
                                 var devices = Method.GetCommonDevice(actions["DeviceAddr"].ToString(), actions["Epoint"].ToString());
@@ -976,7 +966,7 @@ namespace Shared.Phone.Device.Logic.DoorLockLogic
                                     BackgroundColor = ZigbeeColor.Current.LogicViewBackgroundColor
                                 };
                                 this.AddChidren(bj);
-                                CurrentDeviceState.CurrentDeviceView(bj, devices, true, IfString.Action_LockAction, int.Parse(eqdeviceview.edit.Tag.ToString()));
+                                CurrentDeviceState.CurrentDeviceView(bj, devices, true, IfString.Action_LockAction, CurrentLogic.Actions.IndexOf(actions));
                             };
                             break;
                     }
