@@ -227,7 +227,7 @@ namespace Shared.Phone.Device.Logic.DoorLockLogic
                     for (int num1 = 0; num1 < logics.Count; num1++)
                     {
                         Shared.Common.Logic logic = logics[num1];
-                        if (logic.LogicType == 1)
+                        if (logic.LogicType == 1 && !Shared.Common.Logic.LockLogicList.Any(l => l.LogicId == logic.LogicId))
                         {
                             Shared.Common.Logic.LockLogicList.Add(logic);
                         }
