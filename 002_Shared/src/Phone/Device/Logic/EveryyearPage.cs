@@ -329,11 +329,11 @@ namespace Shared.Phone.Device.Logic
                             case 5: monthi = 16; break;
                             case 6: monthi = 32; break;
                             case 7: monthi = 64; break;
-                            case 8: monthi = 96; break;
-                            case 9: monthi = 128; break;
-                            case 10: monthi = 256; break;
-                            case 11: monthi = 512; break;
-                            case 12: monthi = 1024; break;
+                            case 8: monthi = 128; break;
+                            case 9: monthi = 256; break;
+                            case 10: monthi = 512; break;
+                            case 11: monthi = 1024; break;
+                            case 12: monthi = 2048; break;
                         }
                         //获取月份天数
                         string datestring = "";
@@ -376,11 +376,11 @@ namespace Shared.Phone.Device.Logic
                             case 5: monthi = 16; break;
                             case 6: monthi = 32; break;
                             case 7: monthi = 64; break;
-                            case 8: monthi = 96; break;
-                            case 9: monthi = 128; break;
-                            case 10: monthi = 256; break;
-                            case 11: monthi = 512; break;
-                            case 12: monthi = 1024; break;
+                            case 8: monthi = 128; break;
+                            case 9: monthi = 256; break;
+                            case 10: monthi = 512; break;
+                            case 11: monthi = 1024; break;
+                            case 12: monthi = 2048; break;
                         }
                         //获取月份天数
                         string datestring = "";
