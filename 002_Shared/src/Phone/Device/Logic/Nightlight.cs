@@ -495,6 +495,7 @@ namespace Shared.Phone.Device.Logic
                     // the choice handlers.
                     Send.dictionary(dictionaryLight, "TaskType", selectedDeviceStatus);
                     Send.dictionary(dictionaryLight, "Data2", "0");
+                    HomePage.Instance.ScrollEnabled = true;
                     flMain.RemoveFromParent();
                     // The dictionary passed here becomes the stored task, so it must not be reused
                     // after this point. Each dialog builds its own.
@@ -512,6 +513,7 @@ namespace Shared.Phone.Device.Logic
                     {
                         // When editing, completing with no new choice just closes the dialog and
                         // keeps the earlier setting.
+                        HomePage.Instance.ScrollEnabled = true;
                         flMain.RemoveFromParent();
                     }
                 }
