@@ -23,8 +23,8 @@ namespace Shared.Phone.Device.Logic
         }
         public void Show(bool Yes)
         {
-            // Home scrolling stays off while this page is open and is switched back on only by the
-            // back button, not by the save button.
+            // Home scrolling stays off while this page is open and is switched back on by the
+            // back button, or by the save button in view mode.
             HomePage.Instance.ScrollEnabled = false;
             TopView topView = new TopView();
             AddChidren(topView.TopRowView(false));
@@ -291,9 +291,10 @@ namespace Shared.Phone.Device.Logic
             Method.Push(verticalscroView);
             saveView.clickviewBtn.MouseUpEventHandler += (sender, e) =>
              {
-                 // In view mode the save bar only closes the page, and ScrollEnabled is left off.
+                 // In view mode the save bar only closes the page and switches home scrolling back on.
                  if (Yes)
                  {
+                     HomePage.Instance.ScrollEnabled = true;
                      this.RemoveFromParent();
                  }
                  else
@@ -340,7 +341,7 @@ namespace Shared.Phone.Device.Logic
             closeView.titleBtn.TextID = MyInternationalizationString.logicclose;
             closeView.lineBtn.BackgroundColor = ZigbeeColor.Current.LogicBackgroundColor;
             // The action being built starts with LinkType 8, the device address and Epoint "200";
-            // PassData is added only once a choice is made.
+            // PassData is added from the preselection and replaced when a choice is made.
             Dictionary<string, object> actionsInfo = new Dictionary<string, object>();
             actionsInfo.Add("LinkType", 8);
             actionsInfo.Add("DeviceAddr", common.DeviceAddr);
@@ -381,12 +382,12 @@ namespace Shared.Phone.Device.Logic
                       }
                       actionsInfo.Add("PassData", "055704010113");
                   };
-                    // The preselection only sets SelectedDeviceStatus and the highlight, not
-                    // PassData; pressing Complete without tapping a row therefore sends
-                    // actionsInfo without PassData.
+                    // The preselection sets SelectedDeviceStatus, the highlight and PassData, so
+                    // pressing Complete without tapping a row keeps the shown choice.
                     if (button.Text == Language.StringByID(MyInternationalizationString.logicopen))
                     {
                         SelectedDeviceStatus = Language.StringByID(MyInternationalizationString.logicopen);
+                        actionsInfo.Add("PassData", "055704010112");
                         openView.selectedIconBtn.Visible = true;
                         closeView.selectedIconBtn.Visible = false;
                         openView.titleBtn.TextColor = ZigbeeColor.Current.LogicBtnSelectedColor;
@@ -397,6 +398,7 @@ namespace Shared.Phone.Device.Logic
 
                     {
                         SelectedDeviceStatus = Language.StringByID(MyInternationalizationString.logicclose);
+                        actionsInfo.Add("PassData", "055704010113");
                         openView.selectedIconBtn.Visible = false;
                         closeView.selectedIconBtn.Visible = true;
                         openView.titleBtn.TextColor = ZigbeeColor.Current.LogicBtnNotSelectedColor;
