@@ -718,12 +718,16 @@ namespace Shared.Phone.Device.Logic
             List<int> Idlist = await Shared.Phone.Device.Logic.Send.GetLogicId(3);
             if (Idlist.Count != 0)
             {
-                // Only the first type 3 id is checked. If it belongs to another lock, the result
-                // is null even when a later id matches this lock. Exist scans every id instead.
-                var id = Idlist[0];
-                logic = await Shared.Phone.Device.Logic.Send.GetLogic(id, 3);
-                if (logic == null || !ExistLogic(logic, doorLock))
+                // Every type 3 id is checked, and the first one that belongs to this lock is
+                // returned. The result is null only when no id matches this lock.
+                for (int i = 0; i < Idlist.Count; i++)
                 {
+                    var id = Idlist[i];
+                    logic = await Shared.Phone.Device.Logic.Send.GetLogic(id, 3);
+                    if (logic != null && ExistLogic(logic, doorLock))
+                    {
+                        break;
+                    }
                     logic = null;
                 }
             }
