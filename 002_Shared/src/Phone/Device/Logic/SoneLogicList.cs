@@ -419,6 +419,7 @@ namespace Shared.Phone.Device.Logic
 				frameLayout1.AddChidren(button5);
 				button5.MouseUpEventHandler += (object sender, MouseEventArgs e) => LogicView.TipView.ShowConfrimTip(() => LogicView.TipView.ShowInputTip(true, async (string str) => {
 					CommonPage.Loading.Start();
+					bool pendingLogic = false;
 					try
 					{
 						// The lock is switched into always-open mode first. The timer logic is
@@ -431,9 +432,11 @@ namespace Shared.Phone.Device.Logic
 						{
 							// Any earlier automations for this lock are removed before the new
 							// timed one is added, so only one timer tracks the mode.
+							pendingLogic = true;
 							SkipView.DelAllLogic(Send.CurrentDoorLock);
 							int num = await SkipView.LockAddModifyLogic(int.Parse(str), Send.CurrentDoorLock);
 							int num1 = num;
+							pendingLogic = false;
 							// A logic id of 0 means creation failed. Always-open mode is turned
 							// off again, so the lock does not stay open with no end time.
 							if (num1 == 0)
@@ -455,6 +458,11 @@ namespace Shared.Phone.Device.Logic
 					}
 					catch
 					{
+						if (pendingLogic)
+						{
+							DoorLockCommonInfo.DelNormallyOpenMode(Send.CurrentDoorLock, null);
+							LogicView.TipView.ShowFlashTip(Language.StringByID(MyInternationalizationString.addFailed), 1);
+						}
 					}
 					finally
 					{
