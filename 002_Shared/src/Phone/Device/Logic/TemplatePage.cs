@@ -342,6 +342,7 @@ namespace Shared.Phone.Device.Logic
                             BackgroundColor = ZigbeeColor.Current.LogicViewBackgroundColor
                         };
                         AddChidren(flDeviceview);
+                        selecteddevice.edit.Tag = Common.Logic.CurrentLogic.Conditions.IndexOf(Condition).ToString();
                         CurrentDeviceState.CurrentDeviceView(flDeviceview, commonDevice, true, "condition_mould", int.Parse(selecteddevice.edit.Tag.ToString()));
 
 
@@ -478,6 +479,7 @@ namespace Shared.Phone.Device.Logic
                         };
                         AddChidren(flDeviceview);
                         CommonDevice commonDevice = Method.GetCommonDevice(action["DeviceAddr"].ToString(), action["Epoint"].ToString());
+                        selecteddevice.edit.Tag = Common.Logic.CurrentLogic.Actions.IndexOf(action);
                         CurrentDeviceState.CurrentDeviceView(flDeviceview, commonDevice, true, "action_mould", int.Parse(selecteddevice.edit.Tag.ToString()));
 
 
