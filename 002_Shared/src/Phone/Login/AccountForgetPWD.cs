@@ -270,10 +270,11 @@ namespace Shared.Phone.Login
 
                 ResponsePack loginSendVerCodeResult = CommonFormResouce.LoginSendVerCode(loginSendVerCodeObj);
                 // A null response is shown inline as the generic error 10120. In this branch the
-                // button is not re-enabled before returning.
+                // button is re-enabled before returning.
                 if (loginSendVerCodeResult == null)
                 {
                     errorBtn.TextID = 10120;
+                    (sender as Button).Enable = (sender as Button).IsSelected = true;
                     return;
                 }
 
