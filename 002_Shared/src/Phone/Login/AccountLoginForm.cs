@@ -488,7 +488,10 @@ namespace Shared.Phone.Login
                 {
                     return;
                 }
-                hadSendCode = SendVerCode(btnSendCode, nowInputAccount, i_div);
+                RenvetoThreadLogic.Current.RunThread(() =>
+                {
+                    hadSendCode = SendVerCode(btnSendCode, nowInputAccount, i_div);
+                }, ShowErrorMode.YES);
             };
 
             NormalViewControl btnCodeLine = new NormalViewControl(frameEmail.Width, 1, false);
@@ -812,7 +815,10 @@ namespace Shared.Phone.Login
             ResponsePack revertObj = Device.CommonForm.CommonFormResouce.LoginSendVerCode(loginObj);
             if (revertObj == null)
             {
-                CommonPage.Instance.FailureToServer();
+                RenvetoThreadLogic.Current.RunMain(() =>
+                {
+                    CommonPage.Instance.FailureToServer();
+                }, ShowErrorMode.YES);
                 return false;
             }
             string stateCodeStr = revertObj.StateCode.ToUpper();
@@ -823,23 +829,26 @@ namespace Shared.Phone.Login
             }
             else
             {
-                if (stateCodeStr == "PARAMETEROREMPTY")
+                RenvetoThreadLogic.Current.RunMain(() =>
                 {
-                    btnErrorMsg.TextID = 10117;
-                }
-                else if (stateCodeStr == "ACCOUNTNOEXISTS")
-                {
-                    btnErrorMsg.TextID = 10132;
-                }
-                else if (stateCodeStr == "SENDFAIL")
-                {
-                    btnErrorMsg.TextID = 10156;
-                }
-                else
-                {
-                    btnErrorMsg.TextID = 10120;
-                    IMessageCommon.Current.GetMsgByRequestName("ZigbeeUsers/LoginSendVerCode", revertObj, loginObj);
-                }
+                    if (stateCodeStr == "PARAMETEROREMPTY")
+                    {
+                        btnErrorMsg.TextID = 10117;
+                    }
+                    else if (stateCodeStr == "ACCOUNTNOEXISTS")
+                    {
+                        btnErrorMsg.TextID = 10132;
+                    }
+                    else if (stateCodeStr == "SENDFAIL")
+                    {
+                        btnErrorMsg.TextID = 10156;
+                    }
+                    else
+                    {
+                        btnErrorMsg.TextID = 10120;
+                        IMessageCommon.Current.GetMsgByRequestName("ZigbeeUsers/LoginSendVerCode", revertObj, loginObj);
+                    }
+                }, ShowErrorMode.YES);
                 RenvetoThreadLogic.Current.RunThread(() =>
                 {
                     for (int i =0; i <= 5; i++)
