@@ -153,6 +153,7 @@ namespace Shared.Phone.Login
                         {
                             // Resets the saved login time to 1970-01-01 before showing the manual
                             // login form, prefilled with the account.
+                            CommonPage.Loading.Hide();
                             Config.Instance.LoginDateTime = new System.DateTime(1970, 1, 1);
                             Config.Instance.Save();
                             var accountLoginForm = new AccountLoginForm();
