@@ -74,6 +74,10 @@ namespace Shared.Phone.MainPage.ControlForm
         /// </summary>
         private Button btnDisinfectTimeText;
 
+        private volatile bool dryCounting;
+        private volatile bool windCounting;
+        private volatile bool disinfectCounting;
+
         #region 倒计时更新
         /// <summary>
         /// 更新干燥定时文本，参数为时间 
@@ -256,6 +260,8 @@ namespace Shared.Phone.MainPage.ControlForm
                         break;
                 }
             }
+
+            this.TimeShow(frameWhiteBack);
 
             // Click handlers are wired last, after every button has been created.
             this.ClickEventHander();
@@ -587,10 +593,11 @@ namespace Shared.Phone.MainPage.ControlForm
         public async void TimerHandler(Airer airer)
         {
             // Each of the three runs gets its own background thread, and only when its switch is
-            // on and time remains. Every call to TimerHandler re-checks all three, so several
-            // calls while a run is active can start more than one thread on the same counter.
-            if ((airer.DryOnOffStatus == 1) && (airer.DryRemainTime != 0))// 干燥
+            // on and time remains. Every call to TimerHandler re-checks all three, and a run whose
+            // countdown thread is already going is skipped.
+            if ((airer.DryOnOffStatus == 1) && (airer.DryRemainTime != 0) && !this.dryCounting)// 干燥
             {
+                this.dryCounting = true;
                 new Thread(() =>
                 {
                     // The loop ends when the remaining time reaches zero or the form is removed
@@ -610,6 +617,7 @@ namespace Shared.Phone.MainPage.ControlForm
                         // value by one second.
                         airer.DryRemainTime--;
                     }
+                    this.dryCounting = false;
                     
                    
                         // After the loop, a null text is pushed only while the form is still
@@ -635,8 +643,9 @@ namespace Shared.Phone.MainPage.ControlForm
             }
 
             // Same countdown rule as drying, driven by WindRemainTime and actionWind.
-            if ((airer.WindOnOffStatus == 1) && (airer.WindRemainTime != 0))// 风干
+            if ((airer.WindOnOffStatus == 1) && (airer.WindRemainTime != 0) && !this.windCounting)// 风干
             {
+                this.windCounting = true;
                 new Thread(() =>
                 {
                     while ((airer.WindRemainTime > 0) && (this.Parent != null))// 倒计时
@@ -650,6 +659,7 @@ namespace Shared.Phone.MainPage.ControlForm
 
                         airer.WindRemainTime--;
                     }
+                    this.windCounting = false;
 
                     RenvetoThreadLogic.Current.RunMain(() =>
                     {
@@ -668,8 +678,9 @@ namespace Shared.Phone.MainPage.ControlForm
             }
 
             // Same countdown rule as drying, driven by DisinfectRemainTime and actionDisinfect.
-            if ((airer.DisinfectOnOffStatus == 1) && (airer.DisinfectRemainTime != 0))// 杀菌
+            if ((airer.DisinfectOnOffStatus == 1) && (airer.DisinfectRemainTime != 0) && !this.disinfectCounting)// 杀菌
             {
+                this.disinfectCounting = true;
 
                 new Thread(() =>
                 {
@@ -684,6 +695,7 @@ namespace Shared.Phone.MainPage.ControlForm
 
                         airer.DisinfectRemainTime--;
                     }
+                    this.disinfectCounting = false;
 
                     RenvetoThreadLogic.Current.RunMain(() =>
                     {
