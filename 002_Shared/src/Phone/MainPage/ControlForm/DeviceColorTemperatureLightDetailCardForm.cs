@@ -234,7 +234,7 @@ namespace Shared.Phone.MainPage.ControlForm
                         RefreshSwitchStatu(statu);
                         listControl[0].IsSelected = statu;
                         }
-
+                    canSetProgressValue = IsLightOpen;
                 });
             });
             if (isOpen)
