@@ -386,8 +386,11 @@ namespace Shared.Phone.MainPage.ControlForm
             if (!isColorProgressing)
                 {
                 // The stored kelvin value is turned back into slider units, e.g. 4200 gives 42.
-                // Unlike at start-up, a 0 here is not replaced by a default.
-                seekBarColor.Progress = ((ColorTemperatureLight)device).ColorTemperature / 100;
+                // As at start-up, a 0 here is shown as the 3000K default.
+                int color = ((ColorTemperatureLight)device).ColorTemperature;
+                if (color == 0)
+                    color = 3000;
+                seekBarColor.Progress = color / 100;
                 seekBarColor.SetCustomText((seekBarColor.Progress * 100).ToString() + "K");
                 }
             
