@@ -14,7 +14,7 @@ namespace Shared.Phone.MainPage.Controls {
             var btnSwitch = AddSwitchControl ();
             btnSwitch.ButtonClickEvent += (e1, e2) => {
                 if (Config.Instance.Home.IsVirtually) {
-                    (i_device as FreshAir).currentFanStatus = (btnSwitch.IsSelected == true ? 4 : 0);
+                    (i_device as FreshAir).currentFanStatus = (btnSwitch.IsSelected == true ? 0 : 4);
                     RefreshControlInfo (device);
                 } else {
                     // The switch still shows the old state, so the new state is its opposite.
