@@ -43,7 +43,7 @@ namespace Shared.Phone.MainPage.Controls
             viewFocus.Gravity = this.picRoom.Gravity;
             viewFocus.Radius = this.picRoom.Radius;
             viewFocus.BackgroundColor = 0x33000000;
-           this.AddChidren(this.picRoom, ChidrenBindMode.BindEvent);
+           this.AddChidren(viewFocus, ChidrenBindMode.BindEvent);
 
             // The starting width of 141 units equals the lower clamp in RefreshControl.
             this.btnRoomNameBackGroud = new NormalViewControl(RenvetoControlLogic.Current.GetPictrueRealSize(141), Application.GetRealHeight(84), false);
