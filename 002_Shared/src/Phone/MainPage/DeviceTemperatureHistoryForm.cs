@@ -257,8 +257,8 @@ namespace Shared.Phone.MainPage
         }
 
         /// <summary>
-        /// Builds the one-day chart. It has 24 hourly slots, starting one hour before the current
-        /// hour and going backwards. It runs on the worker thread started by RefreshEchartControl,
+        /// Builds the one-day chart. It has 24 hourly slots, starting at the current hour and going
+        /// backwards. It runs on the worker thread started by RefreshEchartControl,
         /// and only the final render is marshalled to the main thread.
         /// </summary>
         private void InitDateChartControl(MyEchartsViewOn myEchartsView)
@@ -285,13 +285,13 @@ namespace Shared.Phone.MainPage
             Dictionary<string, HistoryData> dicAvgData = MargeHistoryDataInDayType(dicHistoryData[selectDataKey]);
 
             DateTime nowUtcTime = DateTime.Now;
-            int hour = nowUtcTime.Hour;
+            int hour = nowUtcTime.Hour + 1;
 
             List<string> listDay = new List<string>();
             List<string> listHourTimeSample = new List<string>();
             // Steps back one hour per slot and wraps from 0 to 23. On the wrap, the date moves to
             // the previous day, so listDay keeps the correct calendar day for the tooltip. For
-            // example, at 01:xx the first slots are 0:00 and then 23:00 of yesterday.
+            // example, at 01:xx the first slots are 1:00, 0:00 and then 23:00 of yesterday.
             for (int i = 1; i <= 24; i++)
             {
                 hour--;
@@ -314,10 +314,11 @@ namespace Shared.Phone.MainPage
             for (int i = 0; i < listHourTimeSample.Count; i++)
             {
                 string timeSample = listHourTimeSample[i];
+                string dayHourKey = listDay[i] + "-" + timeSample;
 
-                if (dicAvgData.ContainsKey(timeSample))
+                if (dicAvgData.ContainsKey(dayHourKey))
                 {
-                    decimal value = dicAvgData[timeSample].deValue;
+                    decimal value = dicAvgData[dayHourKey].deValue;
                     // The quotes are stripped for the tooltip text only. The quoted form is still
                     // needed as the dictionary key lookup.
                     timeSample = timeSample.Replace("'", string.Empty);
@@ -381,9 +382,9 @@ namespace Shared.Phone.MainPage
 
         /// <summary>
         /// Groups readings from today and yesterday, in local time, into hour buckets and averages
-        /// each bucket. The returned keys are the hour wrapped in single quotes, such as "'3:00'",
-        /// so that they match the x-axis label strings built in InitDateChartControl exactly. The
-        /// key holds the hour only, not the day.
+        /// each bucket. The returned keys are the day, a dash and the hour wrapped in single quotes,
+        /// such as "2020-12-17-'3:00'", so that they match the day and x-axis label strings built in
+        /// InitDateChartControl exactly. The key holds both the day and the hour.
         /// </summary>
         private Dictionary<string, HistoryData> MargeHistoryDataInDayType(List<HistoryData> i_listData)
         {
@@ -417,11 +418,12 @@ namespace Shared.Phone.MainPage
                 // with hour.ToString() used for the chart labels.
                 data.Hour = nowLocalTime.ToString("H:00");
 
-                if (dicData.ContainsKey(data.Hour) == false)
+                string dayHourMark = data.Day + "-" + data.Hour;
+                if (dicData.ContainsKey(dayHourMark) == false)
                 {
-                    dicData[data.Hour] = new List<HistoryData>();
+                    dicData[dayHourMark] = new List<HistoryData>();
                 }
-                dicData[data.Hour].Add(data);
+                dicData[dayHourMark].Add(data);
             }
 
             Dictionary<string, HistoryData> dicAvgData = new Dictionary<string, HistoryData>();
@@ -440,7 +442,7 @@ namespace Shared.Phone.MainPage
                 }
 
                 avgData.deValue = CalculateAvgResult(sumValue, listData.Count);
-                dicAvgData["'" + avgData.Hour + "'"] = avgData;
+                dicAvgData[avgData.Day + "-'" + avgData.Hour + "'"] = avgData;
             }
 
             return dicAvgData;
@@ -483,7 +485,7 @@ namespace Shared.Phone.MainPage
 
             // Fixed labels: only the first half of each day is numbered and the second half gets
             // an empty label.
-            string echartXAxisDataSample = "['1','','2','','3','','4','','5','','6','','7']";
+            string echartXAxisDataSample = "['1','','2','','3','','4','','5','','6','','7','']";
             string tipTextSample = GetEchartTipTextSample();
             string echartHourValueTipData = string.Empty;
             for (int i = 0; i < listDayHourSample.Count; i++)
@@ -1105,9 +1107,9 @@ namespace Shared.Phone.MainPage
                     string temp = shi.ToString();
                     temp = temp.Substring(0, temp.Length - 1);
 
-                    // A single-digit result leaves an empty string after the last digit is cut
+                    // A single-digit result leaves only the minus sign after the last digit is cut
                     // off, so it is mapped to 0 instead of being parsed.
-                    data.deValue = temp == string.Empty ? 0 : Convert.ToDecimal(temp.Insert(temp.Length - 1, "."));
+                    data.deValue = (temp == string.Empty || temp == "-") ? 0 : Convert.ToDecimal(temp.Insert(temp.Length - 1, "."));
                     return;
                 }
 
