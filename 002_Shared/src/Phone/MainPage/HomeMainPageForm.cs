@@ -30,6 +30,7 @@ namespace Shared.Phone.MainPage
         HorizontalPages roomPageView;
         NormalViewControl btnFloorName;
         bool isRoomChanging = false;
+        bool isRecoverThreadRunning = false;
         
         public void ShowForm()
         {
@@ -1040,6 +1041,11 @@ namespace Shared.Phone.MainPage
         void StartRecoverSenorStatuThread()
         {
             //恢复传感器状态
+            if (isRecoverThreadRunning)
+            {
+                return;
+            }
+            isRecoverThreadRunning = true;
             RenvetoThreadLogic.Current.RunThread(() =>
             {
                 while (base.Parent != null)
@@ -1082,6 +1088,7 @@ namespace Shared.Phone.MainPage
                         Thread.Sleep(3000);
                     }
                 }
+                isRecoverThreadRunning = false;
             }, ShowErrorMode.YES);
         }
 
