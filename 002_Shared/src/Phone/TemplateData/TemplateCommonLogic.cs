@@ -129,7 +129,7 @@ namespace Shared.Phone.TemplateData
             if (fileName != string.Empty)
             {
                 //判断是否已有房间布局
-                bool hadRoom = RenvetoRoomLogic.Current.GetAllListRooms().Count > 1 && Config.Instance.Home.FloorDics.Count == 0;
+                bool hadRoom = RenvetoRoomLogic.Current.GetAllListRooms().Count > 1;
                 ReadTemplateFileMethord((strData, saveDiv, deviceType) =>
                 {
 
@@ -1732,9 +1732,10 @@ namespace Shared.Phone.TemplateData
                     {
                         if (item == "#DeviceInfo END#")  //设备基础信息
                         {
-                            // Only OTA-type device blocks are collected, and they must use the
-                            // type name; blocks written with a numeric type don't match.
-                            if (deviceType == "OtaDevice" || deviceType == "OtaPanelDevice")  //面板也算OTA的方式
+                            // Only OTA-type device blocks are collected; a numeric type is
+                            // turned into its DeviceType name before matching.
+                            string typeName = RenvetoCheckLogic.Current.CheckIsNumber(deviceType) ? ((DeviceType)Convert.ToInt32(deviceType)).ToString() : deviceType;
+                            if (typeName == "OtaDevice" || typeName == "OtaPanelDevice")  //面板也算OTA的方式
                             {
                                 OTADevice device = JsonConvert.DeserializeObject<OTADevice>(strData);
                                 if (device != null)
@@ -1752,10 +1753,9 @@ namespace Shared.Phone.TemplateData
                                 listGateway.Add(t);
                             }
                             strData = string.Empty;
-                            // Reading stops after the first gateway block, so only one gateway is
-                            // returned. Device blocks come before gateways in the file, so they
-                            // have all been read by then.
-                            break;
+                            // Reading goes on after each gateway block, so every gateway is
+                            // returned.
+                            continue;
                         }
                         else
                         {
