@@ -39,6 +39,7 @@ namespace Shared.Phone.TemplateData
             HashSet<string> hashName = new HashSet<string>();
             List<string> listText1 = new List<string>();
             List<string> listText2 = new List<string>();
+            List<string> listFile = new List<string>();
 
             int index = -1;
             for (int i = 0; i < listLocal.Count; ++i)
@@ -51,6 +52,7 @@ namespace Shared.Phone.TemplateData
                 if (nameStringList.Length == 4)
                 {
                     listText1.Add(listLocal[i].ModelName);
+                    listFile.Add(listLocal[i].FileName);
 
                     string dataString = nameStringList[2].Substring(0, 4) + ".";
                     dataString += nameStringList[2].Substring(4, 2) + ".";
@@ -62,9 +64,8 @@ namespace Shared.Phone.TemplateData
                     listText2.Add(dataString);
                     if (nowSelectFile == listLocal[i].FileName)
                     {
-                        // Uses the index in listLocal, which differs from the row index once any
-                        // file has been skipped.
-                        index = i;
+                        // Uses the index of the row just added, not the index in listLocal.
+                        index = listText1.Count - 1;
                     }
 
                     hashName.Add(listLocal[i].ModelName);
@@ -80,9 +81,8 @@ namespace Shared.Phone.TemplateData
             {
                 if (finishEvent != null)
                 {
-                    // select indexes the shown rows but also listLocal, so they only match when no
-                    // file was skipped.
-                    finishEvent(listText1[select], listLocal[select].FileName);
+                    // select indexes the shown rows, which listFile follows.
+                    finishEvent(listText1[select], listFile[select]);
                 }
             };
 
