@@ -191,6 +191,10 @@ namespace Shared.Phone.UserCenter
         {
             lock (objLock)
             {
+                if (listAreaCode == null)
+                {
+                    return;
+                }
                 var tmp = changdValue.Length == 1 ? changdValue.ToUpper() : string.Empty;
                 List<AreaCodeInfo> listData = new List<AreaCodeInfo>();
                 for (int i = 0; i < listAreaCode.Count; i++)
