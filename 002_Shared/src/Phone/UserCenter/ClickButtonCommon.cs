@@ -86,6 +86,8 @@ namespace Shared.Phone.UserCenter
         public override void SetClickStatu()
         {
             isSelcetStatu = true;
+            if (oldBackgroundColor == 0)
+                oldBackgroundColor = BackgroundColor;
             BackgroundColor = clickStatuColor;
         }
 
