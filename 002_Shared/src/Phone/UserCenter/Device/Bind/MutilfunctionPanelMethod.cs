@@ -83,8 +83,7 @@ namespace Shared.Phone.UserCenter.Device.Bind
 							num++;
 						}
 						// Relay lights (keys 52..61) and dimmable lights (keys 22..28) are counted
-						// separately, because MatchEpointList offsets the dimmable key range by
-						// curLightCount.
+						// separately.
 						curLightFromRelayCount = num;
 						if (item.KeyEpoint >= 22 && item.KeyEpoint <= 28 && device != null && device.Type == DeviceType.DimmableLight && item.BindCluster == 8)
 						{
@@ -195,10 +194,9 @@ namespace Shared.Phone.UserCenter.Device.Bind
 				{
 					list.Add(l);
 				}
-				// Only dimmable-light key slots from 22 + curLightCount up to 28 are offered, so
-				// curLightCount must be current first. With 3 lights bound, slots 25..28 are
-				// listed. If curLightCount exceeds 6, the loop adds nothing.
-				for (int m = curLightCount + 22; m < 29; m++)
+				// Every dimmable-light key slot from 22 up to 28 is offered. Slots already
+				// taken are removed afterwards by GetMatchEpointList.
+				for (int m = 22; m < 29; m++)
 				{
 					list.Add(m);
 				}
