@@ -1640,6 +1640,9 @@ namespace Shared.Phone.UserCenter.Device.Bind
 				case Shared.Phone.UserCenter.DeviceBind.BindInfo.BindType.AC:
 					bindList.BindCluster = 513;
 					break;
+				case Shared.Phone.UserCenter.DeviceBind.BindInfo.BindType.CO2:
+					bindList.BindCluster = 1037;
+					break;
 			}
 			bindList.BindMacAddr = bd.DeviceAddr;
 			bindList.BindEpoint = bd.DeviceEpoint;//重新赋值通道
