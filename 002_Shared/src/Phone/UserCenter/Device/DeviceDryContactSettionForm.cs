@@ -468,11 +468,11 @@ namespace Shared.Phone.UserCenter.Device
 
             if (listDeviceList.Count > 2)
             {
-                // The content height is 116 (a 58 margin above and below) plus 184 per extra row.
-                // For 3 rows that is 116 + 2 × 184 = 484, which is more than 423, so the inner
-                // frame grows and the scroll view can scroll. It is never made smaller than the
-                // visible 423.
-                int height = this.GetPictrueRealSize(116) + (frameAllIcon.ChildrenCount - 1) * this.GetPictrueRealSize(184);
+                // The content height is 116 (a 58 margin above and below) plus the 124 row height
+                // plus 184 per extra row. For 3 rows that is 116 + 124 + 2 × 184 = 608, which is
+                // more than 423, so the inner frame grows and the scroll view can scroll. It is
+                // never made smaller than the visible 423.
+                int height = this.GetPictrueRealSize(116) + this.GetPictrueRealSize(124) + (frameAllIcon.ChildrenCount - 1) * this.GetPictrueRealSize(184);
                 if (height > frameAllIcon.Height)
                 {
                     frameAllIcon.Height = height;
