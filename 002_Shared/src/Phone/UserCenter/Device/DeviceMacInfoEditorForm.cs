@@ -1461,9 +1461,9 @@ namespace Shared.Phone.UserCenter.Device
             }
             else
             {
-                // The menu height counts rows: delete always, and fixed position only when
-                // supported. The simple multifunction panel reserves three rows.
-                menu = new TopRightMenuControl(is_show ? 2 : 1, 1);
+                // The menu height counts rows: delete always, and fixed position and sync only
+                // when supported. The simple multifunction panel reserves three rows.
+                menu = new TopRightMenuControl(is_show ? 3 : 1, 1);
             }
             string MenuStr = string.Empty;
             if (is_show)
