@@ -250,14 +250,15 @@ namespace Shared.Phone.UserCenter.DeviceBind
             //刷新房间资料
             if (roomList.Count == 0)
             {
-                // With no rooms, the room strip and device list stay empty and the button click
-                // handler is never attached.
-                return;
+                // With no rooms, the room strip and device list stay empty.
             }
-            var curRoom = roomList[0];
-            var index = 0;
-            // The index argument is passed by ref but is not read inside RefreshRoomList.
-            RefreshRoomList(curRoom, btnChooseKeyMode, ref index);
+            else
+            {
+                var curRoom = roomList[0];
+                var index = 0;
+                // The index argument is passed by ref but is not read inside RefreshRoomList.
+                RefreshRoomList(curRoom, btnChooseKeyMode, ref index);
+            }
             // The targetList check below runs last and overrides this one. As a result, the button
             // state follows whether anything is ticked, not whether the room has devices.
             if (curTypeDeviceList.Count == 0)
