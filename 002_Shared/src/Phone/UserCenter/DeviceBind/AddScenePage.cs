@@ -183,11 +183,11 @@ namespace Shared.Phone.UserCenter.DeviceBind
                 }
             }
 
-            // With no rooms, the method returns before the Finish handler is attached, so the
-            // Finish button never acts on this page.
+            // With no rooms, an empty Room is added as a placeholder so the rest of the setup,
+            // including the Finish handler, still runs.
             if (roomList.Count == 0)
             {
-                return;
+                roomList.Add(new Room());
             }
             // The scene list is collected from every room in the home, not just the current floor.
             // This lets scenes already bound to the key be preselected even when they sit on
@@ -963,7 +963,6 @@ namespace Shared.Phone.UserCenter.DeviceBind
                      int index2 = 0;
                      RefreshRoomList(curRoom, ref index2);
 
-                     RefreshSceneList(roomList[0]);
 
                      if (targetListDevice.Count == 0 && targetListScene.Count == 0)
                      {
