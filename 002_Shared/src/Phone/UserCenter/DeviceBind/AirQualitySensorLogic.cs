@@ -617,6 +617,8 @@ namespace Shared.Phone.UserCenter.DeviceBind
             }
             viewTimePicker.setNPicker(curTimeList, curHourList, curMinList);
             viewTimePicker.setCurrentItems(curTimeType, curHour, curMin);
+            int oldStartHour = setLedTimeData.startHour, oldStartMin = setLedTimeData.startMin;
+            int oldEndHour = setLedTimeData.endHour, oldEndMin = setLedTimeData.endMin;
 
             // The picker has three columns: the first is the two labels from 398/399, the second
             // holds hour indexes 0..11 meaning hours 1..12, and the third holds minutes 0..59.
@@ -643,6 +645,10 @@ namespace Shared.Phone.UserCenter.DeviceBind
             };
             btnCancel.MouseUpEventHandler += (sender1, e1) =>
             {
+                setLedTimeData.startHour = oldStartHour;
+                setLedTimeData.startMin = oldStartMin;
+                setLedTimeData.endHour = oldEndHour;
+                setLedTimeData.endMin = oldEndMin;
                 shadowRadiusFrameLayout.RemoveFromParent();
             };
             // Until Finish is pressed, the picker only changes setLedTimeData. Finish fills in a
