@@ -676,8 +676,8 @@ namespace Shared.Phone.UserCenter.DeviceBind
         public static bool checkExistDevice(List<CommonDevice> targetList, List<CommonDevice> oldTargetList)
         {
             var resultExist = false;
-            // resultExist is overwritten on every pass, so the result reflects only the last item
-            // of oldTargetList. An empty oldTargetList yields false.
+            // The loop stops at the first item of oldTargetList found in targetList, so the result
+            // is true when any item exists. An empty oldTargetList yields false.
             foreach (var device in oldTargetList)
             {
                 // The match key is the address string joined with the endpoint. For example, an
@@ -687,6 +687,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                 if (dev != null)
                 {
                     resultExist = true;
+                    break;
                 }
                 else
                 {
