@@ -200,14 +200,20 @@ namespace Shared.Phone.UserCenter.DeviceBind
                                 // add handlers compare against this localized text.
                                 if (currentKey.panelMode == 0x01)//场景
                                 {
-                                    currentKey.bindList = listRead;
+                                    if (devicebindAll != null && devicebindAll.getAllBindResponseData != null)
+                                    {
+                                        currentKey.bindList = listRead;
+                                    }
                                     currentKey.currentKeySelectModeText = Language.StringByID(MyInternationalizationString.AddScene);
 
 
                                 }
                                 else if (currentKey.panelMode == 100 || currentKey.panelMode == 101 || currentKey.panelMode == 102)//开关
                                 {
-                                    currentKey.bindList = listWrite;
+                                    if (devicebindAll != null && devicebindAll.getAllBindResponseData != null)
+                                    {
+                                        currentKey.bindList = listWrite;
+                                    }
                                     currentKey.currentKeySelectModeText = Language.StringByID(MyInternationalizationString.AddSwitch);
 
 
