@@ -294,13 +294,16 @@ namespace Shared.Phone.UserCenter.DeviceBind
                                         // bindList with the returned list.
                                         if (currentClusterID == 0x0008)
                                         {
+                                            if (currentKey.bindList == null)
+                                            {
+                                                currentKey.bindList = new List<BindListResponseObj>();
+                                            }
                                             foreach (var item in BindResult.addedDeviceBindResponseData.BindList)
                                             {
                                                 if (item.BindCluster == 0x0008)
                                                 {
-                                                    // bindList must be non-null here; it is only known
-                                                    // to be non-null when it existed before the clear
-                                                    // step, where it was emptied rather than replaced.
+                                                    // bindList is non-null here; a key that had none
+                                                    // before the clear step gets a new empty list above.
                                                     currentKey.bindList.Add(item);
                                                 }
                                             }
