@@ -935,6 +935,8 @@ namespace Shared.Phone.UserCenter.DeviceBind
                     // outside both ranges are in neither pool.
                     if (curBindType == 3)
                     {
+                        curSupportDimmerEpointList.Clear();
+                        curSupportLightEpointList.Clear();
                         foreach (var item in curSupportBindEpointList)
                         {
                             if (item >= 22 && item <= 28)
