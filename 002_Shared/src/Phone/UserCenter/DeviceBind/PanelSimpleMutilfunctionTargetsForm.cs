@@ -569,9 +569,10 @@ namespace Shared.Phone.UserCenter.DeviceBind
                     GetDeviceBindResponseAllData bindData = null;
                     if (this.IsRead)
                     {
-                        // The cache is emptied before reading, so a read that stops part way
-                        // leaves only the endpoints that were read before the stop.
-                        this.curControlDev.bindTargetsFromMutilfunctionPanelList.Clear();
+                        // The cache is emptied before a fresh read. A resumed read keeps the
+                        // endpoints that were read before the stop.
+                        if (!this.IsAgain)
+                            this.curControlDev.bindTargetsFromMutilfunctionPanelList.Clear();
                         List<int> readEpointList = new List<int>();
                         // Key endpoints 0x0002 through 0x003d, which is 60 endpoints, are read one
                         // at a time.
@@ -617,7 +618,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                                 // The cache key is the MAC address concatenated with the decimal
                                 // endpoint, for example "ABCD" + 12 gives "ABCD12". The delete
                                 // paths must build the same string to find the entry.
-                                this.curControlDev.bindTargetsFromMutilfunctionPanelList.Add(this.curControlDev.DeviceAddr + this.curControlDev.DeviceEpoint.ToString(), bindTargetList);
+                                this.curControlDev.bindTargetsFromMutilfunctionPanelList[this.curControlDev.DeviceAddr + this.curControlDev.DeviceEpoint.ToString()] = bindTargetList;
                                 this.oldReadEpoint++;
                             }
                             else
