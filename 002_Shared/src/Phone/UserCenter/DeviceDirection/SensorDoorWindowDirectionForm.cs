@@ -70,6 +70,10 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             // The hint is cut at its first "(". The part before it goes on one line, and the
             // bracketed part, including the "(", goes on the next.
             var tempIndex = tempText.IndexOf("(");
+            if (tempIndex < 0)
+            {
+                tempIndex = tempText.Length;
+            }
 
             var tempText1 = tempText.Substring(0, tempIndex);
 
