@@ -208,6 +208,7 @@ namespace Shared.Phone.UserCenter.DeviceDoorLock
             string result = UserCenterLogic.GetResponseDataByRequestHttps("ZigbeeUsers/GetSubAccountByDistributedMark", false, pra, null, true);
             if (string.IsNullOrEmpty(result))
             {
+                listMenberInfo = null;
                 return false;
             }
             var listData = JsonConvert.DeserializeObject<List<MemberInfoRes>>(result);
