@@ -49,7 +49,10 @@ namespace Shared.Phone.UserCenter.DevicePanel
 				base.bodyFrameLayout.AddChidren(bottomClickButton);
 				bottomClickButton.ButtonClickEvent += delegate(Button sender, MouseEventArgs e)
 				{
-					this.SavePanelData();
+					RenvetoThreadLogic.Current.RunThread(delegate
+					{
+						this.SavePanelData();
+					}, ShowErrorMode.YES);
 				};
 				// In template mode the save button is disabled, along with each control's own
 				// input, so nothing can be sent to the device.
@@ -466,11 +469,11 @@ namespace Shared.Phone.UserCenter.DevicePanel
 		/// </summary>
 		private void SavePanelData()
 		{
+			base.ShowProgressBar("");
 			bool flag = RenvetoDevicePanelLogic.Current.SetDeviceLightSettion(this.panelDevice, this.linghtLevelInfo.panelDirectionsLevel, this.linghtLevelInfo.panelBacklightLevel);
 			if (!flag)
 			{
-				// Only this first failure path closes a progress bar. The other two failure paths
-				// return with no call.
+				// Every failure path closes the progress bar before returning.
 				base.CloseProgressBar(ShowReLoadMode.NO);
 				return;
 			}
@@ -479,14 +482,20 @@ namespace Shared.Phone.UserCenter.DevicePanel
 			flag = RenvetoDevicePanelLogic.Current.SetDeviceEnergyConservationMode(this.panelDevice, this.energyModeInfo.enable, this.energyModeInfo.time, this.energyModeInfo.level);
 			if (!flag)
 			{
+				base.CloseProgressBar(ShowReLoadMode.NO);
 				return;
 			}
 			flag = RenvetoDevicePanelLogic.Current.SetPanelEpointColorInfo(this.panelDevice, this.keyColorData);
 			if (!flag)
 			{
+				base.CloseProgressBar(ShowReLoadMode.NO);
 				return;
 			}
-			base.CloseForm();
+			base.CloseProgressBar(ShowReLoadMode.NO);
+			RenvetoThreadLogic.Current.RunMain(delegate
+			{
+				base.CloseForm();
+			}, ShowErrorMode.YES);
 		}
 
 		private uint GetColorByRGB(byte R, byte G, byte B)
