@@ -36,6 +36,8 @@ namespace Shared.Phone.UserCenter.DevicePanel
         /// </summary>
         private bool hadReadVibrationInfo = false;
         private InformationEditorControl tableContr;
+        /// <summary>Sets the state of the vibration switch from the latest row build</summary>
+        private Action<bool> setVibrationSwitch;
 
         #endregion
 
@@ -290,6 +292,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
                 backControl.AddLeftCaption(str);
                 backControl.AddBottomLine();
                 var btnSwitch = backControl.AddMostRightSwitchIcon();
+                setVibrationSwitch = (value) => { btnSwitch.IsSelected = value; };
                 if (vibrationInfo != null)
                 {
                     btnSwitch.IsSelected = vibrationInfo.A震动使能;
@@ -326,7 +329,10 @@ namespace Shared.Phone.UserCenter.DevicePanel
                             // that was left unchanged.
                             vibrationInfo.A震动使能 = !vibrationInfo.A震动使能;
                         }
-                        btnSwitch.CanClick = true;
+                        RenvetoThreadLogic.Current.RunMain(() =>
+                        {
+                            btnSwitch.CanClick = true;
+                        });
                     });
                 };
                 if (Config.Instance.Home.IsShowTemplate)
@@ -349,7 +355,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
                     {
                         RenvetoThreadLogic.Current.RunMain(() =>
                         {
-                            btnSwitch.IsSelected = vibrationInfo.A震动使能;
+                            setVibrationSwitch?.Invoke(vibrationInfo.A震动使能);
                         });
                     }
                 });
