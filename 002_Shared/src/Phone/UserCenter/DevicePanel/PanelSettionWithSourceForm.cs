@@ -99,6 +99,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             AddAcRow();
             AddFreshAirRow();
             AddPMRow();
+            AddCO2Row();
             AddTemperatureSensorRow();
             AddHumiditySourceRow();
             DataCorrectionRow();
@@ -674,7 +675,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             frameRow.ButtonClickEvent += (sender, e) =>
             {
                 deviceObj.DeviceEpoint = 1;
-                var bindPage = new Shared.Phone.UserCenter.Device.Bind.PaneTargetsBaseForm(deviceObj, bindPMDev, DeviceBind.BindInfo.BindType.CO2);
+                var bindPage = new Shared.Phone.UserCenter.Device.Bind.PaneTargetsBaseForm(deviceObj, bindCo2Dev, DeviceBind.BindInfo.BindType.CO2);
                 HomePage.Instance.AddChidren(bindPage);
                 HomePage.Instance.PageIndex++;
                 bindPage.Show();
@@ -686,7 +687,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
                         if (string.IsNullOrEmpty(bindName))
                         {
                             btnCo2Statu.Text = Language.StringByID(MyInternationalizationString.nothing);
-                            bindPMDev = null;
+                            bindCo2Dev = null;
                         }
                         else btnCo2Statu.Text = bindName;
                     });
