@@ -588,6 +588,11 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
                     if (!listSaveDevice.Contains(tmp))
                     {
                         var device2 = LocalDevice.Current.GetDevice(tmp);
+                        if (device2 == null)
+                        {
+                            continue;
+                        }
+
                         listDelete.Add(device2);
                         if (device2.Type == DeviceType.DimmableLight)
                         {
@@ -627,6 +632,11 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
                 foreach (var tmp in listSaveDevice)
                 {
                     var device2 = LocalDevice.Current.GetDevice(tmp);
+                    if (device2 == null)
+                    {
+                        continue;
+                    }
+
                     listAdd.Add(device2);
                     if (device2.Type == DeviceType.DimmableLight)
                     {
