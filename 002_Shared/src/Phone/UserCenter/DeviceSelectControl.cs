@@ -102,9 +102,8 @@ namespace Shared.Phone.UserCenter
 
         private void SetUnselectStatu()
         {
-            // Because this returns while selected, an unselect never clears a selected row; only a
-            // row that is not selected is updated.
-            if (this.Statu == StatuMode.SELECT)
+            // Returns when the row is not selected; only a selected row is updated.
+            if (this.Statu != StatuMode.SELECT)
             {
                 return;
             }
