@@ -449,8 +449,8 @@ namespace Shared.Phone.UserCenter.DoorLock
 
             if (response.defaultControlResponseData.status == 0)
             {
-                // This sends "open" to the lock but stores false in the cache after a success.
-                NormallyOpenModeValue(doorLock, false);
+                // This sends "open" to the lock and stores true in the cache after a success.
+                NormallyOpenModeValue(doorLock, true);
                 return true;
             }
 
