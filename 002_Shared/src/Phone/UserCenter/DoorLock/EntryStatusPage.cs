@@ -431,7 +431,14 @@ namespace Shared.Phone.UserCenter.DoorLock
                 }
                 catch (Exception err)
                 {
-
+                    completeBtn.Enable = true;
+                    new Tip()
+                    {
+                        MaxWidth = 150,
+                        Text = Language.StringByID(MyInternationalizationString.CloudServerResponseOvertime),
+                        Direction = AMPopTipDirection.Down,
+                        CloseTime = 1
+                    }.Show(btnPasswordRemarkContent);
                 }
                 finally
                 {
