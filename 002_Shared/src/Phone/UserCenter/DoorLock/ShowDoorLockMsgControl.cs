@@ -213,7 +213,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 
             editInvalidTime = new EditText();
             editInvalidTime.Height = Application.GetRealHeight(81);
-            editInvalidTime.X = Application.GetRealWidth(132);
+            editInvalidTime.Width = Application.GetRealWidth(132);
             editInvalidTime.Y = Application.GetRealHeight(40);
             editInvalidTime.Gravity = Shared.Gravity.CenterVertical;
             editInvalidTime.Radius = (uint)Application.GetMinRealAverage(17);
