@@ -426,8 +426,8 @@ namespace Shared.Phone.UserCenter.DoorLock
                         return;
                     }
                     DateTime curDateTime = DateTime.Now;
-                    DateTime validDateTime = new DateTime(curDateTime.Year, DoorLockCommonInfo.ValidDateMonth, DoorLockCommonInfo.ValidDateDay, DoorLockCommonInfo.ValidDateHour, DoorLockCommonInfo.ValidDateMinute, curDateTime.Second).AddMinutes(-1);
-                    DateTime inValidDateTime = new DateTime(curDateTime.Year, DoorLockCommonInfo.InValidDateMonth, DoorLockCommonInfo.InValidDateDay, DoorLockCommonInfo.InValidDateHour, DoorLockCommonInfo.InValidDateMinute, curDateTime.Second);
+                    DateTime validDateTime = new DateTime(DoorLockCommonInfo.ValidDateYear, DoorLockCommonInfo.ValidDateMonth, DoorLockCommonInfo.ValidDateDay, DoorLockCommonInfo.ValidDateHour, DoorLockCommonInfo.ValidDateMinute, curDateTime.Second).AddMinutes(-1);
+                    DateTime inValidDateTime = new DateTime(DoorLockCommonInfo.InValidDateYear, DoorLockCommonInfo.InValidDateMonth, DoorLockCommonInfo.InValidDateDay, DoorLockCommonInfo.InValidDateHour, DoorLockCommonInfo.InValidDateMinute, curDateTime.Second);
                     if (DateTime.Compare(inValidDateTime, validDateTime) < 0)
                     {
                         Application.RunOnMainThread(() =>
