@@ -749,21 +749,6 @@ namespace Shared.Phone.UserCenter.DoorLock
 					curMonth = dtNow.Month;
 					curDay = dtNow.Day;
 
-					// The defaults are written into DoorLockCommonInfo as soon as the picker
-					// opens, before Finish is pressed or validated.
-					if (setTimeType == "ValidTime")
-					{
-						DoorLockCommonInfo.ValidDateYear = dtNow.Year;
-						DoorLockCommonInfo.ValidDateMonth = curMonth;
-						DoorLockCommonInfo.ValidDateDay = curDay;
-					}
-					else
-					{
-						DoorLockCommonInfo.InValidDateYear = dtNow.Year;
-						DoorLockCommonInfo.InValidDateMonth = curMonth;
-						DoorLockCommonInfo.InValidDateDay = curDay;
-					}
-
 					Button btnFinishTime = new Button()
 					{
 						X = Application.GetRealWidth(919),
@@ -861,6 +846,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 						 oldMonth = curMonth;
 
 						 days = DateTime.DaysInMonth(curYear, curMonth);
+						 curDay = Math.Min(curDay, days);
 						 dayList.Clear();
 						 for (int i = 1; i < days + 1; i++)
 						 {
@@ -1007,20 +993,6 @@ namespace Shared.Phone.UserCenter.DoorLock
 				   curMin = m;
 				   curSec = dtNow.Second;
 			   };
-
-				// Like the date branch, this stores the defaults as soon as the picker opens.
-				if (setTimeType == "ValidTime")
-				{
-					DoorLockCommonInfo.ValidDateHour = curHour;
-					DoorLockCommonInfo.ValidDateMinute = curMin;
-					DoorLockCommonInfo.ValidDateSecond = curSec;
-				}
-				else
-				{
-					DoorLockCommonInfo.InValidDateHour = curHour;
-					DoorLockCommonInfo.InValidDateMinute = curMin;
-					DoorLockCommonInfo.InValidDateSecond = curSec;
-				}
 
 				if (setTimeType != "DoorLockTime")
 				{
