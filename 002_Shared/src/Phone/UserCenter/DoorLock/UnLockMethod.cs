@@ -32,10 +32,11 @@ namespace Shared.Phone.UserCenter.DoorLock
         private Button btnPicTip1;
         /// <summary>
         /// Shared by every row on this page. It is set when the cloud service gave no answer after
-        /// the gateway accepted a delete. The next delete on any row then retries the cloud delete
-        /// even if the gateway no longer reports success.
+        /// the gateway accepted a delete. The next delete of that same credential then retries the
+        /// cloud delete even if the gateway no longer reports success.
         /// </summary>
         bool isSecondDel=false;
+        private int secondDelUserId = -1;
         private FrameLayout blankFrameLayout;
         
         /// <summary>
@@ -569,6 +570,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                                         // not answer. The flag lets the next attempt skip straight
                                         // to the cloud delete.
                                         isSecondDel = true;
+                                        secondDelUserId = curDoorLockUser.UserID;
                                         new Tip()
                                         {
                                             MaxWidth = 150,
@@ -579,7 +581,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                                     }
                                 }
                                 //状态错误或者设备没执行，再删除一遍
-                                else if(isSecondDel)
+                                else if(isSecondDel && secondDelUserId == curDoorLockUser.UserID)
                                 {
                                     ZigBee.Device.DoorLock.DeleteDoorLockData delDoorLockData = new ZigBee.Device.DoorLock.DeleteDoorLockData();
 
