@@ -1004,6 +1004,17 @@ namespace Shared.Phone.UserCenter.DoorLock
                       }
                       catch
                       {
+                          Application.RunOnMainThread(() =>
+                          {
+                              Common.CommonPage.Loading.Hide();
+                              new Tip
+                              {
+                                  MaxWidth = 150,
+                                  Text = Language.StringByID(R.MyInternationalizationString.BindFailed),
+                                  Direction = AMPopTipDirection.Bottom,
+                                  CloseTime = 1,
+                              }.Show(Common.CommonPage.Instance);
+                          });
                       }
                   });
             };
