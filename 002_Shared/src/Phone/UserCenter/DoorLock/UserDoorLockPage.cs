@@ -918,6 +918,11 @@ namespace Shared.Phone.UserCenter.DoorLock
                 catch (Exception ex)
                 {
                     string msg = ex.Message;
+                    Application.RunOnMainThread(() =>
+                    {
+                        currentVolume = oldVolume;
+                        Shared.Common.CommonPage.Loading.Hide();
+                    });
                 }
             });
         }
