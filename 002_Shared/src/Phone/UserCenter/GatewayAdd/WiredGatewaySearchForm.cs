@@ -287,6 +287,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
         {
             isGatewaySearching = true;
             dicZbGatewayDiv = new Dictionary<string, int>();
+            dicIdCheckCount = new Dictionary<string, int>();
 
             RenvetoThreadLogic.Current.RunThread(delegate
             {                
