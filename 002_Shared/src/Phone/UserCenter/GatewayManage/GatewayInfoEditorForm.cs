@@ -341,9 +341,9 @@ namespace Shared.Phone.UserCenter.GatewayManage
                 });
 
             }
-            // The replace row is added whenever a replace candidate exists, even in a virtual
+            // The replace row is added whenever a replace candidate exists, except in a virtual
             // home.
-            if (containReplaceGateay)
+            if (containReplaceGateay && !Config.Instance.Home.IsVirtually)
             {
                 //更换网关
                 strName = Language.StringByID(16168);
