@@ -95,8 +95,12 @@ namespace Shared.Phone.UserCenter.GatewayManage
                       }
                       if (nowValue != btnGateName.Text)
                       {
-                          // SetGatewayName runs on the calling thread here.
-                          this.SetGatewayName(btnGateName.Text, false);
+                          // SetGatewayName runs on a worker thread here.
+                          var newName = btnGateName.Text;
+                          RenvetoThreadLogic.Current.RunThread(() =>
+                          {
+                              this.SetGatewayName(newName, false);
+                          });
                       }
                   };
             }
