@@ -39,66 +39,69 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
             listView.Height = bodyFrameLayout.Height;
             listView.BackgroundColor = UserCenterColor.Current.White;
             bodyFrameLayout.AddChidren(listView);
-            // Server lists are fetched on the calling thread; only building the rows moves to the
+            // Server lists are fetched on a background thread; only building the rows moves to the
             // main thread.
-            List<FirmwareVersionInfo> listData1 = RenvetoFirmwareUpdateLogic.GetFirmwareVersionListInfo(FirmwareLevelType.Linux, upDatezbGateway.LinuxHardVersion.ToString(), upDatezbGateway.LinuxImageType.ToString());
-            List<FirmwareVersionInfo> listData2 = RenvetoFirmwareUpdateLogic.GetFirmwareVersionListInfo(FirmwareLevelType.A协调器, upDatezbGateway.CoordinatorHardVersion.ToString(), upDatezbGateway.CoordinatorImageId.ToString());
-            List<FirmwareVersionInfo> listData3 = new List<FirmwareVersionInfo>();
-            // The virtual drive list stays empty when the gateway reports no drive code; only the
-            // first drive code is used.
-            if (listVode != null && listVode.Count > 0)
+            RenvetoThreadLogic.Current.RunThread(() =>
             {
-                listData3 = RenvetoFirmwareUpdateLogic.GetFirmwareVersionListInfo(FirmwareLevelType.A虚拟驱动, listVode[0].DriveHwVersion.ToString(), listVode[0].DriveImageType.ToString());
-            }
-
-            RenvetoThreadLogic.Current.RunMainInThread(() =>
-            {
-                bool bl1 = true;
-                int version1 = upDatezbGateway.LinuxFirmwareVersion;
-                string type1 = upDatezbGateway.LinuxImageType.ToString();
-                foreach (FirmwareVersionInfo info1 in listData1)
-                {
-                    // Hides the installed version: a row is skipped only when both the image type
-                    // and the version number match.
-                    if (info1.ImagType == type1 && version1 == info1.FirmwareVersion) continue;
-                    // bl1 makes the module heading appear only before that module's first listed
-                    // row, so a module with nothing to list gets no heading.
-                    if (bl1)
-                    {
-                        AddTitleRowlayout("Linux模块");
-                        bl1 = false;
-                    }
-                    AddRowlayout(info1, FirmwareLevelType.Linux);
-                }
-                bl1 = true;
-                int version2 = upDatezbGateway.CoordinatorFirmwareVersion;
-                string type2 = upDatezbGateway.CoordinatorImageId.ToString();
-                foreach (FirmwareVersionInfo info2 in listData2)
-                {
-                    if (info2.ImagType == type2 && version2 == info2.FirmwareVersion) continue;
-                    if (bl1)
-                    {
-                        AddTitleRowlayout("协调器模块");
-                        bl1 = false;
-                    }
-                    AddRowlayout(info2, FirmwareLevelType.A协调器);
-                }
-                bl1 = true;
+                List<FirmwareVersionInfo> listData1 = RenvetoFirmwareUpdateLogic.GetFirmwareVersionListInfo(FirmwareLevelType.Linux, upDatezbGateway.LinuxHardVersion.ToString(), upDatezbGateway.LinuxImageType.ToString());
+                List<FirmwareVersionInfo> listData2 = RenvetoFirmwareUpdateLogic.GetFirmwareVersionListInfo(FirmwareLevelType.A协调器, upDatezbGateway.CoordinatorHardVersion.ToString(), upDatezbGateway.CoordinatorImageId.ToString());
+                List<FirmwareVersionInfo> listData3 = new List<FirmwareVersionInfo>();
+                // The virtual drive list stays empty when the gateway reports no drive code; only the
+                // first drive code is used.
                 if (listVode != null && listVode.Count > 0)
                 {
-                    string type3 = listVode[0].DriveImageType.ToString();
-                    foreach (FirmwareVersionInfo info3 in listData3)
+                    listData3 = RenvetoFirmwareUpdateLogic.GetFirmwareVersionListInfo(FirmwareLevelType.A虚拟驱动, listVode[0].DriveHwVersion.ToString(), listVode[0].DriveImageType.ToString());
+                }
+
+                RenvetoThreadLogic.Current.RunMainInThread(() =>
+                {
+                    bool bl1 = true;
+                    int version1 = upDatezbGateway.LinuxFirmwareVersion;
+                    string type1 = upDatezbGateway.LinuxImageType.ToString();
+                    foreach (FirmwareVersionInfo info1 in listData1)
                     {
-                        if (info3.ImagType == type3 && listVode[0].DriveFwVersion == info3.FirmwareVersion) continue;
+                        // Hides the installed version: a row is skipped only when both the image type
+                        // and the version number match.
+                        if (info1.ImagType == type1 && version1 == info1.FirmwareVersion) continue;
+                        // bl1 makes the module heading appear only before that module's first listed
+                        // row, so a module with nothing to list gets no heading.
                         if (bl1)
                         {
-                            AddTitleRowlayout("虚拟设备模块");
+                            AddTitleRowlayout("Linux模块");
                             bl1 = false;
                         }
-                        AddRowlayout(info3, FirmwareLevelType.A虚拟驱动);
+                        AddRowlayout(info1, FirmwareLevelType.Linux);
                     }
-                }
-                listView.AdjustRealHeight(Application.GetRealHeight(23), true);
+                    bl1 = true;
+                    int version2 = upDatezbGateway.CoordinatorFirmwareVersion;
+                    string type2 = upDatezbGateway.CoordinatorImageId.ToString();
+                    foreach (FirmwareVersionInfo info2 in listData2)
+                    {
+                        if (info2.ImagType == type2 && version2 == info2.FirmwareVersion) continue;
+                        if (bl1)
+                        {
+                            AddTitleRowlayout("协调器模块");
+                            bl1 = false;
+                        }
+                        AddRowlayout(info2, FirmwareLevelType.A协调器);
+                    }
+                    bl1 = true;
+                    if (listVode != null && listVode.Count > 0)
+                    {
+                        string type3 = listVode[0].DriveImageType.ToString();
+                        foreach (FirmwareVersionInfo info3 in listData3)
+                        {
+                            if (info3.ImagType == type3 && listVode[0].DriveFwVersion == info3.FirmwareVersion) continue;
+                            if (bl1)
+                            {
+                                AddTitleRowlayout("虚拟设备模块");
+                                bl1 = false;
+                            }
+                            AddRowlayout(info3, FirmwareLevelType.A虚拟驱动);
+                        }
+                    }
+                    listView.AdjustRealHeight(Application.GetRealHeight(23), true);
+                }, ShowErrorMode.YES);
             }, ShowErrorMode.YES);
         }
 
