@@ -41,9 +41,11 @@ namespace Shared.Phone.UserCenter.HideOption
             this.topFrameLayout.AddChidren(btnDeleteAll);
             btnDeleteAll.ButtonClickEvent += (sender, e) =>
             {
-                // If pressed before the listing arrives, btnDelete is still null and this line
-                // throws.
-                btnDelete.Visible = true;
+                // Before the listing arrives, btnDelete is still null, so there is nothing to show.
+                if (btnDelete != null)
+                {
+                    btnDelete.Visible = true;
+                }
             };
         }
 
