@@ -55,7 +55,7 @@ namespace Shared.Phone.UserCenter.HideOption
                 else
                 {
                     string[] array = this.nowDirectory.Split(new string[] { "/" }, System.StringSplitOptions.RemoveEmptyEntries);
-                    string currentPath = string.Empty;
+                    string currentPath = this.nowDirectory.StartsWith("/") ? "/" : string.Empty;
                     for (int i = 0; i < array.Length - 1; i++)
                     {
                         currentPath = currentPath + array[i] + "/";
