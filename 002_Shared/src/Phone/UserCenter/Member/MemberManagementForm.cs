@@ -249,9 +249,13 @@ namespace Shared.Phone.UserCenter.Member
 
                     CloseProgressBar(ShowReLoadMode.NO);
 
-                    // When the request fails the switch keeps its state and CanClick stays false.
+                    // When the request fails the switch keeps its state and clicks are allowed again.
                     if (!result)
                     {
+                        RenvetoThreadLogic.Current.RunMain(() =>
+                        {
+                            btnSwitch.CanClick = true;
+                        }, ShowErrorMode.YES);
                         return;
                     }
                     // The stored flag and the switch flip only after the server accepts the
