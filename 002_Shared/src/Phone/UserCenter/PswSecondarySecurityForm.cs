@@ -33,7 +33,7 @@ namespace Shared.Phone.UserCenter
             pswControl.InitControl();
             // Moves the delete key to the bottom row of the keypad, level with the control's full
             // height.
-            pswControl.ChangedDeleteButtonPoint(-1, pswControl.Height);
+            pswControl.ChangedDeleteButtonPoint(-1, pswControl.Height, false);
 
             IconViewControl closeBtn = pswControl.AddCloseButton();
             closeBtn.ButtonClickEvent += (sender, e) =>
