@@ -123,6 +123,8 @@ namespace Shared.Phone.UserCenter
             // Attached before the version read so the unit's first chunk request (key 025c) is not
             // missed; it may arrive while the notification is being sent.
             Action<string, object> receiveAction = (comand, pushData) => {
+                if (comand != "DeviceRequestAcUpdateData")
+                    return;
                 string receiveString = ((ZigBee.Device.CommonDevice.ClientDataPassthroughResponseData)pushData).PassData;
                 if (receiveString.Length < 6)
                     return;
