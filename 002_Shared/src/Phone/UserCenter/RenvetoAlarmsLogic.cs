@@ -46,33 +46,39 @@ namespace Shared.Phone.UserCenter
         {
             // Both lists are cleared before reading, so a missing file for today leaves them empty
             // rather than holding yesterday's entries.
-            listSafetyAlarmInfo.Clear();
-            listDoorLockAlarmInfo.Clear();
-            // File names are the date as yyyyMMdd, for example 20240315. Sorting them as strings
-            // therefore also sorts them by date.
-            String fileString = System.DateTime.Now.ToString("yyyyMMdd");
-            String strSafeguardAlarm = Path.Combine(DirNameResourse.SafeguardAlarmDirectory, fileString);
-            var safeAlarmBytes = RenvetoFileLogic.Current.ReadFileByteContent(strSafeguardAlarm);
-            if (safeAlarmBytes != null)
+            lock (listSafetyAlarmInfo)
             {
-                // This assignment replaces the list object the save methods lock on. A caller
-                // already inside a lock keeps holding the old object.
-                this.listSafetyAlarmInfo = JsonConvert.DeserializeObject<List<SafeguardAlarmInfo>>(Encoding.UTF8.GetString(safeAlarmBytes));
-                // JSON text "null" deserializes to null, so fall back to an empty list to keep
-                // later Insert calls valid.
-                if (this.listSafetyAlarmInfo == null)
+                lock (listDoorLockAlarmInfo)
                 {
-                    this.listSafetyAlarmInfo = new List<SafeguardAlarmInfo>();
-                }
-            }
-            string strDoorLockAlarm = Path.Combine(DirNameResourse.DoorLockAlarmDirectory, fileString);
-            var doorLockaAlarmBytes = RenvetoFileLogic.Current.ReadFileByteContent(strDoorLockAlarm);
-            if (doorLockaAlarmBytes != null)
-            {
-                this.listDoorLockAlarmInfo = JsonConvert.DeserializeObject<List<DeviceAlarmInfo>>(Encoding.UTF8.GetString(doorLockaAlarmBytes));
-                if (this.listDoorLockAlarmInfo == null)
-                {
-                    this.listDoorLockAlarmInfo = new List<DeviceAlarmInfo>();
+                    listSafetyAlarmInfo.Clear();
+                    listDoorLockAlarmInfo.Clear();
+                    // File names are the date as yyyyMMdd, for example 20240315. Sorting them as strings
+                    // therefore also sorts them by date.
+                    String fileString = System.DateTime.Now.ToString("yyyyMMdd");
+                    String strSafeguardAlarm = Path.Combine(DirNameResourse.SafeguardAlarmDirectory, fileString);
+                    var safeAlarmBytes = RenvetoFileLogic.Current.ReadFileByteContent(strSafeguardAlarm);
+                    if (safeAlarmBytes != null)
+                    {
+                        // The loaded entries are copied into the existing list object, so the
+                        // object the save methods lock on stays the same.
+                        var safeList = JsonConvert.DeserializeObject<List<SafeguardAlarmInfo>>(Encoding.UTF8.GetString(safeAlarmBytes));
+                        // JSON text "null" deserializes to null, in which case the list stays
+                        // empty.
+                        if (safeList != null)
+                        {
+                            this.listSafetyAlarmInfo.AddRange(safeList);
+                        }
+                    }
+                    string strDoorLockAlarm = Path.Combine(DirNameResourse.DoorLockAlarmDirectory, fileString);
+                    var doorLockaAlarmBytes = RenvetoFileLogic.Current.ReadFileByteContent(strDoorLockAlarm);
+                    if (doorLockaAlarmBytes != null)
+                    {
+                        var doorList = JsonConvert.DeserializeObject<List<DeviceAlarmInfo>>(Encoding.UTF8.GetString(doorLockaAlarmBytes));
+                        if (doorList != null)
+                        {
+                            this.listDoorLockAlarmInfo.AddRange(doorList);
+                        }
+                    }
                 }
             }
         }
@@ -387,11 +393,11 @@ namespace Shared.Phone.UserCenter
             {
                 return false;
             }
+            // Uses the same daily key as the security log, so a date change reloads both
+            // lists.
+            var fileString = GetSafeguardAlarmFileName();
             lock (listDoorLockAlarmInfo)
             {
-                // Uses the same daily key as the security log, so a date change reloads both
-                // lists.
-                var fileString = GetSafeguardAlarmFileName();
                 reportInfo.DeviceAddr = device.DeviceAddr;
                 reportInfo.DeviceEpoint = device.DeviceEpoint;
                 reportInfo.DeviceName = device.DeviceName;
