@@ -92,10 +92,13 @@ namespace Shared.Phone.UserCenter
                 // backup directory is cleared, so the same changes are uploaded again next time.
                 var result= UserCenterLogic.GetResultStatuByRequestHttps("App/HomeAppAutoDataBackup", true, pra, null, true);
                 if (!result)
+                {
+                    RenvetoFileLogic.Current.DeleteFile(newTemplatePath);
                     return result;
+                }
                 ProgressFormBar.Current.SetValue(i + 1, totalCount);
             }
-            // The moved template is removed only after every upload has succeeded.
+            // The moved template is removed after the uploads, whether they succeed or fail.
             RenvetoFileLogic.Current.DeleteFile(newTemplatePath);
 
             //上传成功清空自动上传目录，如果整体失败则不进行清空
