@@ -373,7 +373,10 @@ namespace Shared.Phone.UserCenter.RenvetoBackup
                 // An unchanged name sends no request.
                 if (textValue != fileInfo.BackupName)
                 {
-                    EditorBackInfo(fileInfo.Id, textValue);
+                    RenvetoThreadLogic.Current.RunThread(() =>
+                    {
+                        EditorBackInfo(fileInfo.Id, textValue);
+                    });
                 }
             };
         }
