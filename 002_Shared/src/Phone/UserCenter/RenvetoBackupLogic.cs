@@ -448,7 +448,15 @@ namespace Shared.Phone.UserCenter
                 nvc.Add("BackupClassId", BackupClassId);
                 nvc.Add("ManualBackupType", ManualBackupType + "");
                 nvc.Add("IsOtherAccountCtrl", Config.Instance.Home.IsOthreShare + "");
-                string cont = GetBase64Text(fullfileName);
+                string cont;
+                try
+                {
+                    cont = GetBase64Text(fullfileName);
+                }
+                catch
+                {
+                    return false;
+                }
                 // A single-file list is posted as indexed form keys, [0], so the server binds it
                 // like the JSON UploadSubFileLists array. The same content is also streamed as the
                 // "file" part.
@@ -500,7 +508,11 @@ namespace Shared.Phone.UserCenter
             httpWebRequest2.KeepAlive = true;
             httpWebRequest2.Credentials = CredentialCache.DefaultCredentials;
 
-            Stream memStream = httpWebRequest2.GetRequestStream();
+            Stream memStream = null;
+            FileStream fileStream = null;
+            try
+            {
+            memStream = httpWebRequest2.GetRequestStream();
 
 
             const string formdataTemplate = "Content-Disposition: form-data; name=\"{0}\"\r\n\r\n{1}";
@@ -523,7 +535,7 @@ namespace Shared.Phone.UserCenter
             byte[] headerbytes = Encoding.UTF8.GetBytes(header);
             memStream.Write(headerbytes, 0, headerbytes.Length);
 
-            var fileStream = new FileStream(fullFileName, FileMode.Open, FileAccess.Read);
+            fileStream = new FileStream(fullFileName, FileMode.Open, FileAccess.Read);
             var buffer = new byte[1024 * 4];
             int bytesRead;
             while ((bytesRead = fileStream.Read(buffer, 0, buffer.Length)) != 0)
@@ -537,6 +549,23 @@ namespace Shared.Phone.UserCenter
             byte[] boundarybytes2 = Encoding.ASCII.GetBytes("\r\n--" + boundary + "--\r\n");
             memStream.Write(boundarybytes2, 0, boundarybytes2.Length);
             memStream.Close();
+            }
+            catch
+            {
+                return false;
+            }
+            finally
+            {
+                if (fileStream != null)
+                {
+                    fileStream.Close();
+                }
+
+                if (memStream != null)
+                {
+                    memStream.Close();
+                }
+            }
             WebResponse response = null;
             try
             {
@@ -641,11 +670,14 @@ namespace Shared.Phone.UserCenter
 
 
             ProgressFormBar.Current.Close();
-            RenvetoThreadLogic.Current.RunMain(() =>
+            if (ok)
             {
-                ShowMsgControl ctrl = new ShowMsgControl(ShowMsgType.Tip, "Log上传成功", null, null);
-                ctrl.Show();
-            });
+                RenvetoThreadLogic.Current.RunMain(() =>
+                {
+                    ShowMsgControl ctrl = new ShowMsgControl(ShowMsgType.Tip, "Log上传成功", null, null);
+                    ctrl.Show();
+                });
+            }
 
             return ok;
         }
