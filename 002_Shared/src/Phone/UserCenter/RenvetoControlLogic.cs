@@ -165,7 +165,7 @@ namespace Shared.Phone.UserCenter
             {
                 // With floors, entry 0 is a "-1" floor with one empty room, used as the "none"
                 // choice.
-                List<string> newListRoomIndex = new List<string>() { "-1" };
+                List<string> newListRoomIndex = new List<string>() { string.Empty };
                 List<string> newListRoomName = new List<string>() { string.Empty };
                 listRoomName.Add(newListRoomName);
                 listRoomKeys.Add(newListRoomIndex);
@@ -244,8 +244,11 @@ namespace Shared.Phone.UserCenter
                     newListMinName.Add(i.ToString());
                     listTempK.Add((i + 1).ToString());
                 }
-                listMinName.Add(newListMinName);
-                listMinKeys.Add(listTempK);
+                for (int i = 0; i < listHourName.Count; i++)
+                {
+                    listMinName.Add(newListMinName);
+                    listMinKeys.Add(listTempK);
+                }
             }
 
             // hKey and mKey are used directly as row indexes; non-numeric text throws here.
