@@ -1045,6 +1045,8 @@ namespace Shared.Phone.UserCenter
                 }
             }
 
+            if (level1 == -1) return GetDryContactFunctionFromLocation(panel);
+
             // Level 2 is cached per level-1 value and fetched only when that value is missing; it
             // also returns straight away when no level-2 value was given.
             if (!functionInfo.dicLevel2.ContainsKey(level1))
