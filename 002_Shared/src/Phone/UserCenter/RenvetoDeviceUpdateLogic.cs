@@ -225,7 +225,7 @@ namespace Shared.Phone.UserCenter
             }
             UpdateTimeOutRefresh();
             var statusCode = curZbGateway.oTAScheduleResponData;
-            // A null status passes this check and then falls through to the status checks below.
+            // A null status passes this check and is then ignored below.
             if (!CheckStatusCode(statusCode))
             {
                 zbGateway.ReportAction -= UpdateDeviceProgress;
@@ -234,6 +234,10 @@ namespace Shared.Phone.UserCenter
                     await otaDevice.KillUpdateAsync(zbGateway);
                 }, ShowErrorMode.YES);
                 UpdateStatu = UpdateStatuMode.DeviceUpdateFail;
+                return;
+            }
+            if (statusCode == null)
+            {
                 return;
             }
             if (statusCode.Status == 2)
