@@ -602,6 +602,7 @@ namespace Shared.Phone.UserCenter
                 {
                     ShowTipMsg(Language.StringByID(15474));
                     ProgressBar.Close(false);
+                    return false;
                 }
                 else if (PingOK == -1)
                 {
