@@ -685,7 +685,7 @@ namespace Shared.Phone.UserCenter
             string DeviceAddr = receiveData.Value<string>("DeviceAddr");
             int Epoint = receiveData.Value<int>("Epoint");
             ZigBee.Device.CommonDevice receiveDevice = LocalDevice.Current.GetDevice(DeviceAddr, Epoint);
-            if (receiveDevice.Type != ZigBee.Device.DeviceType.DoorLock)
+            if (receiveDevice == null || receiveDevice.Type != ZigBee.Device.DeviceType.DoorLock)
                 return;
 
             DoorLockAlarmsResult receiveCommon = JsonConvert.DeserializeObject<DoorLockAlarmsResult>(receiveData["Data"].ToString());
