@@ -251,8 +251,8 @@ namespace Shared.Phone.UserCenter
             // Short pause before the next download request, giving the hub time after the previous
             // one.
             await Task.Delay(1000);
-            // Invoked without a null check, unlike the other status calls.
-            UpdateStatuChangedEvent(0, Language.StringByID(15269));
+            // Invoked with a null check, like the other status calls.
+            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(15269));
             SetProgressValue(0, 100);
             upDatezbGateway.ReportAction += DownLoadCoordinatorFileProgress;
             var result = await upDatezbGateway.DownloadFileAsync(coordinatorFirmware.DistributedMark, coordinatorFirmware.Name);
@@ -432,10 +432,11 @@ namespace Shared.Phone.UserCenter
             if (string.IsNullOrEmpty(result.errorMessageBase) == false)
             {
                 // A reply timeout here is treated as expected, since the hub may stop answering
-                // while it installs; the call returns without marking failure, and no version
-                // polling starts from this path.
+                // while it installs; the call starts version polling without marking failure.
                 if (result.errorMessageBase.Contains("回复超时"))
                 {
+                    UpdateStatu = UpdateStatuMode.GatewayUpdating;
+                    StartGetGatewayVersionThread();
                     return;
                 }
                 // Error code 2 returns silently at every stage, leaving the status and the event
@@ -577,18 +578,19 @@ namespace Shared.Phone.UserCenter
                     updateTimeOutCount--;
                     if (updateTimeOutCount == 0)
                     {
+                        upDatezbGateway.ReportAction -= UpdateVirtualProgress;
+                        upDatezbGateway.ReportAction -= UpdateCoordinatorProgress;
                         UpdateStatuChangedEvent?.Invoke(-1, Language.StringByID(15384));
-                        UpdateStatu = UpdateStatuMode.GatewayDownLoadFail;
-                        ShowReDownLoadMode();
+                        UpdateStatu = UpdateStatuMode.GatewayUpdateFail;
+                        ShowReSetupMsg();
                         return;
                     }
-                    // Once the estimate runs out, the thread only sets the finish flag and stops;
-                    // it does not report success.
+                    // Once the estimate runs out, the thread only stops updating the countdown
+                    // and keeps watching the timeout; it does not report success.
                     int tTimeCount = timeCount - nowTimeCount;
                     if (tTimeCount <= -1)
                     {
-                        IsFinishUpdate = true;
-                        return;
+                        continue;
                     }
                     else
                     {
