@@ -322,10 +322,6 @@ namespace Shared.Phone.UserCenter
                         if (!Config.Instance.TheSameLoginAccount ||
                             !Config.Instance.HomeFilePathList.Contains("House_" + Config.Instance.HomeId + ".json"))
                         {
-                            // This line indexes newResidenceList[0] before the Count check below,
-                            // so it runs first; the list has one entry per PageData item, which is
-                            // only non-empty when the server's PageData matches TotalCount > 0.
-                            Config.Instance.HomeId = newResidenceList[0].Id;
                             if (newResidenceList.Count > 0)
                             {
                                 Config.Instance.HomeId = newResidenceList[0].Id;
