@@ -1400,9 +1400,9 @@ namespace Shared.Phone.UserCenter
             for (int i = 0; i < listDeleteFile.Count; i++)//文件需要再删除，可能超过了最大文件上传量级
             {
                 string fileName = listDeleteFile[i];
-                // The room is removed from the room map only when the last entry in the delete
-                // list is a "Room_" name.
-                if ((i == listDeleteFile.Count - 1) && fileName.StartsWith("Room_"))//删除房间
+                // The room is removed from the room map when its own file is in the delete
+                // list.
+                if (fileName == nowRoom.FileName)//删除房间
                 {
                     memberShardInfo.dicShardRoom.Remove(fileName);
                 }
