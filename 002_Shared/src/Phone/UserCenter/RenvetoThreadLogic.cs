@@ -43,6 +43,13 @@ namespace Shared.Phone.UserCenter
                    ProgressBar.Close();
                });
            }
+           else
+           {
+               Application.RunOnMainThread(delegate
+               {
+                   ProgressBar.Close();
+               });
+           }
 
            var errorUrl = "当前激活的界面[" + currentFormID + "]";
            RenvetoLogLogic.Current.WriteLog(ex1, errorUrl);
