@@ -52,7 +52,7 @@ namespace Shared.Phone.UserCenter
                 byte[] btValue = RenvetoFileLogic.Current.ReadFileByteContent(FilePath);
                 string value = System.Text.Encoding.UTF8.GetString(btValue);
                 ResidenceOptionClass option = Newtonsoft.Json.JsonConvert.DeserializeObject<ResidenceOptionClass>(value);
-                return option;
+                return option ?? new ResidenceOptionClass();
             }
             catch (System.Exception ex)
             {
