@@ -204,7 +204,7 @@ namespace Shared.Phone.UserCenter.Safety
             };
             int hasData = -1;
             // The preload mirrors the confirm handler: Data1 3 is mode (Data2 0 means off), 6 is
-            // fan, and 4 or 5 is a temperature in hundredths.
+            // fan, and 4, 5 or 7 is a temperature in hundredths.
             foreach (var data1 in dicTaskinfo.Keys)
             {
                 var taskInfo = dicTaskinfo[data1];
@@ -227,7 +227,7 @@ namespace Shared.Phone.UserCenter.Safety
                     selectFanIndex = listFan.IndexOf(taskInfo.Data2);
                     hasData = 1;
                 }
-                if (data1 == 4 || data1 == 5)
+                if (data1 == 4 || data1 == 5 || data1 == 7)
                 {
                     // Temperatures are stored times 100, so Data2 = 2600 selects 26 °C, index 10.
                     // Fractions are cut off by integer division.
