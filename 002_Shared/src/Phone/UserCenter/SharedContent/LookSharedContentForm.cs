@@ -109,7 +109,12 @@ namespace Shared.Phone.UserCenter.SharedContent
             List<SceneUI> listScene = new List<SceneUI>();
             for (int i = 0; i < lookRoom.ListSceneId.Count; i++)
             {
-                byte[] data = RenvetoShardLogic.Current.GetShardFileContent(string.Format("Scene_{0}.json", lookRoom.ListSceneId[i]));
+                string sceneFileName = string.Format("Scene_{0}.json", lookRoom.ListSceneId[i]);
+                if (!memberShardInfo.dicAllShardKeys.ContainsKey(sceneFileName))
+                {
+                    continue;
+                }
+                byte[] data = RenvetoShardLogic.Current.GetShardFileContent(sceneFileName);
                 if (data != null)
                 {
                     try
