@@ -559,7 +559,7 @@ namespace Shared.Phone.UserCenter.SmartSound.Forms
         {
             string url = MyHttpWebResponse.SpeakerServiceDeveloperAddress + "/zigbeespeakerservice/BatchEdit";
             var jsonString = JsonConvert.SerializeObject(SmartSound.getInstantiate());
-            var response = MyHttpWebResponse.PostWebRequest(url, jsonString, Encoding.UTF8);
+            var response = await Task.Run(() => MyHttpWebResponse.PostWebRequest(url, jsonString, Encoding.UTF8));
             return response;
         }
 
