@@ -409,10 +409,13 @@ namespace Shared.Phone.UserCenter.SmartSound.Forms
 
 				if (!isFind)
 				{
-					// The floor object is shared with LocaData, so clearing here also empties the
-					// displayed floor's room list until rooms are re-added.
-					layer.RoomList.Clear();
-					TempDatas.Add(layer);
+					// The floor gets its own entry here, so the displayed floor's room list in
+					// LocaData is left intact.
+					SmartSound.Layer tempLayer = new SmartSound.Layer();
+					tempLayer.LayerID = layer.LayerID;
+					tempLayer.LayerName = layer.LayerName;
+					tempLayer.RoomList.Clear();
+					TempDatas.Add(tempLayer);
 				}
 
 				for (int j = 0; j < TempDatas.Count; j++)
