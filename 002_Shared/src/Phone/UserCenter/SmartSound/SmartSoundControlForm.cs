@@ -251,13 +251,22 @@ namespace Shared.Phone.UserCenter.SmartSound
                         }
                     }
 
-                    // The reply is not checked; the view is redrawn from the local model whether
-                    // or not the post succeeded.
+                    // The view is redrawn from the local model only when the post succeeded;
+                    // otherwise the list is loaded again from the server.
                     string ret = await postBatchEdit();
+                    SmartSoundDataInfo result = string.IsNullOrEmpty(ret) ? null : JsonConvert.DeserializeObject<SmartSoundDataInfo>(ret);
+                    bool success = result != null && result.StateCode == "SUCCESS";
 
                     RenvetoThreadLogic.Current.RunMainInThread(delegate
                     {
-                        LoadAllRoomListView();
+                        if (success)
+                        {
+                            LoadAllRoomListView();
+                        }
+                        else
+                        {
+                            InitMiddleFrame();
+                        }
                     }, ShowErrorMode.YES);
                     CloseProgressBar(ShowReLoadMode.NO);
                 }, ShowErrorMode.YES);
