@@ -137,7 +137,7 @@ namespace Shared.Phone.UserCenter.SmartSound
         {
             listView.RemoveAll();
 
-            if (smartSoundInfo == null)
+            if (smartSoundInfo == null || smartSoundInfo.ResponseData == null || smartSoundInfo.ResponseData.Data == null)
             {
                 return;
             }
