@@ -70,7 +70,7 @@ namespace Shared.Phone.UserCenter.Transfer
             AccountInfoPra askPara = new AccountInfoPra();
             askPara.Account = accountId;
             var responseData = UserCenterLogic.GetByteResponseDataByRequestHttps("ZigbeeUsers/GetSubAccountInfo",
-                false, askPara, new List<string> { "NotCheck" });
+                false, askPara, new List<string> { "AccountNoExists" });
             // The progress bar is closed before the null check, so it is also closed when the
             // request returns no data.
             CloseProgressBar(ShowReLoadMode.NO);
@@ -81,8 +81,8 @@ namespace Shared.Phone.UserCenter.Transfer
                 return;
             }
             var pack= JsonConvert.DeserializeObject<ResponsePack>(Encoding.UTF8.GetString(responseData));
-            // A missing account is the only state code checked. Any other code goes on to read
-            // ResponseData as an account.
+            // A missing account is handled here. Any other failing code was shown by the request,
+            // which then returned null.
             if (pack.StateCode == "AccountNoExists")
             {
                 RenvetoThreadLogic.Current.RunMain(() =>
