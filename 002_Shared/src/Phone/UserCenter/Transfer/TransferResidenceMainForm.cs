@@ -121,14 +121,14 @@ namespace Shared.Phone.UserCenter.Transfer
             AccountInfoPra askPara = new AccountInfoPra();
             askPara.Account = accountId;
             var responseData = UserCenterLogic.GetByteResponseDataByRequestHttps("ZigbeeUsers/GetSubAccountInfo",
-                false, askPara, new List<string> { "NotCheck" });
+                false, askPara, new List<string> { "AccountNoExists" });
             if (responseData == null)
             {
                 return;
             }
             var pack = JsonConvert.DeserializeObject<ResponsePack>(Encoding.UTF8.GetString(responseData));
-            // Any state code other than "AccountNoExists" is treated as success, and ResponseData
-            // is read as an account.
+            // A missing account is handled here. Any other failing code was shown by the request,
+            // which then returned null.
             if (pack.StateCode == "AccountNoExists")
             {
                 RenvetoThreadLogic.Current.RunMain(() =>
