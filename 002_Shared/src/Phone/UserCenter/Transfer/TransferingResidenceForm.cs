@@ -265,9 +265,9 @@ namespace Shared.Phone.UserCenter.Transfer
                     Thread.Sleep(1000);
                     timeOut--;
                 }
-                // Closing the form ends the loop early with timeOut above 0, so the transfer does
-                // not start.
-                if (timeOut <= 0)
+                // Closing the form, also in the last second, takes it off its parent, so the
+                // transfer does not start.
+                if (timeOut <= 0 && this.Parent != null)
                 {
                     DoTransferResidence();
                 }
