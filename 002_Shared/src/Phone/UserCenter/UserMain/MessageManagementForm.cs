@@ -158,10 +158,10 @@ namespace Shared.Phone.UserCenter.UserMain
                             btnDate.TextSize = 15;
                             btnDate.X = ControlCommonResourse.XXLeft;
                             btnDate.Y = Application.GetRealHeight(35);
-                            // The header uses the raw CreatedOnUtc of the group's first record,
-                            // while row times go through ConvertUtcTimeToLocalTime. Both derive
+                            // The header uses the local time of the group's first record, like
+                            // the row times, which go through ConvertUtcTimeToLocalTime. Both derive
                             // from the same timestamp.
-                            btnDate.Text = Convert.ToDateTime(listGroup[0][0].CreatedOnUtc).ToString("MM" + strDateText + "dd" + strDateText1);
+                            btnDate.Text = UserCenterLogic.ConvertUtcTimeToLocalTime(listGroup[0][0].CreatedOnUtc).ToString("MM" + strDateText + "dd" + strDateText1);
                             frameCell.AddChidren(btnDate);
                             
                         }
@@ -305,7 +305,7 @@ namespace Shared.Phone.UserCenter.UserMain
                     string strText = Language.StringByID(R.ID.MsgCenter_DeleteTip);
                     ShowMassage(ShowMsgType.Confirm, strText, () =>
                     {                     
-                        DeleteMsg(recordInfo.Id, frameList, rowControl);
+                        RenvetoThreadLogic.Current.RunThread(() => { DeleteMsg(recordInfo.Id, frameList, rowControl); });
                     });
                 };
             }
@@ -327,7 +327,7 @@ namespace Shared.Phone.UserCenter.UserMain
                 btnNewTip.RemoveFromParent();
                 if (sender != null)
                 {
-                    SetTickIsRead(recordInfo.Id);
+                    RenvetoThreadLogic.Current.RunThread(() => { SetTickIsRead(recordInfo.Id); });
                 }
             };
         }
@@ -573,7 +573,7 @@ namespace Shared.Phone.UserCenter.UserMain
         }
 
         /// <summary>
-        /// Groups records by the date part of CreatedOnUtc, newest timestamp first. Each date is
+        /// Groups records by the local date of CreatedOnUtc, newest timestamp first. Each date is
         /// split into chunks for staged drawing. Ordering relies on ordinal-like string sorting of
         /// ISO timestamps, for example "2020-01-02T08:00" sorts after "2020-01-01T23:00".
         /// </summary>
@@ -611,7 +611,7 @@ namespace Shared.Phone.UserCenter.UserMain
                     string[] splitTime = item.CreatedOnUtc.Split(new string[] { "T" }, StringSplitOptions.RemoveEmptyEntries);
                     if (splitTime.Length != 2)
                         continue;
-                    string strDateValue = splitTime[0];
+                    string strDateValue = UserCenterLogic.ConvertUtcTimeToLocalTime(item.CreatedOnUtc).ToString("yyyy-MM-dd");
                     if (!dicOldOrderMsg.ContainsKey(strDateValue))
                     {
                         // groupTemp is replaced only when a new date appears. Because records
@@ -774,7 +774,10 @@ namespace Shared.Phone.UserCenter.UserMain
                 recordInfo.MsgObjectText = Language.StringByID(R.ID.MsgCenter_AwaySafetyGarrison);
             }
             else
+            {
+                recordInfo.listMsg.Add(string.Empty);
                 recordInfo.MsgObjectText = Language.StringByID(R.ID.MsgCenter_AbnormalDefenseSettings);
+            }
         }
 
         private void RemoveSafetyGarrisonPush(JObject receiveData, ref MessageRecordInfo recordInfo)
@@ -789,6 +792,7 @@ namespace Shared.Phone.UserCenter.UserMain
                 return;
             }
 
+            recordInfo.listMsg.Add(string.Empty);
             recordInfo.MsgObjectText = Language.StringByID(15320);
         }
 
