@@ -197,6 +197,7 @@ namespace Shared.Phone.UserCenter.UserMain
             };
 
             FrameRowControl row_ThirdPartyAccount = new FrameRowControl(frameList.rowSpace / 2);
+            frameList.AddChidren(row_ThirdPartyAccount);
             row_ThirdPartyAccount.AddLeftCaption(Language.StringByID(15638), 400,true);
             row_ThirdPartyAccount.AddBottomLine();
             row_ThirdPartyAccount.AddRightArrow();
