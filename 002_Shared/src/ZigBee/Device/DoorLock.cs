@@ -850,9 +850,9 @@ namespace ZigBee.Device
 				while ((DateTime.Now - time).TotalMilliseconds < 9000)
 				{
 					await Task.Delay(10);
-					if (result != null && result.result == 0) break;
+					if (result != null) break;
 				}
-				if ((DateTime.Now - time).TotalMilliseconds > WaitReceiveDataTime)
+				if ((DateTime.Now - time).TotalMilliseconds > 9000)
 				{
 					result = new VerifyPasswordResponseAllData
 					{
