@@ -1192,7 +1192,7 @@ namespace ZigBee.Device
 
         /// <summary>
         /// Asks the main gateway, not this panel's Gateway, for its scene list. Unlike the other
-        /// requests, the handler is never detached from Actions after the wait.
+        /// requests, the handler is added to the main gateway's Actions and detached after the wait.
         /// </summary>
         public async Task<GetOnlySceneAllData> GetSceneInfoAsync()
         {
@@ -1261,6 +1261,7 @@ namespace ZigBee.Device
                     result = new GetOnlySceneAllData { errorMessageBase = " 回复超时，请重新操作" };
                 }
 
+                ZbGateway.MainGateWay.Actions -= Actions;
                 return result;
             });
             return result;
