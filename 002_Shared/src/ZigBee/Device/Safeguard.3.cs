@@ -454,7 +454,7 @@ namespace ZigBee.Device
                              AddModeActonResponData addModeActonResponData = JsonConvert.DeserializeObject<AddModeActonResponData>(jObject["Data"].ToString());
 
                              // A null deserialization on success leaves data as it was, which may
-                             // still be null when the method returns.
+                             // still be null when the wait ends.
                              if (addModeActonResponData != null)
                              {
                                  data = new AddModeActonResponAllData { addModeActonResponData = addModeActonResponData };
@@ -483,8 +483,8 @@ namespace ZigBee.Device
                  zbGateway.Actions += action;
                  Console.WriteLine("Security/AddModeActon_Actions 启动" + DateTime.Now.ToString());
 
-                 // Exceptions are swallowed, for example from a null Actions or TaskList. No
-                 // timeout message exists in this method, so a missing reply returns null.
+                 // Exceptions are swallowed, for example from a null Actions or TaskList. A
+                 // missing reply then returns the timeout message.
                  try
                  {
                      if (addModeActonData != null)
@@ -557,6 +557,11 @@ namespace ZigBee.Device
                      
                  }
 
+
+                 if (data == null)
+                 {
+                     data = new AddModeActonResponAllData { errorMessageBase = $" 回复超时，请重新操作" };
+                 }
 
                  // Unsubscribe before returning, so late replies no longer touch data.
                  zbGateway.Actions -= action;
