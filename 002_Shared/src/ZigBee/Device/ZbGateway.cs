@@ -1322,7 +1322,7 @@ namespace ZigBee.Device
                     payloadJObject1.Add("Cluster_ID", 64513);
                     payloadJObject1.Add("Command", 1);
                     JObject payloadJObject = payloadJObject1;
-                    this.Send("GetZbGwVersion", payloadJObject.ToString());
+                    this.Send("ClientDataPassthrough", payloadJObject.ToString());
                 }
                 catch
                 {
@@ -2817,7 +2817,15 @@ namespace ZigBee.Device
                     return;
                 }
                 ResponsePack responsePack1 = JsonConvert.DeserializeObject<ResponsePack>(Encoding.UTF8.GetString(ack1));
+                if (responsePack1 == null || responsePack1.ResponseData == null)
+                {
+                    return;
+                }
                 MemberAdministratorResult dto = JsonConvert.DeserializeObject<MemberAdministratorResult>(responsePack1.ResponseData.ToString());
+                if (dto == null)
+                {
+                    return;
+                }
                 token = dto.RequestToken;
             }
             try
