@@ -309,7 +309,7 @@ namespace Com.Amap.Api.Services.Interfaces {
 namespace Com.Amap.Api.Trace {
 
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.amap.api.trace']/interface[@name='ILBSTraceBase']"
-	[Register ("com/amap/api/trace/LBSTraceBase", "", "Com.Amap.Api.Trace.ILBSTraceBaseInvoker")]
+	[Register ("com/amap/api/trace/ILBSTraceBase", "", "Com.Amap.Api.Trace.ILBSTraceBaseInvoker")]
 	public interface ILBSTraceBase : global::Android.Runtime.IJavaObject, global::System.IDisposable, global::Java.Interop.IJavaPeerable {
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.amap.api.trace']/interface[@name='ILBSTraceBase']/method[@name='destroy' and count(parameter)=0]"
 		[Register ("destroy", "()V", "GetDestroyHandler:Com.Amap.Api.Trace.ILBSTraceBaseInvoker, Shared.Droid.QualaZo")]
