@@ -93,10 +93,11 @@ namespace Shared.Phone.UserCenter.DoorLock
 
         /// <summary>
         /// Set when the lock accepted a delete but the cloud call got no response. The next delete
-        /// attempt on a row then retries the cloud deletion even if the lock reports a non-success
-        /// status.
+        /// attempt of that same credential then retries the cloud deletion even if the lock reports
+        /// a non-success status.
         /// </summary>
         bool isSecondDel;
+        int secondDelUserId = -1;
         public void Show()
         {
             // Clearing the stored display method makes the header label fall through to the "all
@@ -456,6 +457,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                                         // deleted the user while the cloud still holds it. The
                                         // flag lets the next attempt push the cloud delete again.
                                         isSecondDel = true;
+                                        secondDelUserId = curDoorLockUser.UserID;
                                         new Tip
                                         {
                                             MaxWidth = 150,
@@ -470,7 +472,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                                 else
                                 {
                                     /*第二次删除*/
-                                    if (isSecondDel)
+                                    if (isSecondDel && secondDelUserId == curDoorLockUser.UserID)
                                     {
                                         ZigBee.Device.DoorLock.DeleteDoorLockData deleteDoorLockData = new ZigBee.Device.DoorLock.DeleteDoorLockData();
                                         if (UserCenterResourse.UserInfo.AuthorityNo != (int)UserCenterBase.NumberRoot.Main)
