@@ -78,7 +78,11 @@ namespace Shared.Phone.UserCenter.GatewayManage
                     }
                     if (currentName != btnNote.Text)
                     {
-                        SetGatewayName(btnNote.Text, false);
+                        var newName = btnNote.Text;
+                        RenvetoThreadLogic.Current.RunThread(() =>
+                        {
+                            SetGatewayName(newName, false);
+                        });
                     }
                 };
             }
