@@ -106,6 +106,31 @@ namespace Home.Tests
         }
 
         [Fact]
+        public void ACancelledEndDatePickerKeepsTheTemporaryPasswordsDay()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                LockPage(s, "13800001725");
+                s.WaitFor("<DoorLock/SettingIcon.png>", 30);
+                s.Tap("<DoorLock/SettingIcon.png>");
+                s.Tap(Stack.Text(R.TemporaryPassword));
+                SecondaryPassword(s);
+                s.Tap(Stack.Text(R.TemporaryPassword));
+                s.Pin("1234");
+                s.WaitFor(Stack.Text(R.ClickGenerate));
+                s.Tap(Stack.Text(R.ClickGenerate));
+                // The end date's picker is opened and cancelled: the end stays a day after the start.
+                s.Tap(Stack.Text(R.InValidTime));
+                s.Tap(Stack.Text(R.Date));
+                s.Tap(Stack.Text(R.Cancel));
+                s.Send("back");
+                s.Tap(Stack.Text(R.Confrim));
+                s.Until(() => User(s, 246)?["ValidTo"] != null);
+                Assert.True((long)User(s, 246)["ValidTo"] - (long)User(s, 246)["ValidFrom"] > 12 * 3600, User(s, 246).ToString());
+            }
+        }
+
+        [Fact]
         public void OpeningTheLockWithAPasswordRunsItsLinkage()
         {
             using (var s = new Stack(gateway: true))
