@@ -200,8 +200,8 @@ namespace ZigBee.Device
             {
                 SetWritableValueResponAllData result = null;
 
-                // The handler sees every gateway message, including replies to other requests, so
-                // the first reply of either kind wins. It may run on another thread, so result is
+                // The handler sees every gateway message; a write reply for another device is
+                // skipped, and the first other reply wins. It may run on another thread, so result is
                 // shared with the polling loop.
                 Action<string, string> actions = delegate (string topic, string message)
                 {
@@ -233,6 +233,11 @@ namespace ZigBee.Device
 
                     if (topic == firstTopic + "/SetWritableValue_Respon")
                     {
+                        var epoint = json["Epoint"]?.ToString();
+                        if (json["DeviceAddr"]?.ToString() != DeviceAddr || (epoint != null && epoint != DeviceEpoint.ToString() && epoint != "200"))
+                        {
+                            return;
+                        }
                         SetWritableValueResponData setWritableValueResponData = JsonConvert.DeserializeObject<SetWritableValueResponData>(json["Data"].ToString());
                         if (setWritableValueResponData == null)
                         {
@@ -355,6 +360,11 @@ namespace ZigBee.Device
 
                     if (topic == firstTopic + "/SetWritableValue_Respon")
                     {
+                        var epoint = json["Epoint"]?.ToString();
+                        if (json["DeviceAddr"]?.ToString() != DeviceAddr || (epoint != null && epoint != DeviceEpoint.ToString() && epoint != "200"))
+                        {
+                            return;
+                        }
                         SetWritableValueResponData setWritableValueResponData = JsonConvert.DeserializeObject<SetWritableValueResponData>(json["Data"].ToString());
                         if (setWritableValueResponData == null)
                         {
@@ -467,6 +477,11 @@ namespace ZigBee.Device
 
                     if (topic == firstTopic + "/SetWritableValue_Respon")
                     {
+                        var epoint = json["Epoint"]?.ToString();
+                        if (json["DeviceAddr"]?.ToString() != DeviceAddr || (epoint != null && epoint != DeviceEpoint.ToString() && epoint != "200"))
+                        {
+                            return;
+                        }
                         SetWritableValueResponData setWritableValueResponData = JsonConvert.DeserializeObject<SetWritableValueResponData>(json["Data"].ToString());
                         if (setWritableValueResponData == null)
                         {
@@ -578,6 +593,11 @@ namespace ZigBee.Device
 
                     if (topic == firstTopic + "/SetWritableValue_Respon")
                     {
+                        var epoint = json["Epoint"]?.ToString();
+                        if (json["DeviceAddr"]?.ToString() != DeviceAddr || (epoint != null && epoint != DeviceEpoint.ToString() && epoint != "200"))
+                        {
+                            return;
+                        }
                         SetWritableValueResponData setWritableValueResponData = JsonConvert.DeserializeObject<SetWritableValueResponData>(json["Data"].ToString());
                         if (setWritableValueResponData == null)
                         {
@@ -688,6 +708,11 @@ namespace ZigBee.Device
 
                     if (topic == firstTopic + "/SetWritableValue_Respon")
                     {
+                        var epoint = json["Epoint"]?.ToString();
+                        if (json["DeviceAddr"]?.ToString() != DeviceAddr || (epoint != null && epoint != DeviceEpoint.ToString() && epoint != "200"))
+                        {
+                            return;
+                        }
                         SetWritableValueResponData setWritableValueResponData = JsonConvert.DeserializeObject<SetWritableValueResponData>(json["Data"].ToString());
                         if (setWritableValueResponData == null)
                         {
@@ -798,6 +823,11 @@ namespace ZigBee.Device
 
                     if (topic == firstTopic + "/SetWritableValue_Respon")
                     {
+                        var epoint = json["Epoint"]?.ToString();
+                        if (json["DeviceAddr"]?.ToString() != DeviceAddr || (epoint != null && epoint != DeviceEpoint.ToString() && epoint != "200"))
+                        {
+                            return;
+                        }
                         SetWritableValueResponData setWritableValueResponData = JsonConvert.DeserializeObject<SetWritableValueResponData>(json["Data"].ToString());
                         if (setWritableValueResponData == null)
                         {
