@@ -89,6 +89,11 @@ namespace ZigBee.Device
 					}
 					if (topic == responName + "/SetWritableValue_Respon")
 					{
+						var epoint = m_Json["Epoint"]?.ToString();
+						if (m_Json["DeviceAddr"]?.ToString() != DeviceAddr || (epoint != null && epoint != controlEpoint.ToString() && epoint != "200"))
+						{
+							return;
+						}
 						var data = JsonConvert.DeserializeObject<CommonDevice.SetWritableValueResponData>(m_Json["Data"].ToString());
 						if (data == null)
 						{
