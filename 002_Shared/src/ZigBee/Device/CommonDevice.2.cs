@@ -712,6 +712,11 @@ namespace ZigBee.Device
                     }
                     if (topic == (strLists[0] + "/SetWritableValue_Respon"))
                     {
+                        var epoint = json["Epoint"]?.ToString();
+                        if (json["DeviceAddr"]?.ToString() != DeviceAddr || (epoint != null && epoint != DeviceEpoint.ToString() && epoint != "200"))
+                        {
+                            return;
+                        }
                         var data = JsonConvert.DeserializeObject<SetWritableValueResponData>(json["Data"].ToString());
                         if (data == null)
                         {
