@@ -412,6 +412,11 @@ namespace ZigBee.Device
 
 					if (topic == funcName + "/SetWritableValue_Respon")
 					{
+						var epoint = obj["Epoint"]?.ToString();
+						if (obj["DeviceAddr"]?.ToString() != DeviceAddr || (epoint != null && epoint != DeviceEpoint.ToString() && epoint != "200"))
+						{
+							return;
+						}
 						var respondObject = Newtonsoft.Json.JsonConvert.DeserializeObject<CommonDevice.SetWritableValueResponData>(obj["Data"].ToString());
 						if (respondObject == null)
 						{
