@@ -72,6 +72,32 @@ namespace Home.Tests
         }
 
         [Fact]
+        public void FailedArmingAndDisarmingShowInTheMessageCentre()
+        {
+            using (var stack = SignedIn())
+            {
+                string home = (string)Cloud(stack)["Homes"][0]["Id"];
+                // Records of an arming and a disarming that the gateway refused still get a row.
+                AddMessage(stack, home, "/Security/EnableMode_Respon", "{\"Data\":{\"ModeId\":1,\"Result\":1}}");
+                AddMessage(stack, home, "/Security/WithdrawMode_Respon", "{\"Data\":{\"ModeId\":1,\"Result\":2}}");
+                stack.Tap("<Item/Message.png>");
+                stack.WaitFor(Stack.Text(S.MsgCenter_AbnormalDefenseSettings));
+                stack.WaitFor(Stack.Text(S.uRemoveGarrisonFail));
+            }
+        }
+
+        [Fact]
+        public void PersonalInformationLeadsToTheThirdPartyAccounts()
+        {
+            using (var stack = SignedIn())
+            {
+                stack.Tap("<ImageView>");
+                stack.Tap(Stack.Text(S.uAuthenticatedOtherPartyAccount));
+                stack.WaitFor(Stack.Text(S.uPleaseBind));
+            }
+        }
+
+        [Fact]
         public void FeedbackIsKeptInTheCloud()
         {
             using (var stack = SignedIn())
