@@ -2553,7 +2553,7 @@ namespace Shared.Common
                 int noSignValue = value-65536;
                 string valueString = noSignValue.ToString();
                valueString = valueString.Substring(0, valueString.Length - 1);
-                if (valueString != string.Empty)
+                if (valueString != string.Empty && valueString != "-")
                 {
                     return Convert.ToDecimal(valueString.Insert(valueString.Length - 1, "."));
                 }
