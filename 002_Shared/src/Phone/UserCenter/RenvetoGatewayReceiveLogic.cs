@@ -437,10 +437,11 @@ namespace Shared.Phone.UserCenter
                                 // Reads the value as a signed 16-bit number. The last digit is
                                 // dropped, and a point is put before the new last digit. Example:
                                 // 2345 becomes "234", then 23.4, and -512 becomes -5.1. A value
-                                // below 10 leaves an empty string, which is stored as 0.
+                                // from -9 to 9 leaves an empty string or only the minus sign,
+                                // which is stored as 0.
                                 string data = Convert.ToInt16(AttriData, 16).ToString();
                                 data = data.Substring(0, data.Length - 1);
-                                temperature = (data == string.Empty ? 0 : Convert.ToDecimal(data.Insert(data.Length - 1, ".")));
+                                temperature = ((data == string.Empty || data == "-") ? 0 : Convert.ToDecimal(data.Insert(data.Length - 1, ".")));
                             }
                             else if (AttribuInfo.AttriButeDataType == 32 || AttribuInfo.AttriButeDataType == 33)    //无符号
                             {
@@ -452,7 +453,7 @@ namespace Shared.Phone.UserCenter
                                 {
                                     string data = (temperatureUINt16 - 0x10000).ToString();
                                     data = data.Substring(0, data.Length - 1);
-                                    temperature = (data == string.Empty ? 0 : Convert.ToDecimal(data.Insert(data.Length - 1, ".")));
+                                    temperature = ((data == string.Empty || data == "-") ? 0 : Convert.ToDecimal(data.Insert(data.Length - 1, ".")));
                                 }
                                 else
                                 {
