@@ -61,6 +61,21 @@ namespace Home.Tests
         }
 
         [Fact]
+        public void TemperatureJustBelowZeroShowsOnItsCardAndInItsHistory()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                OpenCard(s, "13800009107", "Temperature and humidity sensor", Stack.Text(R.TemperatureSensor));
+                s.WaitFor("23.5");
+                // -0.05 degrees (65531 as the unsigned reading) shows as 0.
+                s.Gateway("set 00124B00AA00000A 2 1026 0 65531");
+                s.Until(() => !s.Shows("23.5"));
+                s.Tap(Stack.Text(R.CheckAirQualitySensorHistory));
+                s.WaitFor(Stack.Text(R.uTemperature) + ":0℃");
+            }
+        }
+
+        [Fact]
         public void DimmerAndColourTemperatureLightInTheirRoomsSwitchAndDim()
         {
             using (var s = new Stack(gateway: true))
