@@ -78,6 +78,32 @@ namespace Home.Tests
             }
         }
 
+        [Fact]
+        public void FavouriteDeviceStaysInTheFavouritesListAfterItsSettingsAreSaved()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800021004", "abc12345");
+                s.AddGateway();
+                s.PutInRoom("On/off light", "Hall");
+                s.MoveToRoom("Dimmer", "Hall");
+                s.OpenCard("Hall", "On/off light");
+                s.Tap("<Item/Collection.png>");
+                s.Send("back");
+                s.OpenCard("Hall", "Dimmer");
+                s.Tap("<Item/Collection.png>");
+                s.Send("back");
+                s.Tap(Stack.Text(R.Favorite));
+                s.Tap(Stack.Text(R.uFunction));
+                s.WaitFor("Dimmer");
+                // Saving the first row's settings leaves both rows in the favourites.
+                s.Tap(Stack.Text(R.uEditor));
+                s.Tap(Stack.Text(R.uSave));
+                s.WaitFor(Stack.Text(R.uEditor));
+                Assert.True(s.Shows("On/off light") && s.Shows("Dimmer"), string.Join("\n", s.Screen));
+            }
+        }
+
         /// <summary>From Home: the drawer's Unallocated card puts the device or scene (on the given tab) into the room; leaves the drawer showing.</summary>
         static void Assign(Stack s, int tab, string name, string room)
         {
