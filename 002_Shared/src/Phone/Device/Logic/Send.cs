@@ -1356,6 +1356,7 @@ namespace Shared.Phone.Device.Logic
                 }
                 System.IO.StreamReader sr = new System.IO.StreamReader(result.GetResponseStream(), Encoding.UTF8);
                 string strResult = sr.ReadToEnd();
+                sr.Close();
                 returnStr = strResult;
             }
             catch
