@@ -73,6 +73,11 @@ namespace Shared.Phone.UserCenter
                     return ms.ToArray();
                 }
             }
+            catch (WebException ex)
+            {
+                ex.Response?.Close();
+                return null;
+            }
             catch
             {
                 return null;
