@@ -39,6 +39,28 @@ namespace Home.Tests
             }
         }
 
+        [Fact]
+        public void RepeatPageOffersTheYearlyRepeat()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800018002", "abc12345");
+                s.AddGateway();
+                s.PutInRoom("Door/window sensor", "Hall");
+                s.Tap(Stack.Text(R.Category));
+                s.Tap(Stack.Text(R.Automation));
+                s.WaitFor("<Item/Add_Category.png>");
+                s.Tap("<Item/Add_Category.png>");
+                Row(s, R.device);
+                s.Tap("Door/window sensor");
+                Row(s, R.logicopen);
+                s.Tap(Stack.Text(R.complete));
+                Row(s, R.setupcycle);
+                s.WaitFor(Stack.Text(R.monthly));
+                Assert.True(s.Shows(Stack.Text(R.everyyear)), string.Join("\n", s.Screen));
+            }
+        }
+
         /// <summary>Taps the row (a button after its caption) of the logic pages.</summary>
         static void Row(Stack s, int caption) => s.Send("tap " + (s.Find(Stack.Text(caption)) + 1));
     }
