@@ -148,6 +148,17 @@ namespace Home.Tests
                 s.Send("back");
                 s.Tap(Stack.Text(R.uFunctionSettingUp));
                 Assert.True(s.Shows("1" + Stack.Text(R.AirerMin)));
+
+                // The card shows the disinfect time left; with disinfect on, the card opened again counts it down.
+                while (!s.Shows(Stack.Text(R.Category)))
+                    s.Send("back");
+                s.OpenCard("Lounge", "Airer");
+                s.WaitFor("00:01:00");
+                s.Tap("<Airer/DisinfectOffline.png>");
+                s.Until(() => Selected(s, "<Airer/DisinfectOffline.png>"));
+                s.Send("back");
+                s.OpenCard("Lounge", "Airer");
+                s.Until(() => s.Screen.Any(l => l.Contains(" 00:00:")));
             }
         }
 
