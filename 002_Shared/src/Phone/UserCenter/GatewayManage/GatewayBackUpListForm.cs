@@ -293,7 +293,10 @@ namespace Shared.Phone.UserCenter.GatewayManage
                   // An unchanged name sends no request.
                   if (txtvalue != fileInfo.BackupName)
                   {
-                      EditorBackInfo(fileInfo.Id, txtvalue);
+                      RenvetoThreadLogic.Current.RunThread(() =>
+                      {
+                          EditorBackInfo(fileInfo.Id, txtvalue);
+                      });
                   }
               };
 
