@@ -60,6 +60,28 @@ namespace Home.Tests
             }
         }
 
+        [Fact]
+        public void AnAirConditionersStepInAutoModeOpensAgainWithItsTemperature()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800018011", "abc12345");
+                s.AddGateway();
+                s.PutInRoom("Air conditioner gateway", "Hall");
+                s.NewScene("Warm", "Hall");
+                s.Tap("<Item/Add.png>");
+                s.Tap(Stack.Text(R.uFunction));
+                s.Tap(Stack.Text(R.uIndoorUnit) + "1");
+                // Switched on in auto mode (the picker's first mode) at 26 degrees.
+                s.Tap(Stack.Text(R.uSimpleOpen));
+                s.Send("pick " + s.Find("[picker] 16 ℃ | " + Stack.Text(R.Mode_Auto) + " | " + Stack.Text(R.Fan_Low)) + " 26");
+                s.Tap(Stack.Text(R.uFinish));
+                s.Tap(Stack.Text(R.uFinish));
+                s.Tap(Stack.Text(R.uEditor));
+                s.WaitFor("[picker] 26 ℃ | " + Stack.Text(R.Mode_Auto) + " | " + Stack.Text(R.Fan_Low));
+            }
+        }
+
         static int DimmerOn(Stack s) => (int)((JArray)s.State("gateway.json")["Devices"]).First(d => (string)d["Mac"] == "00124B00AA000002")["Endpoints"][0]["Attributes"]["6/0"];
     }
 }
