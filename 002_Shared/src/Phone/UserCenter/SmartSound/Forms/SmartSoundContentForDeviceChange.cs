@@ -461,8 +461,14 @@ namespace Shared.Phone.UserCenter.SmartSound.Forms
                     // The scene is removed from the room before posting, so the posted JSON
                     // already lacks it. The list is then rebuilt on the main thread because the
                     // existing rows no longer match SceneList.
+                    int index = CurrentRoom.SceneList.IndexOf(scene);
                     CurrentRoom.SceneList.Remove(scene);
                     var response = await postBatchEdit();
+                    SmartSoundDataInfo result = string.IsNullOrEmpty(response) ? null : JsonConvert.DeserializeObject<SmartSoundDataInfo>(response);
+                    if (result == null || result.StateCode != "SUCCESS")
+                    {
+                        CurrentRoom.SceneList.Insert(index, scene);
+                    }
                     RenvetoThreadLogic.Current.RunMainInThread(() =>
                     {
                         LoadSceneView();
@@ -482,8 +488,14 @@ namespace Shared.Phone.UserCenter.SmartSound.Forms
                     ShowProgressBar("");
                     // Same order as the scene delete: remove from the model, post, then rebuild
                     // only the currently selected device tab.
+                    int index = CurrentRoom.DeviceList.IndexOf(device);
                     CurrentRoom.DeviceList.Remove(device);
                     var response = await postBatchEdit();
+                    SmartSoundDataInfo result = string.IsNullOrEmpty(response) ? null : JsonConvert.DeserializeObject<SmartSoundDataInfo>(response);
+                    if (result == null || result.StateCode != "SUCCESS")
+                    {
+                        CurrentRoom.DeviceList.Insert(index, device);
+                    }
                     RenvetoThreadLogic.Current.RunMainInThread(() =>
                     {
                         RefreshFunctionListView();
