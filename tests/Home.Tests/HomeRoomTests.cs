@@ -104,6 +104,43 @@ namespace Home.Tests
             }
         }
 
+        [Fact]
+        public void NoRoomChosenOnTheUnassignedPageOfAResidenceWithFloorsLeavesTheDeviceThere()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800021011", "abc12345");
+                s.AddGateway();
+                // A floor with a room on it.
+                s.Tap(Stack.Text(R.Me));
+                s.Tap(Stack.Text(R.uResidence));
+                s.WaitFor(Stack.Text(R.uNowResidence));
+                s.Tap(Stack.Text(R.uMyHome));
+                s.Tap("<Item/Add.png>");
+                s.Tap(Stack.Text(R.Residence_floor));
+                s.Type(Stack.Text(R.Residence_floorHintText), "Ground");
+                s.Tap(Stack.Text(R.OkMsg));
+                s.Tap("Ground");
+                s.Tap("<Item/Add.png>");
+                s.Type(Stack.Text(R.uPleaseInputRoomName), "Kitchen");
+                s.Tap(Stack.Text(R.uSave));
+                s.Send("back");
+                s.Send("back");
+                s.Send("back");
+
+                // The picker opens on its first floor, the one of no room; taken as it is, nothing moves.
+                s.Tap(Stack.Text(R.HomePage));
+                s.Send("drawer");
+                s.Tap(Stack.Text(R.Unallocated));
+                s.Tap(Stack.Text(R.uFunction));
+                s.Tap("On/off light");
+                s.Tap(Stack.Text(R.AddTo));
+                s.Tap(Stack.Text(R.uFinish));
+                s.On("UnallocatedRoomForm");
+                Assert.True(s.Shows("On/off light"), string.Join("\n", s.Screen));
+            }
+        }
+
         /// <summary>From Home: the drawer's Unallocated card puts the device or scene (on the given tab) into the room; leaves the drawer showing.</summary>
         static void Assign(Stack s, int tab, string name, string room)
         {
