@@ -118,6 +118,36 @@ namespace Home.Tests
         }
 
         [Fact]
+        public void AirQualityLightWindowKeepsItsTimeWhenAPickIsCancelled()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                OpenCard(s, "13800009107", "Air quality sensor");
+                // The light's settings open while it is on.
+                s.Tap("<AirQualitySensor/light.png>");
+                s.WaitFor("[tap] " + Stack.Text(392));
+                s.Tap(Stack.Text(392));
+                s.Tap("<BindPic/BindAdd.png>");
+                // 8:00 to 10:00; then 9:30 turned on the start's wheels and cancelled.
+                s.Tap(Stack.Text(397));
+                Pick(s, Stack.Text(398) + " 8 0");
+                s.Tap(Stack.Text(10109));
+                s.Tap(Stack.Text(397));
+                Pick(s, Stack.Text(398) + " 10 0");
+                s.Tap(Stack.Text(10109));
+                s.Tap("8:00");
+                Pick(s, Stack.Text(398) + " 9 30");
+                s.Tap(Stack.Text(11023));
+                s.WaitFor("8:00");
+                s.Tap(Stack.Text(11021));
+                // slot 0, on, 8:00 to 10:00
+                s.Until(() => ((string)DeviceSettingsTests.Node(s, "00124B00AA00000C")["Kept"]?["LedTime00"])?.StartsWith("000108000A00") == true);
+            }
+        }
+
+        static void Pick(Stack s, string items) => s.Send("pick " + s.Screen.First(l => l.Contains("[picker]")).Trim().Split('.')[0] + " " + items);
+
+        [Fact]
         public void AirerCardShowsItsFunctionsAndItsTimerIsKept()
         {
             const string Airer = "00124B00AA000007";
