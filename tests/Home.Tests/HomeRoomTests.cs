@@ -105,6 +105,36 @@ namespace Home.Tests
         }
 
         [Fact]
+        public void NewRoomsTemperatureSensorIsPickedAndTakenBackInTheList()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800021004", "abc12345");
+                s.AddGateway();
+                s.Tap(Stack.Text(R.Me));
+                s.Tap(Stack.Text(R.uResidence));
+                s.WaitFor(Stack.Text(R.uNowResidence));
+                s.Tap(Stack.Text(R.uMyHome));
+                s.Tap("<Item/Add.png>");
+                if (s.Shows(Stack.Text(R.MyRoom_NewRoom)))
+                    s.Tap(Stack.Text(R.MyRoom_NewRoom));
+                // The PM2.5 sensor picked, then tapped again in the list: the room has no temperature sensor.
+                s.Tap(Stack.Text(R.uTemperature));
+                s.Tap("PM2.5 sensor");
+                s.Tap(Stack.Text(R.uFinish));
+                s.Until(() => s.Shows(Stack.Text(R.uTemperature)) && !TemperatureRowShows(s, Stack.Text(R.uNothing)));
+                s.Tap(Stack.Text(R.uTemperature));
+                s.Tap("PM2.5 sensor");
+                s.Tap(Stack.Text(R.uFinish));
+                s.Until(() => TemperatureRowShows(s, Stack.Text(R.uNothing)));
+            }
+        }
+
+        /// <summary>The new room form's temperature row shows the text.</summary>
+        static bool TemperatureRowShows(Stack s, string text) =>
+            s.Screen.SkipWhile(l => !l.EndsWith(" " + Stack.Text(R.uTemperature))).Skip(1).Take(2).Any(l => l.EndsWith(" " + text));
+
+        [Fact]
         public void NoRoomChosenOnTheUnassignedPageOfAResidenceWithFloorsLeavesTheDeviceThere()
         {
             using (var s = new Stack(gateway: true))
