@@ -125,7 +125,7 @@ namespace Shared.Common
                     {
                         dicDeviceEpoint[device.DeviceAddr] = new HashSet<int>();
                     }
-                    dicDeviceEpoint[device.DeviceAddr].Add((int)device.DeviceEpoint);
+                    dicDeviceEpoint[device.DeviceAddr].Add(device.DeviceEpoint);
 
                     // A file name with four "_"-separated parts is the layout that gets rewritten.
                     // The old file and its backup are removed, and ReSave writes it again under
@@ -791,7 +791,7 @@ namespace Shared.Common
                 {
                     // The address key stays in dicDeviceEpoint even when its set becomes empty.
                     // GetSpecialOtaDevice treats such an empty set as having no devices.
-                    dicDeviceEpoint[device.DeviceAddr].Remove((int)device.DeviceEpoint);
+                    dicDeviceEpoint[device.DeviceAddr].Remove(device.DeviceEpoint);
                 }
             }
             TemplateData.TemplateCommonLogic.Current.DeleteDevice(device);
@@ -2833,7 +2833,7 @@ namespace Shared.Common
         //新文件格式， 将DeviceJson 转换为类型文件
         private CommonDevice NewDeviceObjectByDeviceId(DeviceType deviceType, JObject jobject,String gwid)
         {
-            CommonDevice newDevice = NewDeviceObjectByDeviceId(deviceType, ((JToken)jobject).Value<Int32>("Epoint"));
+            CommonDevice newDevice = NewDeviceObjectByDeviceId(deviceType, jobject.Value<Int32>("Epoint"));
             if (newDevice == null)
             {
                 return null;
@@ -2943,9 +2943,9 @@ namespace Shared.Common
 
         public void SetNewDeviceMainKeys(CommonDevice device, JObject jobject)
         {
-            device.DeviceID = ((JToken)jobject).Value<Int32>("Device_ID");
-            device.DeviceAddr = ((JToken)jobject).Value<String>("DeviceAddr");
-            device.DeviceEpoint = ((JToken)jobject).Value<Int32>("Epoint");
+            device.DeviceID = jobject.Value<Int32>("Device_ID");
+            device.DeviceAddr = jobject.Value<String>("DeviceAddr");
+            device.DeviceEpoint = jobject.Value<Int32>("Epoint");
         }
 
         /// <summary>

@@ -237,7 +237,7 @@ namespace GateWay.Droid
                 var layoutParams = new FrameLayout.LayoutParams(
                         ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
                 mSurfaceRemote.LayoutParameters = layoutParams;
-                ((ViewGroup)mRemoteFrameContainer).AddView(mSurfaceRemote);
+                mRemoteFrameContainer.AddView(mSurfaceRemote);
             }
             catch
             {
@@ -250,7 +250,7 @@ namespace GateWay.Droid
             {
                 if (mSurfaceRemote != null)
                 {
-                    ((ViewGroup)mRemoteFrameContainer).RemoveView(mSurfaceRemote);
+                    mRemoteFrameContainer.RemoveView(mSurfaceRemote);
                     mSurfaceRemote = null;
                 }
             }

@@ -203,7 +203,7 @@ namespace Shared.Phone.Category
             txtSceneName.AddBottomLine();
             txtSceneName.txtInput.TextChangeEventHandler += delegate (View sender, string value)
             {
-                cloneScene.Name = (string)value;
+                cloneScene.Name = value;
             };
             //
             BelongAreaControl roomControl = new BelongAreaControl(0);

@@ -317,7 +317,7 @@ namespace Shared.Phone.Category
         {
             var deviceKeys = LocalDevice.Current.GetDeviceMainKeys(device);
             // The row takes half the list spacing as its own inset.
-            var row = new FrameRowControl((int)listView.rowSpace / 2);
+            var row = new FrameRowControl(listView.rowSpace / 2);
             row.RightOffset = ControlCommonResourse.XXLeft - Application.GetRealWidth(109);
             listView.AddChidren(row);
 

@@ -757,7 +757,7 @@ namespace Shared.Phone.Login
             if (stateCode == "SUCCESS")
             {
                 UserLoginRes loginRevertObj = JsonConvert.DeserializeObject<UserLoginRes>(authRevertObj.ResponseData.ToString());
-                UserLoginRes tempUserLoginRes = (UserLoginRes)loginRevertObj;
+                UserLoginRes tempUserLoginRes = loginRevertObj;
                 Config.Instance.TheSameLoginAccount = (Config.Instance.Guid == tempUserLoginRes.Guid);
                 Config.Instance.Account = tempUserLoginRes.Account;
                 Config.Instance.MD5PWD = tempUserLoginRes.MD5PWD;
@@ -898,7 +898,7 @@ namespace Shared.Phone.Login
             {
                 UserLoginRes loginRevertObj = JsonConvert.DeserializeObject<UserLoginRes>(revertObj.ResponseData.ToString());
                 
-                UserLoginRes tempUserLoginRes = (UserLoginRes)loginRevertObj;
+                UserLoginRes tempUserLoginRes = loginRevertObj;
                 Config.ReFresh();
                 Config.Instance.TheSameLoginAccount = (Config.Instance.Guid == tempUserLoginRes.Guid);
                 Config.Instance.Account = tempUserLoginRes.Account;

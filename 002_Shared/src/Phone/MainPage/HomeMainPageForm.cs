@@ -506,7 +506,7 @@ namespace Shared.Phone.MainPage
             // built.
             if (listDevice.Count == 0)
             {
-                ShowNotDataImage(bodyFrameLayout as FrameLayout, Language.StringByID(13600), "Item/NoFunction.png", 683, 392);
+                ShowNotDataImage(bodyFrameLayout, Language.StringByID(13600), "Item/NoFunction.png", 683, 392);
                 return;
             }
             var listDeviceBackContr = new FrameLayout();
@@ -771,7 +771,7 @@ namespace Shared.Phone.MainPage
             }
             if (listScene.Count == 0)
             {
-                ShowNotDataImage(bodyFrameLayout as FrameLayout, Language.StringByID(13601), "Item/NoFunction.png", 683, 392);
+                ShowNotDataImage(bodyFrameLayout, Language.StringByID(13601), "Item/NoFunction.png", 683, 392);
                 return;
             }
             var listSceneBackContr = new FrameLayout();

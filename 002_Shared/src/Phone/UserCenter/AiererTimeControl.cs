@@ -125,7 +125,7 @@ namespace Shared.Phone.UserCenter
                     case 1:
                         // Stored in minutes, for example 2 h 15 m gives 135. The remaining time is
                         // in seconds, so 8100.
-                        airer.DryTime = (int)(curH * 60 + curM);
+                        airer.DryTime = curH * 60 + curM;
                         airer.DryRemainTime = airer.DryTime * 60;
                         tt = airer.DryTime;
                         txtView.Text = Math.Round(airer.DryTime / 60d, 2).ToString() + Language.StringByID(Shared.R.MyInternationalizationString.AirerHour);
@@ -134,7 +134,7 @@ namespace Shared.Phone.UserCenter
                         DetailCardActionTimeEvent?.Invoke(airer.DryRemainTime, type);
                         break;
                     case 2:
-                        airer.WindTime = (int)(curH * 60 + curM);
+                        airer.WindTime = curH * 60 + curM;
                         airer.WindRemainTime = airer.WindTime * 60;
                         tt = airer.WindTime;
                         txtView.Text = Math.Round(airer.WindTime / 60d, 1).ToString() + Language.StringByID(Shared.R.MyInternationalizationString.AirerHour);

@@ -232,9 +232,9 @@ namespace Shared.Phone.UserCenter
             }
             else
             {
-                int i1 = (short)(ZW[0]);
+                int i1 = ZW[0];
 
-                int i2 = (short)(ZW[1]);
+                int i2 = ZW[1];
 
                 iCnChar =
                     i1 * 256 + i2;

@@ -23,7 +23,7 @@ namespace Shared.Phone.UserCenter
             detailBackFrame = new FrameLayout();
             detailBackFrame.Height = Height;
             detailBackFrame.BackgroundColor = UserCenterColor.Current.White;
-            detailBackFrame.SetCornerWithSameRadius((float)Application.GetRealHeight(58), RENVETOUtils.RectCornerTopLeft | RENVETOUtils.RectCornerTopRight);
+            detailBackFrame.SetCornerWithSameRadius(Application.GetRealHeight(58), RENVETOUtils.RectCornerTopLeft | RENVETOUtils.RectCornerTopRight);
             detailBackFrame.Gravity = Gravity.BottomCenter;
             bodyFrameLayout.AddChidren(detailBackFrame);
             // The starting height is the lower limit when the panel is resized later.

@@ -248,7 +248,7 @@ namespace Shared.Phone.UserCenter
             string attributeData = "11";
             foreach (char tempChar in temp)
             {
-                attributeData += Convert.ToString((int)tempChar, 16).PadLeft(2, '0');
+                attributeData += Convert.ToString(tempChar, 16).PadLeft(2, '0');
             }
             JObject jsonSendData = new JObject();
             jsonSendData.Add("DeviceAddr", DeviceAddr);

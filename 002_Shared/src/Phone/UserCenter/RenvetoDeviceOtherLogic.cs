@@ -88,7 +88,7 @@ namespace Shared.Phone.UserCenter
                 {
                     // Shown only while the light is on. The raw Level goes through
                     // CalculateLightLevelPersent before the "%" is appended.
-                    return RenvetoDeviceCommonLogic.Current.CalculateLightLevelPersent((decimal)(device as DimmableLight).Level).ToString() + "%";
+                    return RenvetoDeviceCommonLogic.Current.CalculateLightLevelPersent((device as DimmableLight).Level).ToString() + "%";
                 }
             }
             else if (device.Type == DeviceType.ColorTemperatureLight)
@@ -103,7 +103,7 @@ namespace Shared.Phone.UserCenter
                 }
                 else
                 {
-                    return RenvetoDeviceCommonLogic.Current.CalculateLightLevelPersent((decimal)(device as ColorTemperatureLight).Level).ToString() + "%";
+                    return RenvetoDeviceCommonLogic.Current.CalculateLightLevelPersent((device as ColorTemperatureLight).Level).ToString() + "%";
                 }
             }
             else if (device.Type == DeviceType.WindowCoveringDevice)

@@ -1460,7 +1460,7 @@ namespace Shared.Phone.UserCenter
                     }
                     else
                     {
-                        dicSortData[dimmerBri] = RenvetoDeviceCommonLogic.Current.CalculateLightLevelPersent((decimal)aInfo.Data1).ToString() + "%";
+                        dicSortData[dimmerBri] = RenvetoDeviceCommonLogic.Current.CalculateLightLevelPersent(aInfo.Data1).ToString() + "%";
                     }
 
                 }

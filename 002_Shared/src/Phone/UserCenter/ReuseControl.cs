@@ -736,7 +736,7 @@ namespace Shared.Phone.UserCenter
             if (offsetValue < 0)
                 offsetValue = 0;
             decimal percent = offsetValue / (decimal)(m_MaxValue - m_MinValue);
-            xAxis += (int)((decimal)(this.Width - m_SeekBarPadding * 2) * percent);
+            xAxis += (int)((this.Width - m_SeekBarPadding * 2) * percent);
             xAxis -= btnTopView.Width / 2;
             btnTopView.X = xAxis;
         }

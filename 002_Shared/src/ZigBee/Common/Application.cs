@@ -65,19 +65,19 @@ namespace ZigBee.Common
                         else if (checkCanSend == 2)
                         {
                             data = new byte[44];
-                            data[0] = (byte)0xFE;
+                            data[0] = 0xFE;
                             //29
-                            data[1] = (byte)0x29;
+                            data[1] = 0x29;
                             //OxID
-                            data[2] = (byte)0x00;
+                            data[2] = 0x00;
                             //XXX.XXX.XXX.XXX
-                            data[3] = (byte)0x00;
-                            data[4] = (byte)0x00;
-                            data[5] = (byte)0x00;
-                            data[6] = (byte)0x00;
+                            data[3] = 0x00;
+                            data[4] = 0x00;
+                            data[5] = 0x00;
+                            data[6] = 0x00;
                             //HomeID -Len36
                             //把homeID转换成byte[36]的形态
-                            data[43] = (byte)2; //传2
+                            data[43] = 2; //传2
 
                             byte[] batHomeID = System.Text.Encoding.UTF8.GetBytes(Application.oldHomeID);
                             //注意到这里我们给到Data36位的homeID，源字符串不足部分会被'\0'填充

@@ -593,7 +593,7 @@ namespace ZigBee.Device
                         keyValue = 1;
                     }
                     // KeyN maps to bit N-1. For example, Key1 and Key3 set give 1 + 4 = 5.
-                    int keyAddrH = (int)Math.Pow(2d, (double)(index - 1));
+                    int keyAddrH = (int)Math.Pow(2d, index - 1);
                     controlKeyAddrDec += keyValue * keyAddrH;
                 }
 

@@ -351,7 +351,7 @@ namespace ZigBee.Device
                                               { "Undivided",0},
                                               { "AttributeId",(int)CurtainPrivateAttribute.AttributeLimit },
                                               { "AttributeDataType",32 },
-                                              { "AttributeData",(int)attributeData }
+                                              { "AttributeData",attributeData }
                     } }
                 };
                     // A send exception is swallowed. The method then waits the full timeout and
@@ -567,7 +567,7 @@ namespace ZigBee.Device
                                               { "Undivided",0},
                                               { "AttributeId",(int)CurtainPrivateAttribute.RestoreLimit },
                                               { "AttributeDataType",32 },
-                                              { "AttributeData",(int)attributeData }
+                                              { "AttributeData",attributeData }
                     } }
                 };
                     // An exception here is swallowed. The caller then sees only the timeout

@@ -2631,7 +2631,7 @@ namespace ZigBee.Device
                     jObject1.Add("AesKey", aesKey);
                     JObject jObject = jObject1;
 
-                    payloadJObject.Add("Data", (JObject)jObject);
+                    payloadJObject.Add("Data", jObject);
 
                     this.Send("SendAESKey", payloadJObject.ToString());
                 }

@@ -37,12 +37,12 @@ namespace Shared.Phone.Category.Controls
                 if (willOpen)
                 {
                     SetDeviceStatuText(Language.StringByID(16073)); //"开启状态"
-                    ((ZigBee.Device.FreshAir)(i_device as ZigBee.Device.FreshAir)).Open();
+                    (i_device as ZigBee.Device.FreshAir).Open();
                 }
                 else
                 {
                     SetDeviceStatuText(Language.StringByID(13112)); //"关闭状态"
-                    ((ZigBee.Device.FreshAir)(i_device as ZigBee.Device.FreshAir)).Close();
+                    (i_device as ZigBee.Device.FreshAir).Close();
                 }
             };
         }

@@ -45,7 +45,7 @@ namespace Shared.Phone.Category.Controls
 
         public DeviceRowCommon() : base(RowDirection.Vertical)
         {
-            this.SetCornerWithSameRadius((float)Application.GetRealHeight(58), RENVETOUtils.RectCornerTopLeft);
+            this.SetCornerWithSameRadius(Application.GetRealHeight(58), RENVETOUtils.RectCornerTopLeft);
             this.Width = Application.GetRealWidth(1022);
         }
 

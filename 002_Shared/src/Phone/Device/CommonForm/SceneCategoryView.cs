@@ -74,10 +74,10 @@ namespace Shared.Phone.Device.CommonForm
             #region 底部菜单
 
 
-            var normalBackTopView = new NormalViewControl((int)Application.GetRealWidth(58), sceneContr.btnScenePic.Height);
+            var normalBackTopView = new NormalViewControl(Application.GetRealWidth(58), sceneContr.btnScenePic.Height);
             AddLeftView(normalBackTopView);
 
-            NormalViewControl delayTimeButton = new NormalViewControl((int)Application.GetRealWidth(199), sceneContr.btnScenePic.Height);
+            NormalViewControl delayTimeButton = new NormalViewControl(Application.GetRealWidth(199), sceneContr.btnScenePic.Height);
             delayTimeButton.BackgroundColor = ZigbeeColor.Current.GXCTextSelectedColor;
             delayTimeButton.TextID = 11026;
             delayTimeButton.TextColor = ZigbeeColor.Current.GXCTextWhiteColor;
@@ -91,7 +91,7 @@ namespace Shared.Phone.Device.CommonForm
             delayTimeButton.Height = sceneContr.btnScenePic.Height;
             delayTimeButton.Y = 0;
 
-            NormalViewControl enitButton = new NormalViewControl((int)Application.GetRealWidth(199), sceneContr.btnScenePic.Height);
+            NormalViewControl enitButton = new NormalViewControl(Application.GetRealWidth(199), sceneContr.btnScenePic.Height);
             enitButton.BackgroundColor = ZigbeeColor.Current.GXCEditBackGroundColor;
             enitButton.TextID = 11011;
             enitButton.TextColor = ZigbeeColor.Current.GXCTextWhiteColor;
@@ -99,7 +99,7 @@ namespace Shared.Phone.Device.CommonForm
             enitButton.Tag = scene.SceneDelayTime;
             enitButton.SetCornerWithSameRadius(Application.GetRealHeight(17), RENVETOUtils.RectCornerBottomLeft | RENVETOUtils.RectCornerTopLeft);
 
-            NormalViewControl deleteButton = new NormalViewControl((int)Application.GetRealWidth(199), sceneContr.btnScenePic.Height);
+            NormalViewControl deleteButton = new NormalViewControl(Application.GetRealWidth(199), sceneContr.btnScenePic.Height);
             deleteButton.Tag = scene;
             deleteButton.BackgroundColor = ZigbeeColor.Current.GXCRedColor;
             deleteButton.TextID = 13124;
@@ -118,7 +118,7 @@ namespace Shared.Phone.Device.CommonForm
                 deleteButton.Height = sceneContr.btnScenePic.Height;
                 deleteButton.Y = 0;
 
-                var normalTopView = new NormalViewControl((int)Application.GetRealWidth(58), sceneContr.btnScenePic.Height);
+                var normalTopView = new NormalViewControl(Application.GetRealWidth(58), sceneContr.btnScenePic.Height);
                 AddRightView(normalTopView);
             }
 

@@ -38,7 +38,7 @@ namespace Shared.Phone.Device.Logic
             FrameLayout middenfrlayout = new FrameLayout()
             {
                 Y = topview.topRowLayout.Bottom,
-                Height = (int)Application.GetRealHeight(Method.H - 64 - 120),
+                Height = Application.GetRealHeight(Method.H - 64 - 120),
                 BackgroundColor = ZigbeeColor.Current.LogicMiddleBackgroundColor
             };
             this.AddChidren(middenfrlayout);
@@ -94,7 +94,7 @@ namespace Shared.Phone.Device.Logic
                 BackgroundColor = ZigbeeColor.Current.LogicBlankBackgroundColor,
             };
             middenfrlayout.AddChidren(btnbg);
-            btnbg.SetCornerWithSameRadius((float)Application.GetRealHeight(50), RENVETOUtils.RectCornerTopLeft | RENVETOUtils.RectCornerTopRight);
+            btnbg.SetCornerWithSameRadius(Application.GetRealHeight(50), RENVETOUtils.RectCornerTopLeft | RENVETOUtils.RectCornerTopRight);
 
             UIPickerView p = new UIPickerView
             {

@@ -35,7 +35,7 @@ namespace Shared.Phone.Device.Logic
             FrameLayout middenfrlayout = new FrameLayout()
             {
                 Y = topview.topRowLayout.Bottom,
-                Height = (int)Application.GetRealHeight(Method.H - 64 - 120) ,
+                Height = Application.GetRealHeight(Method.H - 64 - 120) ,
                 BackgroundColor = ZigbeeColor.Current.LogicMiddleBackgroundColor
             };
             this.AddChidren(middenfrlayout);

@@ -154,7 +154,7 @@ namespace Shared.Phone.Device.Logic
                     if (Type == 0)
                     {
                         OneTimePoint logictimepoint = new OneTimePoint();
-                        ((ViewGroup)HomePage.Instance).AddChidren(logictimepoint);
+                        HomePage.Instance.AddChidren(logictimepoint);
                         HomePage.Instance.PageIndex++;
                         // An empty string from the time page means the user backed out, so the
                         // label is left unchanged.
@@ -276,7 +276,7 @@ namespace Shared.Phone.Device.Logic
                        Method.UpdateWeek(weekBtn, CurrentLogic);
                    }
                   );
-             ((ViewGroup)HomePage.Instance).AddChidren(cycle);
+             HomePage.Instance.AddChidren(cycle);
              HomePage.Instance.PageIndex++;
              cycle.Show();
          };

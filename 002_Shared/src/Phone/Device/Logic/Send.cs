@@ -183,7 +183,7 @@ namespace Shared.Phone.Device.Logic
                                     JArray se = JArray.Parse(item["TaskList"].ToString());
                                     foreach (var jToken in se)
                                     {
-                                        var js = (JToken)jToken;
+                                        var js = jToken;
                                         Dictionary<string, string> dictionarqy = new Dictionary<string, string>();
                                         dictionarqy.Add("TaskType", js["TaskType"].ToString());
                                         dictionarqy.Add("Data1", js["Data1"].ToString());
@@ -835,7 +835,7 @@ namespace Shared.Phone.Device.Logic
                                     JArray se = JArray.Parse(item["TaskList"].ToString());
                                     foreach (var jToken in se)
                                     {
-                                        var js = (JToken)jToken;
+                                        var js = jToken;
                                         Dictionary<string, string> dictionarqy = new Dictionary<string, string>();
                                         dictionarqy.Add("TaskType", js["TaskType"].ToString());
                                         dictionarqy.Add("Data1", js["Data1"].ToString());

@@ -79,8 +79,8 @@ namespace Shared.Phone.Device.Logic
                 Y = Application.GetRealHeight(30),
             };
             functionSceneAutoBodyView.AddChidren(bjFrameLayout);
-            firstFrameLayout.SetCornerWithSameRadius((float)Application.GetRealHeight(17), RENVETOUtils.RectCornerTopLeft);
-            bjFrameLayout.SetCornerWithSameRadius((float)Application.GetRealHeight(58), RENVETOUtils.RectCornerTopLeft | RENVETOUtils.RectCornerBottomLeft);
+            firstFrameLayout.SetCornerWithSameRadius(Application.GetRealHeight(17), RENVETOUtils.RectCornerTopLeft);
+            bjFrameLayout.SetCornerWithSameRadius(Application.GetRealHeight(58), RENVETOUtils.RectCornerTopLeft | RENVETOUtils.RectCornerBottomLeft);
             Button signBtn = new Button()
             {
                 Width = Application.GetRealWidth(84),
@@ -127,7 +127,7 @@ namespace Shared.Phone.Device.Logic
                 Y = scenehorizontalScrol.Bottom,
             };
             functionSceneAutoBodyView.AddChidren(logicScrolView);
-            logicScrolView.SetCornerWithSameRadius((float)Application.GetRealHeight(58), RENVETOUtils.RectCornerTopLeft);
+            logicScrolView.SetCornerWithSameRadius(Application.GetRealHeight(58), RENVETOUtils.RectCornerTopLeft);
             // no records whether the template strip is open. It is captured by the handlers so
             // that rebuilding the list knows which empty state to draw.
             bool no = false;
@@ -357,8 +357,8 @@ namespace Shared.Phone.Device.Logic
                 logicFrameLayout.AddChidren(logicRowlayout);
                 if (i == 1)
                 {
-                    logicFrameLayout.SetCornerWithSameRadius((float)Application.GetRealHeight(58), RENVETOUtils.RectCornerTopLeft);
-                    logicRowlayout.SetCornerWithSameRadius((float)Application.GetRealHeight(58), RENVETOUtils.RectCornerTopLeft);
+                    logicFrameLayout.SetCornerWithSameRadius(Application.GetRealHeight(58), RENVETOUtils.RectCornerTopLeft);
+                    logicRowlayout.SetCornerWithSameRadius(Application.GetRealHeight(58), RENVETOUtils.RectCornerTopLeft);
                 }
                 i++;
                 Button logicnameBtn = new Button()

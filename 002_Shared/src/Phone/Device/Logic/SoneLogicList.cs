@@ -128,7 +128,7 @@ namespace Shared.Phone.Device.Logic
 				BackgroundColor = ZigbeeColor.Current.LogicBlankBackgroundColor
 			};
 			frameLayout.AddChidren(this.listLogicFl);
-			this.listLogicFl.SetCornerWithSameRadius((float)Application.GetRealHeight(58), RENVETOUtils.RectCornerTopLeft);
+			this.listLogicFl.SetCornerWithSameRadius(Application.GetRealHeight(58), RENVETOUtils.RectCornerTopLeft);
 			this.ModeView();
 			FrameLayout frameLayout2 = new FrameLayout()
 			{
@@ -198,7 +198,7 @@ namespace Shared.Phone.Device.Logic
 				Logic.CurrentLogic.Actions.Add(objs);
 				Logic.CurrentLogic.Accounts.Add(strs1);
 				OneLogic oneLogic = new OneLogic();
-				((ViewGroup)HomePage.Instance).AddChidren(oneLogic);
+				HomePage.Instance.AddChidren(oneLogic);
 				HomePage instance = HomePage.Instance;
 				int pageIndex = instance.PageIndex;
 				// The page index moves forward by one to match the page pushed onto the home page.
@@ -387,7 +387,7 @@ namespace Shared.Phone.Device.Logic
 					BackgroundColor = ZigbeeColor.Current.LogicBlankBackgroundColor
 				};
 				this.fLayout.AddChidren(frameLayout1);
-				frameLayout1.SetCornerWithSameRadius((float)Application.GetRealHeight(58), RENVETOUtils.RectCornerBottomLeft);
+				frameLayout1.SetCornerWithSameRadius(Application.GetRealHeight(58), RENVETOUtils.RectCornerBottomLeft);
 				Button button3 = new Button()
 				{
 					Y = Application.GetRealHeight(40),
@@ -669,7 +669,7 @@ namespace Shared.Phone.Device.Logic
 				button3.MouseUpEventHandler += (object sender, MouseEventArgs e) => {
 					Logic.CurrentLogic = logic;
 					OneLogic oneLogic = new OneLogic();
-					((ViewGroup)HomePage.Instance).AddChidren(oneLogic);
+					HomePage.Instance.AddChidren(oneLogic);
 					HomePage instance = HomePage.Instance;
 					int pageIndex = instance.PageIndex;
 					instance.PageIndex = pageIndex + 1;

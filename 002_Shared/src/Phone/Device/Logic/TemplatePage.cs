@@ -33,7 +33,7 @@ namespace Shared.Phone.Device.Logic
         public static string s;
         public TemplatePage()
         {
-            ((ViewGroup)HomePage.Instance).RemoveViewByTag("Logic");
+            HomePage.Instance.RemoveViewByTag("Logic");
             Tag = "Logic";
         }
         public void Show()
@@ -317,7 +317,7 @@ namespace Shared.Phone.Device.Logic
                                         }
                                         else
                                         {
-                                            selecteddevice.selecetddevicestateBtn.TextID = (int)R.MyInternationalizationString.someone;
+                                            selecteddevice.selecetddevicestateBtn.TextID = R.MyInternationalizationString.someone;
 
                                         }
                                         break;

@@ -182,7 +182,7 @@ namespace Shared.Phone.Device.VideoIntercom
 			QRCodeBackground.ImagePath = "Video/VideoQRCodeBackground.png";
 			QRCodeFrame.AddChidren(QRCodeBackground);
 
-			var picImageView = new PicViewControl((int)Application.GetRealWidth(358), (int)Application.GetRealWidth(358),false);
+			var picImageView = new PicViewControl(Application.GetRealWidth(358), Application.GetRealWidth(358),false);
 			picImageView.ImageBytes = QRCode.BytesFromText(Password, Application.GetRealWidth(358), Application.GetRealWidth(358));
 			picImageView.Gravity = Gravity.CenterHorizontal;
 			picImageView.Y = 0;

@@ -44,7 +44,7 @@ namespace Shared.Phone.MainPage.ControlForm
             waveSeekBar.MaxValue = 100;
             // The device Level is converted to a 0-100 percentage because the wave bar's MaxValue
             // is 100.
-            waveSeekBar.Progress = RenvetoDeviceCommonLogic.Current.CalculateLightLevelPersent((decimal)((ColorTemperatureLight)device).Level);
+            waveSeekBar.Progress = RenvetoDeviceCommonLogic.Current.CalculateLightLevelPersent(((ColorTemperatureLight)device).Level);
             waveSeekBar.CornerRadius = Application.GetRealHeight( 58);
             if (IsLightOpen)
                 waveSeekBar.SetProgressBarColors(ZigbeeColor.Current.GXCWaveSeekBarColor_Start, ZigbeeColor.Current.GXCWaveSeekBarColor_End);
@@ -114,7 +114,7 @@ namespace Shared.Phone.MainPage.ControlForm
                     return;
                     }
 
-                ((ColorTemperatureLight)device).Level = RenvetoDeviceCommonLogic.Current.CalculateLightLevel((decimal)value);
+                ((ColorTemperatureLight)device).Level = RenvetoDeviceCommonLogic.Current.CalculateLightLevel(value);
                 SetStatuText(Language.StringByID(16049) + "  " + RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device));
             };
 
@@ -176,7 +176,7 @@ namespace Shared.Phone.MainPage.ControlForm
                         if (nowProgressValue != oldProgressValue)
                             {
                             oldProgressValue = nowProgressValue;
-                            ((ColorTemperatureLight)device).SetLevel(RenvetoDeviceCommonLogic.Current.CalculateLightLevel((decimal)oldProgressValue));
+                            ((ColorTemperatureLight)device).SetLevel(RenvetoDeviceCommonLogic.Current.CalculateLightLevel(oldProgressValue));
                             }
                         if (nowColorValue != oldColorValue)
                             {
@@ -186,7 +186,7 @@ namespace Shared.Phone.MainPage.ControlForm
                         }
                     }
                 if (nowProgressValue != oldProgressValue)
-                    ((ColorTemperatureLight)device).SetLevel(RenvetoDeviceCommonLogic.Current.CalculateLightLevel((decimal)nowProgressValue));
+                    ((ColorTemperatureLight)device).SetLevel(RenvetoDeviceCommonLogic.Current.CalculateLightLevel(nowProgressValue));
                 if (nowColorValue != oldColorValue)
                     ((ColorTemperatureLight)device).SetColorTemperature((nowColorValue * 100));
 
@@ -287,7 +287,7 @@ namespace Shared.Phone.MainPage.ControlForm
             // A report must not move the bar under the user's finger while a drag is going on.
             if (!isProgressing)
                 {
-                int progress = RenvetoDeviceCommonLogic.Current.CalculateLightLevelPersent((decimal)((ColorTemperatureLight)device).Level);
+                int progress = RenvetoDeviceCommonLogic.Current.CalculateLightLevelPersent(((ColorTemperatureLight)device).Level);
                 if (waveSeekBar.Progress != progress)
                     waveSeekBar.Progress = progress;
                 }

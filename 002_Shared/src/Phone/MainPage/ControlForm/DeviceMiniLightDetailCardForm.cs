@@ -68,7 +68,7 @@ namespace Shared.Phone.MainPage.ControlForm
             seekBarLight.ProgressTextSize = 14;
             seekBarLight.ProgressTextColor = UserCenterColor.Current.TextGrayColor2;
             seekBarLight.Gravity = Gravity.CenterVertical;
-            seekBarLight.Progress = RenvetoDeviceCommonLogic.Current.CalculateLightLevelPersent((decimal)((ColorTemperatureLight)device).Level);
+            seekBarLight.Progress = RenvetoDeviceCommonLogic.Current.CalculateLightLevelPersent(((ColorTemperatureLight)device).Level);
             frameWhiteBack.AddChidren(seekBarLight);
 
 
@@ -188,7 +188,7 @@ namespace Shared.Phone.MainPage.ControlForm
                     return;
                     }
 
-                ((ColorTemperatureLight)device).Level = RenvetoDeviceCommonLogic.Current.CalculateLightLevel((decimal)value);
+                ((ColorTemperatureLight)device).Level = RenvetoDeviceCommonLogic.Current.CalculateLightLevel(value);
                 SetStatuText(Language.StringByID(16049) + "  " + RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device));
             };
 
@@ -220,7 +220,7 @@ namespace Shared.Phone.MainPage.ControlForm
                     if (nowLightValue != oldLightValue)
                         {
                         oldLightValue = nowLightValue;
-                        ((ColorTemperatureLight)device).SetLevel(RenvetoDeviceCommonLogic.Current.CalculateLightLevel((decimal)oldLightValue));
+                        ((ColorTemperatureLight)device).SetLevel(RenvetoDeviceCommonLogic.Current.CalculateLightLevel(oldLightValue));
                         }
                     if (nowColorValue != oldColorValue)
                         {
@@ -234,7 +234,7 @@ namespace Shared.Phone.MainPage.ControlForm
                     }
                 // Flushes a change still pending after the form has closed.
                 if (nowLightValue != oldLightValue)
-                    ((ColorTemperatureLight)device).SetLevel(RenvetoDeviceCommonLogic.Current.CalculateLightLevel((decimal)nowLightValue));
+                    ((ColorTemperatureLight)device).SetLevel(RenvetoDeviceCommonLogic.Current.CalculateLightLevel(nowLightValue));
                 if (nowColorValue != oldColorValue)
                     {
                     int sendColor = 1000000 / (nowColorValue * 100);
@@ -378,7 +378,7 @@ namespace Shared.Phone.MainPage.ControlForm
             // The sliders are not moved while the user is dragging them.
             if (!isLightProgressing)
                 {
-                int progress = RenvetoDeviceCommonLogic.Current.CalculateLightLevelPersent((decimal)((ColorTemperatureLight)device).Level);
+                int progress = RenvetoDeviceCommonLogic.Current.CalculateLightLevelPersent(((ColorTemperatureLight)device).Level);
                 if (seekBarLight.Progress != progress)
                     seekBarLight.Progress = progress;
                 }

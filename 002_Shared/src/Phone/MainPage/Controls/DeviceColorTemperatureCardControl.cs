@@ -18,7 +18,7 @@ namespace Shared.Phone.MainPage.Controls {
                     (i_device as LightBase).OnOffStatus = (btnSwitch.IsSelected == true ? 0 : 1);
                     // Turning on at level 0 sets the level to 100 so the light is not left on at
                     // zero brightness.
-                    if ((i_device as LightBase).OnOffStatus == 1 && lightLev == (int) 0) {
+                    if ((i_device as LightBase).OnOffStatus == 1 && lightLev == 0) {
                         i_device.GetType ().InvokeMember ("Level", System.Reflection.BindingFlags.SetField, null, i_device, new object [] { 100 });
                     }
                     RefreshControlInfo (device);
@@ -30,7 +30,7 @@ namespace Shared.Phone.MainPage.Controls {
                     StartCheckResponeResult (!isOn);
                     if (isOn == true) {
                         SetDeviceStatuText (Language.StringByID (16073));
-                        if (lightLev == (int) 0) {
+                        if (lightLev == 0) {
                             // At level 0 the light is turned on by setting level 255 rather than
                             // by an on command.
                             i_device.GetType ().InvokeMember ("SetLevel", System.Reflection.BindingFlags.InvokeMethod, null, i_device, new object [] { 255 });

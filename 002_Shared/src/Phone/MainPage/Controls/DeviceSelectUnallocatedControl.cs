@@ -37,7 +37,7 @@ namespace Shared.Phone.MainPage.Controls {
             this.btnDeviceIcon = new IconViewControl (78, true);
             this.btnDeviceIcon.Gravity = Gravity.Center;
 
-            LocalDevice.Current.SetDeviceIconToControl (this.btnDeviceIcon, i_device as CommonDevice);
+            LocalDevice.Current.SetDeviceIconToControl (this.btnDeviceIcon, i_device);
             this.frameIconBackGroud.AddChidren (this.btnDeviceIcon);
             // The background is first added unbound so the icon can be placed inside it, then
             // bound so a tap on the icon counts as a tap on the row.
@@ -72,7 +72,7 @@ namespace Shared.Phone.MainPage.Controls {
             var btnBack = new NormalViewControl (Application.GetRealWidth(835), ControlCommonResourse.BottomLineHeight, false);
             btnBack.X = Application.GetRealWidth(181);
             // The divider sits at the very bottom of the row, starting at the name's left edge.
-            btnBack.Y = (Int32) this.Height - ControlCommonResourse.BottomLineHeight;
+            btnBack.Y = this.Height - ControlCommonResourse.BottomLineHeight;
             btnBack.BackgroundColor = UserCenterColor.Current.ButtomLine;
             this.AddChidren (btnBack, ChidrenBindMode.NotBind);
         }

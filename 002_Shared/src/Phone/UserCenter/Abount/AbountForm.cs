@@ -346,7 +346,7 @@ namespace Shared.Phone.UserCenter.Abount
                 Application.RunOnMainThread(() =>
                 {
                     SetDownLoadBtnVisible();
-                    btnUpdating.Text = $"{Language.StringByID(10164)} {(int)((float)e.BytesReceived / (float)ApkBytesTotalLength * 100)}%";
+                    btnUpdating.Text = $"{Language.StringByID(10164)} {(int)(e.BytesReceived / (float)ApkBytesTotalLength * 100)}%";
                 });
             }
         }

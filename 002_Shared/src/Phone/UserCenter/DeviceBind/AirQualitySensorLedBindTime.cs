@@ -285,7 +285,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                             // Status 0 counts as success; only then is the slot dropped from the
                             // cache, on the main thread, before redrawing. Any other status leaves
                             // the cache untouched and shows a failure tip.
-                            if (response.responseData.status == (byte)0)
+                            if (response.responseData.status == 0)
                             {
                                 Application.RunOnMainThread(() =>
                                 {

@@ -109,7 +109,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                         {
                             // The key mode is overwritten by each reported attribute, so the last
                             // attribute decides the mode and the cluster.
-                            currentKey.panelMode = (int)item.AttriButeData;//当前key模式
+                            currentKey.panelMode = item.AttriButeData;//当前key模式
                             // Both scene mode and switch modes bind on cluster 0x06. They are told
                             // apart later by BindType: 2 is a scene and anything else is a device.
                             if (currentKey.panelMode == 0x01)//场景

@@ -292,7 +292,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 		FrameRowControl AddMenuRow(string objectText,string unSelectPic,string formName,bool addLine=true)
 		{
 			
-			var rowLayout=new FrameRowControl((int)(listView.rowSpace / 2));
+			var rowLayout=new FrameRowControl(listView.rowSpace / 2);
 			listView.AddChidren (rowLayout);
 
 			IconViewControl icon=rowLayout.AddLeftIcon (81);

@@ -503,7 +503,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 			// Packs the channels as ARGB with alpha forced to 0xFF (4278190080), so R=255, G=0,
 			// B=0 gives 0xFFFF0000. The casts happen before the call, so each channel is already
 			// limited to 0–255.
-			return (uint)(4278190080L + (long)(R * 256 * 256 + G * 256 + B));
+			return (uint)(4278190080L + (R * 256 * 256 + G * 256 + B));
 		}
 
 		private Panel panelDevice;

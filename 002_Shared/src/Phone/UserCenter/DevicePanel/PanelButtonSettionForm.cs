@@ -409,7 +409,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             frameBack.Height = GetPictrueRealSize(426);
             listBackControl.frameTable.AddChidren(frameBack);
 
-            var picPanel = new PicViewControl((int)frameBack.Width, (int)frameBack.Height, false);
+            var picPanel = new PicViewControl(frameBack.Width, frameBack.Height, false);
             picPanel.UnSelectedImagePath = "DeviceItem/PanelTable.png";
             frameBack.AddChidren(picPanel);
             #endregion

@@ -292,13 +292,13 @@ namespace Shared.Phone.UserCenter.DevicePanel
                 if (eColor1 != null)
                 {
                     btnFrame.Name = eColor1[0].ToString() + "-" + eColor1[1].ToString() + "-" + eColor1[2].ToString();
-                    iconView.BackgroundColor = (uint)this.GetColorByRGB((byte)eColor1[0], (byte)eColor1[1], (byte)eColor1[2]);
+                    iconView.BackgroundColor = this.GetColorByRGB((byte)eColor1[0], (byte)eColor1[1], (byte)eColor1[2]);
                 }
                 else
                 {
                     btnFrame.BorderColor = 0xFFCCCCCC;
                     btnFrame.Name = i_R.ToString() + "-" + i_G.ToString() + "-" + i_B.ToString();
-                    iconView.BackgroundColor = (uint)this.GetColorByRGB((byte)i_R, (byte)i_G, (byte)i_B);
+                    iconView.BackgroundColor = this.GetColorByRGB((byte)i_R, (byte)i_G, (byte)i_B);
                     wheelSelectIcon1 = btnFrame;
                     wheelSelectIcon2 = iconView;
                     nowSelectIcon1 = btnFrame;

@@ -338,7 +338,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                                 // The cloud user list is re-read only when the enrolled slot is
                                 // already in the local user list. Otherwise nothing further
                                 // happens after success, and the button stays disabled.
-                                if (doorLock.localDoorLockUserList.ContainsKey((int)doorLock.doorLockProgrammingEventNotificationCommand.UserID))
+                                if (doorLock.localDoorLockUserList.ContainsKey(doorLock.doorLockProgrammingEventNotificationCommand.UserID))
                                 {
                                     //获取门锁用户，确定是否有对应的设备权限信息
                                     var doorLockUserList = await DoorLockCommonInfo.GetCloudLocalDoorLocklist(doorLock, curAccountObj.SubAccountDistributedMark);
@@ -349,9 +349,9 @@ namespace Shared.Phone.UserCenter.DoorLock
                                         // The refresh runs only after the cloud list confirms that
                                         // the slot is bound to the matched account. If it is bound
                                         // to another account, this is reported as a cloud timeout.
-                                        if (doorLockUserList.ContainsKey((int)doorLock.doorLockProgrammingEventNotificationCommand.UserID))
+                                        if (doorLockUserList.ContainsKey(doorLock.doorLockProgrammingEventNotificationCommand.UserID))
                                         {
-                                            var addedUser = doorLockUserList[(int)doorLock.doorLockProgrammingEventNotificationCommand.UserID];
+                                            var addedUser = doorLockUserList[doorLock.doorLockProgrammingEventNotificationCommand.UserID];
                                             if (addedUser?.ConnectedAccount == curAccountObj.SubAccountDistributedMark)
                                             {
                                                 completeBtn.Enable = true;

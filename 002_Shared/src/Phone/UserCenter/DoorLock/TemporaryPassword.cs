@@ -626,7 +626,7 @@ namespace Shared.Phone.UserCenter.DoorLock
             try
             {
                 if (doorLock.tempPasswordObject != null) {
-                    string pData = doorLock.SetUserAccessData((int)doorLock.tempPasswordObject.UserId, ZigBee.Device.DoorLock.AccessType.DelCurrentUser);
+                    string pData = doorLock.SetUserAccessData(doorLock.tempPasswordObject.UserId, ZigBee.Device.DoorLock.AccessType.DelCurrentUser);
                     var accessControlResponseAllData = await doorLock.DefaultControlAsync(pData);
                     if (accessControlResponseAllData != null&& accessControlResponseAllData.defaultControlResponseData != null)
                     {

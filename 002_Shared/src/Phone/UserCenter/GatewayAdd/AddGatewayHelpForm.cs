@@ -54,7 +54,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
         private void InitGatewayHelpControl(Dictionary<string, List<string>> dicText)
         {
             VerticalFrameControl verticalFrame = new VerticalFrameControl(0);
-            verticalFrame.Height = (int)bodyFrameLayout.Height;
+            verticalFrame.Height = bodyFrameLayout.Height;
             bodyFrameLayout.AddChidren(verticalFrame);
 
             // An off-screen control used only to measure text width. It is never added to the
@@ -180,7 +180,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
 
             int strWidth = btnContr.GetRealWidthByText();
             int width = Application.GetRealWidth(i_width);
-            int rowCount = (int)strWidth / width;
+            int rowCount = strWidth / width;
             int remainder = strWidth % width;
             if (remainder > 8)
             {

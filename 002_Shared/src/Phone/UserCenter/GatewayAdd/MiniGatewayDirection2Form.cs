@@ -124,7 +124,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
                         // checks the hotspot.
                         btnNextStep.Visible = true;
                     };
-                    NormalViewControl BottomLine = new NormalViewControl(normalText1.Width, (int)ControlCommonResourse.BottomLineHeight, false);
+                    NormalViewControl BottomLine = new NormalViewControl(normalText1.Width, ControlCommonResourse.BottomLineHeight, false);
                     BottomLine.BackgroundColor = 0xFF0075FF;
                     BottomLine.X = normalText1.X;
                     BottomLine.Y = normalText1.Bottom - Application.GetRealHeight(8);

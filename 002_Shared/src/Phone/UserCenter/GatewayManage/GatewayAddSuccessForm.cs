@@ -28,7 +28,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             iconView.UnSelectedImagePath = "Gateway/AddGatewaySuccess.png";
             iconView.Gravity = Gravity.CenterHorizontal;
             iconView.Y = Application.GetRealHeight(369);
-            ((ViewGroup)bodyFrameLayout).AddChidren(iconView);
+            bodyFrameLayout.AddChidren(iconView);
 
             var contentView = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(85), false);
             contentView.IsBold = true;
@@ -36,7 +36,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             contentView.TextAlignment = TextAlignment.Center;
             contentView.TextSize = 20;
             contentView.TextID = R.@string.ID_15902_恭喜您_无线网关配网完成;
-            ((ViewGroup)bodyFrameLayout).AddChidren((View)contentView);
+            bodyFrameLayout.AddChidren(contentView);
             // A custom background-image button. The label is bound with BindEvent so a tap on the
             // label counts as a tap on the button.
             FrameLayoutStatuControl backHome = new FrameLayoutStatuControl(0);
@@ -46,7 +46,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             backHome.Width = Application.GetRealWidth(746);
             backHome.Height = Application.GetRealHeight(184);
             backHome.BackgroundImagePath = "Item/BottomButtonGround.png";
-            ((ViewGroup)bodyFrameLayout).AddChidren((View)backHome);
+            bodyFrameLayout.AddChidren(backHome);
             var backHomeLabel = new NormalViewControl(300, 65);
             backHomeLabel.IsBold = true;
             backHomeLabel.TextColor = UserCenterColor.Current.White;
@@ -66,7 +66,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             BottomClickButton toSearch = new BottomClickButton(688);
             toSearch.TextID = R.@string.ID_15901_重新搜索;
             toSearch.Y = Application.GetRealHeight(1460);
-            ((ViewGroup)bodyFrameLayout).AddChidren((View)toSearch);
+            bodyFrameLayout.AddChidren(toSearch);
             toSearch.ButtonClickEvent += (sender, e) =>
             {
                 // Closes every open form with no form to keep.

@@ -38,7 +38,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             ClearBodyFrame();
 
             VerticalFrameControl verticalFrame = new VerticalFrameControl(0);
-            verticalFrame.Height = (int)bodyFrameLayout.Height;
+            verticalFrame.Height = bodyFrameLayout.Height;
             bodyFrameLayout.AddChidren(verticalFrame);
 
             InformationEditorControl ieControl = new InformationEditorControl();

@@ -72,25 +72,25 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
         /// </summary>
         private int InitNowVersionControl()
         {
-            ((ViewGroup)bodyFrameLayout).RemoveAll();
+            bodyFrameLayout.RemoveAll();
             FrameLayout realLayout = new FrameLayout();
             realLayout.BackgroundColor = UserCenterColor.Current.White;
             realLayout.Height = Application.GetMinReal(800);
-            ((ViewGroup)bodyFrameLayout).AddChidren(realLayout);
+            bodyFrameLayout.AddChidren(realLayout);
 
             var textView = new NormalViewControl(700, 65);
             textView.X = ControlCommonResourse.XXLeft;
             textView.Y = Application.GetRealHeight(30);
             textView.TextID = R.@string.ID_15689_当前版本;
             textView.TextSize = 15;
-            ((ViewGroup)realLayout).AddChidren((View)textView);
+            realLayout.AddChidren(textView);
 
             VerticalListControl verticalListView = new VerticalListControl(12);
             verticalListView.Y = Application.GetRealHeight(109);
             verticalListView.Height = Application.GetRealHeight(800);
-            ((ViewGroup)realLayout).AddChidren(verticalListView);
+            realLayout.AddChidren(verticalListView);
             var lineOne = new FrameRowControl(verticalListView.rowSpace / 2);
-            ((ViewGroup)verticalListView).AddChidren((View)lineOne);
+            verticalListView.AddChidren(lineOne);
             lineOne.AddLeftCaption("Linux", 300);
             lineOne.AddRightArrow();
             lineOne.ButtonClickEvent += (sender, e) =>
@@ -100,7 +100,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
             };
 
             var lineTwo = new FrameRowControl(verticalListView.rowSpace / 2);
-            ((ViewGroup)verticalListView).AddChidren((View)lineTwo);
+            verticalListView.AddChidren(lineTwo);
             lineTwo.AddLeftCaption(Language.StringByID(R.@string.ID_15514_A协调器), 500);
             lineTwo.AddRightArrow();
             lineTwo.ButtonClickEvent += (sender, e) =>
@@ -112,7 +112,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
             if (listVode != null)
             {
                 var lineThree = new FrameRowControl(verticalListView.rowSpace / 2);
-                ((ViewGroup)verticalListView).AddChidren((View)lineThree);
+                verticalListView.AddChidren(lineThree);
                 lineThree.AddLeftCaption(Language.StringByID(R.@string.ID_15515_虚拟驱动), 500);
                 lineThree.AddRightArrow();
                 lineThree.ButtonClickEvent += (sender, e) =>
@@ -128,7 +128,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
             {
                 var lineFour = new FrameRowControl(0);
                 lineFour.UseClickStatu = false;
-                ((ViewGroup)verticalListView).AddChidren((View)lineFour);
+                verticalListView.AddChidren(lineFour);
                 lineFour.AddLeftCaption(Language.StringByID(R.@string.ID_15690_最新版本), 500);
                 lineFour.AddMostRightView(Language.StringByID(R.@string.ID_15318_已升级到最新版本), 500);
             }
@@ -156,26 +156,26 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
             realLayout.Y = YY + Application.GetRealHeight(35);
             realLayout.BackgroundColor = UserCenterColor.Current.White;
             realLayout.Height = Application.GetMinReal(832);
-            ((ViewGroup)bodyFrameLayout).AddChidren(realLayout);
+            bodyFrameLayout.AddChidren(realLayout);
 
             var textView = new NormalViewControl(700, 65);
             textView.X = ControlCommonResourse.XXLeft;
             textView.Y = Application.GetRealHeight(30);
             textView.TextID = R.@string.ID_15690_最新版本;
             textView.TextSize = 15;
-            ((ViewGroup)realLayout).AddChidren((View)textView);
+            realLayout.AddChidren(textView);
 
             VerticalListControl verticalListView = new VerticalListControl(12);
             // 55 + 54 leaves room for the heading; the list takes the rest of the 832-unit block.
             verticalListView.Y = Application.GetRealHeight(55 + 54);
             verticalListView.Height = realLayout.Height - Application.GetRealHeight(55 + 54);
-            ((ViewGroup)realLayout).AddChidren(verticalListView);
+            realLayout.AddChidren(verticalListView);
 
             if (listVersionInfo[0] != null)
             {
                 var lineOne = new FrameRowControl(verticalListView.rowSpace / 2);
                 lineOne.UseClickStatu = false;
-                ((ViewGroup)verticalListView).AddChidren((View)lineOne);
+                verticalListView.AddChidren(lineOne);
                 lineOne.AddLeftCaption("Linux", 300);
                 lineOne.AddMostRightView(Shared.Common.LocalDevice.Current.AppendVersion(listVersionInfo[0].FirmwareVersion), 300);
                 lineOne.AddBottomLine();
@@ -184,7 +184,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
             {
                 var lineTwo = new FrameRowControl(verticalListView.rowSpace / 2);
                 lineTwo.UseClickStatu = false;
-                ((ViewGroup)verticalListView).AddChidren((View)lineTwo);
+                verticalListView.AddChidren(lineTwo);
                 lineTwo.AddLeftCaption(Language.StringByID(R.@string.ID_15514_A协调器), 500);
                 lineTwo.AddMostRightView(Shared.Common.LocalDevice.Current.AppendVersion(listVersionInfo[1].FirmwareVersion), 300);
                 lineTwo.AddBottomLine();
@@ -193,7 +193,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
             {
                 var lineThree = new FrameRowControl(verticalListView.rowSpace / 2);
                 lineThree.UseClickStatu = false;
-                ((ViewGroup)verticalListView).AddChidren((View)lineThree);
+                verticalListView.AddChidren(lineThree);
                 lineThree.AddLeftCaption(Language.StringByID(R.@string.ID_15515_虚拟驱动), 500);
                 lineThree.AddMostRightView(Shared.Common.LocalDevice.Current.AppendVersion(listVersionInfo[2].FirmwareVersion), 300);
                 lineThree.AddBottomLine();
@@ -205,7 +205,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
             // position.
             BottomClickButton button = new BottomClickButton(907);
             button.TextID = R.@string.ID_15278_立即升级;
-            ((ViewGroup)bodyFrameLayout).AddChidren((View)button);
+            bodyFrameLayout.AddChidren(button);
             button.ButtonClickEvent += (sender, e) =>
             {
                 ZbGateway realway = null;
@@ -234,7 +234,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
             if (UserCenterResourse.HideOption.DeviceHistory != 1) return;
             var menuIconView = new MostRightIconControl(69, 69);
             menuIconView.UnSelectedImagePath = "Item/More.png";
-            ((ViewGroup)topFrameLayout).AddChidren(menuIconView);
+            topFrameLayout.AddChidren(menuIconView);
             menuIconView.InitControl();
             menuIconView.ButtonClickEvent += (sender, e) =>
             {
@@ -277,13 +277,13 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
         {
             FrameLayout lineOne = new FrameLayout();
             lineOne.Height = Application.GetRealHeight(87);
-            ((ViewGroup)listContent).AddChidren(lineOne);
+            listContent.AddChidren(lineOne);
             var lblupdate = new NormalViewControl(500, 87);
             lblupdate.X = ControlCommonResourse.XXLeft;
             lblupdate.Y = Application.GetRealHeight(28);
             lblupdate.TextID = R.@string.ID_15691_功能更新;
             lblupdate.TextSize = 12;
-            ((ViewGroup)lineOne).AddChidren((View)lblupdate);
+            lineOne.AddChidren(lblupdate);
 
             foreach (var info in listVersionInfo)
             {
@@ -293,7 +293,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
                     var contentframe = new FrameRowControl(0);
                     contentframe.UseClickStatu = false;
                     contentframe.Height = Application.GetRealHeight(40);
-                    ((ViewGroup)listContent).AddChidren((View)contentframe);
+                    listContent.AddChidren(contentframe);
                     var docontentlabView = contentframe.AddLeftCaption(content, 965);
                     docontentlabView.TextSize = 10;
                     docontentlabView.TextColor = UserCenterColor.Current.TextGrayColor3;
@@ -301,7 +301,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
             }
             FrameLayout nullDocFrameLayout = new FrameLayout();
             nullDocFrameLayout.Height = Application.GetRealHeight(58);
-            ((ViewGroup)listContent).AddChidren(nullDocFrameLayout);
+            listContent.AddChidren(nullDocFrameLayout);
         }
 
         /// <summary>

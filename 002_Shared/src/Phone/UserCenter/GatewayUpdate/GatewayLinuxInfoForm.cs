@@ -44,7 +44,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
         {
             var lineOne = new FrameRowControl(listView.rowSpace / 2);
             lineOne.UseClickStatu = false;
-            ((ViewGroup)listView).AddChidren((View)lineOne);
+            listView.AddChidren(lineOne);
             lineOne.AddLeftCaption(Language.StringByID(R.@string.ID_15528_镜像ID), 300);
             lineOne.AddMostRightView(zbGateway.LinuxImageType.ToString(), 400);
             lineOne.AddBottomLine();
@@ -54,7 +54,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
         {
             var lineThree = new FrameRowControl(listView.rowSpace / 2);
             lineThree.UseClickStatu = false;
-            ((ViewGroup)listView).AddChidren((View)lineThree);
+            listView.AddChidren(lineThree);
             lineThree.AddLeftCaption(Language.StringByID(R.@string.ID_15377_固件版本), 300);
             lineThree.AddMostRightView(Shared.Common.LocalDevice.Current.AppendVersion(zbGateway.LinuxFirmwareVersion), 400);
             lineThree.AddBottomLine();
@@ -63,7 +63,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
         {
             var lineFour = new FrameRowControl(listView.rowSpace / 2);
             lineFour.UseClickStatu = false;
-            ((ViewGroup)listView).AddChidren((View)lineFour);
+            listView.AddChidren(lineFour);
             lineFour.AddLeftCaption(Language.StringByID(R.@string.ID_15548_硬件日期), 300);
             lineFour.AddMostRightView(zbGateway.GwVersionDate.ToString(), 400);
             lineFour.AddBottomLine();
@@ -76,7 +76,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
         {
             var lineTwo = new FrameRowControl(listView.rowSpace / 2);
             lineTwo.UseClickStatu = false;
-            ((ViewGroup)listView).AddChidren((View)lineTwo);
+            listView.AddChidren(lineTwo);
             lineTwo.AddLeftCaption(Language.StringByID(R.@string.ID_15521_硬件型号), 300);
             lineTwo.AddMostRightView(zbGateway.LinuxHardVersion.ToString(), 400);
         }

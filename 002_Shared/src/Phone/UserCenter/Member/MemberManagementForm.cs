@@ -179,7 +179,7 @@ namespace Shared.Phone.UserCenter.Member
             NormalViewControl lblSecondarySecurity = new NormalViewControl(613, 100, true);
             lblSecondarySecurity.X = Application.GetRealWidth(248);
             lblSecondarySecurity.Y = Application.GetRealHeight(1327);
-            lblSecondarySecurity.TextSize = (int)(12);
+            lblSecondarySecurity.TextSize = 12;
             lblSecondarySecurity.TextID = 15013;
             lblSecondarySecurity.IsMoreLines = true;
             lblSecondarySecurity.TextColor = UserCenterColor.Current.TextGrayColor1;

@@ -118,7 +118,7 @@ namespace Shared.Phone.UserCenter.Residence
                 rowEditorRoomName = new FrameCaptionInputControl(Language.StringByID(15766), this.cloneRoom.Name, this.listview.rowSpace / 2);
                 rowEditorRoomName.txtInput.PlaceholderText = Language.StringByID(15770);
                 // The limit counts bytes, not characters, so multibyte text fits fewer characters.
-                rowEditorRoomName.txtInput.MaxByte = (int32_t)48; // 只能输入48个字节
+                rowEditorRoomName.txtInput.MaxByte = 48; // 只能输入48个字节
                 this.listview.AddChidren(rowEditorRoomName);
                 rowEditorRoomName.InitControl();
                 rowEditorRoomName.AddBottomLine();

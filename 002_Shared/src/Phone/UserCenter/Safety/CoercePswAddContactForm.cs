@@ -143,7 +143,7 @@ namespace Shared.Phone.UserCenter.Safety
             btnErrorMsg = new NormalViewControl(this.bodyFrameLayout.Width, Application.GetRealHeight(60), false);
             btnErrorMsg.X = ControlCommonResourse.XXLeft;
             btnErrorMsg.Y = frameInputPhone.Bottom + Application.GetRealHeight(29);
-            btnErrorMsg.TextColor = (uint)0xFFF75858;
+            btnErrorMsg.TextColor = 0xFFF75858;
             btnErrorMsg.TextSize = 12;
             this.bodyFrameLayout.AddChidren(btnErrorMsg);
 

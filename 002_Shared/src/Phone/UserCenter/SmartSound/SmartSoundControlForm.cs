@@ -170,7 +170,7 @@ namespace Shared.Phone.UserCenter.SmartSound
                     listView.Height = bodyFrameLayout.Height - Application.GetRealHeight(173);
                 }
 
-                SmartSound.Layer layer = (SmartSound.Layer)SmartSound.getInstantiate().LayerList[this.CurrentIndex];
+                SmartSound.Layer layer = SmartSound.getInstantiate().LayerList[this.CurrentIndex];
                 pullLayoutText.Text = layer.LayerName;
 
 

@@ -103,7 +103,7 @@ namespace Shared.Phone.Device.Logic.LogicView
                 TextID=  Shared.R.MyInternationalizationString.cancel
             };
             fl_bottom.AddChidren(btn_cancel);
-            btn_cancel.SetCornerWithSameRadius((float)Application.GetRealHeight(17), RENVETOUtils.RectCornerBottomLeft);
+            btn_cancel.SetCornerWithSameRadius(Application.GetRealHeight(17), RENVETOUtils.RectCornerBottomLeft);
 
             Button btn_confrim = new Button
             {
@@ -117,7 +117,7 @@ namespace Shared.Phone.Device.Logic.LogicView
                 TextID= Shared.R.MyInternationalizationString.confrim
             };
             fl_bottom.AddChidren(btn_confrim);
-            btn_confrim.SetCornerWithSameRadius((float)Application.GetRealHeight(17), RENVETOUtils.RectCornerBottomRight);
+            btn_confrim.SetCornerWithSameRadius(Application.GetRealHeight(17), RENVETOUtils.RectCornerBottomRight);
 
             btn_cancel.MouseUpEventHandler += (object sender, MouseEventArgs e) =>
             {
@@ -277,7 +277,7 @@ namespace Shared.Phone.Device.Logic.LogicView
                 btn_cancel.Width = Application.GetRealWidth(0);
                 btn_confrim.X = Application.GetRealWidth(0);
                 btn_confrim.Width = Application.GetRealWidth(792);
-                btn_confrim.SetCornerWithSameRadius((float)Application.GetRealHeight(17), 
+                btn_confrim.SetCornerWithSameRadius(Application.GetRealHeight(17), 
                     RENVETOUtils.RectCornerBottomLeft|RENVETOUtils.RectCornerBottomRight);
             }
             else
@@ -286,8 +286,8 @@ namespace Shared.Phone.Device.Logic.LogicView
                 btn_cancel.Width = Application.GetRealWidth(397);
                 btn_confrim.X = Application.GetRealWidth(397);
                 btn_confrim.Width = fl_bottom.Width - btn_cancel.Width;
-                btn_cancel.SetCornerWithSameRadius((float)Application.GetRealHeight(17), RENVETOUtils.RectCornerBottomLeft);
-                btn_confrim.SetCornerWithSameRadius((float)Application.GetRealHeight(17), RENVETOUtils.RectCornerBottomRight);
+                btn_cancel.SetCornerWithSameRadius(Application.GetRealHeight(17), RENVETOUtils.RectCornerBottomLeft);
+                btn_confrim.SetCornerWithSameRadius(Application.GetRealHeight(17), RENVETOUtils.RectCornerBottomRight);
             }
 
             btn_cancel.MouseUpEventHandler += (object sender, MouseEventArgs e) =>
@@ -435,7 +435,7 @@ namespace Shared.Phone.Device.Logic.LogicView
                 btn_cancel.Width = Application.GetRealWidth(0);
                 btn_confrim.X = Application.GetRealWidth(0);
                 btn_confrim.Width = Application.GetRealWidth(792);
-                btn_confrim.SetCornerWithSameRadius((float)Application.GetRealHeight(17),
+                btn_confrim.SetCornerWithSameRadius(Application.GetRealHeight(17),
                     RENVETOUtils.RectCornerBottomLeft | RENVETOUtils.RectCornerBottomRight);
             }
             else
@@ -444,8 +444,8 @@ namespace Shared.Phone.Device.Logic.LogicView
                 btn_cancel.Width = Application.GetRealWidth(397);
                 btn_confrim.X = Application.GetRealWidth(397);
                 btn_confrim.Width = fl_bottom.Width - btn_cancel.Width;
-                btn_cancel.SetCornerWithSameRadius((float)Application.GetRealHeight(17), RENVETOUtils.RectCornerBottomLeft);
-                btn_confrim.SetCornerWithSameRadius((float)Application.GetRealHeight(17), RENVETOUtils.RectCornerBottomRight);
+                btn_cancel.SetCornerWithSameRadius(Application.GetRealHeight(17), RENVETOUtils.RectCornerBottomLeft);
+                btn_confrim.SetCornerWithSameRadius(Application.GetRealHeight(17), RENVETOUtils.RectCornerBottomRight);
             }
             btn_cancel.MouseUpEventHandler += (object sender, MouseEventArgs e) =>
             {
