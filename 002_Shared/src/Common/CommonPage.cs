@@ -213,7 +213,7 @@ namespace Shared.Common
         {
             Application.RunOnMainThread(() =>
             {
-                Alert alert = new Alert(Language.StringByID(11022), Language.StringByID(10120), Language.StringByID(10115));
+                Alert alert = new Alert(Language.StringByID(R.MyInternationalizationString.TIP), Language.StringByID(R.MyInternationalizationString.RequestServerFailed), Language.StringByID(R.MyInternationalizationString.Confrim));
                 alert.Show();
             });
         }
@@ -222,7 +222,7 @@ namespace Shared.Common
         {
             Application.RunOnMainThread(() =>
             {
-                Alert alert = new Alert(Language.StringByID(11022), Language.StringByID(errorStringID), Language.StringByID(10115));
+                Alert alert = new Alert(Language.StringByID(R.MyInternationalizationString.TIP), Language.StringByID(errorStringID), Language.StringByID(R.MyInternationalizationString.Confrim));
                 alert.Show();
             });
         }

@@ -482,7 +482,7 @@ namespace Shared.Common
                 // treats any nonzero Result as failure.
                 if (renameData == null || renameData.deviceRenameData == null || renameData.deviceRenameData.Result == 1)
                 {
-                    string msg = Language.StringByID(15259);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uDeviceReNameFail);
                     msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, renameData);
                     if (mode == ShowErrorMode.YES)
                     {
@@ -531,7 +531,7 @@ namespace Shared.Common
               CommonDevice.RenameDeviceMacNameAllData renameMacData = RenameDeviceMacNameAsync(itemDevice, newMacName);
                 if (renameMacData == null || renameMacData.renameDeviceMacNameData == null || renameMacData.renameDeviceMacNameData.Result != 0)
                 {
-                    string msg = Language.StringByID(15259);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uDeviceReNameFail);
                     msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, renameMacData);
                     if (mode == ShowErrorMode.YES)
                     {
@@ -588,7 +588,7 @@ namespace Shared.Common
                     string defultName = string.Empty;
                     if (IsMiniLight(device))
                     {
-                        defultName = Language.StringByID(16129);
+                        defultName = Language.StringByID(R.MyInternationalizationString.uMiniNightLight);
                     }
                     else
                     {
@@ -597,7 +597,7 @@ namespace Shared.Common
                         defultName = GetDeviceObjectText(listDevice, false);
                         // Example: model text "Relay" and endpoint 3 give "Relay(3" + string 15392
                         // + ")".
-                        defultName = defultName + "(" + device.DeviceEpoint.ToString() + Language.StringByID(15392) + ")";
+                        defultName = defultName + "(" + device.DeviceEpoint.ToString() + Language.StringByID(R.MyInternationalizationString.uDeviceCircuit) + ")";
                     }
 
                     ReName(device, defultName, ShowErrorMode.NO);
@@ -747,7 +747,7 @@ namespace Shared.Common
                 CommonDevice.RemoveDeviceResponseAllData removeDeviceResponse = await listdevice[0].DeleteDeviceAsync(removeDevice);
                 if (removeDeviceResponse == null || removeDeviceResponse.removeDeviceResponseData == null || removeDeviceResponse.removeDeviceResponseData.Result != 0)
                 {
-                    string msg = Language.StringByID(15262);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uDeviceDeleteFail);
                     msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, removeDeviceResponse);
                     ShowErrorMsg(msg);
                     return false;
@@ -851,7 +851,7 @@ namespace Shared.Common
                 CommonDevice.SynchronizationDeviceResponseAllData synchronizationDevice = await listdevice[0].SyncMsgToBindSource(listdevice[0].DeviceAddr, listdevice[0].DeviceEpoint);
                 if (synchronizationDevice == null || synchronizationDevice.result != 0)
                 {
-                    string msg = Language.StringByID(337);
+                    string msg = Language.StringByID(R.MyInternationalizationString.SynchronizationFailed);
                     msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, synchronizationDevice);
                     ShowErrorMsg(msg);
                     return false;
@@ -1440,7 +1440,7 @@ namespace Shared.Common
             }
             if (IsMiniLight(device))
             {
-                return Language.StringByID(16129);
+                return Language.StringByID(R.MyInternationalizationString.uMiniNightLight);
             }
 
             // With a single endpoint, the MAC name serves as the endpoint name.
@@ -1468,11 +1468,11 @@ namespace Shared.Common
 
             if (device.Type == DeviceType.OnOffOutput || device.Type == DeviceType.DimmableLight || device.Type == DeviceType.ColorDimmableLight || device.Type == DeviceType.ColorTemperatureLight)
             {
-                return Language.StringByID(15392) + no.ToString();
+                return Language.StringByID(R.MyInternationalizationString.uDeviceCircuit) + no.ToString();
             }
             else if (device.Type == DeviceType.Thermostat)
             {
-                return Language.StringByID(16078) + no.ToString();
+                return Language.StringByID(R.MyInternationalizationString.uIndoorUnit) + no.ToString();
             }
 
             List<CommonDevice> listOneDevice = new List<CommonDevice>();
@@ -1483,7 +1483,7 @@ namespace Shared.Common
             {
                 if (deviceEnumInfo.BeloneType == DeviceBeloneType.A按键面板)
                 {
-                    return Language.StringByID(16079) + no.ToString();
+                    return Language.StringByID(R.MyInternationalizationString.uPanelButton) + no.ToString();
                 }
                 // "A419" is looked up only for its official name. GetDeviceModelIdNameInfo returns
                 // an empty object when the key is missing, so this null check never matches.
@@ -1496,35 +1496,35 @@ namespace Shared.Common
             }
             if (device.Type == DeviceType.FreshAirHumiditySensor)
             {
-                return deviceEnumInfo.DeviceDefultName + Language.StringByID(12111);
+                return deviceEnumInfo.DeviceDefultName + Language.StringByID(R.MyInternationalizationString.HumiditySensor);
             }
             else if (device.Type == DeviceType.TemperatureSensor)
             {
                 if (deviceEnumInfo.ConcreteType == DeviceConcreteType.ButtonPanel_FangyueFreshAir || deviceEnumInfo.ConcreteType == DeviceConcreteType.ButtonPanel_SimpleEnvironment || deviceEnumInfo.ConcreteType == DeviceConcreteType.ButtonPanel_FangyueEnvironment || deviceEnumInfo.ConcreteType == DeviceConcreteType.ButtonPanel_SimpleMultifunction)
                 {
 
-                    return deviceEnumInfo.DeviceDefultName + Language.StringByID(12110);
+                    return deviceEnumInfo.DeviceDefultName + Language.StringByID(R.MyInternationalizationString.TemperatureSensor);
 
                 }
 
                 if (deviceEnumInfo.BeloneType == DeviceBeloneType.A按键面板)
                 {
 
-                    return deviceEnumInfo.DeviceDefultName + Language.StringByID(15768);
+                    return deviceEnumInfo.DeviceDefultName + Language.StringByID(R.MyInternationalizationString.uTemperature);
                 }
                 else if (deviceEnumInfo.BeloneType == DeviceBeloneType.A空气质量)
                 {
 
-                    return deviceEnumInfo.DeviceDefultName + Language.StringByID(12110);
+                    return deviceEnumInfo.DeviceDefultName + Language.StringByID(R.MyInternationalizationString.TemperatureSensor);
                 }
 
                 if (((TemperatureSensor)device).SensorDiv == 1)
                 {
-                    return Language.StringByID(12110);
+                    return Language.StringByID(R.MyInternationalizationString.TemperatureSensor);
                 }
                 else if (((TemperatureSensor)device).SensorDiv == 2)
                 {
-                    return Language.StringByID(12111);
+                    return Language.StringByID(R.MyInternationalizationString.HumiditySensor);
                 }
             }
 
@@ -1542,7 +1542,7 @@ namespace Shared.Common
             }
             if (IsMiniLight(device))
             {
-                return Language.StringByID(16129);
+                return Language.StringByID(R.MyInternationalizationString.uMiniNightLight);
             }
 
             List<CommonDevice> listOneDevice = new List<CommonDevice>();
@@ -1822,7 +1822,7 @@ namespace Shared.Common
             string name=deviceEnumInfo.ObjectTypeName;
             if (name == string.Empty)
             {
-                name = Language.StringByID(12100);
+                name = Language.StringByID(R.MyInternationalizationString.UnknowDevice);
             }
             if (ApendFalge)
             {
@@ -2165,39 +2165,39 @@ namespace Shared.Common
             if (device.IasDeviceType == 0x0D)
             {
                 info.ConcreteType = DeviceConcreteType.Sensor_Motion;
-                info.ConcreteText = Language.StringByID(15380);
+                info.ConcreteText = Language.StringByID(R.MyInternationalizationString.uMotionSensor);
             }
             else if (device.IasDeviceType == 0x28)
             {
 
                 info.ConcreteType = DeviceConcreteType.Sensor_Fire;
 
-                info.ConcreteText = Language.StringByID(16138);
+                info.ConcreteText = Language.StringByID(R.MyInternationalizationString.uSensorFire);
             }
             else if (device.IasDeviceType == 0x2A)
             {
                 info.ConcreteType = DeviceConcreteType.Sensor_Water;
-                info.ConcreteText = Language.StringByID(16139);
+                info.ConcreteText = Language.StringByID(R.MyInternationalizationString.uSensorWater);
             }
             else if (device.IasDeviceType == 0x2B)
             {
                 info.ConcreteType = DeviceConcreteType.Sensor_CarbonMonoxide;
-                info.ConcreteText = Language.StringByID(16140);
+                info.ConcreteText = Language.StringByID(R.MyInternationalizationString.uSensorCarbonMonoxide);
             }
             else if (device.IasDeviceType == 0x2C)
             {
                 info.ConcreteType = DeviceConcreteType.Sensor_EmergencyButton;
-                info.ConcreteText = Language.StringByID(16141);
+                info.ConcreteText = Language.StringByID(R.MyInternationalizationString.uSensorEmergencyButton);
             }
             else if (device.IasDeviceType == 0x115)
             {
                 info.ConcreteType = DeviceConcreteType.Sensor_Keyfob;
-                info.ConcreteText = Language.StringByID(16143);
+                info.ConcreteText = Language.StringByID(R.MyInternationalizationString.uKeyfob);
             }
             else if (device.IasDeviceType == 0x15 || device.IasDeviceType == 0x16)
             {
                 info.ConcreteType = DeviceConcreteType.Sensor_DoorWindow;
-                info.ConcreteText = Language.StringByID(16142);
+                info.ConcreteText = Language.StringByID(R.MyInternationalizationString.uSensorDoorWindow);
             }
         }
 
@@ -2300,7 +2300,7 @@ namespace Shared.Common
                             {
                                 airer.WindTime = 0;
                             }
-                            string msg = Language.StringByID(388);
+                            string msg = Language.StringByID(R.MyInternationalizationString.AirerWindTimeFailed);
                             msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, setWritableValueRespon);   
                             dev.DeviceEpoint = 1;
                             ShowErrorMsg( msg);
@@ -2312,7 +2312,7 @@ namespace Shared.Common
                             {
                                 airer.DryTime = 0;
                             }
-                            string msg = Language.StringByID(387);
+                            string msg = Language.StringByID(R.MyInternationalizationString.AirerDryTimeFailed);
                             msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, setWritableValueRespon);
 
                             dev.DeviceEpoint = 1;
@@ -2326,7 +2326,7 @@ namespace Shared.Common
                             {
                                 airer.DisinfectTime = 0;
                             }
-                            string msg = Language.StringByID(389);
+                            string msg = Language.StringByID(R.MyInternationalizationString.AirerDisinfectTimeFailed);
                             msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, setWritableValueRespon);
                             ShowErrorMsg(msg);
                             dev.DeviceEpoint = 1;
@@ -2489,7 +2489,7 @@ namespace Shared.Common
             int a = Convert.ToInt32(littenEndianVersion.Substring(0, 2));
             string b = littenEndianVersion.Substring(2, 2);
             string c = littenEndianVersion.Substring(4, 2);
-            string message = Language.StringByID(15266);
+            string message = Language.StringByID(R.MyInternationalizationString.uVersionAbbreviation);
             return message + a.ToString() + "." + b + "." + c;
 
         }
@@ -2689,7 +2689,7 @@ namespace Shared.Common
                     statu = GetDeviceListFromGatewayByMac(gatewayId, ref listDevice,ref listFucDevice, dicMacPointCount, useLocalConnect);
                     if (statu == 2)
                     {
-                        String msg = Language.StringByID(15545);
+                        String msg = Language.StringByID(R.MyInternationalizationString.uNetworkUnStableAndDeviceInfoIsNotFull);
                         ShowTipMsg(msg);
                     }
                 }
@@ -2697,7 +2697,7 @@ namespace Shared.Common
                 {
                     if (mode == ShowErrorMode.YES)
                     {
-                        String msg = Language.StringByID(15424);
+                        String msg = Language.StringByID(R.MyInternationalizationString.uGetDeviceListFail);
                         ZbGateway zbGateway = RenvetoGatewayLogic.Current.GetLocalGateway(gatewayId);
                         if (zbGateway != null)
                         {

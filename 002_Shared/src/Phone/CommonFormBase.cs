@@ -72,7 +72,7 @@ namespace Shared.Phone
             }
             catch (Exception ex)
             {
-                ShowMassage(ShowMsgType.Error, Language.StringByID(15875));
+                ShowMassage(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uUnKnownError));
                 RenvetoLogLogic.Current.WriteLog(ex);
             }
         }
@@ -312,7 +312,7 @@ namespace Shared.Phone
             }
             catch (Exception ex)
             {
-                ShowMassage(ShowMsgType.Error, Language.StringByID(15875));
+                ShowMassage(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uUnKnownError));
                 RenvetoLogLogic.Current.WriteLog(ex);
                 return null;
             }

@@ -49,7 +49,7 @@ namespace Shared.Phone
                         }
                         catch (Exception ex)
                         {
-                            ShowMassage(ShowMsgType.Error, Language.StringByID(15875));
+                            ShowMassage(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uUnKnownError));
                             RenvetoLogLogic.Current.WriteLog(ex);
                         }
                         // Clearing the action makes the confirm callback run at most once.

@@ -62,7 +62,7 @@ namespace Shared.Phone.Category
                 {
                     this.nowRoomId = nowRoom.Id;
                 }
-                this.SetTitleText(Language.StringByID(13141));
+                this.SetTitleText(Language.StringByID(R.MyInternationalizationString.EditorScene));
             }
             //新增模式
             else
@@ -70,7 +70,7 @@ namespace Shared.Phone.Category
                 // The default preset picture. IconPathType stays 0, meaning a preset path.
                 cloneScene.IconPath = "SceneIcon/0.png";
                 listAdjustTarget = new List<ZigBee.Device.Scene.DeviceListData>();
-                this.SetTitleText(Language.StringByID(11028));
+                this.SetTitleText(Language.StringByID(R.MyInternationalizationString.AddScence));
             }
             //
             InitMiddleFrame();
@@ -91,7 +91,7 @@ namespace Shared.Phone.Category
             this.InitAddTargetControl();
             //
             BottomClickButton btnDeleteProe = new BottomClickButton(907);
-            btnDeleteProe.TextID = 15056;
+            btnDeleteProe.TextID = R.MyInternationalizationString.uFinish;
             this.bodyFrameLayout.AddChidren(btnDeleteProe);
             //
             btnDeleteProe.ButtonClickEvent += delegate (Button sender, Shared.MouseEventArgs e)
@@ -190,12 +190,12 @@ namespace Shared.Phone.Category
             lbSceneName.X = ControlCommonResourse.XXLeft;
             lbSceneName.Y = Application.GetRealHeight(46);
             lbSceneName.TextSize = 15;
-            lbSceneName.TextID = 15649;
+            lbSceneName.TextID = R.MyInternationalizationString.uInfoEditor;
             lbSceneName.TextColor = UserCenterColor.Current.TextColor2;
             headCaptionFrame.AddChidren(lbSceneName);
             //
-            FrameCaptionInputControl txtSceneName = new FrameCaptionInputControl(Language.StringByID(11029),cloneScene.Name);
-            txtSceneName.txtInput.PlaceholderText = Language.StringByID(11030);
+            FrameCaptionInputControl txtSceneName = new FrameCaptionInputControl(Language.StringByID(R.MyInternationalizationString.SceneName),cloneScene.Name);
+            txtSceneName.txtInput.PlaceholderText = Language.StringByID(R.MyInternationalizationString.PleaseInputSceneName);
             txtSceneName.txtInput.MaxByte = 32;
             txtSceneName.Y = lbSceneName.Bottom + Application.GetRealHeight(23);
             headCaptionFrame.AddChidren(txtSceneName);
@@ -209,7 +209,7 @@ namespace Shared.Phone.Category
             BelongAreaControl roomControl = new BelongAreaControl(0);
             roomControl.Y = txtSceneName.Bottom + Application.GetRealHeight(14);
             headCaptionFrame.AddChidren(roomControl);
-            roomControl.InitControl(Language.StringByID(15096), this.nowRoomId);
+            roomControl.InitControl(Language.StringByID(R.MyInternationalizationString.uBelongArea), this.nowRoomId);
             //情景复制模式，不能进行操作
             if (editorScene == null || !editorScene.IsSharedScene)
             {
@@ -251,7 +251,7 @@ namespace Shared.Phone.Category
             rowTargetControl.Y = Application.GetRealHeight(34);
             this.frameTargetTableControl.AddChidren(rowTargetControl);
             //
-            rowTargetControl.AddLeftCaption(Language.StringByID(11031), 600, true);
+            rowTargetControl.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.AddScentTargetAction), 600, true);
             MostRightIconControl btnAddIcon = rowTargetControl.AddMostRightEmptyIcon(61, 58);
             btnAddIcon.UnSelectedImagePath = "Item/Add.png";
             rowTargetControl.AddBottomLine();
@@ -453,7 +453,7 @@ namespace Shared.Phone.Category
                 btnDelete.ButtonClickEvent += delegate (Button sender, Shared.MouseEventArgs e)
                 {
                     rowDevice.HideMenu();
-                    string strMsg = Language.StringByID(15102);
+                    string strMsg = Language.StringByID(R.MyInternationalizationString.uShowDoDeleteMsg);
                     this.ShowMassage(ShowMsgType.Confirm, strMsg, delegate
                     {
                         this.isAdjustTargetChanged = true;
@@ -498,7 +498,7 @@ namespace Shared.Phone.Category
                 btnDelete.ButtonClickEvent += delegate (Button sender, Shared.MouseEventArgs e)
                 {
                     rowScene.HideMenu();
-                    string strMsg = Language.StringByID(15102);
+                    string strMsg = Language.StringByID(R.MyInternationalizationString.uShowDoDeleteMsg);
                     this.ShowMassage(ShowMsgType.Confirm, strMsg, delegate
                     {
                         this.isAdjustTargetChanged = true;
@@ -514,9 +514,9 @@ namespace Shared.Phone.Category
         //延时
         private void AddDelayTimeTargetRow(ZigBee.Device.Scene.DeviceListData data, int index, bool addLine)
         {
-            string hourText = Language.StringByID(13116);
-            string minuText = Language.StringByID(13115);
-            string secondText = Language.StringByID(13114);
+            string hourText = Language.StringByID(R.MyInternationalizationString.Hour);
+            string minuText = Language.StringByID(R.MyInternationalizationString.Minute);
+            string secondText = Language.StringByID(R.MyInternationalizationString.Second);
             RowLayoutControl rowDelay = new RowLayoutControl(frameTargetTableControl.rowSpace / 2);
             rowDelay.MainKeys = index.ToString();
             this.frameTargetTableControl.AddChidren(rowDelay);
@@ -526,11 +526,11 @@ namespace Shared.Phone.Category
             //
             IconViewControl imgTimeIcon = rowDelay.frameTable.AddLeftIcon(81);
             imgTimeIcon.UnSelectedImagePath = "Item/Timer.png";
-            NormalViewControl lbSetCaption = rowDelay.frameTable.AddLeftCaption(Language.StringByID(11026),400,true);
+            NormalViewControl lbSetCaption = rowDelay.frameTable.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.Delay),400,true);
             lbSetCaption.TextColor = UserCenterColor.Current.TextGrayColor3;
             //
             string timeStr = GetTimeString(data.DelayTime, hourText, minuText, secondText);
-            timeStr = timeStr + Language.StringByID(13123);
+            timeStr = timeStr + Language.StringByID(R.MyInternationalizationString.Later);
             NormalViewControl labelSateTime = rowDelay.frameTable.AddMostRightView(timeStr, 300, true);
 
             //
@@ -557,14 +557,14 @@ namespace Shared.Phone.Category
                         data.DelayTime = delayTime;
                         //
                         timeStr = GetTimeString(data.DelayTime, hourText, minuText, secondText);
-                        labelSateTime.Text = timeStr + Language.StringByID(13123);
+                        labelSateTime.Text = timeStr + Language.StringByID(R.MyInternationalizationString.Later);
                     };
                 };
                 NormalViewControl btnDelete = rowDelay.AddDeleteControl();
                 btnDelete.ButtonClickEvent += delegate (Button sender, Shared.MouseEventArgs e)
                 {
                     rowDelay.HideMenu();
-                    string strMsg = Language.StringByID(15102);
+                    string strMsg = Language.StringByID(R.MyInternationalizationString.uShowDoDeleteMsg);
                     this.ShowMassage(ShowMsgType.Confirm, strMsg, delegate
                     {
                         this.isAdjustTargetChanged = true;
@@ -630,7 +630,7 @@ namespace Shared.Phone.Category
             }
             BottomMenuSelectForm menu = new BottomMenuSelectForm();
             menu.AddForm(3);
-            menu.AddMenu(Language.StringByID(15070), delegate
+            menu.AddMenu(Language.StringByID(R.MyInternationalizationString.uFunction), delegate
             {
                 AdjustTargetAddDeviceForm deviceForm = new AdjustTargetAddDeviceForm();
                 deviceForm.AddForm(listAdjustTarget);
@@ -652,7 +652,7 @@ namespace Shared.Phone.Category
                     InitAddTargetControl();
                 };
             }, true);
-            menu.AddMenu(Language.StringByID(15287), delegate
+            menu.AddMenu(Language.StringByID(R.MyInternationalizationString.uScence), delegate
             {
                 AdjustTargetAddSceneForm sceneForm = new AdjustTargetAddSceneForm();
                 sceneForm.AddForm(listAdjustTarget);
@@ -670,7 +670,7 @@ namespace Shared.Phone.Category
                     InitAddTargetControl();
                 };
             }, true);
-            menu.AddMenu(Language.StringByID(11026), delegate
+            menu.AddMenu(Language.StringByID(R.MyInternationalizationString.Delay), delegate
             {
                 AdjustTargetAddDelayTimeForm delayForm = new AdjustTargetAddDelayTimeForm();
                 // A new delay starts at 0 seconds and is added as a Type 2 entry at the end of the
@@ -835,7 +835,7 @@ namespace Shared.Phone.Category
             // the input box.
             if (cloneScene.Name == string.Empty)
             {
-                this.ShowMassage(ShowMsgType.Remind, Language.StringByID(10151));
+                this.ShowMassage(ShowMsgType.Remind, Language.StringByID(R.MyInternationalizationString.SceneNameCannotBeNull));
                 return false;
             }
             //
@@ -852,7 +852,7 @@ namespace Shared.Phone.Category
             }
             if(hasTarget == false)
             {
-                this.ShowMassage(ShowMsgType.Remind, Language.StringByID(16083));
+                this.ShowMassage(ShowMsgType.Remind, Language.StringByID(R.MyInternationalizationString.uPleaseAddAdjustTarget));
                 return false;
             }
             return true;
@@ -863,7 +863,7 @@ namespace Shared.Phone.Category
         {
             BottomMenuSelectForm menu = new BottomMenuSelectForm();
             menu.AddForm(3);
-            menu.AddMenu(Language.StringByID(13146), delegate
+            menu.AddMenu(Language.StringByID(R.MyInternationalizationString.LocalPicture), delegate
             {
                 SelectLocalSceneImageForm formImg = new SelectLocalSceneImageForm();
                 formImg.AddForm();
@@ -884,7 +884,7 @@ namespace Shared.Phone.Category
                     isScenePictrueChanged = true;
                 };
             }, true);
-            menu.AddMenu(Language.StringByID(13147), delegate
+            menu.AddMenu(Language.StringByID(R.MyInternationalizationString.Photograph), delegate
             {
                 // The camera picture is cropped and then read into memory; the temp file is
                 // deleted. Its path is set only when the scene is saved.
@@ -902,7 +902,7 @@ namespace Shared.Phone.Category
                     isScenePictrueChanged = true;
                 }, "RenvetoPic", 2, 1, 200);
             }, true);
-            menu.AddMenu(Language.StringByID(13148), delegate
+            menu.AddMenu(Language.StringByID(R.MyInternationalizationString.MyAblums), delegate
             {
                 CropImage.SelectPicture((string imagePath) =>
                 {

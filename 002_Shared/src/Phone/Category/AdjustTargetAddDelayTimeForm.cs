@@ -14,7 +14,7 @@ namespace Shared.Phone.Category
         public Action<int> FinishSelectEvent;
         public void ShowForm(int i_delayTime)
         {
-            SetTitleText(Language.StringByID(11036));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.AddDelayTime));
             InitMiddleFrame(i_delayTime);
         }
 
@@ -67,8 +67,8 @@ namespace Shared.Phone.Category
             timePicker.Y = Application.GetRealHeight(127);
             timePicker.Height = Application.GetRealHeight(469 - 10);
             middleFrame.AddChidren(timePicker);
-            var m_day = Language.StringByID(15824);
-            var m_month = Language.StringByID(15825);
+            var m_day = Language.StringByID(R.MyInternationalizationString.uMinute);
+            var m_month = Language.StringByID(R.MyInternationalizationString.uSecond);
             List<string> listfirst = new List<string>();
             List<List<string>> listSecond = new List<List<string>>();
             // The first wheel has entries 00 to 59 plus a final 60. Each entry has its own list

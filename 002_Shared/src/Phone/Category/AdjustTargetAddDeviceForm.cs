@@ -45,7 +45,7 @@ namespace Shared.Phone.Category
         public void ShowForm(List<DeviceListData> i_listAdjustTarget)
         {
             this.listAdjustTarget = i_listAdjustTarget;
-            SetTitleText(Language.StringByID(11035));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.AddFunction));
             InitTopRightMenuControl();
             InitMiddleFrame();
         }
@@ -82,7 +82,7 @@ namespace Shared.Phone.Category
             }
             settingButton.ButtonClickEvent += delegate (object sender, MouseEventArgs e)
             {
-                var popMenu = new TopRightFloorMenuControl(dicFloor.Count, 2, nowSelectFloorId, Language.StringByID(13101));
+                var popMenu = new TopRightFloorMenuControl(dicFloor.Count, 2, nowSelectFloorId, Language.StringByID(R.MyInternationalizationString.SelectFloor));
                 foreach (var floorId in dicFloor.Keys)
                 {
                     popMenu.AddRowMenu(floorId, delegate ()
@@ -102,7 +102,7 @@ namespace Shared.Phone.Category
             var listRoom = GetCanShowRoomList();
             if (listRoom.Count == 0)
             {
-                ShowNotDataImage(bodyFrameLayout, Language.StringByID(15829), "Item/NoFunction.png", 683, 392);
+                ShowNotDataImage(bodyFrameLayout, Language.StringByID(R.MyInternationalizationString.uNotHadAddTarget), "Item/NoFunction.png", 683, 392);
                 return;
             }
             var functionBodyView = new FrameLayout();

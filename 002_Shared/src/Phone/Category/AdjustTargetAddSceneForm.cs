@@ -26,7 +26,7 @@ namespace Shared.Phone.Category
         {
             this.listAdjustTarget = i_listAdjustTarget;
 
-            SetTitleText(Language.StringByID(11028));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.AddScence));
 
             InitTopRightMenuControl();
 
@@ -66,7 +66,7 @@ namespace Shared.Phone.Category
             // 楼层筛选点击事件
             btnAdd.ButtonClickEvent += delegate
             {
-                TopRightFloorMenuControl menu = new TopRightFloorMenuControl(dicFloor.Count, 2, nowSelectFloorId, Language.StringByID(13101));
+                TopRightFloorMenuControl menu = new TopRightFloorMenuControl(dicFloor.Count, 2, nowSelectFloorId, Language.StringByID(R.MyInternationalizationString.SelectFloor));
                 foreach (var floorId in dicFloor.Keys)
                 {
                     menu.AddRowMenu(floorId, delegate
@@ -91,7 +91,7 @@ namespace Shared.Phone.Category
             List<Room> listRoom = GetCanShowRoomList();
             if (listRoom.Count == 0)
             {
-                ShowNotDataImage(this.bodyFrameLayout, Language.StringByID(16082), "Item/NoFunction.png", 683, 392);
+                ShowNotDataImage(this.bodyFrameLayout, Language.StringByID(R.MyInternationalizationString.uNotHadAddScene), "Item/NoFunction.png", 683, 392);
                 return;
             }
 
@@ -122,7 +122,7 @@ namespace Shared.Phone.Category
 
             ////////////////////// 保存按钮 //////////////////////
             btnFinishControl = new BottomClickButton(907);
-            btnFinishControl.TextID = 15056;
+            btnFinishControl.TextID = R.MyInternationalizationString.uFinish;
             this.bodyFrameLayout.AddChidren(btnFinishControl);
 
             // On a rebuild after switching floors, the button stays visible if scenes are already

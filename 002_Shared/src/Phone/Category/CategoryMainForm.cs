@@ -190,13 +190,13 @@ namespace Shared.Phone.Category
             sceneAndFunctionFrameLayout.AddChidren(btnOpen);
 
             var resultTextList = new List<string>();
-            resultTextList.Add(Language.StringByID(15287));
-            resultTextList.Add(Language.StringByID(15070));
+            resultTextList.Add(Language.StringByID(Shared.R.MyInternationalizationString.uScence));
+            resultTextList.Add(Language.StringByID(Shared.R.MyInternationalizationString.uFunction));
             // The automation tab is offered only to authority levels 1 and 2. Index 2 therefore
             // stays unreachable for other users.
             if (UserCenterResourse.UserInfo.AuthorityNo == 1 || UserCenterResourse.UserInfo.AuthorityNo == 2)
             {
-                resultTextList.Add(Language.StringByID(11002));
+                resultTextList.Add(Language.StringByID(Shared.R.MyInternationalizationString.Automation));
             }
             // The default index is set before the select handler is attached.
             btnOpen.SetDefultIndex(UserCenterResourse.ResidenceOption.CategoryPageSwitchIndex);
@@ -327,7 +327,7 @@ namespace Shared.Phone.Category
             {
                 // The localized text is split at "{0}" into lines for the no-data image. Empty
                 // pieces are dropped.
-                string[] ary = Language.StringByID(11010).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] ary = Language.StringByID(Shared.R.MyInternationalizationString.NoFunction).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
                 this.ShowNotDataImage(functionSceneBodyView, ary, "Item/NoFunction.png", 683, 392);
                 return;
             }
@@ -676,7 +676,7 @@ namespace Shared.Phone.Category
                 FrameLayout layout = new FrameLayout();
                 listview1?.AddChidren(layout);
                 listview2?.AddChidren(layout);
-                string[] ary = Language.StringByID(11024).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] ary = Language.StringByID(Shared.R.MyInternationalizationString.NoScene).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
                 this.ShowNotDataImage(layout, ary, "Item/NoFunction.png", 683, 392);
                 return;
             }
@@ -715,9 +715,9 @@ namespace Shared.Phone.Category
         private async void StartAllDelayScene(Dictionary<int, SceneCategoryView> dicSceneContr, ViewGroup listview)
         {
 
-            string hourText = Language.StringByID(13116);
-            string minuText = Language.StringByID(13115);
-            string secondText = Language.StringByID(13114);
+            string hourText = Language.StringByID(Shared.R.MyInternationalizationString.Hour);
+            string minuText = Language.StringByID(Shared.R.MyInternationalizationString.Minute);
+            string secondText = Language.StringByID(Shared.R.MyInternationalizationString.Second);
             if (Config.Instance.Home.IsVirtually)
             {
                 RenvetoThreadLogic.Current.RunMain(() =>

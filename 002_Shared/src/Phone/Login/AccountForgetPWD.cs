@@ -62,7 +62,7 @@ namespace Shared.Phone.Login
             TopFrameLayout topFL = new TopFrameLayout();
             AddChidren(topFL);
             topFL.InitTopview();
-            topFL.SetTopTitle(Language.StringByID(10123));
+            topFL.SetTopTitle(Language.StringByID(R.MyInternationalizationString.ForgotPWD));
             topFL.backButton.MouseUpEventHandler += delegate { RemoveFromParent(); };
         }
 
@@ -118,7 +118,7 @@ namespace Shared.Phone.Login
                 Width = Application.GetRealWidth(688),
                 Height = Application.GetRealHeight(127),
                 Gravity = Gravity.CenterHorizontal,
-                TextID = 10124,
+                TextID = R.MyInternationalizationString.ComfirmReset,
                 TextColor = ZigbeeColor.Current.GXCTextGrayColor,
                 SelectedTextColor = ZigbeeColor.Current.GXCTextWhiteColor,
                 SelectedBackgroundColor = ZigbeeColor.Current.GXCButtonBlackSelectedColor,
@@ -182,7 +182,7 @@ namespace Shared.Phone.Login
             pwdComfireRow = new PwdForForgetRowForm();
             // The confirm row sits at 363 + 138 + 29 = 530.
             pwdComfireRow.Init(accountCodeFrameLayout, 29, 29 + 42 + 96 + 29 + 138 + 29 + 138 + 29, "");
-            pwdComfireRow.SetPlaceholdText(Language.StringByID(10113));
+            pwdComfireRow.SetPlaceholdText(Language.StringByID(R.MyInternationalizationString.PleaseComfirePWD));
 
         }
 
@@ -273,7 +273,7 @@ namespace Shared.Phone.Login
                 // button is re-enabled before returning.
                 if (loginSendVerCodeResult == null)
                 {
-                    errorBtn.TextID = 10120;
+                    errorBtn.TextID = R.MyInternationalizationString.RequestServerFailed;
                     (sender as Button).Enable = (sender as Button).IsSelected = true;
                     return;
                 }
@@ -288,22 +288,22 @@ namespace Shared.Phone.Login
                 }
                 else if (stateCode == "PARAMETEROREMPTY")
                 {
-                    errorBtn.TextID = 10117;
+                    errorBtn.TextID = R.MyInternationalizationString.PARAMETEROREMPTY;
                     (sender as Button).Enable = (sender as Button).IsSelected = true;
                 }
                 else if (stateCode == "SENDFAIL")
                 {
-                    errorBtn.TextID = 10156;
+                    errorBtn.TextID = R.MyInternationalizationString.SENDFAIL;
                     (sender as Button).Enable = (sender as Button).IsSelected = true;
                 }
                 else if (stateCode == "ACCOUNTNOEXISTS")
                 {
-                    errorBtn.TextID = 10132;
+                    errorBtn.TextID = R.MyInternationalizationString.ACCOUNTNOEXISTS;
                     (sender as Button).Enable = (sender as Button).IsSelected = true;
                 }
                 else
                 {
-                    errorBtn.TextID = 10120;
+                    errorBtn.TextID = R.MyInternationalizationString.RequestServerFailed;
                     (sender as Button).Enable = (sender as Button).IsSelected = true;
                 }
 
@@ -313,7 +313,7 @@ namespace Shared.Phone.Login
             {
                 // Any exception, including a parse failure or a null StateCode, shows 10120 and
                 // lets the user retry.
-                errorBtn.TextID = 10120;
+                errorBtn.TextID = R.MyInternationalizationString.RequestServerFailed;
                 (sender as Button).Enable = (sender as Button).IsSelected = true;
 
             }
@@ -334,7 +334,7 @@ namespace Shared.Phone.Login
             {
                 if (!AccountLogic.Instance.CheckEmail(accountStr))
                 {
-                    errorBtn.TextID = 10138;
+                    errorBtn.TextID = R.MyInternationalizationString.TheEmailError;
                     return false;
                 }
             }
@@ -342,7 +342,7 @@ namespace Shared.Phone.Login
             {
                 if (!AccountLogic.Instance.CheckPhoneWithZone(accountStr, CommonPage.PhoneZoneStr))
                 {
-                    errorBtn.TextID = 10139;
+                    errorBtn.TextID = R.MyInternationalizationString.ThePhoneError;
                     return false;
                 }
             }
@@ -361,7 +361,7 @@ namespace Shared.Phone.Login
             //判断 password与confirmPassword是否一致
             if (pwdRow.PasswrodET.Text.Trim() != pwdComfireRow.PasswrodET.Text.Trim())
             {
-                errorBtn.TextID = 10118;
+                errorBtn.TextID = R.MyInternationalizationString.TwoPasswordInconsistency;
                 return;
             }
 
@@ -370,7 +370,7 @@ namespace Shared.Phone.Login
             // For example, "  abcdef  " has length 6 and passes.
             if (!AccountLogic.Instance.CheckPwdLength(pwdRow.PasswrodET.Text.Trim()))
             {
-                errorBtn.TextID = 10140;
+                errorBtn.TextID = R.MyInternationalizationString.ThePWDLengthError;
                 return;
             }
 
@@ -436,47 +436,47 @@ namespace Shared.Phone.Login
                     }
                     else if (resetPasswordStateCode == "PARAMETEROREMPTY")
                     {
-                        errorBtn.TextID = 10117;
+                        errorBtn.TextID = R.MyInternationalizationString.PARAMETEROREMPTY;
                     }
 
                     else if (resetPasswordStateCode == "ACCOUNTNOEXISTS")
                     {
-                        errorBtn.TextID = 10132;
+                        errorBtn.TextID = R.MyInternationalizationString.ACCOUNTNOEXISTS;
                     }
                     else if (resetPasswordStateCode == "FAIL")
                     {
-                        errorBtn.TextID = 10155;
+                        errorBtn.TextID = R.MyInternationalizationString.FAIL;
                     }
                     else if (resetPasswordStateCode == "NEWPASSWORDANDOLDPASSWORDEQUAL")
                     {
-                        errorBtn.TextID = 10142;
+                        errorBtn.TextID = R.MyInternationalizationString.NEWPASSWORDANDOLDPASSWORDEQUAL;
                     }
                     else
                     {
-                        errorBtn.TextID = 10120;
+                        errorBtn.TextID = R.MyInternationalizationString.RequestServerFailed;
                     }
                 }
                 else if (validatorCodeStateCode == "PARAMETEROREMPTY")
                 {
-                    errorBtn.TextID = 10117;
+                    errorBtn.TextID = R.MyInternationalizationString.PARAMETEROREMPTY;
                 }
 
                 else if (validatorCodeStateCode == "VALIDCODEANDPHONENOEQUAL")
                 {
-                    errorBtn.TextID = 10119;
+                    errorBtn.TextID = R.MyInternationalizationString.VALIDCODEANDPHONENOEQUAL;
                 }
                 else if (validatorCodeStateCode == "NORECORD")
                 {
-                    errorBtn.TextID = 10143;
+                    errorBtn.TextID = R.MyInternationalizationString.NORECORD;
                 }
                 else
                 {
-                    errorBtn.TextID = 10120;
+                    errorBtn.TextID = R.MyInternationalizationString.RequestServerFailed;
                 }
             }
             catch
             {
-                errorBtn.TextID = 10120;
+                errorBtn.TextID = R.MyInternationalizationString.RequestServerFailed;
             }
             finally
             {

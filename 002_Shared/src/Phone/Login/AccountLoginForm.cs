@@ -40,7 +40,7 @@ namespace Shared.Phone.Login
             NormalViewControl btnCustomServer = new NormalViewControl(700, 69, true);
             btnCustomServer.Y = btnIcon.Bottom;
             btnCustomServer.Gravity = Gravity.CenterHorizontal;
-            btnCustomServer.TextID = 10000;
+            btnCustomServer.TextID = R.MyInternationalizationString.AppName;
             btnCustomServer.TextColor = ZigbeeColor.Current.GXCTextWhiteColor;
             btnCustomServer.TextAlignment = TextAlignment.Center;
             btnCustomServer.TextSize = 16;
@@ -83,7 +83,7 @@ namespace Shared.Phone.Login
             NormalViewControl btnLoginByCode = new NormalViewControl(300, 100, true);
             btnLoginByCode.X = Application.GetRealWidth(98);
             btnLoginByCode.Y = frameAccLoginPhoneback.Bottom + Application.GetRealHeight(21);
-            btnLoginByCode.TextID = 10105;
+            btnLoginByCode.TextID = R.MyInternationalizationString.LoginByCode;
             btnLoginByCode.TextColor = UserCenterColor.Current.TextGrayColor3;
             btnLoginByCode.TextSize = 12;
             frameMidBack.AddChidren(btnLoginByCode);
@@ -96,7 +96,7 @@ namespace Shared.Phone.Login
                 if (codeDiv == 1)
                 {
                     codeDiv = 2;
-                    btnLoginByCode.TextID = 10110;
+                    btnLoginByCode.TextID = R.MyInternationalizationString.LoginByAccountPWD;
                     frameAccLoginPhoneback.Visible = false;
                     frameEmailLoginPhoneback.Visible = false;
                     framePhone = frameAccCodeLoginPhoneback;
@@ -105,7 +105,7 @@ namespace Shared.Phone.Login
                 else
                 {
                     codeDiv = 1;
-                    btnLoginByCode.TextID = 10105;
+                    btnLoginByCode.TextID = R.MyInternationalizationString.LoginByCode;
                     frameAccCodeLoginPhoneback.Visible = false;
                     frameEmailCodeLoginPhoneback.Visible = false;
                     framePhone = frameAccLoginPhoneback;
@@ -117,7 +117,7 @@ namespace Shared.Phone.Login
             NormalViewControl btnRegister = new NormalViewControl(300, 100, true);
             btnRegister.Y = btnLoginByCode.Y;
             btnRegister.X = frameMidBack.Width - Application.GetRealWidth(398);
-            btnRegister.TextID = 10106;
+            btnRegister.TextID = R.MyInternationalizationString.Register;
             btnRegister.TextColor = UserCenterColor.Current.TextGrayColor3;
             btnRegister.TextSize =12;
             btnRegister.TextAlignment = TextAlignment.Right;
@@ -149,7 +149,7 @@ namespace Shared.Phone.Login
             btnTiyan.TextColor = UserCenterColor.Current.TextOrangeColor;
             btnTiyan.TextSize = 12;
             btnTiyan.Gravity = Gravity.CenterHorizontal;
-            btnTiyan.TextID = 16116;
+            btnTiyan.TextID = R.MyInternationalizationString.uExperienceAccount;
             frameMidBack.AddChidren(btnTiyan);
             btnTiyan.ButtonClickEvent += (sender, e) =>
             {
@@ -210,11 +210,11 @@ namespace Shared.Phone.Login
             if (i_div ==1)
             {
                 txtAccount.IsNumberKeyboardType = true;
-                txtAccount.PlaceholderText = Language.StringByID(10102);
+                txtAccount.PlaceholderText = Language.StringByID(R.MyInternationalizationString.PleaseInputPhoneNum);
             }
             else
             {
-                txtAccount.PlaceholderText = Language.StringByID(10107);
+                txtAccount.PlaceholderText = Language.StringByID(R.MyInternationalizationString.PleaseInputEmail);
             }
             txtAccount.PlaceholderTextColor = ZigbeeColor.Current.GXCPlaceHolderTextColor;
             txtAccount.Text = i_account;
@@ -272,7 +272,7 @@ namespace Shared.Phone.Login
             txtPsw = new TextInputControl(600, 92, true);
             txtPsw.X = txtAccount.X;
             txtPsw.Gravity = Gravity.CenterVertical;
-            txtPsw.PlaceholderText = Language.StringByID(10103);
+            txtPsw.PlaceholderText = Language.StringByID(R.MyInternationalizationString.PleaseInputPWD);
             txtPsw.PlaceholderTextColor = ZigbeeColor.Current.GXCPlaceHolderTextColor;
             txtPsw.SecureTextEntry = true;
             frameEmail.AddChidren(txtPsw);
@@ -317,7 +317,7 @@ namespace Shared.Phone.Login
             btnReader.TextSize = 12;
             btnReader.TextColor = UserCenterColor.Current.TextGrayColor3;
             btnReader.TextAlignment = TextAlignment.Right;
-            btnReader.TextID = 10144;
+            btnReader.TextID = R.MyInternationalizationString.ForgotPWD_1;
             frameAccPswback.AddChidren(btnReader);
             btnReader.ButtonClickEvent += (sender, e) =>
             {
@@ -331,7 +331,7 @@ namespace Shared.Phone.Login
             };
             btnLogin = new BottomClickButton(688);
             btnLogin.Gravity = Gravity.Bottom;
-            btnLogin.TextID = 10104;
+            btnLogin.TextID = R.MyInternationalizationString.Login;
             btnLogin.oldBackgroundColor = btnLogin.BackgroundColor;
             frameAccPsw.AddChidren(btnLogin);
             btnLogin.CanClick = false;
@@ -394,11 +394,11 @@ namespace Shared.Phone.Login
             if (i_div == 1)
             {
                 txtAccount.IsNumberKeyboardType = true;
-                txtAccount.PlaceholderText = Language.StringByID(10102);
+                txtAccount.PlaceholderText = Language.StringByID(R.MyInternationalizationString.PleaseInputPhoneNum);
             }
             else
             {
-                txtAccount.PlaceholderText = Language.StringByID(10107);
+                txtAccount.PlaceholderText = Language.StringByID(R.MyInternationalizationString.PleaseInputEmail);
             }
             txtAccount.PlaceholderTextColor = ZigbeeColor.Current.GXCPlaceHolderTextColor;
             txtAccount.Text = i_account;
@@ -454,7 +454,7 @@ namespace Shared.Phone.Login
             txtVerCode = new TextInputControl(350, 92, true);
             txtVerCode.X = btnEmailicon.Right + Application.GetRealWidth(35);
             txtVerCode.Gravity = Gravity.CenterVertical;
-            txtVerCode.PlaceholderText = Language.StringByID(10133);
+            txtVerCode.PlaceholderText = Language.StringByID(R.MyInternationalizationString.PleaseInputVerificationCode);
             txtVerCode.PlaceholderTextColor = ZigbeeColor.Current.GXCPlaceHolderTextColor;
             frameEmail.AddChidren(txtVerCode);
             txtVerCode.TextChangeEventHandler += (sender, e) =>
@@ -472,7 +472,7 @@ namespace Shared.Phone.Login
             NormalViewControl btnSendCode = new NormalViewControl(250, 70, true);
             btnSendCode.X = btnLine.Right + Application.GetRealWidth(36);
             btnSendCode.Gravity = Gravity.CenterVertical;
-            btnSendCode.TextID = 10111;
+            btnSendCode.TextID = R.MyInternationalizationString.SendVerificationCode;
             btnSendCode.TextColor = UserCenterColor.Current.TextGrayColor3;
             btnSendCode.TextAlignment = TextAlignment.Center;
             btnSendCode.IsBold = true;
@@ -518,7 +518,7 @@ namespace Shared.Phone.Login
             btnReader.TextSize = 12;
             btnReader.TextColor = UserCenterColor.Current.TextGrayColor3;
             btnReader.TextAlignment = TextAlignment.Right;
-            btnReader.TextID = 10144;
+            btnReader.TextID = R.MyInternationalizationString.ForgotPWD_1;
             frameAccPswback.AddChidren(btnReader);
             btnReader.ButtonClickEvent += (sender, e) =>
             {
@@ -532,7 +532,7 @@ namespace Shared.Phone.Login
             };
             btnLogin = new BottomClickButton(688);
             btnLogin.Gravity = Gravity.Bottom;
-            btnLogin.TextID = 10104;
+            btnLogin.TextID = R.MyInternationalizationString.Login;
             btnLogin.oldBackgroundColor = btnLogin.BackgroundColor;
             frameAccPsw.AddChidren(btnLogin);
             btnLogin.CanClick = false;
@@ -557,7 +557,7 @@ namespace Shared.Phone.Login
             btnMsg1.Y = Application.GetRealHeight(968);
             btnMsg1.TextSize = 12;
             btnMsg1.TextColor = UserCenterColor.Current.TextGrayColor1;
-            btnMsg1.TextID = 16095;
+            btnMsg1.TextID = R.MyInternationalizationString.uMyHadReadAndAgree;
             realWidth = btnMsg1.GetRealWidthByText();
             btnMsg1.Width = realWidth;
             width += realWidth;
@@ -566,7 +566,7 @@ namespace Shared.Phone.Login
             btnMsg2.Gravity = Gravity.CenterVertical;
             btnMsg2.TextSize = 12;
             btnMsg2.TextColor = 0xff4a90e2;
-            btnMsg2.Text = "《" + Language.StringByID(16096) + "》";
+            btnMsg2.Text = "《" + Language.StringByID(R.MyInternationalizationString.uPrivacyPolicy) + "》";
             realWidth = btnMsg2.GetRealWidthByText();
             btnMsg2.Width = realWidth;
             width += realWidth;
@@ -583,7 +583,7 @@ namespace Shared.Phone.Login
             btnMsg3.Gravity = Gravity.CenterVertical;
             btnMsg3.TextSize = 12;
             btnMsg3.TextColor = UserCenterColor.Current.TextGrayColor1;
-            btnMsg3.TextID = 16097;
+            btnMsg3.TextID = R.MyInternationalizationString.uAnd;
             realWidth = btnMsg3.GetRealWidthByText();
             btnMsg3.Width = realWidth;
             width += realWidth;
@@ -592,7 +592,7 @@ namespace Shared.Phone.Login
             btnMsg4.Gravity = Gravity.CenterVertical;
             btnMsg4.TextSize = 12;
             btnMsg4.TextColor = 0xff4a90e2;
-            btnMsg4.Text = "《" + Language.StringByID(16098) + "》";
+            btnMsg4.Text = "《" + Language.StringByID(R.MyInternationalizationString.uTermsOfService) + "》";
             realWidth = btnMsg4.GetRealWidthByText();
             btnMsg4.Width = realWidth;
             width += realWidth;
@@ -642,7 +642,7 @@ namespace Shared.Phone.Login
             {
                 return;
             }
-            CommonPage.Loading.Start(Language.StringByID(10135));
+            CommonPage.Loading.Start(Language.StringByID(R.MyInternationalizationString.Logining));
             RenvetoThreadLogic.Current.RunThread(() =>
             {
                 
@@ -660,18 +660,18 @@ namespace Shared.Phone.Login
             {
                 if (i_areaCode!=string.Empty && !AccountLogic.Instance.CheckPhoneWithZone(i_account, i_areaCode))
                 {
-                    btnErrorMsg.TextID = 10139;
+                    btnErrorMsg.TextID = R.MyInternationalizationString.ThePhoneError;
                     return false;
                 }
                 else if (i_areaCode == string.Empty&& !AccountLogic.Instance.CheckPhone(i_account))
                 {
-                    btnErrorMsg.TextID = 10139;
+                    btnErrorMsg.TextID = R.MyInternationalizationString.ThePhoneError;
                     return false;
                 }
             }
             else if (!AccountLogic.Instance.CheckEmail(i_account))
             {
-                btnErrorMsg.TextID = 10138;
+                btnErrorMsg.TextID = R.MyInternationalizationString.TheEmailError;
                 return false;
             }
             return true;
@@ -697,7 +697,7 @@ namespace Shared.Phone.Login
                     bool hadRegister = isBindAuthAsync(authStr);
                     if (hadRegister)
                     {
-                        ProgressBar.Show(Language.StringByID(10135));
+                        ProgressBar.Show(Language.StringByID(R.MyInternationalizationString.Logining));
                         string pushRegId = CommonPage.Instance.PushRegID();
                         var homeObjectList = RenvetoResidenceLogic.Current.GetHomeListsFromDb(false);
                         bool hadUserCenterData = UserCenterLogic.InitUserCenterMenmoryAndThread(true);
@@ -775,7 +775,7 @@ namespace Shared.Phone.Login
             {
                 return;
             }
-            CommonPage.Loading.Start(Language.StringByID(10135));
+            CommonPage.Loading.Start(Language.StringByID(R.MyInternationalizationString.Logining));
             RenvetoThreadLogic.Current.RunThread(() =>
             {
 
@@ -833,19 +833,19 @@ namespace Shared.Phone.Login
                 {
                     if (stateCodeStr == "PARAMETEROREMPTY")
                     {
-                        btnErrorMsg.TextID = 10117;
+                        btnErrorMsg.TextID = R.MyInternationalizationString.PARAMETEROREMPTY;
                     }
                     else if (stateCodeStr == "ACCOUNTNOEXISTS")
                     {
-                        btnErrorMsg.TextID = 10132;
+                        btnErrorMsg.TextID = R.MyInternationalizationString.ACCOUNTNOEXISTS;
                     }
                     else if (stateCodeStr == "SENDFAIL")
                     {
-                        btnErrorMsg.TextID = 10156;
+                        btnErrorMsg.TextID = R.MyInternationalizationString.SENDFAIL;
                     }
                     else
                     {
-                        btnErrorMsg.TextID = 10120;
+                        btnErrorMsg.TextID = R.MyInternationalizationString.RequestServerFailed;
                         IMessageCommon.Current.GetMsgByRequestName("ZigbeeUsers/LoginSendVerCode", revertObj, loginObj);
                     }
                 }, ShowErrorMode.YES);
@@ -864,7 +864,7 @@ namespace Shared.Phone.Login
         {
             RenvetoThreadLogic.Current.RunThread(() =>
             {
-                string strText = Language.StringByID(10112);
+                string strText = Language.StringByID(R.MyInternationalizationString.SendVerificationCodeAgain);
                 for (int time = 60; time > 0 && btnSendCode.Parent != null; time--)
                 {
                     RenvetoThreadLogic.Current.RunMain(()=>
@@ -876,7 +876,7 @@ namespace Shared.Phone.Login
                 btnSendCode.CanClick = true;
                 RenvetoThreadLogic.Current.RunMain(() =>
                 {
-                    btnSendCode.Text = Language.StringByID(10111);
+                    btnSendCode.Text = Language.StringByID(R.MyInternationalizationString.SendVerificationCode);
                 }, ShowErrorMode.YES);
             }, ShowErrorMode.YES);
         }
@@ -930,35 +930,35 @@ namespace Shared.Phone.Login
                     CommonPage.Loading.Hide();
                     if (stateCodeStr == "NOTVERIFY")
                     {
-                        btnErrorMsg.TextID = 10128; //帐号没有验证
+                        btnErrorMsg.TextID = R.MyInternationalizationString.NOTVERIFY; //帐号没有验证
                     }
                     else if (stateCodeStr == "NOTENABLE")
                     {
-                        btnErrorMsg.TextID = 10129;//帐号不可用
+                        btnErrorMsg.TextID = R.MyInternationalizationString.NOTENABLE;//帐号不可用
                     }
                     else if (stateCodeStr == "PARAMETEROREMPTY")
                     {
-                        btnErrorMsg.TextID = 10117;//服务器的参数为空
+                        btnErrorMsg.TextID = R.MyInternationalizationString.PARAMETEROREMPTY;//服务器的参数为空
                     }
                     else if (stateCodeStr == "VALIDCODEANDPHONENOEQUAL")
                     {
-                        btnErrorMsg.TextID = 10119;//验证码和账号不匹配
+                        btnErrorMsg.TextID = R.MyInternationalizationString.VALIDCODEANDPHONENOEQUAL;//验证码和账号不匹配
                     }
                     else if (stateCodeStr == "USERNAMEORPWDERROR")
                     {
-                        btnErrorMsg.TextID = 10131;//用户名或密码不对
+                        btnErrorMsg.TextID = R.MyInternationalizationString.USERNAMEORPWDERROR;//用户名或密码不对
                     }
                     else if (stateCodeStr == "ACCOUNTNOEXISTS")
                     {
-                        btnErrorMsg.TextID = 10132;
+                        btnErrorMsg.TextID = R.MyInternationalizationString.ACCOUNTNOEXISTS;
                     }
                     else if (stateCodeStr == "NORECORD" && i_psw == string.Empty)
                     {
-                        btnErrorMsg.TextID = 10143;
+                        btnErrorMsg.TextID = R.MyInternationalizationString.NORECORD;
                     }
                     else if (stateCodeStr == "BERESTRICT")
                     {
-                        btnErrorMsg.TextID = 13726;
+                        btnErrorMsg.TextID = R.MyInternationalizationString.ThisAccountHasNoAuthorityToLogin;
                     }
                     else if (stateCodeStr == "YOUDATANOISLOCALREGION")
                     {
@@ -971,7 +971,7 @@ namespace Shared.Phone.Login
                     }
                     else
                     {
-                        btnErrorMsg.TextID = 10120;
+                        btnErrorMsg.TextID = R.MyInternationalizationString.RequestServerFailed;
                         if (pra is LoginObj)
                         {
                             LoginObj logobj = (LoginObj)pra;
@@ -991,7 +991,7 @@ namespace Shared.Phone.Login
         {
             if(!isAgreePrivacyPolicy)
             {
-                ShowMsgControl error = new ShowMsgControl(ShowMsgType.Remind,Language.StringByID(16099));
+                ShowMsgControl error = new ShowMsgControl(ShowMsgType.Remind,Language.StringByID(R.MyInternationalizationString.uPleaseReadAndAgreePrivacyPolicyMsg));
                 error.Show();
                 return false;
             }

@@ -73,7 +73,7 @@ namespace Shared.Phone.Login
             topFL.InitTopview();
 
             //标题
-            topFL.SetTopTitle(Language.StringByID(10106));
+            topFL.SetTopTitle(Language.StringByID(R.MyInternationalizationString.Register));
 
             //关闭，退出
             topFL.backButton.MouseUpEventHandler += (sender, e) =>
@@ -138,7 +138,7 @@ namespace Shared.Phone.Login
                 Width = Application.GetRealWidth(688),
                 Height = Application.GetRealHeight(127),
                 Gravity = Gravity.CenterHorizontal,
-                TextID = 10106,
+                TextID = R.MyInternationalizationString.Register,
                 TextColor = ZigbeeColor.Current.GXCTextGrayColor,
                 SelectedTextColor = ZigbeeColor.Current.GXCTextWhiteColor,
                 SelectedBackgroundColor = ZigbeeColor.Current.GXCButtonBlackSelectedColor,
@@ -159,7 +159,7 @@ namespace Shared.Phone.Login
                 Y = registerBtn.Bottom + Application.GetRealHeight(50),
                 Width = Application.GetRealWidth(400),
                 Height = Application.GetRealHeight(58),
-                TextID = 10145,
+                TextID = R.MyInternationalizationString.LoginByAccountPWD_1,
                 TextColor = ZigbeeColor.Current.GXCTextGrayColor,
                 TextSize = 12,
                 Gravity = Gravity.CenterHorizontal,
@@ -224,7 +224,7 @@ namespace Shared.Phone.Login
             pwdComfireRow = new PwdRowForm();
             pwdComfireRow.Init(accountCodeFrameLayout, 29, 363, "");
             pwdComfireRow.PasswrodET.TextChangeEventHandler += Code_TextChange;
-            pwdComfireRow.SetPlaceholdText(Language.StringByID(10113));
+            pwdComfireRow.SetPlaceholdText(Language.StringByID(R.MyInternationalizationString.PleaseComfirePWD));
 
             codeRow = new CodeForRegisterRowForm();
             codeRow.Init(accountCodeFrameLayout, 29, 530);
@@ -260,12 +260,12 @@ namespace Shared.Phone.Login
             }
             if (pwdRow.PasswrodET.Text.Trim() != pwdComfireRow.PasswrodET.Text.Trim())
             {
-                errorBtn.TextID = 10118;
+                errorBtn.TextID = R.MyInternationalizationString.TwoPasswordInconsistency;
                 return;
             }
             if (!AccountLogic.Instance.CheckPwdLength(pwdRow.PasswrodET.Text.Trim()))
             {
-                errorBtn.TextID = 10140;
+                errorBtn.TextID = R.MyInternationalizationString.ThePWDLengthError;
                 return;
             }
             // Runs the request synchronously on this thread; finally always hides the loading
@@ -303,34 +303,34 @@ namespace Shared.Phone.Login
                     }
                     else if (stateCode == "EXIST")
                     {
-                        errorBtn.TextID = 10116;
+                        errorBtn.TextID = R.MyInternationalizationString.AccountHasBeenRegistered;
                     }
                     else if (stateCode == "PARAMETEROREMPTY")
                     {
-                        errorBtn.TextID = 10117;
+                        errorBtn.TextID = R.MyInternationalizationString.PARAMETEROREMPTY;
                     }
                     else if (stateCode == "PWDNOCONFIRM")
                     {
-                        errorBtn.TextID = 10118;
+                        errorBtn.TextID = R.MyInternationalizationString.TwoPasswordInconsistency;
                     }
                     else if (stateCode == "VALIDCODEANDPHONENOEQUAL")
                     {
-                        errorBtn.TextID = 10119;
+                        errorBtn.TextID = R.MyInternationalizationString.VALIDCODEANDPHONENOEQUAL;
                     }
                     else if (stateCode == "NORECORD")
                     {
-                        errorBtn.TextID = 10143;
+                        errorBtn.TextID = R.MyInternationalizationString.NORECORD;
                     }
                     else
                     {
                         // Any unlisted state code falls back to the generic error text.
-                        errorBtn.TextID = 10120;
+                        errorBtn.TextID = R.MyInternationalizationString.RequestServerFailed;
                     }
                 }
             }
             catch
             {
-                errorBtn.TextID = 10120;
+                errorBtn.TextID = R.MyInternationalizationString.RequestServerFailed;
             }
             finally
             {
@@ -405,12 +405,12 @@ namespace Shared.Phone.Login
             }
             if (pwdRow.PasswrodET.Text.Trim() != pwdComfireRow.PasswrodET.Text.Trim())
             {
-                errorBtn.TextID = 10118;
+                errorBtn.TextID = R.MyInternationalizationString.TwoPasswordInconsistency;
                 return;
             }
             if (!AccountLogic.Instance.CheckPwdLength(pwdRow.PasswrodET.Text.Trim()))
             {
-                errorBtn.TextID = 10140;
+                errorBtn.TextID = R.MyInternationalizationString.ThePWDLengthError;
                 return;
             }
             CommonPage.Loading.Start();
@@ -449,30 +449,30 @@ namespace Shared.Phone.Login
                         // Starts the resend countdown on codeRow only after the server accepts the
                         // request.
                         codeRow.TimeBegin();
-                        var alert = new Alert(Language.StringByID(11022), Language.StringByID(10114), Language.StringByID(10115));
+                        var alert = new Alert(Language.StringByID(R.MyInternationalizationString.TIP), Language.StringByID(R.MyInternationalizationString.SendVerificationCodeSuccess), Language.StringByID(R.MyInternationalizationString.Confrim));
                         alert.Show();
                     }
                     else if (stateCode == "PARAMETEROREMPTY")
                     {
-                        errorBtn.TextID = 10117;
+                        errorBtn.TextID = R.MyInternationalizationString.PARAMETEROREMPTY;
                     }
                     else if (stateCode == "SENDFAIL")
                     {
-                        errorBtn.TextID = 10156;
+                        errorBtn.TextID = R.MyInternationalizationString.SENDFAIL;
                     }
                     else if (stateCode == "EXIST")
                     {
-                        errorBtn.TextID = 10116;
+                        errorBtn.TextID = R.MyInternationalizationString.AccountHasBeenRegistered;
                     }
                     else
                     {
-                        errorBtn.TextID = 10120;
+                        errorBtn.TextID = R.MyInternationalizationString.RequestServerFailed;
                     }
                 }
             }
             catch
             {
-                errorBtn.TextID = 10120;
+                errorBtn.TextID = R.MyInternationalizationString.RequestServerFailed;
             }
             finally
             {
@@ -491,7 +491,7 @@ namespace Shared.Phone.Login
             {
                 if (!AccountLogic.Instance.CheckEmail(accountStr))
                 {
-                    errorBtn.TextID = 10138;
+                    errorBtn.TextID = R.MyInternationalizationString.TheEmailError;
                     return false;
                 }
             }
@@ -499,7 +499,7 @@ namespace Shared.Phone.Login
             {
                 if (!AccountLogic.Instance.CheckPhoneWithZone(accountStr, CommonPage.PhoneZoneStr))
                 {
-                    errorBtn.TextID = 10139;
+                    errorBtn.TextID = R.MyInternationalizationString.ThePhoneError;
                     return false;
                 }
             }

@@ -73,7 +73,7 @@ namespace Shared.Phone.Login
             {
                 Y = Application.GetRealHeight(1143),
                 Gravity = Gravity.CenterHorizontal,
-                TextID = 10121,
+                TextID = R.MyInternationalizationString.RegisterSuccessTip,
                 TextColor = ZigbeeColor.Current.GXCTextBlackColor2,
                 TextAlignment = TextAlignment.Center,
                 TextSize = 16,
@@ -85,7 +85,7 @@ namespace Shared.Phone.Login
             {
                 Y = welcomeTextView.Bottom + Application.GetRealHeight(15),
                 Gravity = Gravity.CenterHorizontal,
-                TextID = 10122,
+                TextID = R.MyInternationalizationString.WillAutoLogin,
                 TextColor = ZigbeeColor.Current.GXCTextGrayColor,
                 TextAlignment = TextAlignment.Center,
             };
@@ -110,7 +110,7 @@ namespace Shared.Phone.Login
         {
             RenvetoThreadLogic.Current.RunMain(() =>
             {
-                CommonPage.Loading.Start(Language.StringByID(10135));
+                CommonPage.Loading.Start(Language.StringByID(R.MyInternationalizationString.Logining));
                 RenvetoThreadLogic.Current.RunThread(() =>
                 {
                     int result = HomePage.Instance.LoginByPWDAsync(account, password, "", 0);

@@ -52,7 +52,7 @@ namespace Shared.Phone.Login
                 Width = Application.GetRealWidth(500),
                 Height = Application.GetRealHeight(80),
                 Gravity = Gravity.CenterHorizontal,
-                TextID = 10125,
+                TextID = R.MyInternationalizationString.ResetSuccess,
                 TextColor = ZigbeeColor.Current.GXCTextBlackColor,
                 TextSize = 16,
             };
@@ -64,7 +64,7 @@ namespace Shared.Phone.Login
                 Width = Application.GetRealWidth(700),
                 Height = Application.GetRealHeight(80),
                 Gravity = Gravity.CenterHorizontal,
-                TextID = 10126,
+                TextID = R.MyInternationalizationString.ResetScucessPleaseLogin,
                 TextColor = ZigbeeColor.Current.GXCTextGrayColor,
                 TextSize = 14,
             };
@@ -76,7 +76,7 @@ namespace Shared.Phone.Login
                 Width = Application.GetRealWidth(688),
                 Height = Application.GetRealHeight(127),
                 Gravity = Gravity.CenterHorizontal,
-                TextID = 10104,
+                TextID = R.MyInternationalizationString.Login,
                 TextSize = 15,
                 TextColor = ZigbeeColor.Current.GXCTextGrayColor,
                 SelectedTextColor = ZigbeeColor.Current.GXCTextWhiteColor,

@@ -47,7 +47,7 @@ namespace Shared.Phone.Login
                 Width = Application.GetRealWidth(600),
                 Height = Application.GetRealHeight(Button_Height),
                 Gravity = Gravity.CenterVertical,
-                PlaceholderText = Language.StringByID(10102),
+                PlaceholderText = Language.StringByID(R.MyInternationalizationString.PleaseInputPhoneNum),
                 PlaceholderTextColor = ZigbeeColor.Current.GXCPlaceHolderTextColor,//置1为灰色水印提示，置0为正文色，水印提示颜色
                 TextColor = ZigbeeColor.Current.GXCTextBlackColor,
                 Text = account,

@@ -29,7 +29,7 @@ namespace Shared.Phone.MainPage
 			NormalViewControl titleView = new NormalViewControl(bottomLayout.Width, Application.GetRealHeight(65), false);
 			titleView.TextSize = 20;
 			titleView.TextAlignment = TextAlignment.Center;
-			titleView.TextID = 16233;
+			titleView.TextID = R.MyInternationalizationString.uNotice;
 			titleView.Y = Application.GetRealHeight(48);
 			bottomLayout.AddChidren(titleView);
 
@@ -45,7 +45,7 @@ namespace Shared.Phone.MainPage
 			BottomClickButton comfirmBtn = new BottomClickButton(907);
 			comfirmBtn.Width = bottomLayout.Width - Application.GetRealWidth(173);
 			comfirmBtn.Y = webView.Bottom + Application.GetRealHeight(23);
-			comfirmBtn.TextID = 16025;
+			comfirmBtn.TextID = R.MyInternationalizationString.uWell;
 			bottomLayout.AddChidren(comfirmBtn);
 			comfirmBtn.ButtonClickEvent += delegate
 			{

@@ -31,7 +31,7 @@ namespace Shared.Phone.MainPage
 			device = i_device;
 			room = i_room;
 
-			SetTitleText (Language.StringByID (11012));
+			SetTitleText (Language.StringByID (R.MyInternationalizationString.FunctionSetting));
 
 			// Authority levels 1 and 2 get the editable layout; every other level gets the
 			// read-only member layout.
@@ -51,7 +51,7 @@ namespace Shared.Phone.MainPage
 			bodyFrameLayout.AddChidren (content);
 
 			InformationEditorControl editorControl = new InformationEditorControl ();
-			listview = editorControl.InitControl (content.frameTable,Language.StringByID (15649),1319, true);
+			listview = editorControl.InitControl (content.frameTable,Language.StringByID (R.MyInternationalizationString.uInfoEditor),1319, true);
 
 
 			DeviceInfoIconControl btnPic = new DeviceInfoIconControl ();
@@ -85,7 +85,7 @@ namespace Shared.Phone.MainPage
 			btnBelongType.TextAlignment = TextAlignment.Center;
 			content.frameTable.AddChidren (btnBelongType);
 
-			string textTip = Language.StringByID (11014);
+			string textTip = Language.StringByID (R.MyInternationalizationString.FunctionName);
 			string textValue = LocalDevice.Current.GetDeviceEpointName (device);
 			int rowSpace = listview.rowSpace / 2;
 			FrameCaptionInputControl btnNote = new FrameCaptionInputControl (textTip,textValue,rowSpace);
@@ -117,7 +117,7 @@ namespace Shared.Phone.MainPage
 			if (room == null || !room.IsLove) {
 				BelongAreaControl btnBelongArea = new BelongAreaControl (rowSpace);
 				listview.AddChidren (btnBelongArea);
-				btnBelongArea.InitControl (Language.StringByID (15096), device);
+				btnBelongArea.InitControl (Language.StringByID (R.MyInternationalizationString.uBelongArea), device);
 				btnBelongArea.AddBottomLine ();
 
 				// The local room field is updated before the device is moved, so later reads of
@@ -131,7 +131,7 @@ namespace Shared.Phone.MainPage
 			#endregion
 			#endregion
 
-			textTip = Language.StringByID (11016);
+			textTip = Language.StringByID (R.MyInternationalizationString.BelongDevice);
 			textValue = LocalDevice.Current.GetDeviceMacName(device);
 			FrameCaptionViewControl btnAddress = new FrameCaptionViewControl (textTip, textValue,rowSpace);
 			listview.AddChidren (btnAddress);
@@ -146,7 +146,7 @@ namespace Shared.Phone.MainPage
 			editorControl = null;
 
 			BottomClickButton btnOK = new BottomClickButton (907);
-			btnOK.TextID = 15657;
+			btnOK.TextID = R.MyInternationalizationString.uSave;
 			bodyFrameLayout.AddChidren (btnOK);
 			// Unlike the input-finish handler, this path trims the text before comparing. It
 			// closes the form only on rename success or when nothing changed, so a failed rename
@@ -182,7 +182,7 @@ namespace Shared.Phone.MainPage
 			bodyFrameLayout.AddChidren (content);
 
 			InformationEditorControl editorControl = new InformationEditorControl ();
-			listview = editorControl.InitControl (content.frameTable,Language.StringByID (15649),1319, true);
+			listview = editorControl.InitControl (content.frameTable,Language.StringByID (R.MyInternationalizationString.uInfoEditor),1319, true);
 
 			DeviceInfoIconControl btnPic = new DeviceInfoIconControl ();
 			btnPic.Y = Application.GetRealHeight(92);
@@ -200,7 +200,7 @@ namespace Shared.Phone.MainPage
 			btnBelongType.TextAlignment = TextAlignment.Center;
 			content.frameTable.AddChidren (btnBelongType);
 
-			string textTip = Language.StringByID (11014);
+			string textTip = Language.StringByID (R.MyInternationalizationString.FunctionName);
 			string textValue = LocalDevice.Current.GetDeviceEpointName (device);
 			int rowSpace = listview.rowSpace / 2;
 			FrameCaptionViewControl btnNote = new FrameCaptionViewControl (textTip,textValue,rowSpace);
@@ -211,7 +211,7 @@ namespace Shared.Phone.MainPage
 
 			if (room == null || !room.IsLove) {				
 
-				textTip = Language.StringByID (15096);
+				textTip = Language.StringByID (R.MyInternationalizationString.uBelongArea);
 				textValue = RenvetoRoomLogic.Current.GetRoomNameByDevice (device);
 				FrameCaptionViewControl btnBelongArea = new FrameCaptionViewControl (textTip, textValue,rowSpace);
 				btnBelongArea.UseClickStatu = false;
@@ -220,7 +220,7 @@ namespace Shared.Phone.MainPage
 				btnBelongArea.AddBottomLine ();
 			}
 
-			textTip = Language.StringByID (11016);
+			textTip = Language.StringByID (R.MyInternationalizationString.BelongDevice);
 			textValue = LocalDevice.Current.GetDeviceMacName(device);
 			FrameCaptionViewControl btnAddress = new FrameCaptionViewControl (textTip, textValue,rowSpace);
 			btnAddress.UseClickStatu = false;
@@ -282,7 +282,7 @@ namespace Shared.Phone.MainPage
 			if (closeForm) {
 				CloseForm ();
 			} else {
-				string text = Language.StringByID (15650);
+				string text = Language.StringByID (R.MyInternationalizationString.uDeviceReNoteSuccess);
 				ShowMassage (ShowMsgType.Tip,text);
 			}
 		}

@@ -35,7 +35,7 @@ namespace Shared.Phone.MainPage
         {
             device = i_device;
             ScrollEnabled = false;
-            SetTitleText(Language.StringByID(15703));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uHistoryLog));
             InitMiddleFrame();
         }
 
@@ -74,7 +74,7 @@ namespace Shared.Phone.MainPage
 
             if(CheckDeviceHadTemperatrue(deviceEnumInfo))
             {
-                frameTemperatrue = CreatTypeSelectControl(Language.StringByID(15768));
+                frameTemperatrue = CreatTypeSelectControl(Language.StringByID(R.MyInternationalizationString.uTemperature));
                 frameTemperatrue.X = startLocation;
                 startLocation = frameTemperatrue.Right + space;
 
@@ -98,7 +98,7 @@ namespace Shared.Phone.MainPage
 
             if (CheckDeviceHadHumidity(deviceEnumInfo))
             {
-                frameHumidity = CreatTypeSelectControl(Language.StringByID(15769));
+                frameHumidity = CreatTypeSelectControl(Language.StringByID(R.MyInternationalizationString.uHumidity));
                 frameHumidity.X = startLocation;
                 startLocation = frameHumidity.Right + space;
 
@@ -237,9 +237,9 @@ namespace Shared.Phone.MainPage
         private void InitDateMenuControl()
         {
             Dictionary<string, string> listData = new Dictionary<string, string>();
-            listData["1"] = "1" + Language.StringByID(16228);
-            listData["2"] = "1" + Language.StringByID(16229);
-            listData["3"] = "1" + Language.StringByID(16230);
+            listData["1"] = "1" + Language.StringByID(R.MyInternationalizationString.uDate1);
+            listData["2"] = "1" + Language.StringByID(R.MyInternationalizationString.uWeek1);
+            listData["3"] = "1" + Language.StringByID(R.MyInternationalizationString.uOneMonth1);
 
             TextGroupMenuControl ttControl = new TextGroupMenuControl(listData);
             ttControl.Y = Application.GetRealHeight(98);
@@ -984,12 +984,12 @@ namespace Shared.Phone.MainPage
         {
             if (nowSelectObjType == 1)//温度
             {
-                string tipName = Language.StringByID(15768);
+                string tipName = Language.StringByID(R.MyInternationalizationString.uTemperature);
                 return "'{0} {1}<br/>" + tipName + ":{2}" + GetEchartUint() + "'";
             }
             else if (nowSelectObjType == 2)//湿度
             {
-                string tipName = Language.StringByID(15769);
+                string tipName = Language.StringByID(R.MyInternationalizationString.uHumidity);
                 return "'{0} {1}<br/>" + tipName + ":{2}" + GetEchartUint() + "'";
             }
             else if (nowSelectObjType == 3)//pm2.5
@@ -1023,19 +1023,19 @@ namespace Shared.Phone.MainPage
 
             if (0 <= i_value && i_value <= 35)
             {
-                strMark = strMark.Replace("{3}", Language.StringByID(317));
+                strMark = strMark.Replace("{3}", Language.StringByID(R.MyInternationalizationString.ExcellentAirQuality));
             }
             else if (35 < i_value && i_value <= 75)
             {
-                strMark = strMark.Replace("{3}", Language.StringByID(318));
+                strMark = strMark.Replace("{3}", Language.StringByID(R.MyInternationalizationString.GoodAirQuality));
             }
             else if (75 < i_value && i_value <= 115)
             {
-                strMark = strMark.Replace("{3}", Language.StringByID(319));
+                strMark = strMark.Replace("{3}", Language.StringByID(R.MyInternationalizationString.LightPollution));
             }
             else
             {
-                strMark = strMark.Replace("{3}", Language.StringByID(321));
+                strMark = strMark.Replace("{3}", Language.StringByID(R.MyInternationalizationString.HeavyPollution));
             }
         }
 

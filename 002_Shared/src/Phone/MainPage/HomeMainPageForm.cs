@@ -138,7 +138,7 @@ namespace Shared.Phone.MainPage
                 // home file exists.
                 if (Config.Instance.HomeFilePathList.Count == 0)
                 {
-                    ShowMassage(ShowMsgType.Remind, Language.StringByID(10136));
+                    ShowMassage(ShowMsgType.Remind, Language.StringByID(R.MyInternationalizationString.CurrentlyTheUserIshHouseIsEmptyPleaseBuildANewHouseFirst));
                     return;
                 }
                 var selectHomeForm = new SelectHouseForm();
@@ -194,7 +194,7 @@ namespace Shared.Phone.MainPage
             btnScene.Y = Application.GetRealHeight(12);
             btnScene.TextColor = ZigbeeColor.Current.GXCTextGrayColor3;
             btnScene.SelectedTextColor = ZigbeeColor.Current.GXCTextWhiteColor;            
-            btnScene.TextID = 11001;
+            btnScene.TextID = R.MyInternationalizationString.Scence;
             btnScene.TextSize = 15;            
             btnScene.TextAlignment = TextAlignment.Center;
             sceneFunctionSwitchBackGround.AddChidren(btnScene);
@@ -206,7 +206,7 @@ namespace Shared.Phone.MainPage
             btnFunction.TextColor = ZigbeeColor.Current.GXCTextGrayColor3;
             btnFunction.SelectedTextColor = ZigbeeColor.Current.GXCTextWhiteColor;
             btnFunction.TextSize = 15;
-            btnFunction.TextID = 11000;            
+            btnFunction.TextID = R.MyInternationalizationString.Function;            
             btnFunction.TextAlignment = TextAlignment.Center;
             sceneFunctionSwitchBackGround.AddChidren(btnFunction);
 
@@ -277,7 +277,7 @@ namespace Shared.Phone.MainPage
             var labelTip = new NormalViewControl(GetPictrueRealSize(717), GetPictrueRealSize(58), false);
             labelTip.Y = btnNoBindGW.Bottom + Application.GetRealHeight(35);
             labelTip.Gravity = Gravity.CenterHorizontal;
-            labelTip.TextID = 13103;
+            labelTip.TextID = R.MyInternationalizationString.NewAccountNeedBingGW;
             labelTip.TextColor = ZigbeeColor.Current.GXCTextGrayColor;
             labelTip.TextAlignment = TextAlignment.Center;
             listBodyContr.frameTable.AddChidren(labelTip);
@@ -303,7 +303,7 @@ namespace Shared.Phone.MainPage
             var btnNoBindGWTip = new PicViewControl(717, 58, true);            
             btnNoBindGWTip.Y = btnAddGW.Bottom + Application.GetRealHeight(23);
             btnNoBindGWTip.Gravity = Gravity.CenterHorizontal;
-            btnNoBindGWTip.TextID = 13104;
+            btnNoBindGWTip.TextID = R.MyInternationalizationString.AddSmartGW;
             btnNoBindGWTip.TextColor = ZigbeeColor.Current.GXCTextBlackColor;
             btnNoBindGWTip.TextAlignment = TextAlignment.Center;
             listBodyContr.frameTable.AddChidren(btnNoBindGWTip);
@@ -506,7 +506,7 @@ namespace Shared.Phone.MainPage
             // built.
             if (listDevice.Count == 0)
             {
-                ShowNotDataImage(bodyFrameLayout, Language.StringByID(13600), "Item/NoFunction.png", 683, 392);
+                ShowNotDataImage(bodyFrameLayout, Language.StringByID(R.MyInternationalizationString.NoFunction_Tip), "Item/NoFunction.png", 683, 392);
                 return;
             }
             var listDeviceBackContr = new FrameLayout();
@@ -771,7 +771,7 @@ namespace Shared.Phone.MainPage
             }
             if (listScene.Count == 0)
             {
-                ShowNotDataImage(bodyFrameLayout, Language.StringByID(13601), "Item/NoFunction.png", 683, 392);
+                ShowNotDataImage(bodyFrameLayout, Language.StringByID(R.MyInternationalizationString.NoScene_Tip), "Item/NoFunction.png", 683, 392);
                 return;
             }
             var listSceneBackContr = new FrameLayout();
@@ -1193,10 +1193,10 @@ namespace Shared.Phone.MainPage
                 {
                     Thread.Sleep(1000);
                 }
-                ShowMassage(ShowMsgType.Confirm, Language.StringByID(16231).Replace("{0}","\r\n"), () =>
+                ShowMassage(ShowMsgType.Confirm, Language.StringByID(R.MyInternationalizationString.uAppUpdateMsg1).Replace("{0}","\r\n"), () =>
                 {
                     RENVETOUtils.OpenUrl(url);
-                }, Language.StringByID(15278));
+                }, Language.StringByID(R.MyInternationalizationString.uLevelUp));
             }
             else if (FirmwareUpdateResourse.ListGatewayNeedUpdate.Count > 0)
             {
@@ -1214,7 +1214,7 @@ namespace Shared.Phone.MainPage
                 {
                     if (RenvetoGatewayLogic.Current.IsGatewayExist(gwId))
                     {
-                        ShowMassage(ShowMsgType.Confirm, Language.StringByID(16232).Replace("{0}","\r\n"), () =>
+                        ShowMassage(ShowMsgType.Confirm, Language.StringByID(R.MyInternationalizationString.uGatewayUpdateMsg1).Replace("{0}","\r\n"), () =>
                         {
                             var form = new GatewayFirmwareUpdateForm();                            
                             form.AddForm(RenvetoGatewayLogic.Current.GetLocalGateway(gwId));

@@ -51,7 +51,7 @@ namespace Shared.Phone.MainPage {
             InitTopFrameLayout ();
 
             //='標題名稱'
-            SetTitleText (Language.StringByID (13100));
+            SetTitleText (Language.StringByID (R.MyInternationalizationString.RoomList));
 
             //===' Top'欄返回按鈕事件
             BackViewControl btn = GetBackButton ();
@@ -262,7 +262,7 @@ namespace Shared.Phone.MainPage {
             btnText.Y = GetPictrueRealSize (131);
             btnText.IsBold = true;
             btnText.TextColor = UserCenterColor.Current.White;
-            btnText.TextID = 13117;
+            btnText.TextID = R.MyInternationalizationString.Unallocated;
             itemLay.AddChidren (btnText, ChidrenBindMode.BindEvent);
 
             itemLay.ButtonClickEvent += (object sender, MouseEventArgs e) => {

@@ -30,7 +30,7 @@ namespace Shared.Phone.MainPage
 		public void ShowForm()
 		{			
 			InitMiddleFrame ();
-			SetTitleText (Language.StringByID (11020));						
+			SetTitleText (Language.StringByID (R.MyInternationalizationString.SelectIcon));						
 		}
 
 		void InitMiddleFrame()
@@ -92,7 +92,7 @@ namespace Shared.Phone.MainPage
 
 
 			BottomClickButton btnSure = new BottomClickButton (907);
-			btnSure.TextID = 15708;
+			btnSure.TextID = R.MyInternationalizationString.uConfirm1;
 			bodyFrameLayout.AddChidren (btnSure);
 			// Reports the unselected image path only when an icon is still selected; the form
 			// closes either way, so confirming with nothing selected just leaves.

@@ -25,7 +25,7 @@ namespace Shared.Phone.TemplateData
         public override List<string> GetFailMsg()
         {
             List<string> listFail = new List<string>();
-            listFail.Add(Language.StringByID(15799));
+            listFail.Add(Language.StringByID(R.MyInternationalizationString.uChangeHandPullControlFail));
 
             return listFail;
         }
@@ -62,7 +62,7 @@ namespace Shared.Phone.TemplateData
         public override List<string> GetFailMsg()
         {
             List<string> listFail = new List<string>();
-            listFail.Add(Language.StringByID(15812));
+            listFail.Add(Language.StringByID(R.MyInternationalizationString.uCommitCurtainLimitFail));
 
             return listFail;
         }
@@ -86,7 +86,7 @@ namespace Shared.Phone.TemplateData
         public override List<string> GetFailMsg()
         {
             List<string> listFail = new List<string>();
-            listFail.Add(Language.StringByID(15899));
+            listFail.Add(Language.StringByID(R.MyInternationalizationString.uSetAcModeFail));
 
             return listFail;
         }
@@ -110,7 +110,7 @@ namespace Shared.Phone.TemplateData
         public override List<string> GetFailMsg()
         {
             List<string> listFail = new List<string>();
-            listFail.Add(Language.StringByID(16063));
+            listFail.Add(Language.StringByID(R.MyInternationalizationString.uSetAirConditionerSwingFunctionFail));
             return listFail;
         }
     }

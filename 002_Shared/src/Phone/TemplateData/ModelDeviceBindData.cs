@@ -98,8 +98,8 @@ namespace Shared.Phone.TemplateData
         {
             List<string> listFail = new List<string>();
             listFail.Add("清空绑定列表失败");
-            listFail.Add( Language.StringByID( 15676));
-            listFail.Add( Language.StringByID(15411));
+            listFail.Add( Language.StringByID( R.MyInternationalizationString.uDeviceAttributeChangedFail));
+            listFail.Add( Language.StringByID(R.MyInternationalizationString.uSetBindTargetsFail));
             return listFail;
         }
         /// <summary>

@@ -52,7 +52,7 @@ namespace Shared.Phone.TemplateData
         public override List<string> GetFailMsg()
         {
             List<string> listFail = new List<string>();
-            listFail.Add(Language.StringByID(15259));
+            listFail.Add(Language.StringByID(R.MyInternationalizationString.uDeviceReNameFail));
             return listFail;
         }
     }

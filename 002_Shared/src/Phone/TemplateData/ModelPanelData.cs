@@ -28,7 +28,7 @@ namespace Shared.Phone.TemplateData
         public override List<string> GetFailMsg()
         {
             List<string> listFail = new List<string>();
-            listFail.Add(Language.StringByID(16057 ));
+            listFail.Add(Language.StringByID(R.MyInternationalizationString.uSetVibrationFeedbackSettionFail ));
             return listFail;
         }
     }
@@ -54,7 +54,7 @@ namespace Shared.Phone.TemplateData
         public override List<string> GetFailMsg()
         {
             List<string> listFail = new List<string>();
-            listFail.Add(Language.StringByID( 15476));
+            listFail.Add(Language.StringByID( R.MyInternationalizationString.uSetLightRegulationFail));
             return listFail;
         }
     }
@@ -79,7 +79,7 @@ namespace Shared.Phone.TemplateData
         public override List<string> GetFailMsg()
         {
             List<string> listFail = new List<string>();
-            listFail.Add( Language.StringByID( 15470));
+            listFail.Add( Language.StringByID( R.MyInternationalizationString.uSetEnergyConservationFail));
             return listFail;
         }
     }
@@ -106,7 +106,7 @@ namespace Shared.Phone.TemplateData
         public override List<string> GetFailMsg()
         {
             List<string> listFail = new List<string>();
-            listFail.Add( Language.StringByID( 15490));
+            listFail.Add( Language.StringByID( R.MyInternationalizationString.uSetPanelPilolightSettionFail));
             return listFail;
         }
     }

@@ -27,7 +27,7 @@ namespace Shared.Phone.TemplateData
         public override List<string> GetFailMsg()
         {
             List<string> listFail = new List<string>();
-            listFail.Add(Language.StringByID( 15450));
+            listFail.Add(Language.StringByID( R.MyInternationalizationString.uSetPirSensorSettionFail));
 
             return listFail;
         }

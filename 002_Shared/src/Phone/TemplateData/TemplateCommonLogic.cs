@@ -571,7 +571,7 @@ namespace Shared.Phone.TemplateData
                 if (item.ModelName == backupName)
                 {
                     fileName = item.FileName;
-                    ShowMassage(ShowMsgType.Confirm, Language.StringByID(13670), () =>
+                    ShowMassage(ShowMsgType.Confirm, Language.StringByID(R.MyInternationalizationString.BackUpDataIsEsixtAndPickUp), () =>
                     {
                         SaveTemplateDataToLocation2(fileName, backupName);//本地保存模板数据
                     });
@@ -605,7 +605,7 @@ namespace Shared.Phone.TemplateData
                 }
                 else
                 {
-                    ShowMassage(ShowMsgType.Tip, Language.StringByID(13669));//模板数据保存数据
+                    ShowMassage(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.SaveLocalBackDataSuccess));//模板数据保存数据
                 }
                 Shared.Phone.UserCenter.ProgressFormBar.Current.Close();
             }, Shared.Phone.UserCenter.ShowErrorMode.YES);
@@ -787,7 +787,7 @@ namespace Shared.Phone.TemplateData
                     // sent.
                     if (item.TemplateName == i_saveName)
                     {
-                        ShowMassage(ShowMsgType.Tip, Language.StringByID(13723));
+                        ShowMassage(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.TheTemplateNameIsEsixt));
                         Shared.Phone.UserCenter.ProgressBar.Close(false);
                         return;
                     }
@@ -817,11 +817,11 @@ namespace Shared.Phone.TemplateData
                 bool isSuccess = Shared.Phone.UserCenter.UserCenterLogic.GetResultStatuByRequestHttps("ProjectTemplate/AddProTemplate", false, sendData);
                 if (isSuccess)
                 {
-                    ShowMassage(ShowMsgType.Tip, Language.StringByID(13724));
+                    ShowMassage(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.UploadTemplateSuccess));
                 }
                 else
                 {
-                    ShowMassage(ShowMsgType.Tip, Language.StringByID(13725));
+                    ShowMassage(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.UploadTemplateFail));
                 }
                 Shared.Phone.UserCenter.ProgressBar.Close(false);
             }, Shared.Phone.UserCenter.ShowErrorMode.YES);
@@ -843,7 +843,7 @@ namespace Shared.Phone.TemplateData
                 string repsonseData = Phone.UserCenter.UserCenterLogic.GetResponseDataByRequestHttps("ProjectTemplate/GetProTemplateDetailList", false, sendData);
                 if (repsonseData == null)
                 {
-                    ShowMassage(ShowMsgType.Tip, Language.StringByID(13727));
+                    ShowMassage(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.DownloadTemplateFail));
                     Shared.Phone.UserCenter.ProgressFormBar.Current.Close();
                     if (i_SuccessAction != null)
                     {
@@ -856,7 +856,7 @@ namespace Shared.Phone.TemplateData
                 // null.
                 if (templateList.Count == 0)
                 {
-                    ShowMassage(ShowMsgType.Tip, Language.StringByID(13727));
+                    ShowMassage(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.DownloadTemplateFail));
                     Shared.Phone.UserCenter.ProgressFormBar.Current.Close();
                     if (i_SuccessAction != null)
                     {

@@ -32,7 +32,7 @@ namespace Shared.Phone.TemplateData
             if (listLocal.Count == 0)
             {
                 // Shows a tip and returns without a picker when nothing is saved locally.
-                RenvetoMessageLogic.Current.ShowMassage(UserCenter.ShowMsgType.Tip, Language.StringByID(13671), null, null);
+                RenvetoMessageLogic.Current.ShowMassage(UserCenter.ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.NotHadTemplateDataToSelect), null, null);
                 return;
             }
 
@@ -75,7 +75,7 @@ namespace Shared.Phone.TemplateData
             Shared.Phone.UserCenter.BottomItemSelectForm bottomItemSelectForm = new Phone.UserCenter.BottomItemSelectForm();
             bottomItemSelectForm.SelectRowCanCancel = false;
             bottomItemSelectForm.AddForm(new object[] 
-                {Language.StringByID(13672),
+                {Language.StringByID(R.MyInternationalizationString.SelectTemplate),
             listText1, listText2, index});
             bottomItemSelectForm.FinishSelectEvent += (select) =>
             {

@@ -32,7 +32,7 @@ namespace Shared.Phone.UserCenter
             Y = Application.GetRealHeight(40),
             Height = Application.GetRealHeight(58),
             Width = Application.GetRealWidth(101),            
-            Text = Language.StringByID(11023),
+            Text = Language.StringByID(R.MyInternationalizationString.Cancel),
             TextColor = ZigbeeColor.Current.XMGray3,
             TextSize = 14
         };
@@ -51,7 +51,7 @@ namespace Shared.Phone.UserCenter
             Y = Application.GetRealHeight(40),
             Height = Application.GetRealHeight(58),
             Width = Application.GetRealWidth(101),
-            Text = Language.StringByID(10109),
+            Text = Language.StringByID(R.MyInternationalizationString.Complete),
             TextColor = ZigbeeColor.Current.XMOrange,
             TextSize = 14
         };

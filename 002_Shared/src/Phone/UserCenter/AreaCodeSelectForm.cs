@@ -42,12 +42,12 @@ namespace Shared.Phone.UserCenter
             tipText.X = ControlCommonResourse.XXLeft;
             tipText.Y = Application.GetRealHeight(69);
 
-            tipText.TextID = 15728;
+            tipText.TextID = R.MyInternationalizationString.uPleaseSelectAreaCode;
             tipText.TextSize = 15;
             tipText.TextColor = UserCenterColor.Current.TextColor2;
             borderFl.AddChidren(tipText);
 
-            MySearchControl searchControl = new MySearchControl(Language.StringByID(15068));
+            MySearchControl searchControl = new MySearchControl(Language.StringByID(R.MyInternationalizationString.uSearch));
             searchControl.X = Application.GetRealWidth(334);
             searchControl.Y = Application.GetRealHeight(46);
             borderFl.AddChidren(searchControl);
@@ -61,7 +61,7 @@ namespace Shared.Phone.UserCenter
 
             BottomClickButton btnEnable = new BottomClickButton(688);
             btnEnable.Y = Application.GetRealHeight(1146);
-            btnEnable.TextID = 15708;
+            btnEnable.TextID = R.MyInternationalizationString.uConfirm1;
             borderFl.AddChidren(btnEnable);
 
             btnEnable.ButtonClickEvent += delegate (Button sender, MouseEventArgs e)
@@ -138,7 +138,7 @@ namespace Shared.Phone.UserCenter
 
                     if (listData[i].First == "ZZ")
                     {
-                        leftCaption.TextID = 15710;
+                        leftCaption.TextID = R.MyInternationalizationString.uOther;
                     }
                 }
 

@@ -50,7 +50,7 @@ namespace Shared.Phone.UserCenter
             {
                 // With no room, a placeholder text is shown and the row stays clickable, with no
                 // room key set.
-                InitControl(i_caption, Language.StringByID(15199), false);
+                InitControl(i_caption, Language.StringByID(R.MyInternationalizationString.uDeviceNotAssignedRoom), false);
             }
             else
             {

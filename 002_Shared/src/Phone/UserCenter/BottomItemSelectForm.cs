@@ -67,7 +67,7 @@ namespace Shared.Phone.UserCenter
             var cancelButton = new NormalViewControl(Application.GetRealWidth(200), topLayout.Height, false);
             cancelButton.X = Application.GetRealWidth(81);
             cancelButton.TextColor = UserCenterColor.Current.TextGrayColor1;
-            cancelButton.TextID = 15016;
+            cancelButton.TextID = R.MyInternationalizationString.uCancel;
             topLayout.AddChidren(cancelButton);
 
             cancelButton.ButtonClickEvent += delegate (Button sender, MouseEventArgs e)
@@ -79,7 +79,7 @@ namespace Shared.Phone.UserCenter
             enableButton.X = topLayout.Width - cancelButton.X - Application.GetRealWidth(200);
             enableButton.TextAlignment = TextAlignment.Right;
             enableButton.TextColor = 0xFFFB744A;
-            enableButton.TextID = 15056;
+            enableButton.TextID = R.MyInternationalizationString.uFinish;
             topLayout.AddChidren(enableButton);
 
             enableButton.ButtonClickEvent += delegate (Button sender, MouseEventArgs e)

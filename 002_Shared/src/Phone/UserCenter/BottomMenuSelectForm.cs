@@ -31,7 +31,7 @@ namespace Shared.Phone.UserCenter
             btnCancel.BackgroundColor = UserCenterColor.Current.White;
             btnCancel.TextAlignment = TextAlignment.Center;
             btnCancel.TextColor = UserCenterColor.Current.TextGrayColor1;
-            btnCancel.TextID = 15016;
+            btnCancel.TextID = R.MyInternationalizationString.uCancel;
             bodyFrameLayout.AddChidren(btnCancel);
             btnCancel.ButtonClickEvent += (sender, e) =>
             {

@@ -183,7 +183,7 @@ namespace Shared.Phone.UserCenter
                 }
                 catch (Exception ex)
                 {
-                    ShowMsgControl msg = new ShowMsgControl(ShowMsgType.Error, Language.StringByID(15875));
+                    ShowMsgControl msg = new ShowMsgControl(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uUnKnownError));
                     msg.Show();
                     RenvetoLogLogic.Current.WriteLog(ex);
                 }
@@ -209,7 +209,7 @@ namespace Shared.Phone.UserCenter
             }
             catch (Exception ex)
             {
-                ShowMsgControl msg = new ShowMsgControl(ShowMsgType.Error, Language.StringByID(15875));
+                ShowMsgControl msg = new ShowMsgControl(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uUnKnownError));
                 msg.Show();
                 RenvetoLogLogic.Current.WriteLog(ex);
             }

@@ -70,7 +70,7 @@ namespace Shared.Phone.UserCenter
         /// </summary>
         public void InitControl()
         {
-            AddLeftCaption(Language.StringByID(15663), 400);
+            AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uFunctionType), 400);
             if (SetCanSelect)
             {
                 AddRightArrow();
@@ -101,7 +101,7 @@ namespace Shared.Phone.UserCenter
             }
             var form = new BottomItemSelectForm();
             form.SelectRowCanCancel = false;
-            form.AddForm(Language.StringByID(15664), listText, null, listFunctionType.IndexOf(device.DfunctionType));
+            form.AddForm(Language.StringByID(R.MyInternationalizationString.uSelectFunctionType), listText, null, listFunctionType.IndexOf(device.DfunctionType));
             form.FinishSelectEvent += (index) =>
             {
                 if (index < 0 || listFunctionType[index] == device.DfunctionType)
@@ -117,7 +117,7 @@ namespace Shared.Phone.UserCenter
                     {
                         RenvetoThreadLogic.Current.RunMain(() =>
                         {
-                            var msgContr = new ShowMsgControl(ShowMsgType.Tip, Language.StringByID(16134));
+                            var msgContr = new ShowMsgControl(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.uSetDeviceFunctionTypeFail));
                             msgContr.Show();
                         });
                         return;

@@ -84,7 +84,7 @@ namespace Shared.Phone.UserCenter
             else
             { 
                 // A device that is no longer found still gets a row, marked in red as deleted.
-                btnDevie.Text = Language.StringByID(15872);//"设备已删除";
+                btnDevie.Text = Language.StringByID(R.MyInternationalizationString.uUnDistinguishTheDevice);//"设备已删除";
                 btnDevie.TextColor = 0xFFF62F48;
             }
             btnRoom = frameTable.AddLeftCaption(string.Empty, 600, 50,true);
@@ -99,7 +99,7 @@ namespace Shared.Phone.UserCenter
             }
             else
             {
-                btnRoom.Text = Language.StringByID(15199);//"未知房间";
+                btnRoom.Text = Language.StringByID(R.MyInternationalizationString.uDeviceNotAssignedRoom);//"未知房间";
                 btnRoom.TextColor = 0xFFF62F48;
             }
         }

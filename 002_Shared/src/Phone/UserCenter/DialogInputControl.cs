@@ -94,7 +94,7 @@ namespace Shared.Phone.UserCenter
 
             this.btnCancel = new BottomLeftClickButton(Application.GetRealWidth(396), Application.GetRealHeight(127), 17);
             frameBack.AddChidren(this.btnCancel);
-            this.btnCancel.InitControl(Language.StringByID(15016));
+            this.btnCancel.InitControl(Language.StringByID(R.MyInternationalizationString.uCancel));
             this.btnCancel.ButtonClickEvent += delegate(object sender, MouseEventArgs e)
             {
                 CloseDialog(); 
@@ -102,7 +102,7 @@ namespace Shared.Phone.UserCenter
 
             this.btnConfirm = new BottomRightClickButton(frameBack.Width - this.btnCancel.Width, this.btnCancel.Height, 17);
             frameBack.AddChidren(this.btnConfirm);
-            this.btnConfirm.InitControl(Language.StringByID(15060));
+            this.btnConfirm.InitControl(Language.StringByID(R.MyInternationalizationString.OkMsg));
             this.btnConfirm.ButtonClickEvent += delegate(object sender, MouseEventArgs e)
             {
                 // With a placeholder, empty or spaces-only input shows it as a tip and does not

@@ -168,7 +168,7 @@ namespace Shared.Phone.UserCenter
             helpControl.TextSize = 12;
             helpControl.TextAlignment = TextAlignment.Center;
             helpControl.TextColor = UserCenterColor.Current.TextOrangeColor;
-            helpControl.Text = Language.StringByID(15647);
+            helpControl.Text = Language.StringByID(R.MyInternationalizationString.uSearchHelp);
             bodyFrameLayout.AddChidren(helpControl);
             int textWidth = helpControl.GetRealWidthByText();
 
@@ -202,7 +202,7 @@ namespace Shared.Phone.UserCenter
 
                 BottomClickButton reloadButton = new BottomClickButton(907);
                 reloadButton.Gravity = Gravity.Center;
-                reloadButton.TextID = 15534;
+                reloadButton.TextID = R.MyInternationalizationString.uDoReload;
                 frame.AddChidren(reloadButton);
                 reloadButton.ButtonClickEvent += (sender, e) =>
                 {

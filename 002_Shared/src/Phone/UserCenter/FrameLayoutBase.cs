@@ -38,7 +38,7 @@ namespace Shared.Phone.UserCenter
                 }
                 catch (System.Exception ex)
                 {
-                    ShowMsgControl msgControl = new ShowMsgControl(ShowMsgType.Error, Language.StringByID(15875));
+                    ShowMsgControl msgControl = new ShowMsgControl(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uUnKnownError));
                     msgControl.Show();
                     RenvetoLogLogic.Current.WriteLog(ex);
                 }

@@ -71,7 +71,7 @@ namespace Shared.Phone.UserCenter
            string name = zbway != null? RenvetoGatewayLogic.Current.GetGatewayName(zbway):string.Empty;
             if (name == string.Empty)
             {
-                name = Language.StringByID(15502);
+                name = Language.StringByID(R.MyInternationalizationString.uUnDistinguishTheGatewayDevice);
             }
             else
             {
@@ -79,11 +79,11 @@ namespace Shared.Phone.UserCenter
                 int iflog = RenvetoGatewayLogic.Current.IsMainGateway(zbGatewayId);
                 if (iflog == 1)
                 { 
-                    name = name + "(" + Language.StringByID(15402) + ")";
+                    name = name + "(" + Language.StringByID(R.MyInternationalizationString.uMainGateway) + ")";
                 }
                 else if (iflog == 2)
                 {
-                    name = name + "("+ Language.StringByID(15401) + ")";
+                    name = name + "("+ Language.StringByID(R.MyInternationalizationString.uChidrenGateway) + ")";
                 }
             }
 
@@ -126,11 +126,11 @@ namespace Shared.Phone.UserCenter
             int iflog = RenvetoGatewayLogic.Current.IsMainGateway(zbGatewayId);
             if (iflog == 1)
             {
-                name = name + "(" + Language.StringByID(15402) + ")";
+                name = name + "(" + Language.StringByID(R.MyInternationalizationString.uMainGateway) + ")";
             }
             else if (iflog == 2)
             {
-                name = name + "(" + Language.StringByID(15401) + ")";
+                name = name + "(" + Language.StringByID(R.MyInternationalizationString.uChidrenGateway) + ")";
             }
             btnName.Text = name;
         }

@@ -482,9 +482,9 @@ namespace Shared.Phone.UserCenter
             // maps to no text.
             RenvetoLogLogic.Current.WriteLog(-1, strLog + "\r\n");
 
-            if (stateCode == "ParameterOrEmpty") return Language.StringByID(18035);
-            if (stateCode == "NoLogin") return Language.StringByID(18036);
-            if (stateCode == "Fail") return Language.StringByID(15004);
+            if (stateCode == "ParameterOrEmpty") return Language.StringByID(R.MyInternationalizationString.uParameterError);
+            if (stateCode == "NoLogin") return Language.StringByID(R.MyInternationalizationString.uNoLogin);
+            if (stateCode == "Fail") return Language.StringByID(R.MyInternationalizationString.uOperationFailed);
 
             // Both keys are checked, so an unknown request name or state code gives null rather
             // than throwing.

@@ -46,13 +46,13 @@ namespace Shared.Phone.UserCenter
                     UserCenterResourse.AccountOption.PasswordGestureInputCount --;
                     if(UserCenterResourse.AccountOption.PasswordGestureInputCount <= 0 )
                     {
-                        string msg = Language.StringByID(15602);
+                        string msg = Language.StringByID(R.MyInternationalizationString.uCheckAdministratorFailAndReload);
                         ShowMassage(ShowMsgType.Tip, msg);
                         // Return here so no error text is set on a form the re-login is replacing.
                         UserCenterLogic.ReLoginAgain(Config.Instance.Account);
                         return;
                     }
-                    gestureControl.SetErrorMsg(Language.StringByID(15130));
+                    gestureControl.SetErrorMsg(Language.StringByID(R.MyInternationalizationString.uOldPsswordIsError));
                 }
                 else
                 {
@@ -111,7 +111,7 @@ namespace Shared.Phone.UserCenter
                         }
                         else
                         {
-                            ShowMassage(ShowMsgType.Tip, Language.StringByID(15751));
+                            ShowMassage(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.uPasswordAuthenticationNotSettion));
                         }
                     }
                 };

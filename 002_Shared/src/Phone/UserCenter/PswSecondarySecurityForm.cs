@@ -50,13 +50,13 @@ namespace Shared.Phone.UserCenter
                     UserCenterResourse.AccountOption.PasswordInputCount--;
                     if (UserCenterResourse.AccountOption.PasswordInputCount <= 0)
                     {
-                        string msg = Language.StringByID(15602);
+                        string msg = Language.StringByID(R.MyInternationalizationString.uCheckAdministratorFailAndReload);
                         ShowMassage(ShowMsgType.Tip, msg);
                         UserCenterLogic.ReLoginAgain(Config.Instance.Account);
                         // Return so no error text is set after re-login has started.
                         return;
                     }
-                    pswControl.SetErrorMsg(Language.StringByID(15130));
+                    pswControl.SetErrorMsg(Language.StringByID(R.MyInternationalizationString.uOldPsswordIsError));
                 }
                 else
                 {
@@ -123,7 +123,7 @@ namespace Shared.Phone.UserCenter
                         }
                         else
                         {
-                            ShowMassage(ShowMsgType.Tip, Language.StringByID(15751));
+                            ShowMassage(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.uPasswordAuthenticationNotSettion));
                         }
                     }
                 };

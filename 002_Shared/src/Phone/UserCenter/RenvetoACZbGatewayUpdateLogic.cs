@@ -63,7 +63,7 @@ namespace Shared.Phone.UserCenter
                     oldUpdateStatu = UpdateStatu;
                 UpdateStatu = UpdateStatuMode.Wait;
                 FirmwareUpdateResourse.dicUpdateList[otaDevice.DeviceAddr] = this;
-                UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(15307));
+                UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(R.MyInternationalizationString.uWaitting));
                 RenvetoFirmwareUpdateLogic.DoUpdateNextFirmware();
             }
         }
@@ -93,7 +93,7 @@ namespace Shared.Phone.UserCenter
         async void DoCheckVersion()
         {
             UpdateStatu = UpdateStatuMode.DeviceUpdateReady;
-            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(16014));//正在检查空调固件版本
+            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(R.MyInternationalizationString.uCheckDeviceVersion));//正在检查空调固件版本
             SetProgressValue(0, 100);
             await System.Threading.Tasks.Task.Delay(1000);
             // ImagType "-100" marks a locally stored image that is read from a file instead of
@@ -113,7 +113,7 @@ namespace Shared.Phone.UserCenter
             // moves on to the next device.
             if (deviceFirmwareByte == null)
             {
-                ShowErrorMsg(Language.StringByID(15292));
+                ShowErrorMsg(Language.StringByID(R.MyInternationalizationString.uDeviceFirmwareDownLoadFail));
                 ShowReDownLoadMode();
                 UpdateStatu = UpdateStatuMode.DeviceDownLoadFail;
                 return;
@@ -147,7 +147,7 @@ namespace Shared.Phone.UserCenter
             RenvetoDeviceAirConditionerLogic.ReadACFirewareVersionResponAllData responseAllData = await RenvetoDeviceAirConditionerLogic.Current.ReadACFirewareVersionAsync(deviceAc);
             if (responseAllData == null || responseAllData.readACFirewareVersionResponData == null || responseAllData.readACFirewareVersionResponData.Status != 0)
             {
-                ShowErrorMsg(Language.StringByID(16010));//回复超时，请重试
+                ShowErrorMsg(Language.StringByID(R.MyInternationalizationString.uGetAirConditionerModelVersionFail));//回复超时，请重试
                 ShowReSetupMsg();
                 UpdateStatu = UpdateStatuMode.DeviceUpdateFail;
                 zbGateway.ReportAction -= receiveAction;
@@ -157,7 +157,7 @@ namespace Shared.Phone.UserCenter
             RenvetoDeviceAirConditionerLogic.ResponseAllData notificationAllData = await RenvetoDeviceAirConditionerLogic.Current.UpggradeACNotificationAsync(deviceAc, responseAllData.readACFirewareVersionResponData.FirewareVersion, deviceFirmwareByte.Length);
             if (notificationAllData.responseData == null)
             {
-                ShowErrorMsg(Language.StringByID(16011));//多联机通知升级超时，请重试
+                ShowErrorMsg(Language.StringByID(R.MyInternationalizationString.uSendUpdateComandFail));//多联机通知升级超时，请重试
                 ShowReSetupMsg();
                 UpdateStatu = UpdateStatuMode.DeviceUpdateFail;
                 zbGateway.ReportAction -= receiveAction;
@@ -166,7 +166,7 @@ namespace Shared.Phone.UserCenter
             }
             else if (notificationAllData.responseData.status == 1)
             {
-                ShowErrorMsg(Language.StringByID(16012));//当前版本再高不支持该版本升级
+                ShowErrorMsg(Language.StringByID(R.MyInternationalizationString.uVersionIsEqualAndUpdateFail));//当前版本再高不支持该版本升级
                 ShowReSetupMsg();
                 UpdateStatu = UpdateStatuMode.DeviceUpdateFail;
                 zbGateway.ReportAction -= receiveAction;
@@ -175,7 +175,7 @@ namespace Shared.Phone.UserCenter
             }
             else if (notificationAllData.responseData.status != 0)
             {
-                ShowErrorMsg(Language.StringByID(16013));//多联机发生错误，无法升级
+                ShowErrorMsg(Language.StringByID(R.MyInternationalizationString.uCheckVersionFail));//多联机发生错误，无法升级
                 ShowReSetupMsg();
                 UpdateStatu = UpdateStatuMode.DeviceUpdateFail;
                 zbGateway.ReportAction -= receiveAction;
@@ -190,7 +190,7 @@ namespace Shared.Phone.UserCenter
                 timeOut++;
                 if (timeOut >= 30)
                 {
-                    ShowErrorMsg(Language.StringByID(16015));//获取开始升级命令失败，请重新升级
+                    ShowErrorMsg(Language.StringByID(R.MyInternationalizationString.uResponseTimeoutsAndCheckDeviceVersionFail));//获取开始升级命令失败，请重新升级
                     ShowReSetupMsg();
                     UpdateStatu = UpdateStatuMode.DeviceUpdateFail;
                     zbGateway.ReportAction -= receiveAction;
@@ -207,7 +207,7 @@ namespace Shared.Phone.UserCenter
         async void DoSetUpdateDevice(string i_offset,int i_dataLength)
         {
             UpdateStatu = UpdateStatuMode.DeviceUpdateReady;
-            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(15293));
+            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(R.MyInternationalizationString.uDeviceUpdating));
             SetProgressValue(0, 100);
             await System.Threading.Tasks.Task.Delay(1000);
             int startIndex = 0;
@@ -256,7 +256,7 @@ namespace Shared.Phone.UserCenter
                     // upgrade is abandoned.
                     if (timeOut >= 1500)
                     {
-                        ShowErrorMsg(Language.StringByID(15384));//多联机无应答，请重新升级后操作
+                        ShowErrorMsg(Language.StringByID(R.MyInternationalizationString.uResponseTimeoutsAndUpdateFail));//多联机无应答，请重新升级后操作
                         ShowReSetupMsg();
                         UpdateStatu = UpdateStatuMode.DeviceUpdateFail;
                         zbGateway.ReportAction -= receiveAction;
@@ -304,7 +304,7 @@ namespace Shared.Phone.UserCenter
 
         async void DoSendFinishComand()
         {
-            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(16016));
+            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(R.MyInternationalizationString.uSendingFinishUpdateComand));
             RenvetoDeviceAirConditionerLogic.Current.SendFinishAsync(deviceAc, 0);
             // Waits 2 seconds after the finish command before marking success and starting the
             // next queued device.
@@ -327,7 +327,7 @@ namespace Shared.Phone.UserCenter
             IsFinishUpdate = true;
             UpdateStatu = UpdateStatuMode.UpdateFinish;
             RenvetoFirmwareUpdateLogic.DoUpdateNextFirmware();
-            UpdateStatuChangedEvent?.Invoke(1, Language.StringByID(15295));
+            UpdateStatuChangedEvent?.Invoke(1, Language.StringByID(R.MyInternationalizationString.uDeviceUpdateSuccess));
         }
         /// <summary>
         /// Failure paths still set IsFinishUpdate so the queue can move on to the next device.

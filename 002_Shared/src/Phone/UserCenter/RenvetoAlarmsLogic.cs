@@ -118,7 +118,7 @@ namespace Shared.Phone.UserCenter
                 safeAlarm.RoomName = RenvetoRoomLogic.Current.GetRoomNameByDevice(device);
                 // An empty alarm text falls back to a generic message, so every sensor entry has a
                 // main line.
-                safeAlarm.AlarmMsg = reportInfo.AlarmMsg != String.Empty ? reportInfo.AlarmMsg : Shared.Language.StringByID(15454);
+                safeAlarm.AlarmMsg = reportInfo.AlarmMsg != String.Empty ? reportInfo.AlarmMsg : Shared.Language.StringByID(R.MyInternationalizationString.uAlarmFinish);
                 safeAlarm.BatteryMsg = reportInfo.BatteryMsg;
                 safeAlarm.DemolishmentMsg = reportInfo.DemolishmenMsg;
                 // Newest entry goes first. When the count passes the daily cap, the oldest entry
@@ -166,22 +166,22 @@ namespace Shared.Phone.UserCenter
                     //本地无内防区域
                     if (!RenvetoSafeguardLogic.Current.IsHadInternalDefenseArea())
                     {
-                        safeAlarm.AlarmMsg = Shared.Language.StringByID(15458);
+                        safeAlarm.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uExecuteGarrison);
                     }
                     else
                     {
-                        safeAlarm.AlarmMsg = Shared.Language.StringByID(15455);
+                        safeAlarm.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uExecuteAtHomeGarrison);
                     }                   
                 }
                 else if (garrison == GarrisonMode.RemoveHome)
                 {
                     safeAlarm.AlarmType = SafeguardAlarmType.RemoveHome;
-                    safeAlarm.AlarmMsg = Shared.Language.StringByID(15456);
+                    safeAlarm.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uExecuteRemoveHomeGarrison);
                 }
                 else if (garrison == GarrisonMode.RemoveGarrison)
                 {
                     safeAlarm.AlarmType = SafeguardAlarmType.RemoveGarrison;
-                    safeAlarm.AlarmMsg = Shared.Language.StringByID(15457);
+                    safeAlarm.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uExecuteWithdrawGarrison);
                 }
                 else
                 {
@@ -284,70 +284,70 @@ namespace Shared.Phone.UserCenter
             // message.
             if (iaszone.iASInfo.Battery == 1)
             {
-                info.BatteryMsg = Shared.Language.StringByID(15518);
+                info.BatteryMsg = Shared.Language.StringByID(R.MyInternationalizationString.uLowElectricityConsumption);
             }
             if (iaszone.iASInfo.Tamper == 1)
             {
-                info.DemolishmenMsg = Shared.Language.StringByID(15519);
+                info.DemolishmenMsg = Shared.Language.StringByID(R.MyInternationalizationString.uDeviceWasDismantled);
             }
             if (device.IasDeviceType == 13 || device.IasDeviceType == 541)
             {
                 if (iaszone.iASInfo.Alarm1 == 1)
                 {
-                    info.AlarmMsg = Shared.Language.StringByID(15394);
+                    info.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uHadUnKnowObjectPassed);
                 }
             }
             else if (device.IasDeviceType == 40)
             {
                 if (iaszone.iASInfo.Alarm1 == 1)
                 {
-                    info.AlarmMsg =  Shared.Language.StringByID(15439);
+                    info.AlarmMsg =  Shared.Language.StringByID(R.MyInternationalizationString.uSmogAlarm);
                 }
             }
             else if (device.IasDeviceType == 42)
             {
                 if (iaszone.iASInfo.Alarm1 == 1)
                 {
-                    info.AlarmMsg = Shared.Language.StringByID(15440);
+                    info.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uWaterLeakageDetection);
                 }
             }
             else if (device.IasDeviceType == 43)
             {
                 if (iaszone.iASInfo.Alarm1 == 1)
                 {
-                    info.AlarmMsg = Shared.Language.StringByID(15393);
+                    info.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uCarbonMonoxideRevealed);
                 }
             }
             else if (device.IasDeviceType == 44)
             {
                 if (iaszone.iASInfo.Alarm1 == 1)
                 {
-                    info.AlarmMsg = Shared.Language.StringByID(15395);
+                    info.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uEmergencyButtonPressdown);
                 }
             }
             else if (device.IasDeviceType == 277)
             {
                 if (iaszone.iASInfo.Alarm1 == 1)
                 {
-                    info.AlarmMsg = Shared.Language.StringByID(15441);
+                    info.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uKeyFobAlarm);
                 }
             }
             else if (device.IasDeviceType == 21 || device.IasDeviceType == 22)
             {
                 if (iaszone.iASInfo.Alarm1 == 1)
                 {
-                    info.AlarmMsg = Shared.Language.StringByID(15442);
+                    info.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uDoorOrWindowHadBeenOpen);
                 }
                 else
                 {
-                    info.AlarmMsg = Shared.Language.StringByID(15443);
+                    info.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uDoorOrWindowHadClosed);
                 }
             }
             else
             {
                 if (iaszone.iASInfo.Alarm1 == 1)
                 {
-                    info.AlarmMsg = Shared.Language.StringByID(15396);
+                    info.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uSensorAlarmHadTriggered);
                 }
             }
           
@@ -465,7 +465,7 @@ namespace Shared.Phone.UserCenter
                 //低电量警报
                 if (result.AlarmCode == 0x10)
                 {
-                    info.AlarmMsg = Shared.Language.StringByID(15518);
+                    info.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uLowElectricityConsumption);
                 }
             }
             //报警
@@ -473,49 +473,49 @@ namespace Shared.Phone.UserCenter
             {
                 if (result.AlarmCode == 0x00)
                 {
-                    info.AlarmMsg = Shared.Language.StringByID(15695);
+                    info.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uDoorLockAlarmMsg1);
                 }
                 else if (result.AlarmCode == 0x01)
                 {
-                    info.AlarmMsg = Shared.Language.StringByID(15696);
+                    info.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uDoorLockAlarmMsg2);
                 }
                 else if (result.AlarmCode == 0x03)
                 {
-                    info.AlarmMsg = Shared.Language.StringByID(15697);
+                    info.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uDoorLockAlarmMsg3);
                 }
                 else if (result.AlarmCode == 0x04)
                 {
-                    info.AlarmMsg = Shared.Language.StringByID(15698);
+                    info.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uDoorLockAlarmMsg4);
                 }
                 else if (result.AlarmCode == 0x06)
                 {
-                    info.AlarmMsg =Shared.Language.StringByID(15699);
+                    info.AlarmMsg =Shared.Language.StringByID(R.MyInternationalizationString.uDoorLockAlarmMsg5);
                 }
                 else if (result.AlarmCode == 0xD8)
                 {
-                    info.AlarmMsg = Shared.Language.StringByID(15700);
+                    info.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uDoorLockAlarmMsg6);
                     // These codes are marked with MsgDiv 9000, which sets them apart from the
                     // other lock alarms.
                     info.MsgDiv = 9000;
                 }
                 else if (result.AlarmCode == 0xD9)
                 {
-                    info.AlarmMsg = Shared.Language.StringByID(15701);
+                    info.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uDoorLockAlarmMsg7);
                     info.MsgDiv = 9000;
                 }
                 else if (result.AlarmCode == 0xDA)
                 {
-                    info.AlarmMsg = Shared.Language.StringByID(16088);
+                    info.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uDoorLockAlarmMsg9);
                     info.MsgDiv = 9000;
                 }
                 else if (result.AlarmCode == 0xDB)
                 {
-                    info.AlarmMsg = Shared.Language.StringByID(16089);
+                    info.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uDoorLockAlarmMsg10);
                     info.MsgDiv = 9000;
                 }
                 else if (result.AlarmCode == 0xE8)
                 {
-                    info.AlarmMsg = Shared.Language.StringByID(15702);
+                    info.AlarmMsg = Shared.Language.StringByID(R.MyInternationalizationString.uDoorLockAlarmMsg8);
                 }
             }
             if (info.AlarmMsg != String.Empty)

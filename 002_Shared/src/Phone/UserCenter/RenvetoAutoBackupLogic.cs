@@ -25,7 +25,7 @@ namespace Shared.Phone.UserCenter
                 return 0;
             }
             ProgressFormBar.Current.Start();
-            ProgressFormBar.Current.SetMsg(Language.StringByID(15975));
+            ProgressFormBar.Current.SetMsg(Language.StringByID(R.MyInternationalizationString.uBackupFileUploading));
             var result = UpLoadBackupFileToDB(listFileEditor);
             if (!result)
             {
@@ -221,7 +221,7 @@ namespace Shared.Phone.UserCenter
             //有备份数据且未下载备份
             var id = listInfo[0].Id;
             ProgressFormBar.Current.Start();
-            ProgressFormBar.Current.SetMsg(Language.StringByID(15406));
+            ProgressFormBar.Current.SetMsg(Language.StringByID(R.MyInternationalizationString.uAccountDataIsSynchronizing));
             var fileName = RenvetoBackupLogic.Current.GetBackFileFromDBAndSetToLocation(id,false);
             if (fileName == null)
             {

@@ -315,7 +315,7 @@ namespace Shared.Phone.UserCenter
             if (showBar)
             {
                 ProgressFormBar.Current.Start();
-                ProgressFormBar.Current.SetMsg(Language.StringByID(15975));
+                ProgressFormBar.Current.SetMsg(Language.StringByID(R.MyInternationalizationString.uBackupFileUploading));
             }
 
             // Back navigation and sign-out stay blocked while files are sent. Every exit below
@@ -866,7 +866,7 @@ namespace Shared.Phone.UserCenter
         public bool LoadAppBackupInfo(string BackupClassId)
         {
             ProgressFormBar.Current.Start();
-            ProgressFormBar.Current.SetMsg(Language.StringByID(15947));
+            ProgressFormBar.Current.SetMsg(Language.StringByID(R.MyInternationalizationString.uBackupFileListGetting));
             string backFile = GetBackFileFromDBAndSetToLocation(BackupClassId);
             if (backFile == null)
             {

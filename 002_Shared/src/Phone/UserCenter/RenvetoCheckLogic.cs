@@ -161,23 +161,23 @@ namespace Shared.Phone.UserCenter
             // Codes 1 to 5 map to fixed text IDs; any other code returns null.
             if (errorCode == 1)
             {
-                return Language.StringByID(15471);
+                return Language.StringByID(R.MyInternationalizationString.uGatewayCannotResolveCommand);
             }
             else if (errorCode == 2)
             {
-                return Language.StringByID(15472);
+                return Language.StringByID(R.MyInternationalizationString.uCoordinatorIsUpOrBackupOrRecovering);
             }
             else if (errorCode == 3)
             {
-                return Language.StringByID(15473);
+                return Language.StringByID(R.MyInternationalizationString.uTargetDeviceIsNotExsit);
             }
             else if (errorCode == 4)
             {
-                return Language.StringByID(15474);
+                return Language.StringByID(R.MyInternationalizationString.uUnKnowErrorAndResetAgain);
             }
             else if (errorCode == 5)
             {
-                return Language.StringByID(15475);
+                return Language.StringByID(R.MyInternationalizationString.uDataTransmissionFailAndResetAgain);
             }
 
             return null;
@@ -197,9 +197,9 @@ namespace Shared.Phone.UserCenter
         /// </summary>
         public void CheckSecondarySecurity(Action SuccessAction, Action NotSettionAction = null)
         {
-            CheckSecondarySecurity(Language.StringByID(15153), 
-                Language.StringByID(15737), 
-                Language.StringByID(15738),
+            CheckSecondarySecurity(Language.StringByID(R.MyInternationalizationString.uTouchIDCheck), 
+                Language.StringByID(R.MyInternationalizationString.uPasswordAuthentication), 
+                Language.StringByID(R.MyInternationalizationString.uGestureAuthentication),
                 SuccessAction, NotSettionAction);
         }
         /// <summary>
@@ -244,7 +244,7 @@ namespace Shared.Phone.UserCenter
                         }
                         else
                         {
-                            ShowMsgControl messageText3 = new ShowMsgControl(ShowMsgType.Tip, Language.StringByID(15751));
+                            ShowMsgControl messageText3 = new ShowMsgControl(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.uPasswordAuthenticationNotSettion));
                             messageText3.Show();
                         }
                     }

@@ -109,11 +109,11 @@ namespace Shared.Phone.UserCenter
                     }
                     else
                     {
-                        modeStr = Language.StringByID(15199);
+                        modeStr = Language.StringByID(R.MyInternationalizationString.uDeviceNotAssignedRoom);
                     }
 
                     SelectRoomEvent?.Invoke(RoomKey, modeStr);
-                }, indexRoom, titleText, Language.StringByID(15056), Language.StringByID(15016));
+                }, indexRoom, titleText, Language.StringByID(R.MyInternationalizationString.uFinish), Language.StringByID(R.MyInternationalizationString.uCancel));
             }
             else
             {
@@ -129,11 +129,11 @@ namespace Shared.Phone.UserCenter
                     }
                     else
                     {
-                        modeStr = Language.StringByID(15199);
+                        modeStr = Language.StringByID(R.MyInternationalizationString.uDeviceNotAssignedRoom);
                     }
 
                     SelectRoomEvent?.Invoke(RoomKey, modeStr);
-                }, indexFloor, indexRoom, titleText, Language.StringByID(15056), Language.StringByID(15016));
+                }, indexFloor, indexRoom, titleText, Language.StringByID(R.MyInternationalizationString.uFinish), Language.StringByID(R.MyInternationalizationString.uCancel));
             }
             return true;
         }
@@ -151,7 +151,7 @@ namespace Shared.Phone.UserCenter
             if (floorSortList.Count == 0)
             {
                 List<string> newlistRoomIndex = new List<string>() { string.Empty };
-                List<string> newListRoomName = new List<string>() { Language.StringByID(16077) };
+                List<string> newListRoomName = new List<string>() { Language.StringByID(R.MyInternationalizationString.uUndistributed) };
                 List<Room> listRoom = RenvetoRoomLogic.Current.GetFloorSortRoom(string.Empty, false);
                 foreach (var item in listRoom)
                 {
@@ -171,7 +171,7 @@ namespace Shared.Phone.UserCenter
                 listRoomKeys.Add(newListRoomIndex);
 
                 listFloorKeys.Add("-1");
-                listFloorName.Add(Language.StringByID(16077));
+                listFloorName.Add(Language.StringByID(R.MyInternationalizationString.uUndistributed));
 
                 foreach (string item in floorSortList.Keys)
                 {
@@ -261,7 +261,7 @@ namespace Shared.Phone.UserCenter
                     mKey = listMinKeys[0][value];
                     // Both callback values are the same key string for type 3.
                     SelectTimeEvent?.Invoke(mKey, listMinKeys[0][value]);
-                },  indexMin, titleText, Language.StringByID(15056), Language.StringByID(15016));
+                },  indexMin, titleText, Language.StringByID(R.MyInternationalizationString.uFinish), Language.StringByID(R.MyInternationalizationString.uCancel));
             }
             else
             {
@@ -270,7 +270,7 @@ namespace Shared.Phone.UserCenter
                     mKey = listMinKeys[value1][value2];
                     string modeStr = listHourName[value1] + " " + listMinName[value1][value2];
                     SelectTimeEvent?.Invoke(mKey, modeStr);
-                }, indexHour, indexMin, titleText, Language.StringByID(15056), Language.StringByID(15016));
+                }, indexHour, indexMin, titleText, Language.StringByID(R.MyInternationalizationString.uFinish), Language.StringByID(R.MyInternationalizationString.uCancel));
             }
             return true;
         }

@@ -52,14 +52,14 @@ namespace Shared.Phone.UserCenter
             }
             if(result == null || result.setWritableValueResponData == null || result.setWritableValueResponData.Status != 0)
             {
-                var error = Language.StringByID(15854);
+                var error = Language.StringByID(R.MyInternationalizationString.uOpenAirConditionerFail);
                 error = UserCenterLogic.CombineGatewayTimeOutMsg(error, result);
                 ShowTipMsg(error);
                 return false;
             }
             if (result.setWritableValueResponData.Status != 0)
             {
-                var msg = Language.StringByID(15854);
+                var msg = Language.StringByID(R.MyInternationalizationString.uOpenAirConditionerFail);
                 ShowTipMsg(msg);
                 return false;
             }      
@@ -79,14 +79,14 @@ namespace Shared.Phone.UserCenter
             }
             if (result == null || result.setWritableValueResponData == null || result.setWritableValueResponData.Status != 0)
             {
-                var error = Language.StringByID(15855);
+                var error = Language.StringByID(R.MyInternationalizationString.uCloseAirConditionerFail);
                 error = UserCenterLogic.CombineGatewayTimeOutMsg(error, result);
                 ShowTipMsg(error);
                 return false;
             }
             if (result.setWritableValueResponData.Status != 0)
             {
-                var msg = Language.StringByID(15855);
+                var msg = Language.StringByID(R.MyInternationalizationString.uCloseAirConditionerFail);
                 ShowTipMsg(msg);
                 return false;
             }
@@ -116,14 +116,14 @@ namespace Shared.Phone.UserCenter
             // tip.
             if (reslut.ErrorMsgDiv == 0)
             {
-                var msg = Language.StringByID(15899);
+                var msg = Language.StringByID(R.MyInternationalizationString.uSetAcModeFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, reslut);
                 ShowTipMsg(msg); return false;
             }
             var jobjectData = JsonConvert.DeserializeObject<CommonDevice.SetWritableValueResponData>(reslut.ReceiptData);      //解析收到的json数据
             if (jobjectData.Status != 0)
             {
-                var msg = Language.StringByID(15899);
+                var msg = Language.StringByID(R.MyInternationalizationString.uSetAcModeFail);
                 ShowTipMsg(msg);
                 return false;
             }
@@ -152,14 +152,14 @@ namespace Shared.Phone.UserCenter
             }
             if (reslut.ErrorMsgDiv == 0)
             {
-                var msg = Language.StringByID(16063);
+                var msg = Language.StringByID(R.MyInternationalizationString.uSetAirConditionerSwingFunctionFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, reslut);
                 ShowTipMsg(msg); return false;
             }
             var jobjectData = JsonConvert.DeserializeObject<CommonDevice.SetWritableValueResponData>(reslut.ReceiptData);      //解析收到的json数据
             if (jobjectData.Status != 0)
             {
-                var msg = Language.StringByID(16063);
+                var msg = Language.StringByID(R.MyInternationalizationString.uSetAirConditionerSwingFunctionFail);
                 ShowTipMsg(msg);
                 return false;
             }

@@ -37,7 +37,7 @@ namespace Shared.Phone.UserCenter
             GetDeviceBindResponseAllData result = this.GetDeviceBindAsync(mainDevice);
             if (result == null || result.getAllBindResponseData == null)
             {
-                string msg = Language.StringByID(15571);
+                string msg = Language.StringByID(R.MyInternationalizationString.uGetDeviceBindTargetFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, result, null);
                 ShowErrorMsg(msg);
                 return null;
@@ -121,7 +121,7 @@ namespace Shared.Phone.UserCenter
             AddedDeviceBindResponseAllData result = this.AddDeviceBindAsync(cmdBindData);
             if (result == null || result.addedDeviceBindResponseData == null)
             {
-                string msg = Language.StringByID(15411);
+                string msg = Language.StringByID(R.MyInternationalizationString.uSetBindTargetsFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, result, null);
                 ShowErrorMsg(msg);
                 return null;
@@ -141,7 +141,7 @@ namespace Shared.Phone.UserCenter
             // empty list is returned, not null.
             if (success.Count == 0)
             {
-                string msg = Language.StringByID(15411);
+                string msg = Language.StringByID(R.MyInternationalizationString.uSetBindTargetsFail);
                 ShowTipMsg(msg);
             }
             return success;
@@ -292,7 +292,7 @@ namespace Shared.Phone.UserCenter
             DelDeviceBindResponseAllData result = this.DelDeviceBindAsync(data);
             if (result == null || result.delDeviceBindResponseData == null)
             {
-                string msg = Language.StringByID(15413);
+                string msg = Language.StringByID(R.MyInternationalizationString.uDeleteBindTargetsFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, result, null);
                 ShowErrorMsg(msg);
                 return false;
@@ -307,7 +307,7 @@ namespace Shared.Phone.UserCenter
                 }
                 else if (item.Result == 3)//删除设备由于未与删除绑定的设备建立绑定
                 {
-                    string msg1 = Language.StringByID(15414);
+                    string msg1 = Language.StringByID(R.MyInternationalizationString.uOtherBindTargetsIsDelettingPleaseWait);
                     ShowErrorMsg(msg1);
                     return false;
                 }
@@ -315,7 +315,7 @@ namespace Shared.Phone.UserCenter
                 {
                     if (result.removeBindResultResponseData == null)
                     {
-                        string msg1 = Language.StringByID(15413);
+                        string msg1 = Language.StringByID(R.MyInternationalizationString.uDeleteBindTargetsFail);
                         ShowErrorMsg(msg1);
                         return false;
                     }
@@ -329,7 +329,7 @@ namespace Shared.Phone.UserCenter
                     }
                     else
                     {
-                        string msg1 = Language.StringByID(15413);
+                        string msg1 = Language.StringByID(R.MyInternationalizationString.uDeleteBindTargetsFail);
                         ShowErrorMsg(msg1);
                         return false;
                     }
@@ -362,7 +362,7 @@ namespace Shared.Phone.UserCenter
             DelDeviceBindResponseAllData result = this.DelDeviceBindAsync(data);
             if (result == null || result.delDeviceBindResponseData == null)
             {
-                string msg = Language.StringByID(15413);
+                string msg = Language.StringByID(R.MyInternationalizationString.uDeleteBindTargetsFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, result, null);
                 ShowErrorMsg(msg);
                 // Returns an empty list rather than null on failure, unlike the add path.
@@ -381,7 +381,7 @@ namespace Shared.Phone.UserCenter
                 else if (item.Result == 3)//删除设备由于未与删除绑定的设备建立绑定
                 {
                     string msg = LocalDevice.Current.GetDeviceEpointName(listBindDevice[key]) + "\r\n";
-                    msg += Language.StringByID(15414);
+                    msg += Language.StringByID(R.MyInternationalizationString.uOtherBindTargetsIsDelettingPleaseWait);
                     ShowErrorMsg(msg);
                 }
                 else if (item.Result == 2)
@@ -389,7 +389,7 @@ namespace Shared.Phone.UserCenter
                     if (result.removeBindResultResponseData == null)
                     {
                         string msg = LocalDevice.Current.GetDeviceEpointName(listBindDevice[key]) + "\r\n";
-                        msg += Language.StringByID(15413);
+                        msg += Language.StringByID(R.MyInternationalizationString.uDeleteBindTargetsFail);
                         ShowErrorMsg(msg);
                     }
                     else if (result.removeBindResultResponseData.Result == 0)
@@ -403,7 +403,7 @@ namespace Shared.Phone.UserCenter
                     else
                     {
                         string msg = LocalDevice.Current.GetDeviceEpointName(listBindDevice[key]) + "\r\n";
-                        msg += Language.StringByID(15413);
+                        msg += Language.StringByID(R.MyInternationalizationString.uDeleteBindTargetsFail);
                         ShowErrorMsg(msg);
                     }
                 }
@@ -538,7 +538,7 @@ namespace Shared.Phone.UserCenter
             ZbGateway gateway = device.Gateway;
             if (gateway == null)
             {
-                reResult.ErrorMsg = Language.StringByID(15491);
+                reResult.ErrorMsg = Language.StringByID(R.MyInternationalizationString.uGetGatewayTagartFail);
                 reResult.ErrorMsgDiv = -1;
                 return reResult;
             }

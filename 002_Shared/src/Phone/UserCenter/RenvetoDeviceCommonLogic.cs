@@ -67,7 +67,7 @@ namespace Shared.Phone.UserCenter
             // that test only for 0 will read this case as a success with no data.
             if (gatewayAssistant == null)
             {
-                reResult.ErrorMsg = Language.StringByID(15491);
+                reResult.ErrorMsg = Language.StringByID(R.MyInternationalizationString.uGetGatewayTagartFail);
                 reResult.ErrorMsgDiv = -1;
                 return reResult;
             }
@@ -197,7 +197,7 @@ namespace Shared.Phone.UserCenter
             var gatewayAssistant = device.Gateway;
             if (gatewayAssistant == null)
             {
-                reResult.ErrorMsg = Language.StringByID(15491);
+                reResult.ErrorMsg = Language.StringByID(R.MyInternationalizationString.uGetGatewayTagartFail);
                 reResult.ErrorMsgDiv = -1;
                 return reResult;
             }

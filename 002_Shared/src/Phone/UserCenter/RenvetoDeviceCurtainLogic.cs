@@ -56,7 +56,7 @@ namespace Shared.Phone.UserCenter
             }
             if (reResult.ErrorMsgDiv == 0)
             {
-                string strError = Language.StringByID(15799);
+                string strError = Language.StringByID(R.MyInternationalizationString.uChangeHandPullControlFail);
                 strError = UserCenterLogic.CombineGatewayTimeOutMsg(strError, reResult, null, true);
                 ShowTipMsg(strError);
                 return false;
@@ -64,7 +64,7 @@ namespace Shared.Phone.UserCenter
             var data = JsonConvert.DeserializeObject<CommonDevice.SetWritableValueResponData>(reResult.ReceiptData);
             if (data.Status != 0)
             {
-                string strError = Language.StringByID(15799);
+                string strError = Language.StringByID(R.MyInternationalizationString.uChangeHandPullControlFail);
                 ShowTipMsg(strError);
                 return false;
             }
@@ -118,14 +118,14 @@ namespace Shared.Phone.UserCenter
             }
             else if (response == null || response.setWritableValueResponData == null)
             {
-                string strError = Language.StringByID(15809);
+                string strError = Language.StringByID(R.MyInternationalizationString.uSetCurtainDirectionFail);
                 strError = UserCenterLogic.CombineGatewayTimeOutMsg(strError, response, null, true);
                 ShowTipMsg(strError);
                 return false;
             }
             else if (response.setWritableValueResponData.Status != 0)
             {
-                string strError = Language.StringByID(15809);
+                string strError = Language.StringByID(R.MyInternationalizationString.uSetCurtainDirectionFail);
                 ShowTipMsg(strError);
                 return false;
             }
@@ -212,7 +212,7 @@ namespace Shared.Phone.UserCenter
 
             if (reResult.ErrorMsg != null || reResult.ErrorMsgDiv == 0)
             {
-                string strError = Language.StringByID(15812);
+                string strError = Language.StringByID(R.MyInternationalizationString.uCommitCurtainLimitFail);
                 strError = UserCenterLogic.CombineGatewayTimeOutMsg(strError, reResult, null, true);
                 ShowTipMsg(strError);
                 return false;
@@ -220,7 +220,7 @@ namespace Shared.Phone.UserCenter
             var data = JsonConvert.DeserializeObject<CommonDevice.SetWritableValueResponData>(reResult.ReceiptData);
             if (data.Status != 0)
             {
-                string strError = Language.StringByID(15812);
+                string strError = Language.StringByID(R.MyInternationalizationString.uCommitCurtainLimitFail);
                 ShowTipMsg(strError);
                 return false;
             }
@@ -290,14 +290,14 @@ namespace Shared.Phone.UserCenter
             }
             else if (response == null || response.setWritableValueResponData == null)
             {
-                string strError = Language.StringByID(15812);
+                string strError = Language.StringByID(R.MyInternationalizationString.uCommitCurtainLimitFail);
                 strError = UserCenterLogic.CombineGatewayTimeOutMsg(strError, response, null, true);
                 ShowTipMsg(strError);
                 return false;
             }
             else if (response.setWritableValueResponData.Status != 0)
             {
-                string strError = Language.StringByID(15812);
+                string strError = Language.StringByID(R.MyInternationalizationString.uCommitCurtainLimitFail);
                 ShowTipMsg(strError);
                 return false;
             }
@@ -322,14 +322,14 @@ namespace Shared.Phone.UserCenter
             }
             else if (response == null || response.setWritableValueResponData == null)
             {
-                string strError = Language.StringByID(15811);
+                string strError = Language.StringByID(R.MyInternationalizationString.uDeleteCurtainLimitFail);
                 strError = UserCenterLogic.CombineGatewayTimeOutMsg(strError, response, null, true);
                 ShowTipMsg(strError);
                 return false;
             }
             else if (response.setWritableValueResponData.Status != 0)
             {
-                string strError = Language.StringByID(15811);
+                string strError = Language.StringByID(R.MyInternationalizationString.uDeleteCurtainLimitFail);
                 ShowTipMsg(strError);
                 return false;
             }
@@ -392,14 +392,14 @@ namespace Shared.Phone.UserCenter
             }
             else if (response == null || response.setWritableValueResponData == null)
             {
-                string strError = Language.StringByID(15815);
+                string strError = Language.StringByID(R.MyInternationalizationString.uRestoreCurtainFail);
                 strError = UserCenterLogic.CombineGatewayTimeOutMsg(strError, response, null, true);
                 ShowTipMsg(strError);
                 return false;
             }
             else if (response.setWritableValueResponData.Status != 0)
             {
-                string strError = Language.StringByID(15815);
+                string strError = Language.StringByID(R.MyInternationalizationString.uRestoreCurtainFail);
                 ShowTipMsg(strError);
                 return false;
             }

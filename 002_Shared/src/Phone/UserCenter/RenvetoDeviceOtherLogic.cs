@@ -48,41 +48,41 @@ namespace Shared.Phone.UserCenter
             {
                 if (!device.HadReadDeviceStatu)
                 {
-                    return Language.StringByID(15065);
+                    return Language.StringByID(R.MyInternationalizationString.uOffLine);
                 }
                 if ((device as ToggleLight).OnOffStatus == 1)
                 {
-                    return Language.StringByID(16073);
+                    return Language.StringByID(R.MyInternationalizationString.uOpen1);
                 }
                 else
                 {
-                    return Language.StringByID(13112);
+                    return Language.StringByID(R.MyInternationalizationString.Close);
                 }
             }
             else if (device.Type == DeviceType.AirSwitch)
             {
                 if (!device.HadReadDeviceStatu)
                 {
-                    return Language.StringByID(15065);
+                    return Language.StringByID(R.MyInternationalizationString.uOffLine);
                 }
                 if ((device as AirSwitch).OnOffStatus == 1)
                 {
-                    return Language.StringByID(16073);
+                    return Language.StringByID(R.MyInternationalizationString.uOpen1);
                 }
                 else
                 {
-                    return Language.StringByID(13112);
+                    return Language.StringByID(R.MyInternationalizationString.Close);
                 }
             }
             else if (device.Type == DeviceType.DimmableLight)
             {
                 if (!device.HadReadDeviceStatu)
                 {
-                    return Language.StringByID(15065);
+                    return Language.StringByID(R.MyInternationalizationString.uOffLine);
                 }
                 if ((device as DimmableLight).OnOffStatus == 0)
                 {
-                    return Language.StringByID(13112);
+                    return Language.StringByID(R.MyInternationalizationString.Close);
                 }
                 else
                 {
@@ -95,11 +95,11 @@ namespace Shared.Phone.UserCenter
             {
                 if (!device.HadReadDeviceStatu)
                 {
-                    return Language.StringByID(15065);
+                    return Language.StringByID(R.MyInternationalizationString.uOffLine);
                 }
                 if ((device as ColorTemperatureLight).OnOffStatus == 0)
                 {
-                    return Language.StringByID(13112);
+                    return Language.StringByID(R.MyInternationalizationString.Close);
                 }
                 else
                 {
@@ -110,12 +110,12 @@ namespace Shared.Phone.UserCenter
             {
                 if (!device.HadReadDeviceStatu)
                 {
-                    return Language.StringByID(15065);
+                    return Language.StringByID(R.MyInternationalizationString.uOffLine);
                 }
                 // A lift percentage of 0 is shown as the off text, not as "0%".
                 if ((device as Rollershade).WcdCurrentPositionLiftPercentage == 0)
                 {
-                    return Language.StringByID(13112);
+                    return Language.StringByID(R.MyInternationalizationString.Close);
                 }
                 else
                 {
@@ -126,14 +126,14 @@ namespace Shared.Phone.UserCenter
             {
                 if (!device.HadReadDeviceStatu)
                 {
-                    return Language.StringByID(15065);
+                    return Language.StringByID(R.MyInternationalizationString.uOffLine);
                 }
                 string result = string.Empty;
                 var fa = device as FreshAir;
                 // A fan status of 0 shows the off text regardless of speed.
                 if (fa.currentFanStatus == 0)
                 {
-                    return Language.StringByID(13112);
+                    return Language.StringByID(R.MyInternationalizationString.Close);
                 }
                 else
                 {
@@ -141,15 +141,15 @@ namespace Shared.Phone.UserCenter
                     // null.
                     if (fa.currentFanSpeed == 1)
                     {
-                        result = Language.StringByID(13127);
+                        result = Language.StringByID(R.MyInternationalizationString.Fan_Low);
                     }
                     else if (fa.currentFanSpeed == 2)
                     {
-                        result = Language.StringByID(13128);
+                        result = Language.StringByID(R.MyInternationalizationString.Fan_Middle);
                     }
                     else if (fa.currentFanSpeed == 3)
                     {
-                        result = Language.StringByID(13129);
+                        result = Language.StringByID(R.MyInternationalizationString.Fan_Height);
                     }
                 }
                 return result ?? "";
@@ -169,27 +169,27 @@ namespace Shared.Phone.UserCenter
                 // 319>,80μg/m³,<temp>℃,<hum>%".
                 if (pms.currentPmData <= 35 && pms.currentPmData >= 0)
                 {
-                    state = Language.StringByID(317);
+                    state = Language.StringByID(R.MyInternationalizationString.ExcellentAirQuality);
                 }
                 else if (pms.currentPmData <= 75 && pms.currentPmData > 35)
                 {
-                    state = Language.StringByID(318);
+                    state = Language.StringByID(R.MyInternationalizationString.GoodAirQuality);
                 }
                 else if (pms.currentPmData <= 115 && pms.currentPmData > 75)
                 {
-                    state = Language.StringByID(319);
+                    state = Language.StringByID(R.MyInternationalizationString.LightPollution);
                 }
                 else if (pms.currentPmData <= 150 && pms.currentPmData > 115)
                 {
-                    state = Language.StringByID(320);
+                    state = Language.StringByID(R.MyInternationalizationString.Moderatelyolluted);
                 }
                 else if (pms.currentPmData <= 250 && pms.currentPmData > 150)
                 {
-                    state = Language.StringByID(321);
+                    state = Language.StringByID(R.MyInternationalizationString.HeavyPollution);
                 }
                 else if (pms.currentPmData > 250)
                 {
-                    state = Language.StringByID(322);
+                    state = Language.StringByID(R.MyInternationalizationString.SeriousPollution);
                 }
                 else
                 {
@@ -220,22 +220,22 @@ namespace Shared.Phone.UserCenter
                 // over any flag values.
                 if (!device.HadReadDeviceStatu)
                 {
-                    return Language.StringByID(15065);
+                    return Language.StringByID(R.MyInternationalizationString.uOffLine);
                 }
                 if (HadConnect)
                 {
-                    return Language.StringByID(16073);
+                    return Language.StringByID(R.MyInternationalizationString.uOpen1);
                 }
                 else
                 {
-                    return Language.StringByID(13112);
+                    return Language.StringByID(R.MyInternationalizationString.Close);
                 }
             }
             else if (device.Type == DeviceType.Thermostat)
             {
                 if (!device.HadReadDeviceStatu)
                 {
-                    return Language.StringByID(15065);
+                    return Language.StringByID(R.MyInternationalizationString.uOffLine);
                 }
 
                 string fanST = string.Empty;
@@ -248,30 +248,30 @@ namespace Shared.Phone.UserCenter
                 // setpoint. Any other mode leaves the mode text empty.
                 if (ac.currentSystemMode == 0)
                 {
-                    return Language.StringByID(13112);
+                    return Language.StringByID(R.MyInternationalizationString.Close);
                 }
                 else if (ac.currentSystemMode == 1)
                 {
-                    type = Language.StringByID(13131);
+                    type = Language.StringByID(R.MyInternationalizationString.Mode_Auto);
                     setT = string.Format("{0} ℃", ac.currentAutoSetpoint);
                 }
                 else if (ac.currentSystemMode == 3)
                 {
-                    type = Language.StringByID(13132);
+                    type = Language.StringByID(R.MyInternationalizationString.Mode_Cool);
                     setT = string.Format("{0} ℃", ac.currentCoolingSetpoint);
                 }
                 else if (ac.currentSystemMode == 4)
                 {
-                    type = Language.StringByID(13133);
+                    type = Language.StringByID(R.MyInternationalizationString.Mode_Heat);
                     setT = string.Format("{0} ℃", ac.currentHeatingSetpoint);
                 }
                 else if (ac.currentSystemMode == 7)
                 {
-                    type = Language.StringByID(13135);
+                    type = Language.StringByID(R.MyInternationalizationString.Mode_FanOnly);
                 }
                 else if (ac.currentSystemMode == 8)
                 {
-                    type = Language.StringByID(13134);
+                    type = Language.StringByID(R.MyInternationalizationString.Mode_Dry);
                     setT = string.Format("{0} ℃", ac.currentCoolingSetpoint);
                 }
 
@@ -279,15 +279,15 @@ namespace Shared.Phone.UserCenter
                 // text.
                 if (ac.currentFanMode == 1)
                 {
-                    fanST = Language.StringByID(13127);
+                    fanST = Language.StringByID(R.MyInternationalizationString.Fan_Low);
                 }
                 else if (ac.currentFanMode == 2)
                 {
-                    fanST = Language.StringByID(13128);
+                    fanST = Language.StringByID(R.MyInternationalizationString.Fan_Middle);
                 }
                 else
                 {
-                    fanST = Language.StringByID(13129);
+                    fanST = Language.StringByID(R.MyInternationalizationString.Fan_Height);
                 }
 
                 // A mode without a setpoint (7, or an unlisted mode) returns only two fields. For
@@ -314,33 +314,33 @@ namespace Shared.Phone.UserCenter
                     // 1. An unreported sensor therefore shows its idle text.
                     if (iasdevice.iASInfo?.Alarm1 == 1)
                     {
-                        return Language.StringByID(12500);
+                        return Language.StringByID(R.MyInternationalizationString.IASZone_Statu_HavePerson);
                     }
                     else
                     {
-                        return Language.StringByID(12501);
+                        return Language.StringByID(R.MyInternationalizationString.IASZone_Statu_NoPerson);
                     }
                 }
                 else if (enumInfo.ConcreteType == DeviceConcreteType.Sensor_Water)
                 {
                     if (iasdevice.iASInfo?.Alarm1 == 1)
                     {
-                        return Language.StringByID(12502);
+                        return Language.StringByID(R.MyInternationalizationString.IASZone_Statu_HaveWater);
                     }
                     else
                     {
-                        return Language.StringByID(12503);
+                        return Language.StringByID(R.MyInternationalizationString.IASZone_Statu_Normal);
                     }
                 }
                 else if (enumInfo.ConcreteType == DeviceConcreteType.Sensor_DoorWindow)
                 {
                     if (iasdevice.iASInfo?.Alarm1 == 1)
                     {
-                        return Language.StringByID(12504);
+                        return Language.StringByID(R.MyInternationalizationString.IASZone_Statu_Open);
                     }
                     else
                     {
-                        return Language.StringByID(12505);
+                        return Language.StringByID(R.MyInternationalizationString.IASZone_Statu_Close);
                     }
                 }
                 else if (enumInfo.ConcreteType == DeviceConcreteType.Sensor_CarbonMonoxide)
@@ -349,88 +349,88 @@ namespace Shared.Phone.UserCenter
                     // emergency-button sensors.
                     if (iasdevice.iASInfo?.Alarm1 == 1)
                     {
-                        return Language.StringByID(16130);
+                        return Language.StringByID(R.MyInternationalizationString.uGasLeakage);
                     }
                     else
                     {
-                        return Language.StringByID(12503);
+                        return Language.StringByID(R.MyInternationalizationString.IASZone_Statu_Normal);
                     }
                 }
                 else if (enumInfo.ConcreteType == DeviceConcreteType.Sensor_Fire)
                 {
                     if (iasdevice.iASInfo?.Alarm1 == 1)
                     {
-                        return Language.StringByID(15439);
+                        return Language.StringByID(R.MyInternationalizationString.uSmogAlarm);
                     }
                     else
                     {
-                        return Language.StringByID(12507);
+                        return Language.StringByID(R.MyInternationalizationString.IASZone_Statu_Safe);
                     }
                 }
                 else if (enumInfo.ConcreteType == DeviceConcreteType.Sensor_Pir)
                 {
                     if (iasdevice.iASInfo?.Alarm1 == 1)
                     {
-                        return Language.StringByID(12500);
+                        return Language.StringByID(R.MyInternationalizationString.IASZone_Statu_HavePerson);
                     }
                     else
                     {
-                        return Language.StringByID(12501);
+                        return Language.StringByID(R.MyInternationalizationString.IASZone_Statu_NoPerson);
                     }
                 }
                 else if (enumInfo.ConcreteType == DeviceConcreteType.Sensor_Keyfob)
                 {
                     if (iasdevice.iASInfo?.Alarm1 == 1)
                     {
-                        return Language.StringByID(12506);
+                        return Language.StringByID(R.MyInternationalizationString.IASZone_Statu_Alarm);
                     }
                     else
                     {
-                        return Language.StringByID(12503);
+                        return Language.StringByID(R.MyInternationalizationString.IASZone_Statu_Normal);
                     }
                 }
                 else if (enumInfo.ConcreteType == DeviceConcreteType.Sensor_Motion)
                 {
                     if (iasdevice.iASInfo?.Alarm1 == 1)
                     {
-                        return Language.StringByID(12500);
+                        return Language.StringByID(R.MyInternationalizationString.IASZone_Statu_HavePerson);
                     }
                     else
                     {
-                        return Language.StringByID(12501);
+                        return Language.StringByID(R.MyInternationalizationString.IASZone_Statu_NoPerson);
                     }
                 }
                 else if (enumInfo.ConcreteType == DeviceConcreteType.Sensor_EmergencyButton)
                 {
                     if (iasdevice.iASInfo?.Alarm1 == 1)
                     {
-                        return Language.StringByID(12506);
+                        return Language.StringByID(R.MyInternationalizationString.IASZone_Statu_Alarm);
                     }
                     else
                     {
-                        return Language.StringByID(12503);
+                        return Language.StringByID(R.MyInternationalizationString.IASZone_Statu_Normal);
                     }
                 }
                 else if (enumInfo.ConcreteType == DeviceConcreteType.Sensor_SphericalMotion)
                 {
                     if (iasdevice.iASInfo?.Alarm1 == 1)
                     {
-                        return Language.StringByID(12500);
+                        return Language.StringByID(R.MyInternationalizationString.IASZone_Statu_HavePerson);
                     }
                     else
                     {
-                        return Language.StringByID(12501);
+                        return Language.StringByID(R.MyInternationalizationString.IASZone_Statu_NoPerson);
                     }
                 }
                 else
                 {
                     if (iasdevice.iASInfo?.Alarm1 == 1)
                     {
-                        return Language.StringByID(12506);
+                        return Language.StringByID(R.MyInternationalizationString.IASZone_Statu_Alarm);
                     }
                     else
                     {
-                        return Language.StringByID(12503);
+                        return Language.StringByID(R.MyInternationalizationString.IASZone_Statu_Normal);
                     }
                 }
             }
@@ -453,15 +453,15 @@ namespace Shared.Phone.UserCenter
                     int pms = tempdevice.AirQuality(tempdevice);
                     if (pms == 1)
                     {
-                        state = Language.StringByID(317);
+                        state = Language.StringByID(R.MyInternationalizationString.ExcellentAirQuality);
                     }
                     else if (pms == 2)
                     {
-                        state = Language.StringByID(318);
+                        state = Language.StringByID(R.MyInternationalizationString.GoodAirQuality);
                     }
                     else if (pms == 3)
                     {
-                        state = Language.StringByID(394);
+                        state = Language.StringByID(R.MyInternationalizationString.Pollution);
                     }
                     else
                     {

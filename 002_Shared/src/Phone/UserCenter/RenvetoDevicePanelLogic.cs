@@ -77,7 +77,7 @@ namespace Shared.Phone.UserCenter
             }
             if (result == null || result.keyColorData == null)
             {
-                var msg = Language.StringByID(15488);
+                var msg = Language.StringByID(R.MyInternationalizationString.uGetPanelColorRegulationInfoFail);
                 ShowErrorMsg(msg);
                 return null;
             }
@@ -102,7 +102,7 @@ namespace Shared.Phone.UserCenter
             }
             if (result == null || result.keyColorData == null)
             {
-                var msg = Language.StringByID(15488);
+                var msg = Language.StringByID(R.MyInternationalizationString.uGetPanelColorRegulationInfoFail);
                 ShowErrorMsg(msg);
                 return null;
             }
@@ -182,13 +182,13 @@ namespace Shared.Phone.UserCenter
             CommonDevice.ResponseAllData result = SetPanelColorInfoAsync(panel, colorData, keyNumStatus);
             if (result == null || result.responseData == null)
             {
-                var msg = Language.StringByID(15490);
+                var msg = Language.StringByID(R.MyInternationalizationString.uSetPanelPilolightSettionFail);
                 ShowErrorMsg(msg);
                 return false;
             }
             if (result.responseData.status != 0)
             {
-                var msg = Language.StringByID(15490);
+                var msg = Language.StringByID(R.MyInternationalizationString.uSetPanelPilolightSettionFail);
                 ShowErrorMsg(msg);
                 return false;
             }
@@ -208,13 +208,13 @@ namespace Shared.Phone.UserCenter
             CommonDevice.ResponseAllData result = SetPanelColorInfoAsync(panel, colorData, keyNumStatus);
             if (result == null || result.responseData == null)
             {
-                var msg = Language.StringByID(15490);
+                var msg = Language.StringByID(R.MyInternationalizationString.uSetPanelPilolightSettionFail);
                 ShowErrorMsg(msg);
                 return false;
             }
             if (result.responseData.status != 0)
             {
-                var msg = Language.StringByID(15490);
+                var msg = Language.StringByID(R.MyInternationalizationString.uSetPanelPilolightSettionFail);
                 ShowErrorMsg(msg);
                 return false;
             }
@@ -473,7 +473,7 @@ namespace Shared.Phone.UserCenter
 
             if (result.ErrorMsg != null || result.ErrorMsgDiv == 0)
             {
-                var msg = Language.StringByID(15487);
+                var msg = Language.StringByID(R.MyInternationalizationString.uGetPanelLightRegulationInfoFail);
 
                 ShowErrorMsg(msg);
 
@@ -519,7 +519,7 @@ namespace Shared.Phone.UserCenter
             {
                 if (result.ErrorMsgDiv == 0)
                 {
-                    var msg = Language.StringByID(15476);
+                    var msg = Language.StringByID(R.MyInternationalizationString.uSetLightRegulationFail);
 
                     msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, result);
 
@@ -534,7 +534,7 @@ namespace Shared.Phone.UserCenter
 
                 if (status != 0)
                 {
-                    var msg = Language.StringByID(15476);
+                    var msg = Language.StringByID(R.MyInternationalizationString.uSetLightRegulationFail);
 
                     ShowTipMsg(msg);
 
@@ -657,7 +657,7 @@ namespace Shared.Phone.UserCenter
             if (info == null || info.panelProximitySensorInfo == null || !string.IsNullOrEmpty(info.errorMessageBase))
 
             {
-                var msg = Language.StringByID(233);
+                var msg = Language.StringByID(R.MyInternationalizationString.GetPanelProximityFail);
 
                 ShowErrorMsg(msg);
 
@@ -690,7 +690,7 @@ namespace Shared.Phone.UserCenter
 
             if (sceener == null || sceener.responseData == null)
             {
-                var msg = Language.StringByID(232);
+                var msg = Language.StringByID(R.MyInternationalizationString.SetPannelProximityFail);
 
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, sceener);
 
@@ -726,7 +726,7 @@ namespace Shared.Phone.UserCenter
             }
             if (sceener == null || sceener.responseData == null)
             {
-                var msg = Language.StringByID(339);
+                var msg = Language.StringByID(R.MyInternationalizationString.DataCorrectionFailed);
 
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, sceener);
 
@@ -774,7 +774,7 @@ namespace Shared.Phone.UserCenter
             }
             if (result.ErrorMsgDiv == 0)
             {
-                var msg = Language.StringByID(15489);
+                var msg = Language.StringByID(R.MyInternationalizationString.uGetPanelEnergyConservationInfoFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, result);
 
                 ShowErrorMsg(msg);
@@ -840,7 +840,7 @@ namespace Shared.Phone.UserCenter
             {
                 if(result.ErrorMsgDiv == 0)
                 {
-                    var msg = Language.StringByID(15470);
+                    var msg = Language.StringByID(R.MyInternationalizationString.uSetEnergyConservationFail);
 
                     msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, result);
 
@@ -853,7 +853,7 @@ namespace Shared.Phone.UserCenter
 
                 if (status != 0)
                 {
-                    var msg = Language.StringByID(15470);
+                    var msg = Language.StringByID(R.MyInternationalizationString.uSetEnergyConservationFail);
 
                     ShowTipMsg(msg);
 
@@ -995,7 +995,7 @@ namespace Shared.Phone.UserCenter
             if (result == null || result.deviceStatusReportData == null)
             {
                 //读取面板配置信息失败, 转换后数据为空
-                var tempMsg = Language.StringByID(15680);
+                var tempMsg = Language.StringByID(R.MyInternationalizationString.uGetDeviceConfigureInfoFail);
 
                 tempMsg = UserCenterLogic.CombineGatewayTimeOutMsg(tempMsg, result);
                 ShowErrorMsg(tempMsg);
@@ -1086,7 +1086,7 @@ namespace Shared.Phone.UserCenter
 
             if (result == null || result.panelPrivateFunctionsResponseInfo == null)
             {
-                var tempMsg = Language.StringByID(15469);
+                var tempMsg = Language.StringByID(R.MyInternationalizationString.uGetPanelFunctionInfoFail);
                 tempMsg = UserCenterLogic.CombineGatewayTimeOutMsg(tempMsg, result);
                 ShowErrorMsg(tempMsg);
                 return null;
@@ -1114,7 +1114,7 @@ namespace Shared.Phone.UserCenter
             if (result == null || result.setWritableValueResponData == null)
             {
                 //写入可写内容失败, 转换后数据为空
-                var tempMsg = Language.StringByID(15676);
+                var tempMsg = Language.StringByID(R.MyInternationalizationString.uDeviceAttributeChangedFail);
                 tempMsg = UserCenterLogic.CombineGatewayTimeOutMsg(tempMsg, result);
                 ShowErrorMsg(tempMsg);
                 return false;
@@ -1125,7 +1125,7 @@ namespace Shared.Phone.UserCenter
             if (result.setWritableValueResponData.Status == 134)
             {
                 //此场景还在运行.....
-                var tempMsg = Language.StringByID(15677);
+                var tempMsg = Language.StringByID(R.MyInternationalizationString.uDeviceNotSupportTheAttribute);
                 tempMsg = tempMsg + "(" + i_value.ToString() + ")";
                 ShowErrorMsg(tempMsg);
                 return false;
@@ -1133,7 +1133,7 @@ namespace Shared.Phone.UserCenter
             if (result.setWritableValueResponData.Status == 135)
             {
                 //此场景非法.....
-                var tempMsg = Language.StringByID(15678);
+                var tempMsg = Language.StringByID(R.MyInternationalizationString.uDeviceAttributeIsIneffectiveness);
                 tempMsg = tempMsg + "(" + i_value.ToString() + ")";
                 ShowErrorMsg(tempMsg);
                 return false;
@@ -1141,7 +1141,7 @@ namespace Shared.Phone.UserCenter
             if (result.setWritableValueResponData.Status == 141)
             {
                 //不存在该场景信息.....
-                var tempMsg = Language.StringByID(15679);
+                var tempMsg = Language.StringByID(R.MyInternationalizationString.uDataTypeIsIneffectiveness);
                 tempMsg = tempMsg + "(" + i_value.ToString() + ")";
                 ShowErrorMsg(tempMsg);
                 return false;
@@ -1150,7 +1150,7 @@ namespace Shared.Phone.UserCenter
             if (result.setWritableValueResponData.Status != 0)
             {
                 //设置失败
-                var tempMsg = Language.StringByID(15676);
+                var tempMsg = Language.StringByID(R.MyInternationalizationString.uDeviceAttributeChangedFail);
                 ShowErrorMsg(tempMsg);
                 return false;
             }
@@ -1192,7 +1192,7 @@ namespace Shared.Phone.UserCenter
 
             if (result.ErrorMsg != null || result.ErrorMsgDiv == 0)
             {
-                var msg = Language.StringByID(16056);
+                var msg = Language.StringByID(R.MyInternationalizationString.uGetVibrationFeedbackSettionFail);
 
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, null, "回复超时");
                 ShowTipMsg(msg);
@@ -1229,7 +1229,7 @@ namespace Shared.Phone.UserCenter
 
             if (result.ErrorMsg != null || result.ErrorMsgDiv == 0)
             {
-                var msg = Language.StringByID(16057);
+                var msg = Language.StringByID(R.MyInternationalizationString.uSetVibrationFeedbackSettionFail);
 
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, null, "回复超时");
                 ShowTipMsg(msg);

@@ -52,7 +52,7 @@ namespace Shared.Phone.UserCenter
             // LightLevelCount of -1 is treated the same as no reply.
             if (rsp == null || rsp.errorMessageBase != null || rsp.LightLevelCount == -1)
             {
-                string errorMsg = Language.StringByID(15537);
+                string errorMsg = Language.StringByID(R.MyInternationalizationString.uGetPirSensorLightPerceptionRegulationFail);
                 errorMsg = UserCenterLogic.CombineGatewayTimeOutMsg(errorMsg, rsp, null, true);
                 ShowErrorMsg(errorMsg);
                 return -1;
@@ -74,7 +74,7 @@ namespace Shared.Phone.UserCenter
             var rsp = GetPIRSensorParamateAsync(iASZone);
             if (rsp == null || rsp.configureParamates == null)
             {
-                string errorMsg = Language.StringByID(15449);
+                string errorMsg = Language.StringByID(R.MyInternationalizationString.uGetPirSensorSettionFail);
                 errorMsg = UserCenterLogic.CombineGatewayTimeOutMsg(errorMsg, rsp, null, true);
                 ShowErrorMsg(errorMsg);
                 return null;
@@ -101,7 +101,7 @@ namespace Shared.Phone.UserCenter
             var rsp = await iASZone.GetPirLuxAbilitySizeAsync("01");
             if (rsp == null || rsp.pirLux == -1)
             {
-                string errorMsg = Language.StringByID(16050);
+                string errorMsg = Language.StringByID(R.MyInternationalizationString.uGetPirSensorLuxFail);
                 errorMsg = UserCenterLogic.CombineGatewayTimeOutMsg(errorMsg, rsp, null, true);
                 if (mode == ShowErrorMode.YES)
                 {
@@ -220,7 +220,7 @@ namespace Shared.Phone.UserCenter
             var rsp = SetPIRSensorParamateAsync(device, configure);
             if (rsp == null || rsp.responseData == null)
             {
-                string errorMsg = Language.StringByID(15450);
+                string errorMsg = Language.StringByID(R.MyInternationalizationString.uSetPirSensorSettionFail);
                 errorMsg = UserCenterLogic.CombineGatewayTimeOutMsg(errorMsg, rsp, null, true);
                 ShowErrorMsg(errorMsg);
                 return false;
@@ -229,7 +229,7 @@ namespace Shared.Phone.UserCenter
             // No timeout text is added here because the gateway did answer.
             if (rsp.responseData.status != 0)
             {
-                string errorMsg = Language.StringByID(15450);
+                string errorMsg = Language.StringByID(R.MyInternationalizationString.uSetPirSensorSettionFail);
                 ShowErrorMsg(errorMsg);
                 return false;
             }

@@ -56,8 +56,8 @@ namespace Shared.Phone.UserCenter
         {
             UserCenterResourse.UserInfo = new UserInformation();
             UserCenterResourse.UserInfo.AuthorityNo = 1;
-            UserCenterResourse.UserInfo.AuthorityText = Shared.Language.StringByID(15108);
-            UserCenterResourse.UserInfo.UserName = Shared.Language.StringByID(16112);
+            UserCenterResourse.UserInfo.AuthorityText = Shared.Language.StringByID(R.MyInternationalizationString.Administrator);
+            UserCenterResourse.UserInfo.UserName = Shared.Language.StringByID(R.MyInternationalizationString.uVirtualAccount);
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace Shared.Phone.UserCenter
             }
             System.IO.Directory.CreateDirectory(path);
 
-            Shared.Common.House house_obj = new Shared.Common.House { Id = houseId, Name = Shared.Language.StringByID(16058) };
+            Shared.Common.House house_obj = new Shared.Common.House { Id = houseId, Name = Shared.Language.StringByID(R.MyInternationalizationString.uMyHome) };
             house_obj.IsVirtually = true;
 
             house_obj.Save(false);
@@ -107,12 +107,12 @@ namespace Shared.Phone.UserCenter
         private Dictionary<String, String> GetRoomSampleList()
         {
             Dictionary<String, String> sampleList = new Dictionary<String, String>();
-            sampleList["KeTing"] = Language.StringByID(16029);            //客厅
-            sampleList["YangTai"] = Language.StringByID(16030);           //阳台
-            sampleList["WoShi"] = Language.StringByID(16031);             //卧室
-            sampleList["XuanGuan"] = Language.StringByID(16109);          //玄关
-            sampleList["ChuFang"] = Language.StringByID(16110);           //厨房
-            sampleList["ZouLang"] = Language.StringByID(16111);           //走廊
+            sampleList["KeTing"] = Language.StringByID(R.MyInternationalizationString.uLivingRoom);            //客厅
+            sampleList["YangTai"] = Language.StringByID(R.MyInternationalizationString.uBalcony);           //阳台
+            sampleList["WoShi"] = Language.StringByID(R.MyInternationalizationString.uBedroom);             //卧室
+            sampleList["XuanGuan"] = Language.StringByID(R.MyInternationalizationString.uVestibule);          //玄关
+            sampleList["ChuFang"] = Language.StringByID(R.MyInternationalizationString.uKitchen);           //厨房
+            sampleList["ZouLang"] = Language.StringByID(R.MyInternationalizationString.uCorridor);           //走廊
             return sampleList;
         }
 
@@ -308,13 +308,13 @@ namespace Shared.Phone.UserCenter
                         // A status of 1 builds the on list and 0 builds the off list; it is stored
                         // as Data1 of each task.
                         List<Scene.DeviceListData> onSceneAdjustList = InitVirtualSceneAdjustList(room, 1);
-                        String onSceneName = Shared.Language.StringByID(16113);
+                        String onSceneName = Shared.Language.StringByID(R.MyInternationalizationString.uAllLightOpen);
                         SceneUI onSceneMode = RenvetoSceneLogic.Current.AddVirtualScene(sceneId, onSceneName, onSceneAdjustList);
                         sceneId++;
                         RenvetoSceneLogic.Current.AddSceneToRoom(room, onSceneMode);
 
                         List<Scene.DeviceListData> offSceneAdjustList = InitVirtualSceneAdjustList(room, 0);
-                        String offSceneName = Shared.Language.StringByID(16114);
+                        String offSceneName = Shared.Language.StringByID(R.MyInternationalizationString.uAllLightClose);
                         SceneUI offSceneMode = RenvetoSceneLogic.Current.AddVirtualScene(sceneId, offSceneName, offSceneAdjustList);
                         sceneId++;
                         RenvetoSceneLogic.Current.AddSceneToRoom(room, offSceneMode);
@@ -415,7 +415,7 @@ namespace Shared.Phone.UserCenter
                     this.SetBaseDataToDevice(one, 200, 200, "MPT4/R4-ZB.18", i_RoomId);
                     // The name is set after SetBaseDataToDevice because that call clears
                     // DeviceEpointName; with k from 5 to 8 the numbers run 1 to 4.
-                    one.DeviceEpointName = Shared.Language.StringByID(15071) + (k - 4).ToString();                         //灯光X
+                    one.DeviceEpointName = Shared.Language.StringByID(R.MyInternationalizationString.uLight) + (k - 4).ToString();                         //灯光X
                 }
                 TemperatureSensor temp = new TemperatureSensor { DeviceAddr = "DeviceAddr" + this.DeviceNumber.ToString(), DeviceEpoint = 9 };
                 temp.SensorDiv = 1;
@@ -444,7 +444,7 @@ namespace Shared.Phone.UserCenter
                     one.DfunctionType = DeviceFunctionType.A灯光;
                     this.SetBaseDataToDevice(one, 201, 201, "MPT3/R3-ZB.18", i_RoomId);
                     // k from 4 to 6 gives the light numbers 1 to 3.
-                    one.DeviceEpointName = Shared.Language.StringByID(15071) + (k - 3).ToString();                         //灯光X
+                    one.DeviceEpointName = Shared.Language.StringByID(R.MyInternationalizationString.uLight) + (k - 3).ToString();                         //灯光X
                 }
                 TemperatureSensor temp = new TemperatureSensor { DeviceAddr = "DeviceAddr" + this.DeviceNumber.ToString(), DeviceEpoint = 7 };
                 temp.SensorDiv = 1;
@@ -472,7 +472,7 @@ namespace Shared.Phone.UserCenter
                     one.DfunctionType = DeviceFunctionType.A灯光;
                     this.SetBaseDataToDevice(one, 202, 202, "MPT2/R2-ZB.18", i_RoomId);
                     // k from 3 to 4 gives the light numbers 1 to 2.
-                    one.DeviceEpointName = Shared.Language.StringByID(15071) + (k - 2).ToString();                         //灯光X
+                    one.DeviceEpointName = Shared.Language.StringByID(R.MyInternationalizationString.uLight) + (k - 2).ToString();                         //灯光X
                 }
                 TemperatureSensor temp = new TemperatureSensor { DeviceAddr = "DeviceAddr" + this.DeviceNumber.ToString(), DeviceEpoint = 5 };
                 temp.SensorDiv = 1;
@@ -500,7 +500,7 @@ namespace Shared.Phone.UserCenter
                     ToggleLight one = new ToggleLight { DeviceAddr = "DeviceAddr" + this.DeviceNumber.ToString(), DeviceEpoint = k };
                     one.DfunctionType = DeviceFunctionType.A灯光;
                     this.SetBaseDataToDevice(one, 220, 220, "MPT4R4L/S-ZB.18", i_RoomId);
-                    one.DeviceEpointName = Shared.Language.StringByID(15071) + (k - 4).ToString();                         //灯光X
+                    one.DeviceEpointName = Shared.Language.StringByID(R.MyInternationalizationString.uLight) + (k - 4).ToString();                         //灯光X
                 }
                 TemperatureSensor temp = new TemperatureSensor { DeviceAddr = "DeviceAddr" + this.DeviceNumber.ToString(), DeviceEpoint = 9 };
                 temp.SensorDiv = 1;
@@ -528,7 +528,7 @@ namespace Shared.Phone.UserCenter
                     ToggleLight one = new ToggleLight { DeviceAddr = "DeviceAddr" + this.DeviceNumber.ToString(), DeviceEpoint = k };
                     one.DfunctionType = DeviceFunctionType.A灯光;
                     this.SetBaseDataToDevice(one, 221, 221, "MPT3R3L/S-ZB.18", i_RoomId);
-                    one.DeviceEpointName = Shared.Language.StringByID(15071) + (k - 3).ToString();                         //灯光X
+                    one.DeviceEpointName = Shared.Language.StringByID(R.MyInternationalizationString.uLight) + (k - 3).ToString();                         //灯光X
                 }
                 TemperatureSensor temp = new TemperatureSensor { DeviceAddr = "DeviceAddr" + this.DeviceNumber.ToString(), DeviceEpoint = 7 };
                 temp.SensorDiv = 1;
@@ -556,7 +556,7 @@ namespace Shared.Phone.UserCenter
                     ToggleLight one = new ToggleLight { DeviceAddr = "DeviceAddr" + this.DeviceNumber.ToString(), DeviceEpoint = k };
                     one.DfunctionType = DeviceFunctionType.A灯光;
                     this.SetBaseDataToDevice(one, 222, 222, "MPT2R2L/S-ZB.18", i_RoomId);
-                    one.DeviceEpointName = Shared.Language.StringByID(15071) + (k - 2).ToString();                         //灯光X
+                    one.DeviceEpointName = Shared.Language.StringByID(R.MyInternationalizationString.uLight) + (k - 2).ToString();                         //灯光X
                 }
                 TemperatureSensor temp = new TemperatureSensor { DeviceAddr = "DeviceAddr" + this.DeviceNumber.ToString(), DeviceEpoint = 5 };
                 temp.SensorDiv = 1;
@@ -585,7 +585,7 @@ namespace Shared.Phone.UserCenter
                 PIRSwitchAmbient.DfunctionType = DeviceFunctionType.A灯光;
                 this.SetBaseDataToDevice(PIRSwitchAmbient, 1200, 1200, "MSPIR01-ZB.10", i_RoomId);
                 // Set after SetBaseDataToDevice, which clears the endpoint name.
-                PIRSwitchAmbient.DeviceEpointName = Shared.Language.StringByID(15071) + 1.ToString();                         //灯光1
+                PIRSwitchAmbient.DeviceEpointName = Shared.Language.StringByID(R.MyInternationalizationString.uLight) + 1.ToString();                         //灯光1
 
                 this.DeviceNumber++;
             }
@@ -727,7 +727,7 @@ namespace Shared.Phone.UserCenter
                     ToggleLight one = new ToggleLight { DeviceAddr = "DeviceAddr" + this.DeviceNumber.ToString(), DeviceEpoint = k };
                     one.DfunctionType = DeviceFunctionType.A灯光;
                     this.SetBaseDataToDevice(one, 2300, 2300, "MPR0310-ZB.10", i_RoomId);
-                    one.DeviceEpointName = Shared.Language.StringByID(15071) + k.ToString();                         //灯光X
+                    one.DeviceEpointName = Shared.Language.StringByID(R.MyInternationalizationString.uLight) + k.ToString();                         //灯光X
                 }
                 for (Int32 k = 4; k <= 10; k++)
                 {
@@ -757,7 +757,7 @@ namespace Shared.Phone.UserCenter
                 DimmableLight one8 = new DimmableLight { DeviceAddr = "DeviceAddr" + this.DeviceNumber.ToString(), DeviceEpoint = 8 };
                 one8.DfunctionType = DeviceFunctionType.A灯光;
                 this.SetBaseDataToDevice(one8, 2300, 2300, "MPD0101-ZB.10", i_RoomId);
-                one8.DeviceEpointName = Shared.Language.StringByID(15071) + 1.ToString();                         //灯光1
+                one8.DeviceEpointName = Shared.Language.StringByID(R.MyInternationalizationString.uLight) + 1.ToString();                         //灯光1
                 this.DeviceNumber++;
             }
         }
@@ -830,7 +830,7 @@ namespace Shared.Phone.UserCenter
                     ToggleLight one = new ToggleLight { DeviceAddr = "DeviceAddr" + this.DeviceNumber.ToString(), DeviceEpoint = k };
                     one.DfunctionType = DeviceFunctionType.A灯光;
                     this.SetBaseDataToDevice(one, 240, 240, "MP2B/TILE-ZB.18", i_RoomId);
-                    one.DeviceEpointName = Shared.Language.StringByID(15071) + (k - 2).ToString();                         //灯光X
+                    one.DeviceEpointName = Shared.Language.StringByID(R.MyInternationalizationString.uLight) + (k - 2).ToString();                         //灯光X
                 }
                 TemperatureSensor temp = new TemperatureSensor { DeviceAddr = "DeviceAddr" + this.DeviceNumber.ToString(), DeviceEpoint = 4 };
                 temp.SensorDiv = 1;
@@ -858,7 +858,7 @@ namespace Shared.Phone.UserCenter
                     ToggleLight one = new ToggleLight { DeviceAddr = "DeviceAddr" + this.DeviceNumber.ToString(), DeviceEpoint = k };
                     one.DfunctionType = DeviceFunctionType.A灯光;
                     this.SetBaseDataToDevice(one, 241, 241, "MP4B/TILE-ZB.18", i_RoomId);
-                    one.DeviceEpointName = Shared.Language.StringByID(15071) + (k - 4).ToString();                         //灯光X
+                    one.DeviceEpointName = Shared.Language.StringByID(R.MyInternationalizationString.uLight) + (k - 4).ToString();                         //灯光X
                 }
                 TemperatureSensor temp = new TemperatureSensor { DeviceAddr = "DeviceAddr" + this.DeviceNumber.ToString(), DeviceEpoint = 7 };
                 temp.SensorDiv = 1;
@@ -886,7 +886,7 @@ namespace Shared.Phone.UserCenter
                     ToggleLight one = new ToggleLight { DeviceAddr = "DeviceAddr" + this.DeviceNumber.ToString(), DeviceEpoint = k };
                     one.DfunctionType = DeviceFunctionType.A灯光;
                     this.SetBaseDataToDevice(one, 242, 242, "MP8B/TILE-ZB.18", i_RoomId);
-                    one.DeviceEpointName = Shared.Language.StringByID(15071) + (k - 8).ToString();                         //灯光X
+                    one.DeviceEpointName = Shared.Language.StringByID(R.MyInternationalizationString.uLight) + (k - 8).ToString();                         //灯光X
                 }
                 TemperatureSensor temp = new TemperatureSensor { DeviceAddr = "DeviceAddr" + this.DeviceNumber.ToString(), DeviceEpoint = 13 };
                 temp.SensorDiv = 1;
@@ -949,7 +949,7 @@ namespace Shared.Phone.UserCenter
                     one.DfunctionType = DeviceFunctionType.A灯光;
                     this.SetBaseDataToDevice(one, 2000, 2000, "MLR0310-ZB.20", i_RoomId);
                     // k from 5 to 7 gives the light numbers 1 to 3, after four panel endpoints.
-                    one.DeviceEpointName = Shared.Language.StringByID(15071) + (k - 4).ToString();                         //灯光X
+                    one.DeviceEpointName = Shared.Language.StringByID(R.MyInternationalizationString.uLight) + (k - 4).ToString();                         //灯光X
                 }
                 this.DeviceNumber++;
             }

@@ -38,7 +38,7 @@ namespace Shared.Phone.UserCenter
             ProgressFormBar.Current.Start();
 
             #region 创建备份集
-            ProgressFormBar.Current.SetMsg(Language.StringByID(15943));
+            ProgressFormBar.Current.SetMsg(Language.StringByID(R.MyInternationalizationString.uCreatBackupFile));
             Thread.Sleep(1000);
 
             string newClassId =  RenvetoBackupLogic.Current.CreatNewBackupNameToDB(backupName, 2, realGateway.GwId);
@@ -69,7 +69,7 @@ namespace Shared.Phone.UserCenter
         //保存配置
         private bool SaveNVFile(ZbGateway realGateway)
         {
-            ProgressFormBar.Current.SetMsg(Language.StringByID(15937));
+            ProgressFormBar.Current.SetMsg(Language.StringByID(R.MyInternationalizationString.uGatewayNVFileSaving));
             ProgressFormBar.Current.SetValue(0);
             Thread.Sleep(1000);
             int result = -1;
@@ -119,7 +119,7 @@ namespace Shared.Phone.UserCenter
             // message.
             if (result != 0)
             {
-                string msg = Language.StringByID(15938);
+                string msg = Language.StringByID(R.MyInternationalizationString.uSaveGatewayNVFileFail);
                 if(result == -1)
                 {
                     msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg);
@@ -134,7 +134,7 @@ namespace Shared.Phone.UserCenter
         //打开串口
         private bool OpenZbMsComSend(ZbGateway realGateway)
         {
-            ProgressFormBar.Current.SetMsg(Language.StringByID(15944));
+            ProgressFormBar.Current.SetMsg(Language.StringByID(R.MyInternationalizationString.uZbMsComSendOpening));
             ProgressFormBar.Current.SetValue(0);
             Thread.Sleep(1000);
             int result = -1;
@@ -170,7 +170,7 @@ namespace Shared.Phone.UserCenter
 
             if (result != 0)
             {
-                string msg = Language.StringByID(15939);
+                string msg = Language.StringByID(R.MyInternationalizationString.uOpenZbMsComSendFail);
                 if (result == -1)
                 {
                     msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg);
@@ -186,7 +186,7 @@ namespace Shared.Phone.UserCenter
         private bool StartUpLoadData(ZbGateway realGateway, string backupClassId)
         {
             //进度显示
-            ProgressFormBar.Current.SetMsg(Language.StringByID(15941));
+            ProgressFormBar.Current.SetMsg(Language.StringByID(R.MyInternationalizationString.uStartBackupgatewayData));
             ProgressFormBar.Current.SetValue(0);
             Thread.Sleep(1000);
 
@@ -213,7 +213,7 @@ namespace Shared.Phone.UserCenter
                     if (status == 1)
                     {
                         threadAction = false;
-                        ShowErrorMsg(Language.StringByID(15940));
+                        ShowErrorMsg(Language.StringByID(R.MyInternationalizationString.uBackupgatewayDataFail));
                         return;
                     }
                     else if (status == 2)
@@ -221,7 +221,7 @@ namespace Shared.Phone.UserCenter
                         threadAction = false;
                         success = true;
 
-                        string tip = Language.StringByID(15933);
+                        string tip = Language.StringByID(R.MyInternationalizationString.uUploadDataSuccess);
                         ShowTipMsg(tip);
                     }
 
@@ -240,7 +240,7 @@ namespace Shared.Phone.UserCenter
                     if (status != 0)
                     {
                         threadAction = false;
-                        ShowErrorMsg(Language.StringByID(15940));
+                        ShowErrorMsg(Language.StringByID(R.MyInternationalizationString.uBackupgatewayDataFail));
                         return;
                     }
 
@@ -302,7 +302,7 @@ namespace Shared.Phone.UserCenter
             // returns false.
             if (TimeOut >= waitime)
             {
-                string msg = Language.StringByID(15942);
+                string msg = Language.StringByID(R.MyInternationalizationString.uResponseTimeoutsAndBackupgatewayDataFail);
                 ShowErrorMsg(msg);
                 return false;
             }
@@ -371,7 +371,7 @@ namespace Shared.Phone.UserCenter
         //获取文件列表
         private bool GetGatewayFileList(ZbGateway realGateway, string backupClassId,int isAutoBack)
         {
-            ProgressFormBar.Current.SetMsg(Language.StringByID(15947));
+            ProgressFormBar.Current.SetMsg(Language.StringByID(R.MyInternationalizationString.uBackupFileListGetting));
             Thread.Sleep(1000);
             int result = -1;
 
@@ -387,7 +387,7 @@ namespace Shared.Phone.UserCenter
                     // produces a second error message after the wait below.
                     if (result != 0)
                     {
-                        ShowErrorMsg(Language.StringByID(15948));
+                        ShowErrorMsg(Language.StringByID(R.MyInternationalizationString.uGetBackupFileListFail));
                     }
                 }
             });
@@ -443,12 +443,12 @@ namespace Shared.Phone.UserCenter
 
             if (result != 0)
             {
-                string msg = Language.StringByID(15948);
+                string msg = Language.StringByID(R.MyInternationalizationString.uGetBackupFileListFail);
                 if(result == -1)
                 {
                     // -1 here uses its own timeout text rather than the combined gateway timeout
                     // message.
-                    msg = Language.StringByID(15949);
+                    msg = Language.StringByID(R.MyInternationalizationString.uResponseTimeoutsAndGetBackupFileListFail);
                 }
                 ShowErrorMsg(msg);
                 return false;
@@ -460,7 +460,7 @@ namespace Shared.Phone.UserCenter
         //下载文件并执行
         private bool DownloadGatewayFile(ZbGateway realGateway, string backupClassId, int isAutoBack)
         {
-            ProgressFormBar.Current.SetMsg(Language.StringByID(15950));
+            ProgressFormBar.Current.SetMsg(Language.StringByID(R.MyInternationalizationString.uBackupFileDownloading));
             ProgressFormBar.Current.ResetProgressBar();
             Thread.Sleep(1000);
 
@@ -480,7 +480,7 @@ namespace Shared.Phone.UserCenter
                     //0表示没完成,1表示会保存数据失败
                     if (status == 1 || status == 3)//失败
                     {
-                        ShowErrorMsg(Language.StringByID(15952));
+                        ShowErrorMsg(Language.StringByID(R.MyInternationalizationString.uDownloadBackupFileFail));
                         threadAction = false;
                     }
                     else if (status == 2)
@@ -552,7 +552,7 @@ namespace Shared.Phone.UserCenter
             // Reached when 30 seconds pass with no status-0 progress message and no final status.
             if (timeOut >= 30)//30秒超时
             {
-                string failMsg = Language.StringByID(15951);
+                string failMsg = Language.StringByID(R.MyInternationalizationString.uResponseTimeoutsAndDownloadBackupFileFail);
                 ShowErrorMsg(failMsg);
                 return false;
             }
@@ -562,7 +562,7 @@ namespace Shared.Phone.UserCenter
         //恢复后,做相应的网关处理
         private bool RestoreGatewayNV(ZbGateway realGateway)
         {
-            ProgressFormBar.Current.SetMsg(Language.StringByID(15953));
+            ProgressFormBar.Current.SetMsg(Language.StringByID(R.MyInternationalizationString.uGatewayNVRestoring));
             ProgressFormBar.Current.SetValue(0);
             Thread.Sleep(1000);
             int result = -1;
@@ -605,10 +605,10 @@ namespace Shared.Phone.UserCenter
 
             if (result != 0)
             {
-                string msg = Language.StringByID(15954);
+                string msg = Language.StringByID(R.MyInternationalizationString.uRestoreGatewayNVFail);
                 if(result == -1)
                 {
-                    msg = Language.StringByID(15955);
+                    msg = Language.StringByID(R.MyInternationalizationString.uResponseTimeoutsAndRestoreGatewayNVFail);
                 }
 
                 ShowErrorMsg(msg);
@@ -621,7 +621,7 @@ namespace Shared.Phone.UserCenter
         //请求重启
         private bool GatewayReboot(ZbGateway realGateway)
         {
-            ProgressFormBar.Current.SetMsg(Language.StringByID(15956));
+            ProgressFormBar.Current.SetMsg(Language.StringByID(R.MyInternationalizationString.uGatewayRerooting));
             ProgressFormBar.Current.ResetProgressBar();
             Thread.Sleep(1000);
             int result = -1;
@@ -658,7 +658,7 @@ namespace Shared.Phone.UserCenter
             // the gateway to come back.
             if (result != 0)
             {
-                string msg = Language.StringByID(15957);
+                string msg = Language.StringByID(R.MyInternationalizationString.uGatewayRerootFail);
                 if (result == -1)
                 {
                     msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg);
@@ -696,7 +696,7 @@ namespace Shared.Phone.UserCenter
                 return true;
             }
 
-            string failMsg = Language.StringByID(15958);
+            string failMsg = Language.StringByID(R.MyInternationalizationString.uResponseTimeoutsAndGatewayRerootFail);
             ShowErrorMsg(failMsg);
             return false;
         }

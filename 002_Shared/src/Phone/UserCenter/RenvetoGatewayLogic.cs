@@ -186,7 +186,7 @@ namespace Shared.Phone.UserCenter
             {
                 if (mode == ShowErrorMode.YES)
                 {
-                    string tipMsg = Language.StringByID(15486);
+                    string tipMsg = Language.StringByID(R.MyInternationalizationString.uTheGatewayInOtherResidenceMsg);
                     // The text may hold a {0} placeholder for a line break; without the check,
                     // string.Format would be applied to text that has none.
                     if (tipMsg.Contains("{0}"))
@@ -239,7 +239,7 @@ namespace Shared.Phone.UserCenter
             {
                 if (mode == ShowErrorMode.YES)
                 {
-                    string tipMsg = Language.StringByID(15494);
+                    string tipMsg = Language.StringByID(R.MyInternationalizationString.uErrorGatewayLostMsg);
                     ShowTipMsg(tipMsg);
                 }
                 return -1;
@@ -251,7 +251,7 @@ namespace Shared.Phone.UserCenter
             {
                 if (mode == ShowErrorMode.YES)
                 {
-                    string tip = Language.StringByID(15291);
+                    string tip = Language.StringByID(R.MyInternationalizationString.uGetGatewayInfoFail);
                     ShowTipMsg(tip);
                 }
                 if (logMode == WriteLogMode.YES)
@@ -268,7 +268,7 @@ namespace Shared.Phone.UserCenter
                 {
                     if (mode == ShowErrorMode.YES)
                     {
-                        string tipMsg = Language.StringByID(15261);
+                        string tipMsg = Language.StringByID(R.MyInternationalizationString.uSetHomeIdToGatewayFail);
                         ShowTipMsg(tipMsg);
                     }
                     if (logMode == WriteLogMode.YES)
@@ -357,7 +357,7 @@ namespace Shared.Phone.UserCenter
             {
                 if (mode == ShowErrorMode.YES)
                 {
-                    string strErr = Language.StringByID(15494);
+                    string strErr = Language.StringByID(R.MyInternationalizationString.uErrorGatewayLostMsg);
                     ShowTipMsg(strErr);
                 }
                 return false;
@@ -431,7 +431,7 @@ namespace Shared.Phone.UserCenter
         {
             if (zbGateway == null)
             {
-                string tip = Language.StringByID(15494);
+                string tip = Language.StringByID(R.MyInternationalizationString.uErrorGatewayLostMsg);
                 ShowTipMsg(tip);
                 return -1;
             }
@@ -445,7 +445,7 @@ namespace Shared.Phone.UserCenter
             bool binIsSuccess = SetHomeIdToGateway(zbGateway.GwId, Config.Instance.HomeId, ShowErrorMode.YES);
             if (!binIsSuccess)
             {
-                string msg = Language.StringByID(15261);
+                string msg = Language.StringByID(R.MyInternationalizationString.uSetHomeIdToGatewayFail);
                 ShowTipMsg(msg);
                 return -1;
             }
@@ -462,13 +462,13 @@ namespace Shared.Phone.UserCenter
             //重启网关
             if (btnMsg == null)
             {
-                ProgressBar.SetValue(Language.StringByID(15570));
+                ProgressBar.SetValue(Language.StringByID(R.MyInternationalizationString.uGatewayDataIsChangingPleaseWhait));
             }
             else
             {
                 RenvetoThreadLogic.Current.RunMain(() =>
                 {
-                    btnMsg.TextID = 15570;
+                    btnMsg.TextID = R.MyInternationalizationString.uGatewayDataIsChangingPleaseWhait;
                 }, ShowErrorMode.YES);
             }
             //重启网关以后，重新获取网关数据
@@ -487,7 +487,7 @@ namespace Shared.Phone.UserCenter
             }
             if (gatewayInfo == null)
             {
-                string msg = Language.StringByID(15291);
+                string msg = Language.StringByID(R.MyInternationalizationString.uGetGatewayInfoFail);
                 ShowTipMsg(msg);
                 return -1;
             }
@@ -556,7 +556,7 @@ namespace Shared.Phone.UserCenter
             }
             if (reResult.ErrorMsgDiv == 0)
             {
-                string msg = Language.StringByID(15260);
+                string msg = Language.StringByID(R.MyInternationalizationString.uGatewayReNameFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg);
                 ShowTipMsg(msg);
                 return false;
@@ -600,7 +600,7 @@ namespace Shared.Phone.UserCenter
                 int PingOK = ReBindNewGateway(realWay);
                 if (PingOK == 0)
                 {
-                    ShowTipMsg(Language.StringByID(15474));
+                    ShowTipMsg(Language.StringByID(R.MyInternationalizationString.uUnKnowErrorAndResetAgain));
                     ProgressBar.Close(false);
                     return false;
                 }
@@ -937,7 +937,7 @@ namespace Shared.Phone.UserCenter
             ZbGateway realWay = null;
             if (!GetRealGateway(ref realWay, zbGateway))
             {
-                ShowTipMsg(Language.StringByID(15494));
+                ShowTipMsg(Language.StringByID(R.MyInternationalizationString.uErrorGatewayLostMsg));
                 return -1;
             }
             int i_channelId = -1;
@@ -976,7 +976,7 @@ namespace Shared.Phone.UserCenter
             realWay.Actions -= MessageAction;
             if (i_channelId == -1)
             {
-                string strErr = Language.StringByID(15927);
+                string strErr = Language.StringByID(R.MyInternationalizationString.uGetGatewayChannelIdFail);
                 strErr = UserCenterLogic.CombineGatewayTimeOutMsg(strErr);
                 ShowTipMsg(strErr);
             }
@@ -990,7 +990,7 @@ namespace Shared.Phone.UserCenter
             ZbGateway realWay = null;
             if (!GetRealGateway(ref realWay, zbGateway))
             {
-                ShowTipMsg(Language.StringByID(15494));
+                ShowTipMsg(Language.StringByID(R.MyInternationalizationString.uErrorGatewayLostMsg));
                 return null;
             }
             string macAdd = null;
@@ -1024,7 +1024,7 @@ namespace Shared.Phone.UserCenter
             realWay.Actions -= MessageAction;
             if (macAdd == null)
             {
-                string strErr = Language.StringByID(15928);
+                string strErr = Language.StringByID(R.MyInternationalizationString.uGetGatewayCoordinatorMacFail);
                 strErr = UserCenterLogic.CombineGatewayTimeOutMsg(strErr);
                 ShowTipMsg(strErr);
             }
@@ -1038,7 +1038,7 @@ namespace Shared.Phone.UserCenter
             ZbGateway realWay = null;
             if (!GetRealGateway(ref realWay, zbGateway))
             {
-                ShowTipMsg(Language.StringByID(15494));
+                ShowTipMsg(Language.StringByID(R.MyInternationalizationString.uErrorGatewayLostMsg));
                 return -1;
             }
             int panId = -1;
@@ -1072,7 +1072,7 @@ namespace Shared.Phone.UserCenter
             realWay.Actions -= MessageAction;
             if (panId == -1)
             {
-                string strErr = Language.StringByID(15929);
+                string strErr = Language.StringByID(R.MyInternationalizationString.uGetGatewayPanIDFail);
                 strErr = UserCenterLogic.CombineGatewayTimeOutMsg(strErr);
                 ShowTipMsg(strErr);
             }
@@ -1086,7 +1086,7 @@ namespace Shared.Phone.UserCenter
             ZbGateway realWay = null;
             if (!GetRealGateway(ref realWay, zbGateway))
             {
-                ShowTipMsg(Language.StringByID(15494));
+                ShowTipMsg(Language.StringByID(R.MyInternationalizationString.uErrorGatewayLostMsg));
                 return -1;
             }
             int statu = -1;
@@ -1128,7 +1128,7 @@ namespace Shared.Phone.UserCenter
             realWay.Actions -= MessageAction;
             if (statu == -1)
             {
-                string msg = Language.StringByID(15945);
+                string msg = Language.StringByID(R.MyInternationalizationString.uGetGatewayAutoBackupStatuFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg);
                 ShowTipMsg(msg);
             }
@@ -1143,7 +1143,7 @@ namespace Shared.Phone.UserCenter
             ZbGateway realWay = null;
             if (!GetRealGateway(ref realWay, zbGateway))
             {
-                ShowTipMsg(Language.StringByID(15494));
+                ShowTipMsg(Language.StringByID(R.MyInternationalizationString.uErrorGatewayLostMsg));
                 return false;
             }
             int result = -1;
@@ -1182,7 +1182,7 @@ namespace Shared.Phone.UserCenter
             realWay.Actions -= MessageAction;
             if (result == -1)
             {
-                string msg = Language.StringByID(15946);
+                string msg = Language.StringByID(R.MyInternationalizationString.uSetGatewayAutoBackupStatuFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg);
                 ShowTipMsg(msg);
                 return false;
@@ -1240,7 +1240,7 @@ namespace Shared.Phone.UserCenter
         /// <returns></returns>
         public void SetGatewayImageText(Button button, ZbGateway zbGateway)
         {
-            button.TextID = 15502;
+            button.TextID = R.MyInternationalizationString.uUnDistinguishTheGatewayDevice;
             string gatewayId = zbGateway.GwId;
             if (!dicGateway.ContainsKey(gatewayId))
             {
@@ -1299,7 +1299,7 @@ namespace Shared.Phone.UserCenter
             {
                 if (mode == ShowErrorMode.YES)
                 {
-                    string msg = Language.StringByID(15291);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uGetGatewayInfoFail);
                     msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg);
                     ShowErrorMsg(msg);
                 }
@@ -1693,7 +1693,7 @@ namespace Shared.Phone.UserCenter
             {
                 if (mode == ShowErrorMode.YES)
                 {
-                    string strErr = Language.StringByID(15494);
+                    string strErr = Language.StringByID(R.MyInternationalizationString.uErrorGatewayLostMsg);
                     ShowTipMsg(strErr);
                 }
                 return false;
@@ -1758,7 +1758,7 @@ namespace Shared.Phone.UserCenter
             {
                 if (mode == ShowErrorMode.YES)
                 {
-                    string strErr = Language.StringByID(15936);
+                    string strErr = Language.StringByID(R.MyInternationalizationString.uSetGatewaySiteFail);
                     if (result == -1)
                     {
                         strErr = UserCenterLogic.CombineGatewayTimeOutMsg(strErr);
@@ -1956,7 +1956,7 @@ namespace Shared.Phone.UserCenter
             RenvetoThreadLogic.Current.RunThread(() =>
             {
                 ProgressFormBar.Current.Start();
-                ProgressFormBar.Current.SetMsg(Language.StringByID(16178));
+                ProgressFormBar.Current.SetMsg(Language.StringByID(R.MyInternationalizationString.uGettingConfigurationData));
                 System.Threading.Thread.Sleep(1000);
                 // The backup is restored to the new gateway first; only after that succeeds is the
                 // old one reset and removed, so a failed restore leaves the old gateway as it was.
@@ -1966,7 +1966,7 @@ namespace Shared.Phone.UserCenter
                     finishEvent?.Invoke(-1);
                     return;
                 }
-                ProgressFormBar.Current.SetMsg(Language.StringByID(16180));
+                ProgressFormBar.Current.SetMsg(Language.StringByID(R.MyInternationalizationString.uChangingLocalConfiguration));
                 ProgressFormBar.Current.ResetProgressBar();
                 Thread.Sleep(1500);
                 // Command 160 with DelAllInfo 1 goes over the local connection to the replaced

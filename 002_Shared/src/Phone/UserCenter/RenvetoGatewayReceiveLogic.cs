@@ -882,7 +882,7 @@ namespace Shared.Phone.UserCenter
                 {
                     RenvetoThreadLogic.Current.RunMain(() =>
                     {
-                        new Tip() { MaxWidth = 150, Text = Language.StringByID(323), Direction = AMPopTipDirection.None, CloseTime = 1 }.Show(Shared.Common.CommonPage.Instance);
+                        new Tip() { MaxWidth = 150, Text = Language.StringByID(R.MyInternationalizationString.NormallyClosed), Direction = AMPopTipDirection.None, CloseTime = 1 }.Show(Shared.Common.CommonPage.Instance);
                         if (DoorLockCommonInfo.UpdateCurrentDoorlockAction != null)
                             DoorLockCommonInfo.UpdateCurrentDoorlockAction(deviceAddr, false);
                     });
@@ -929,7 +929,7 @@ namespace Shared.Phone.UserCenter
             {
                 RenvetoThreadLogic.Current.RunMain(() =>
                 {
-                    string strCtext = Language.StringByID(15625);
+                    string strCtext = Language.StringByID(R.MyInternationalizationString.uTokenIsOldAndLoginAgain);
                     new ShowMsgControl(ShowMsgType.Tip, strCtext).Show();
                     UserCenterLogic.ReLoginAgain(UserCenterResourse.UserInfo.Account, false);
                 });
@@ -940,7 +940,7 @@ namespace Shared.Phone.UserCenter
             {
                 RenvetoThreadLogic.Current.RunMain(() =>
                 {
-                    string strCtext = Language.StringByID(15636);
+                    string strCtext = Language.StringByID(R.MyInternationalizationString.uHadBeenLoginAndOffLine);
                     new ShowMsgControl(ShowMsgType.Tip, strCtext).Show();
                     UserCenterLogic.ReLoginAgain(UserCenterResourse.UserInfo.Account, false);
                 });
@@ -951,7 +951,7 @@ namespace Shared.Phone.UserCenter
             {
                 RenvetoThreadLogic.Current.RunMain(() =>
                 {
-                    string strCtext = Language.StringByID(15972);
+                    string strCtext = Language.StringByID(R.MyInternationalizationString.uYouIpAndPortNoRecord);
                     new ShowMsgControl(ShowMsgType.Tip, strCtext).Show();
                     UserCenterLogic.ReLoginAgain(UserCenterResourse.UserInfo.Account, false);
                 });
@@ -962,7 +962,7 @@ namespace Shared.Phone.UserCenter
             {
                 RenvetoThreadLogic.Current.RunMain(() =>
                 {
-                    string strCtext = Language.StringByID(16080);
+                    string strCtext = Language.StringByID(R.MyInternationalizationString.uShardResidenceHadDeletePleaseTakeToAdmin);
                     new ShowMsgControl(ShowMsgType.Tip, strCtext).Show();
                     UserCenterLogic.ReLoginAgain(UserCenterResourse.UserInfo.Account, false);
                 });
@@ -973,7 +973,7 @@ namespace Shared.Phone.UserCenter
             {
                 RenvetoThreadLogic.Current.RunMain(() =>
                 {
-                    string strCtext = Language.StringByID(16094);
+                    string strCtext = Language.StringByID(R.MyInternationalizationString.uYouAccessHadChangedPleaseTakeToAdmin);
                     new ShowMsgControl(ShowMsgType.Tip, strCtext).Show();
                     UserCenterLogic.ReLoginAgain(UserCenterResourse.UserInfo.Account, false);
                 });
@@ -986,7 +986,7 @@ namespace Shared.Phone.UserCenter
                 {
                     RenvetoThreadLogic.Current.RunMain(() =>
                     {
-                        string strCtext = Language.StringByID(16037);
+                        string strCtext = Language.StringByID(R.MyInternationalizationString.uShardDataIsChangedPleaseLoginAgain);
                         new ShowMsgControl(ShowMsgType.Tip, strCtext).Show();
                         UserCenterLogic.ReLoginAgain(UserCenterResourse.UserInfo.Account, false);
                     });

@@ -59,7 +59,7 @@ namespace Shared.Phone.UserCenter
             // Keyed by gateway id, so queuing the same gateway twice replaces the earlier entry
             // rather than adding one.
             FirmwareUpdateResourse.dicUpdateList[tid] = this;
-            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(15307));
+            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(R.MyInternationalizationString.uWaitting));
             RenvetoFirmwareUpdateLogic.DoUpdateNextFirmware();
         }
         public override void DoStartUpdate()
@@ -126,7 +126,7 @@ namespace Shared.Phone.UserCenter
                 return;
             }
             UpdateStatu = UpdateStatuMode.VirtualDownLoad;
-            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(15371));
+            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(R.MyInternationalizationString.uVirtualFirmwareDownLoading));
             upDatezbGateway.ReportAction += DownLoadVirtualFileProgress;
             var result = await upDatezbGateway.DownloadFileAsync(virtualFirmware.DistributedMark, virtualFirmware.Name);
             if (string.IsNullOrEmpty(result.errorMessageBase)==false)
@@ -135,7 +135,7 @@ namespace Shared.Phone.UserCenter
                 {
                     return;
                 }
-                this.ShowErrorMsg(Language.StringByID(15372));
+                this.ShowErrorMsg(Language.StringByID(R.MyInternationalizationString.uVirtualFirmwareDownLoadFail));
                 ShowReDownLoadMode();
                 upDatezbGateway.ReportAction -= DownLoadVirtualFileProgress;
                 UpdateStatu = UpdateStatuMode.VirtualDownLoadFail;
@@ -154,12 +154,12 @@ namespace Shared.Phone.UserCenter
             }
             DownLoadTimeOutRefresh();
             ZigBee.Device.CommonDevice.DownloadFileProgressResponData tReceivenotifyFile = objItem.downloadFileProgressResponData;
-            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(15371));
+            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(R.MyInternationalizationString.uVirtualFirmwareDownLoading));
             // Download status 2 is a failure, 0 is complete, and any other value keeps waiting
             // while refreshing the timeout.
             if (tReceivenotifyFile.Status == 2)
             {
-                ShowErrorMsg(Language.StringByID(15372));
+                ShowErrorMsg(Language.StringByID(R.MyInternationalizationString.uVirtualFirmwareDownLoadFail));
                 ShowReDownLoadMode();
                 upDatezbGateway.ReportAction -= DownLoadVirtualFileProgress;
                 this.UpdateStatu = UpdateStatuMode.VirtualDownLoadFail;
@@ -177,7 +177,7 @@ namespace Shared.Phone.UserCenter
         {
             DownLoadTimeOutRefresh();
             StartUpdateVirtualThread();
-            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(15308));
+            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(R.MyInternationalizationString.uLevelUping));
             if (virtualFirmware == null)
             {
                 DoUpdateCoordinator();
@@ -199,7 +199,7 @@ namespace Shared.Phone.UserCenter
                 {
                     return ;
                 }
-                UpdateStatuChangedEvent?.Invoke(-1, Language.StringByID(15374));
+                UpdateStatuChangedEvent?.Invoke(-1, Language.StringByID(R.MyInternationalizationString.uVirtualUpdatingFail));
                 ShowReSetupMsg();
                 upDatezbGateway.ReportAction -= UpdateVirtualProgress;
                 UpdateStatu = UpdateStatuMode.VirtualUpdateFail;
@@ -221,7 +221,7 @@ namespace Shared.Phone.UserCenter
             // Flag 0 means finished and 2 means still in progress; any other value is a failure.
             if (tReceivenotify.Flag != 0 && tReceivenotify.Flag != 2)
             {
-                UpdateStatuChangedEvent?.Invoke(-1, Language.StringByID(15374));
+                UpdateStatuChangedEvent?.Invoke(-1, Language.StringByID(R.MyInternationalizationString.uVirtualUpdatingFail));
                 ShowReSetupMsg();
                 upDatezbGateway.ReportAction -= UpdateVirtualProgress;
                 UpdateStatu = UpdateStatuMode.VirtualUpdateFail;
@@ -252,7 +252,7 @@ namespace Shared.Phone.UserCenter
             // one.
             await Task.Delay(1000);
             // Invoked with a null check, like the other status calls.
-            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(15269));
+            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(R.MyInternationalizationString.uCoordinatorFirmwareDownLoading));
             SetProgressValue(0, 100);
             upDatezbGateway.ReportAction += DownLoadCoordinatorFileProgress;
             var result = await upDatezbGateway.DownloadFileAsync(coordinatorFirmware.DistributedMark, coordinatorFirmware.Name);
@@ -262,7 +262,7 @@ namespace Shared.Phone.UserCenter
                 {
                     return;
                 }
-                ShowErrorMsg(Language.StringByID(15271));
+                ShowErrorMsg(Language.StringByID(R.MyInternationalizationString.uCoordinatorFirmwareDownLoadFail));
                 ShowReDownLoadMode();
                 upDatezbGateway.ReportAction -= DownLoadCoordinatorFileProgress;
                 UpdateStatu = UpdateStatuMode.CoordinatorDownLoadFail;
@@ -283,10 +283,10 @@ namespace Shared.Phone.UserCenter
             DownLoadTimeOutRefresh();
             ZigBee.Device.CommonDevice.DownloadFileProgressResponData tReceivenotifyFile = objItem.downloadFileProgressResponData;
             SetProgressValue(tReceivenotifyFile.DownloadPercent,100);
-            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(15269));
+            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(R.MyInternationalizationString.uCoordinatorFirmwareDownLoading));
             if (tReceivenotifyFile.Status == 2)
             {
-                ShowErrorMsg(Language.StringByID(15271));
+                ShowErrorMsg(Language.StringByID(R.MyInternationalizationString.uCoordinatorFirmwareDownLoadFail));
                 ShowReDownLoadMode();
                 upDatezbGateway.ReportAction -= DownLoadCoordinatorFileProgress;
                 this.UpdateStatu = UpdateStatuMode.CoordinatorDownLoadFail;
@@ -322,7 +322,7 @@ namespace Shared.Phone.UserCenter
                 {
                     return ;
                 }
-                UpdateStatuChangedEvent?.Invoke(-1, Language.StringByID(15275));
+                UpdateStatuChangedEvent?.Invoke(-1, Language.StringByID(R.MyInternationalizationString.uCoordinatorUpdatingFail));
                 ShowReSetupMsg();
                 upDatezbGateway.ReportAction -= UpdateCoordinatorProgress;
                 UpdateStatu = UpdateStatuMode.CoordinatorUpdateFail;
@@ -343,7 +343,7 @@ namespace Shared.Phone.UserCenter
             ZigBee.Device.ZbGatewayData.ZbGwOperationUpgradeData tReceivenotify = objItem.zbGwOperationUpgradeData;
             if (tReceivenotify.Flag != 0 && tReceivenotify.Flag != 2)
             {
-                UpdateStatuChangedEvent?.Invoke(-1, Language.StringByID(15275));
+                UpdateStatuChangedEvent?.Invoke(-1, Language.StringByID(R.MyInternationalizationString.uCoordinatorUpdatingFail));
                 ShowReSetupMsg();
                 upDatezbGateway.ReportAction -= UpdateCoordinatorProgress;
                 UpdateStatu = UpdateStatuMode.CoordinatorUpdateFail;
@@ -371,7 +371,7 @@ namespace Shared.Phone.UserCenter
             UpdateStatu = UpdateStatuMode.GatewayDownLoad;
             DownLoadTimeOutRefresh();
             await Task.Delay(1000);
-            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(15270));
+            UpdateStatuChangedEvent?.Invoke(0, Language.StringByID(R.MyInternationalizationString.uGatewayFirmwareDownLoading));
             SetProgressValue(0, 100);
             upDatezbGateway.ReportAction += DownLoadGatewayFileProgress;
             var result = await upDatezbGateway.DownloadFileAsync(gatewayFirmware.DistributedMark, gatewayFirmware.Name);
@@ -381,7 +381,7 @@ namespace Shared.Phone.UserCenter
                 {
                     return;
                 }
-                UpdateStatuChangedEvent?.Invoke(-1, Language.StringByID(15272));
+                UpdateStatuChangedEvent?.Invoke(-1, Language.StringByID(R.MyInternationalizationString.uGatewayFirmwareDownLoadFail));
                 ShowReDownLoadMode();
                 upDatezbGateway.ReportAction -= DownLoadGatewayFileProgress;
                 UpdateStatu = UpdateStatuMode.GatewayDownLoadFail;
@@ -404,7 +404,7 @@ namespace Shared.Phone.UserCenter
             SetProgressValue(tReceivenotifyFile.DownloadPercent, 100);
             if (tReceivenotifyFile.Status == 2)
             {
-                ShowErrorMsg(Language.StringByID(15272));
+                ShowErrorMsg(Language.StringByID(R.MyInternationalizationString.uGatewayFirmwareDownLoadFail));
                 ShowReDownLoadMode();
                 upDatezbGateway.ReportAction -= DownLoadGatewayFileProgress;
                 this.UpdateStatu = UpdateStatuMode.GatewayDownLoadFail;
@@ -445,7 +445,7 @@ namespace Shared.Phone.UserCenter
                 {
                     return ;
                 }
-                ShowErrorMsg(Language.StringByID(15276));
+                ShowErrorMsg(Language.StringByID(R.MyInternationalizationString.uGatewayUpdatingFail));
                 ShowReSetupMsg();
                 UpdateStatu = UpdateStatuMode.GatewayUpdateFail;
                 return;
@@ -470,7 +470,7 @@ namespace Shared.Phone.UserCenter
                 RenvetoFirmwareUpdateLogic.DoUpdateNextFirmware();
                 SetProgressValue(100, 100);
                 Thread.Sleep(1500);
-                UpdateStatuChangedEvent?.Invoke(1, Language.StringByID(15277));
+                UpdateStatuChangedEvent?.Invoke(1, Language.StringByID(R.MyInternationalizationString.uGatewayUpdateSuccess));
                 return;
             }, ShowErrorMode.YES);
         }
@@ -539,7 +539,7 @@ namespace Shared.Phone.UserCenter
                 upDatezbGateway.ReportAction -= DownLoadCoordinatorFileProgress;
                 upDatezbGateway.ReportAction -= DownLoadGatewayFileProgress;
 
-                string content = Language.StringByID(15384);
+                string content = Language.StringByID(R.MyInternationalizationString.uResponseTimeoutsAndUpdateFail);
                 // A timeout is always recorded as a hub download failure, so a retry goes back to
                 // the full download pass.
                 this.UpdateStatu = UpdateStatuMode.GatewayDownLoadFail;
@@ -561,7 +561,7 @@ namespace Shared.Phone.UserCenter
         {
             int timeCount = GetUpdateTimeCount();
 
-            string msg = Language.StringByID(15508);
+            string msg = Language.StringByID(R.MyInternationalizationString.uGatewaiUpdatingAndRemainingTimeMsg);
 
             int nowTimeCount = 0;
             updateTimeOutCount = 60;
@@ -580,7 +580,7 @@ namespace Shared.Phone.UserCenter
                     {
                         upDatezbGateway.ReportAction -= UpdateVirtualProgress;
                         upDatezbGateway.ReportAction -= UpdateCoordinatorProgress;
-                        UpdateStatuChangedEvent?.Invoke(-1, Language.StringByID(15384));
+                        UpdateStatuChangedEvent?.Invoke(-1, Language.StringByID(R.MyInternationalizationString.uResponseTimeoutsAndUpdateFail));
                         UpdateStatu = UpdateStatuMode.GatewayUpdateFail;
                         ShowReSetupMsg();
                         return;

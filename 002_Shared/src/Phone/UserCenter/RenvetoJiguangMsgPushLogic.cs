@@ -37,7 +37,7 @@ namespace Shared.Phone.UserCenter
                 // Showing the tip and re-login touch the UI, so both are marshalled onto the main
                 // thread.
                 RenvetoThreadLogic.Current.RunMain(new Action(() => {
-                string allstr = Language.StringByID(15636);
+                string allstr = Language.StringByID(R.MyInternationalizationString.uHadBeenLoginAndOffLine);
             ShowMsgControl ctlShowMsg = new ShowMsgControl(ShowMsgType.Tip, allstr);   //token失效
             ctlShowMsg.Show();
                         UserCenterLogic.ReLoginAgain(UserCenterResourse.UserInfo.Account);//重新登录

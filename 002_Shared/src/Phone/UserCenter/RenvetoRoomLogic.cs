@@ -150,7 +150,7 @@ namespace Shared.Phone.UserCenter
                         if (!Config.Instance.Home.FloorDics.ContainsKey(room.FloorId))
                         {
                             // The floor is added in memory only. This method does not save Config.
-                            Config.Instance.Home.FloorDics[room.FloorId] = Language.StringByID(15999);
+                            Config.Instance.Home.FloorDics[room.FloorId] = Language.StringByID(R.MyInternationalizationString.uUnKnownFloor);
                         }
                     }
                 }
@@ -382,7 +382,7 @@ namespace Shared.Phone.UserCenter
         /// </summary>
         public string GetRoomName(Room room) {
             if (room == null) {
-                return  Language.StringByID(15199);
+                return  Language.StringByID(R.MyInternationalizationString.uDeviceNotAssignedRoom);
             } else {
                 if (Config.Instance.Home.FloorDics.ContainsKey(room.FloorId)) {
                     return Config.Instance.Home.FloorDics[room.FloorId] + " " + room.Name;
@@ -666,7 +666,7 @@ namespace Shared.Phone.UserCenter
         {
             if (!this.dicDeviceRoomId.ContainsKey(device.DeviceAddr))
             {
-                return Language.StringByID(15199);
+                return Language.StringByID(R.MyInternationalizationString.uDeviceNotAssignedRoom);
             }
             Room room = Current.GetRoomById(this.dicDeviceRoomId[device.DeviceAddr]);
             return Current.GetRoomName(room);
@@ -1478,7 +1478,7 @@ namespace Shared.Phone.UserCenter
             }
            
             //创建一个新值
-            Room newLoveRoom = new Room() { Name = Language.StringByID(10001), BackgroundImage = "RoomIcon/0.jpg", Id = "Favorite" };
+            Room newLoveRoom = new Room() { Name = Language.StringByID(R.MyInternationalizationString.Favorite), BackgroundImage = "RoomIcon/0.jpg", Id = "Favorite" };
             newLoveRoom.Save(false);
             dicRooms["Favorite"] = newLoveRoom;
         }

@@ -42,7 +42,7 @@ namespace Shared.Phone.UserCenter
             var mainGateway = ZbGateway.MainGateWay;
             if (mainGateway == null)
             {
-                string msg = Language.StringByID(15494);
+                string msg = Language.StringByID(R.MyInternationalizationString.uErrorGatewayLostMsg);
                 ShowTipMsg(msg);
                 return false;
             }
@@ -156,7 +156,7 @@ namespace Shared.Phone.UserCenter
           
             if (topicCount > 0)
             {
-                string strMsg3 = Language.StringByID(15263);
+                string strMsg3 = Language.StringByID(R.MyInternationalizationString.uGetSafetyInfoFail);
                 ShowTipMsg(strMsg3);
                 return false;
             }
@@ -337,7 +337,7 @@ namespace Shared.Phone.UserCenter
             GetModeUsingResponseData getmodel = await GetSafetyMode();
             if (getmodel != null)
             {
-                string msg = Language.StringByID(15582);
+                string msg = Language.StringByID(R.MyInternationalizationString.uCanNotAddDeviceInGarrisonMode);
                 ShowErrorMsg(msg);
                 return false;
             }
@@ -419,7 +419,7 @@ namespace Shared.Phone.UserCenter
             var resData = await AddDeviceToZoneAsync(sendValData);
             if (resData == null || resData.addDeviceToPartResponseData == null || resData.addDeviceToPartResponseData.Result == 1)
             {
-                string msg = Language.StringByID(15265);
+                string msg = Language.StringByID(R.MyInternationalizationString.uAddDeviceToZoneFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, resData);
                 ShowErrorMsg(msg);
                 return null;
@@ -435,14 +435,14 @@ namespace Shared.Phone.UserCenter
                 {
                     var devinfo = LocalDevice.Current.GetDevice(deva.MacAddr, deva.Epoint);
                     string msg = LocalDevice.Current.GetDeviceEpointName(devinfo) + "\r\n";
-                    msg += Language.StringByID(15473);
+                    msg += Language.StringByID(R.MyInternationalizationString.uTargetDeviceIsNotExsit);
                     ShowTipMsg(msg);
                 }
                 else if (deva.Status == 2)
                 {
                     var devinfo = LocalDevice.Current.GetDevice(deva.MacAddr, deva.Epoint);
                     string msg = LocalDevice.Current.GetDeviceEpointName(devinfo) + "\r\n";
-                    msg += Language.StringByID(15504);
+                    msg += Language.StringByID(R.MyInternationalizationString.uDeviceHadAddToTheOtherGarrison);
                     ShowTipMsg(msg);
                 }
 
@@ -497,7 +497,7 @@ namespace Shared.Phone.UserCenter
             GetModeUsingResponseData getmodel = await GetSafetyMode();
             if (getmodel != null)
             {
-                string msg = Language.StringByID(15563);
+                string msg = Language.StringByID(R.MyInternationalizationString.uCanNotDeleteDeviceInGarrisonMode);
                 ShowErrorMsg(msg);
                 return false;
             }
@@ -542,7 +542,7 @@ namespace Shared.Phone.UserCenter
             var resData = await RemoveDeviceToZoneAsync(sendValData);
             if (resData == null || resData.removeDeviceToZoneResponseData == null || resData.removeDeviceToZoneResponseData.Result == 1)
             {
-                string msg = Language.StringByID(15262);
+                string msg = Language.StringByID(R.MyInternationalizationString.uDeviceDeleteFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, resData);
                 ShowErrorMsg(msg);
                 return null;
@@ -663,7 +663,7 @@ namespace Shared.Phone.UserCenter
             {
                 if (showMode == ShowErrorMode.YES)
                 {
-                    string msg = Language.StringByID(15357);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uAdministratorPasswordIsError);
                     ShowErrorMsg(msg);
                 }
                 return 0;
@@ -698,7 +698,7 @@ namespace Shared.Phone.UserCenter
             var resData = await CatUserPasswordAsync(GetLoginToken());
             if (resData == null || resData.catUserPasswordResponseData == null)
             {
-                string msg = Language.StringByID(15343);
+                string msg = Language.StringByID(R.MyInternationalizationString.uGetSafetyPasswordFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, resData);
                 if (mode == ShowErrorMode.YES)
                 {
@@ -720,31 +720,31 @@ namespace Shared.Phone.UserCenter
 
                 if (userId != 5)
                 {
-                    string msg = Language.StringByID(15349);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uChangedUserPasswordFail);
                     msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, resData);
                     ShowErrorMsg(msg);
                     return false;
                 }
 
-                string msg2 = Language.StringByID(15353);
+                string msg2 = Language.StringByID(R.MyInternationalizationString.uChangedCoercePasswordFail);
                 ShowErrorMsg(msg2);
                 return false;
             }
             if (resData.setUserPasswordResponseData.Result == 1)
             {
-                string msg = Language.StringByID(15350);
+                string msg = Language.StringByID(R.MyInternationalizationString.uUserPasswordCountIsMax);
                 ShowErrorMsg(msg);
                 return false;
             }
             if (resData.setUserPasswordResponseData.Result == 2)
             {
-                string msg = Language.StringByID(15340);
+                string msg = Language.StringByID(R.MyInternationalizationString.uPasswordLengthIsError);
                 ShowErrorMsg(msg);
                 return false;
             }
             if (resData.setUserPasswordResponseData.Result == 3)
             {
-                string msg = Language.StringByID(15351);
+                string msg = Language.StringByID(R.MyInternationalizationString.uUserPasswordIsRepeat);
                 ShowErrorMsg(msg);
                 return false;
             }
@@ -758,7 +758,7 @@ namespace Shared.Phone.UserCenter
           
             if (result != 1)
             {
-                string msg = Language.StringByID(15319);
+                string msg = Language.StringByID(R.MyInternationalizationString.uGetActionAuthorityFail);
                 ShowTipMsg(msg);
                 if (result == 0)
                 {
@@ -778,7 +778,7 @@ namespace Shared.Phone.UserCenter
             var listUserInfo = await GetAllUserPassword(ShowErrorMode.NO);
             if (listUserInfo == null)
             {
-                string msg = Language.StringByID(15474);
+                string msg = Language.StringByID(R.MyInternationalizationString.uUnKnowErrorAndResetAgain);
                 ShowTipMsg(msg);
                 return -1;
             }
@@ -797,14 +797,14 @@ namespace Shared.Phone.UserCenter
             var resData = await SetPassWordTipsAsync(userId, password, passWordTips, GetLoginToken());
             if (resData == null || resData.setUserPasswordResponseData == null)
             {
-                string msg = Language.StringByID(15894);
+                string msg = Language.StringByID(R.MyInternationalizationString.uEditorNoteInformationFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, resData);
                 ShowErrorMsg(msg);
                 return false;
             }
             if (resData.setUserPasswordResponseData.Result != 0)
             {
-                string msg = Language.StringByID(15894);
+                string msg = Language.StringByID(R.MyInternationalizationString.uEditorNoteInformationFail);
                 ShowErrorMsg(msg);
                 return false;
             }
@@ -816,7 +816,7 @@ namespace Shared.Phone.UserCenter
             GetModeUsingResponseData getmodel = await GetSafetyMode();
             if (getmodel != null)
             {
-                string msg = Language.StringByID(15582);
+                string msg = Language.StringByID(R.MyInternationalizationString.uCanNotAddDeviceInGarrisonMode);
                 ShowErrorMsg(msg);
                 return false;
             }
@@ -835,7 +835,7 @@ namespace Shared.Phone.UserCenter
             var resData = await AddZoneActionAsync(actionData);
             if (resData == null || resData.addZoneActionResponseData == null || resData.addZoneActionResponseData.Result == 1)
             {
-                string msg = Language.StringByID(15306);
+                string msg = Language.StringByID(R.MyInternationalizationString.uAddAlarmTargetFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, resData);
                 ShowErrorMsg(msg);
                 return false;
@@ -847,7 +847,7 @@ namespace Shared.Phone.UserCenter
                     {
                         var devInfo = LocalDevice.Current.GetDevice(act.DeviceAddr, act.Epoint);
                         string msg = LocalDevice.Current.GetDeviceEpointName(devInfo) + "\r\n";
-                        msg += Language.StringByID(15473);
+                        msg += Language.StringByID(R.MyInternationalizationString.uTargetDeviceIsNotExsit);
                         ShowTipMsg(msg);
                     }
                     else if (act.Type == "1")
@@ -855,7 +855,7 @@ namespace Shared.Phone.UserCenter
                         var scenceInfo = RenvetoSceneLogic.Current.GetSceneUIBySceneId(act.ScenesId);
                         if (scenceInfo != null) {
                             string msg = scenceInfo.Name + "\r\n";
-                            msg += Language.StringByID(15507);
+                            msg += Language.StringByID(R.MyInternationalizationString.uTargetSceneIsNotExsit);
                             ShowTipMsg(msg);
                         } 
                     }
@@ -866,7 +866,7 @@ namespace Shared.Phone.UserCenter
             var resData1 = await CatZoneActionAsync(ZoneId);
             if (resData1 == null || resData1.catZoneActionResponseData == null || resData1.catZoneActionResponseData.Result == 1)
             {
-                string msg = Language.StringByID(15551);
+                string msg = Language.StringByID(R.MyInternationalizationString.uGetAlarmTargetListFail);
                 ShowTipMsg(msg);
                 return false;
             }
@@ -882,7 +882,7 @@ namespace Shared.Phone.UserCenter
             GetModeUsingResponseData getmodel = await GetSafetyMode();
             if (getmodel != null)
             {
-                string msg = Language.StringByID(15563);
+                string msg = Language.StringByID(R.MyInternationalizationString.uCanNotDeleteDeviceInGarrisonMode);
                 ShowErrorMsg(msg);
                 return false;
             }
@@ -901,7 +901,7 @@ namespace Shared.Phone.UserCenter
             var resData = await DelZoneActionAsync(actionData);
             if (resData == null || resData.delZoneActionResponseData == null || resData.delZoneActionResponseData.Result == 1)
             {
-                string msg = Language.StringByID(15309);
+                string msg = Language.StringByID(R.MyInternationalizationString.uDeleteAlarmTargetFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, resData);
                 ShowErrorMsg(msg);
                 return false;
@@ -963,13 +963,13 @@ namespace Shared.Phone.UserCenter
             var resData = await EqByPassAllDataAsync(sendData);
             if (resData == null || (resData.eqByPassResponseData != null && resData.eqByPassResponseData.Result == 3))
             {
-                string msg = Language.StringByID(15312);
+                string msg = Language.StringByID(R.MyInternationalizationString.uByPassFailAndSystemInWithdrawGarrisonStatu);
                 ShowErrorMsg(msg);
                 return false;
             }
             if (resData.eqByPassResponseData == null || resData.eqByPassResponseData.Result != 0)
             {
-                string msg = Language.StringByID(15311);
+                string msg = Language.StringByID(R.MyInternationalizationString.uSetByPassStatuFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, resData);
                 ShowErrorMsg(msg);
                 return false;
@@ -985,7 +985,7 @@ namespace Shared.Phone.UserCenter
             bool isinternal = CheckHadInteriorSectorsSensor();
             if (isinternal==false)
             {
-                string message = Language.StringByID(15562);
+                string message = Language.StringByID(R.MyInternationalizationString.uNotSensorInOtherSectors);
                 ShowErrorMsg(message);
                 return GarrisonMode.None;
             }
@@ -1044,14 +1044,14 @@ namespace Shared.Phone.UserCenter
             var resData = await EnableModeAsync(sendVal);
             if (resData == null || resData.enableModeResponseData == null)
             {
-                string msg = Language.StringByID(15408);
+                string msg = Language.StringByID(R.MyInternationalizationString.uSetGarrisonFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, resData);
                 ShowErrorMsg(msg);
                 return GarrisonMode.RemoveGarrison;
             }
             if (resData.enableModeResponseData.Result == 1)
             {
-                string msg = Language.StringByID(15323);
+                string msg = Language.StringByID(R.MyInternationalizationString.uGarrisonModeIsNotEsixt);
                 ShowErrorMsg(msg);
                 return GarrisonMode.RemoveGarrison;
             }
@@ -1059,7 +1059,7 @@ namespace Shared.Phone.UserCenter
                 UserPassword = null;
                 if (!showPswForm)
                 {
-                    string msg = Language.StringByID(15324);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uUserPasswordIsError);
                     ShowErrorMsg(msg);
                     return GarrisonMode.RemoveGarrison;
                 }
@@ -1080,20 +1080,20 @@ namespace Shared.Phone.UserCenter
             }
             if (resData.enableModeResponseData.Result == 3)
             {
-                string msg = Language.StringByID(15326);
+                string msg = Language.StringByID(R.MyInternationalizationString.uSafetyDeviceDoNotReady);
                 msg = msg + "("+ resData.enableModeResponseData.IASName + ")";
                 ShowErrorMsg(msg);
                 return GarrisonMode.RemoveGarrison;
             }
             if (resData.enableModeResponseData.Result == 4)
             {
-                string msg = Language.StringByID(15327);
+                string msg = Language.StringByID(R.MyInternationalizationString.uOtherGarrisonIsActtion);
                 ShowErrorMsg(msg);
                 return (GarrisonMode)resData.enableModeResponseData.ModeIdBeUsing;
             }
             if (resData.enableModeResponseData.Result == 5)
             {
-                string msg = Language.StringByID(15328);
+                string msg = Language.StringByID(R.MyInternationalizationString.uGarrisonModeElementCanNotLostFunction);
                 ShowErrorMsg(msg);
                 return GarrisonMode.RemoveGarrison;
             }
@@ -1106,7 +1106,7 @@ namespace Shared.Phone.UserCenter
             if (getmodel == null) {
                 if (garrison == GarrisonMode.RemoveGarrison)
                 {
-                    string msg = Language.StringByID(15356);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uNowDoNotHadGarrison);
                     ShowErrorMsg(msg);
                     return -1;
                 }
@@ -1126,13 +1126,13 @@ namespace Shared.Phone.UserCenter
             if (resData == null || resData.withdrawModeResponseData==null)
             {
                 if (garrison == GarrisonMode.RemoveGarrison) {
-                    string msg = Language.StringByID(15320);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uRemoveGarrisonFail);
                     msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, resData);
                     ShowErrorMsg(msg);
                 }
                 else
                 {
-                    string msg = Language.StringByID(15321);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uChangedGarrisonModeFail);
                     msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, resData);
                     ShowErrorMsg(msg);
                 }
@@ -1143,7 +1143,7 @@ namespace Shared.Phone.UserCenter
                 UserPassword = null;
                 if (!showPswForm || garrison == GarrisonMode.RemoveGarrison)
                 {
-                    string msg = Language.StringByID(15324);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uUserPasswordIsError);
                     ShowErrorMsg(msg);
                     return -1;
                 }
@@ -1156,7 +1156,7 @@ namespace Shared.Phone.UserCenter
             }
             if (resData.withdrawModeResponseData.Result == 3 && garrison == GarrisonMode.RemoveGarrison)
             {
-                string msg = Language.StringByID(15325);
+                string msg = Language.StringByID(R.MyInternationalizationString.uNowGarrisonCanNotRemove);
                 ShowErrorMsg(msg);
                 return -1;
             }
@@ -1198,7 +1198,7 @@ namespace Shared.Phone.UserCenter
                     CommonPage.Loading.Hide();
                 }
                 Dialogform = new NumberPswInputDialogForm(); 
-                Dialogform.AddForm(Language.StringByID(15347), 4);
+                Dialogform.AddForm(Language.StringByID(R.MyInternationalizationString.uPleaseInputUserPassword), 4);
                 Dialogform.FinishInputEvent += (string textValue) => {
                     Dialogform.CloseForm();
 
@@ -1259,7 +1259,7 @@ namespace Shared.Phone.UserCenter
             var sendData = await DisablePushMessageAsync(zoneId, statu);
             if (sendData == null || sendData.disablePushMessageResponseData == null || sendData.disablePushMessageResponseData.Result == 1)
             {
-                string msg = Language.StringByID(15333);
+                string msg = Language.StringByID(R.MyInternationalizationString.uSetInformationPushFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, sendData);
                 ShowErrorMsg(msg);
                 return false;
@@ -1282,7 +1282,7 @@ namespace Shared.Phone.UserCenter
             var reqData = await CatDelayTimeAsync();
             if (reqData == null || reqData.catDelayTimeResponseData == null)
             {
-                string msg = Language.StringByID(15334);
+                string msg = Language.StringByID(R.MyInternationalizationString.uGetDelayTimeFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, reqData);
                 ShowErrorMsg(msg);
                 return null;
@@ -1297,7 +1297,7 @@ namespace Shared.Phone.UserCenter
             var sendData = await SetDelayTimeAsync(enterDelayTime, goOutDelayTime, GetLoginToken());
             if (sendData == null || sendData.setDelayTimeResponseData == null)
             {
-                string msg = Language.StringByID(15335);
+                string msg = Language.StringByID(R.MyInternationalizationString.uSetDelayTimeFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, sendData);
                 ShowErrorMsg(msg);
                 return false;
@@ -1311,7 +1311,7 @@ namespace Shared.Phone.UserCenter
             var reqData = await CheckCoercePhoneNumberAsync(253);
             if (reqData == null || reqData.checkCoercePhoneNumberResponseData == null)
             {
-                string msg = Language.StringByID(15352);
+                string msg = Language.StringByID(R.MyInternationalizationString.uGetCoercePhoneNumberFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, reqData);
                 ShowErrorMsg(msg);
                 return null;
@@ -1342,7 +1342,7 @@ namespace Shared.Phone.UserCenter
                 var reqData = await SetCoercePhoneNumberAsync(sendData);
                 if (reqData == null || reqData.setCoercePhoneNumberResponseData == null || reqData.setCoercePhoneNumberResponseData.Result != 0)
                 {
-                    string msg = Language.StringByID(15355);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uChangedCoercePhoneNumberFail);
                     msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, reqData);
                     ShowErrorMsg(msg);
                     return false;
@@ -1353,20 +1353,20 @@ namespace Shared.Phone.UserCenter
                 var res = await SetCoercePhoneNumberNoteAsync(listPhone[i], listNote[i]);
                 if (res == null)
                 {
-                    string msg = Language.StringByID(15894);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uEditorNoteInformationFail);
                     msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, null,"回复超时");
                     ShowErrorMsg(msg);
                     return false;
                 }
                 if (res.Result == -2)
                 {
-                    string msg = Language.StringByID(15494);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uErrorGatewayLostMsg);
                     ShowErrorMsg(msg);
                     return false;
                 }
                 else if (res.Result != 0)
                 {
-                    string msg = Language.StringByID(15894);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uEditorNoteInformationFail);
                     ShowErrorMsg(msg);
                     return false;
                 }
@@ -1389,7 +1389,7 @@ namespace Shared.Phone.UserCenter
             var reqData = await DelCoercePhoneNumberAsync(sendData);
             if (reqData == null || reqData.delCoercePhoneNumberResponseData == null || reqData.delCoercePhoneNumberResponseData.Result != 0)
             {
-                string msg = Language.StringByID(15360);
+                string msg = Language.StringByID(R.MyInternationalizationString.uDeleteCoercePhoneNumberFail);
                 msg = UserCenterLogic.CombineGatewayTimeOutMsg(msg, reqData);
                 ShowErrorMsg(msg);
                 return false;
@@ -1408,7 +1408,7 @@ namespace Shared.Phone.UserCenter
         {
             if (listTaskInfo == null || listTaskInfo.Count == 0)
             {
-                return Language.StringByID(15303);
+                return Language.StringByID(R.MyInternationalizationString.uNotAction);
             }
             Dictionary<int, string> dicSortData = new Dictionary<int, string>();
             int maxIndex = listTaskInfo.Count > 4 ? listTaskInfo.Count : 4;
@@ -1420,23 +1420,23 @@ namespace Shared.Phone.UserCenter
                 {
                     if (aInfo.Epoint == 1)
                     {
-                        dicSortData[dicSortData.Count + dicIndex] = aInfo.Data1 == 0 ? Language.StringByID(16184) : Language.StringByID(16185);
+                        dicSortData[dicSortData.Count + dicIndex] = aInfo.Data1 == 0 ? Language.StringByID(R.MyInternationalizationString.uTheHighestPoint) : Language.StringByID(R.MyInternationalizationString.uTheLowestPoint);
                     }
                     else if(aInfo.Epoint == 3)
                     {
-                        dicSortData[dicSortData.Count + dicIndex] = aInfo.Data1 == 1 ? Language.StringByID(16192) : Language.StringByID(16193);
+                        dicSortData[dicSortData.Count + dicIndex] = aInfo.Data1 == 1 ? Language.StringByID(R.MyInternationalizationString.uOpenAirdry) : Language.StringByID(R.MyInternationalizationString.uCloseAirdry);
                     }
                     else if (aInfo.Epoint == 4)
                     {
-                        dicSortData[dicSortData.Count + dicIndex] = aInfo.Data1 == 1 ? Language.StringByID(16186) : Language.StringByID(16187);
+                        dicSortData[dicSortData.Count + dicIndex] = aInfo.Data1 == 1 ? Language.StringByID(R.MyInternationalizationString.uOpenDry) : Language.StringByID(R.MyInternationalizationString.uCloseDry);
                     }
                     else if (aInfo.Epoint == 5)
                     {
-                        dicSortData[dicSortData.Count + dicIndex] = aInfo.Data1 == 1 ? Language.StringByID(16188) : Language.StringByID(16189);
+                        dicSortData[dicSortData.Count + dicIndex] = aInfo.Data1 == 1 ? Language.StringByID(R.MyInternationalizationString.uOpenDisinfect) : Language.StringByID(R.MyInternationalizationString.uCloseDisinfect);
                     }
                     else if (aInfo.Epoint == 2)
                     {
-                        dicSortData[dicSortData.Count + dicIndex] = aInfo.Data1 == 1 ? Language.StringByID(16190) : Language.StringByID(16191);
+                        dicSortData[dicSortData.Count + dicIndex] = aInfo.Data1 == 1 ? Language.StringByID(R.MyInternationalizationString.uOpenLighting) : Language.StringByID(R.MyInternationalizationString.uCloseLighting);
                     }
                    
                 }
@@ -1444,11 +1444,11 @@ namespace Shared.Phone.UserCenter
                 {
                     if (aInfo.Data1 == 1)
                     {
-                        dicSortData[switchOn] = Language.StringByID(15304);
+                        dicSortData[switchOn] = Language.StringByID(R.MyInternationalizationString.uSimpleOpen);
                     }
                     else
                     {
-                        dicSortData[switchOn] = Language.StringByID(15305);
+                        dicSortData[switchOn] = Language.StringByID(R.MyInternationalizationString.uSimpleClose);
                     }
 
                 }
@@ -1456,7 +1456,7 @@ namespace Shared.Phone.UserCenter
                 {
                     if (aInfo.Data1 == 0)
                     {
-                        dicSortData[dimmerBri] = Language.StringByID(15305);
+                        dicSortData[dimmerBri] = Language.StringByID(R.MyInternationalizationString.uSimpleClose);
                     }
                     else
                     {
@@ -1468,11 +1468,11 @@ namespace Shared.Phone.UserCenter
                 {
                     if (aInfo.Data1 == 0)
                     {
-                        dicSortData[switchOn] = Language.StringByID(15304);
+                        dicSortData[switchOn] = Language.StringByID(R.MyInternationalizationString.uSimpleOpen);
                     }
                     else if(aInfo.Data1 == 1)
                     {
-                        dicSortData[switchOn] = Language.StringByID(15305);
+                        dicSortData[switchOn] = Language.StringByID(R.MyInternationalizationString.uSimpleClose);
                     }
                     else if (aInfo.Data1 == 5)
                     {
@@ -1486,27 +1486,27 @@ namespace Shared.Phone.UserCenter
                     {
                         if (aInfo.Data2 == 0)
                         {
-                            return Language.StringByID(15305);
+                            return Language.StringByID(R.MyInternationalizationString.uSimpleClose);
                         }
                         else if (aInfo.Data2 == 1)
                         {
-                            dicSortData[newScenes] = Language.StringByID(13131);
+                            dicSortData[newScenes] = Language.StringByID(R.MyInternationalizationString.Mode_Auto);
                         }
                         else if (aInfo.Data2 == 3)
                         {
-                            dicSortData[newScenes] = Language.StringByID(13132);
+                            dicSortData[newScenes] = Language.StringByID(R.MyInternationalizationString.Mode_Cool);
                         }
                         else if (aInfo.Data2 == 4)
                         {
-                            dicSortData[newScenes] = Language.StringByID(13133);
+                            dicSortData[newScenes] = Language.StringByID(R.MyInternationalizationString.Mode_Heat);
                         }
                         else if (aInfo.Data2 == 7)
                         {
-                            dicSortData[newScenes] = Language.StringByID(13135);
+                            dicSortData[newScenes] = Language.StringByID(R.MyInternationalizationString.Mode_FanOnly);
                         }
                         else if (aInfo.Data2 == 8)
                         {
-                            dicSortData[newScenes] = Language.StringByID(13134);
+                            dicSortData[newScenes] = Language.StringByID(R.MyInternationalizationString.Mode_Dry);
                         }
 
                     }
@@ -1518,15 +1518,15 @@ namespace Shared.Phone.UserCenter
                     {
                         if (aInfo.Data2 == 1)
                         {
-                            dicSortData[curLevel] = Language.StringByID(13127);
+                            dicSortData[curLevel] = Language.StringByID(R.MyInternationalizationString.Fan_Low);
                         }
                         else if(aInfo.Data2 == 2)
                         {
-                            dicSortData[curLevel] = Language.StringByID(13128);
+                            dicSortData[curLevel] = Language.StringByID(R.MyInternationalizationString.Fan_Middle);
                         }
                         else if (aInfo.Data2 == 3)
                         {
-                            dicSortData[curLevel] = Language.StringByID(13129);
+                            dicSortData[curLevel] = Language.StringByID(R.MyInternationalizationString.Fan_Height);
                         }
                     }
                 }
@@ -1676,23 +1676,23 @@ namespace Shared.Phone.UserCenter
         {
             if (ZoneID == 1)
             {
-                return Language.StringByID(15137);
+                return Language.StringByID(R.MyInternationalizationString.u24HourSectors);
             }
             else if (ZoneID == 2)
             {
-                return Language.StringByID(15138);
+                return Language.StringByID(R.MyInternationalizationString.uMuteSectors);
             }
             else if (ZoneID == 3)
             {
-                return Language.StringByID(15142);
+                return Language.StringByID(R.MyInternationalizationString.uInAndOutSectors);
             }
             else if (ZoneID == 4)
             {
-                return Language.StringByID(15140);
+                return Language.StringByID(R.MyInternationalizationString.uInteriorSectors);
             }
             else if (ZoneID == 5)
             {
-                return Language.StringByID(15141);
+                return Language.StringByID(R.MyInternationalizationString.uPerimeterSectors);
             }
 
             return string.Empty;

@@ -148,7 +148,7 @@ namespace Shared.Phone.UserCenter
             ZbGateway gateway = ZbGateway.MainGateWay;
             if (gateway == null)
             {
-                ShowTipMsg(Language.StringByID(15491));
+                ShowTipMsg(Language.StringByID(R.MyInternationalizationString.uGetGatewayTagartFail));
                 return null;
             }
 
@@ -222,13 +222,13 @@ namespace Shared.Phone.UserCenter
             // return null so the caller keeps its local scenes.
             if (!canReceve)
             {
-                ShowTipMsg(Language.StringByID(16135));
+                ShowTipMsg(Language.StringByID(R.MyInternationalizationString.uGetSceneListFailAndTimeOut));
                 return null;
             }
 
             if (!receiptAll)
             {                
-                ShowTipMsg(Language.StringByID(16118));
+                ShowTipMsg(Language.StringByID(R.MyInternationalizationString.uNetworkUnStableAndSceneInfoIsNotFull));
                 return null;
             }
 
@@ -263,7 +263,7 @@ namespace Shared.Phone.UserCenter
                 // ErrorMsgDiv 0 is treated as a timeout with no usable reply.
                 if (rect.ErrorMsgDiv == 0)
                 {
-                    string errorMsg = Language.StringByID(13138);
+                    string errorMsg = Language.StringByID(R.MyInternationalizationString.AddSceneFail);
                     errorMsg = UserCenterLogic.CombineGatewayTimeOutMsg(errorMsg, rect);
                     ShowTipMsg(errorMsg);
                     return null;
@@ -364,14 +364,14 @@ namespace Shared.Phone.UserCenter
 
             if (successList.Count == 0)
             {
-                string errorMsg = Language.StringByID(16084);
+                string errorMsg = Language.StringByID(R.MyInternationalizationString.uAddAdjustTargetFail);
                 ShowTipMsg(errorMsg);
                 return null;
             }
 
             if (successList.Count != listAdjustTarget.Count)
             {
-                string errorMsg = Language.StringByID(16085);
+                string errorMsg = Language.StringByID(R.MyInternationalizationString.uSomeAdjustTargetAddFail);
                 ShowTipMsg(errorMsg);
             }
 
@@ -600,7 +600,7 @@ namespace Shared.Phone.UserCenter
             var removeDatasRespon = await Scene.RemoveSceneMemberAsync(removeDatas);
             if (removeDatasRespon == null || removeDatasRespon.removeSceneMemberResponseData == null)
             {
-                string erroMsg = Language.StringByID(16086);
+                string erroMsg = Language.StringByID(R.MyInternationalizationString.uInitAdjustTargetFail);
                 erroMsg = UserCenterLogic.CombineGatewayTimeOutMsg(erroMsg, removeDatasRespon);
                 ShowTipMsg(erroMsg);
                 return false;
@@ -609,7 +609,7 @@ namespace Shared.Phone.UserCenter
             // Any remove result other than 0 stops the edit before members are re-added.
             if (removeDatasRespon.removeSceneMemberResponseData.Result != 0)
             {
-                string erroMsg = Language.StringByID(16086);
+                string erroMsg = Language.StringByID(R.MyInternationalizationString.uInitAdjustTargetFail);
                 ShowTipMsg(erroMsg);
                 return false;
             }
@@ -647,7 +647,7 @@ namespace Shared.Phone.UserCenter
 
             if (receiptAll == null || receiptAll.sceneRenameResponseData == null)
             {
-                string erroMsg = Language.StringByID(16087);
+                string erroMsg = Language.StringByID(R.MyInternationalizationString.uEditorSceneNameFail);
                 erroMsg = UserCenterLogic.CombineGatewayTimeOutMsg(erroMsg, receiptAll);
                 ShowTipMsg(erroMsg);
                 return false;
@@ -657,13 +657,13 @@ namespace Shared.Phone.UserCenter
             // failure.
             if (receiptAll.sceneRenameResponseData.Result == 2)
             {
-                string erroMsg = Language.StringByID(15507);
+                string erroMsg = Language.StringByID(R.MyInternationalizationString.uTargetSceneIsNotExsit);
                 ShowTipMsg(erroMsg);
                 return false;
             }
             else if (receiptAll.sceneRenameResponseData.Result != 1)
             {
-                string erroMsg = Language.StringByID(16087);
+                string erroMsg = Language.StringByID(R.MyInternationalizationString.uEditorSceneNameFail);
                 ShowTipMsg(erroMsg);
                 return false;
             }
@@ -900,7 +900,7 @@ namespace Shared.Phone.UserCenter
             {
                 RenvetoThreadLogic.Current.RunMain(() =>
                 {
-                    ShowMsgControl cpControl = new ShowMsgControl(ShowMsgType.Tip, Language.StringByID(13149), null, null, -1);
+                    ShowMsgControl cpControl = new ShowMsgControl(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.TheSceneIsDelaying), null, null, -1);
                     cpControl.Show();
                 }, ShowErrorMode.YES);
 
@@ -918,7 +918,7 @@ namespace Shared.Phone.UserCenter
 
             if (receiptAll == null || receiptAll.sceneOpenData == null)
             {
-                string erroMsg = Language.StringByID(10152);
+                string erroMsg = Language.StringByID(R.MyInternationalizationString.ControlSceneFail);
                 erroMsg = UserCenterLogic.CombineGatewayTimeOutMsg(erroMsg, receiptAll);
                 RenvetoThreadLogic.Current.RunMain(() =>
                 {
@@ -932,7 +932,7 @@ namespace Shared.Phone.UserCenter
             // Result 0 is treated as failure; any other value counts as success.
             if (receiptAll.sceneOpenData.Result == 0)
             {
-                string erroMsg = Language.StringByID(10152);
+                string erroMsg = Language.StringByID(R.MyInternationalizationString.ControlSceneFail);
                 RenvetoThreadLogic.Current.RunMain(() =>
                 {
                     ShowMsgControl cpControl = new ShowMsgControl(ShowMsgType.Tip, erroMsg, null, null, -1);
@@ -997,7 +997,7 @@ namespace Shared.Phone.UserCenter
 
             if (rect.ErrorMsgDiv == 0)
             {
-                string erroMsg = Language.StringByID(16081);
+                string erroMsg = Language.StringByID(R.MyInternationalizationString.uGetAdjustTargetFail);
                 erroMsg = UserCenterLogic.CombineGatewayTimeOutMsg(erroMsg, rect);
                 ShowTipMsg(erroMsg);
                 return null;

@@ -282,7 +282,7 @@ namespace Shared.Phone.UserCenter
             if (listSharedMark.Count > 0)
             {
                 ProgressFormBar.Current.Start();
-                ProgressFormBar.Current.SetMsg(Language.StringByID(15580));
+                ProgressFormBar.Current.SetMsg(Language.StringByID(R.MyInternationalizationString.uShardDataIsSynchronizing));
 
                 //清空目录
                 ClearShardDirectory();
@@ -323,7 +323,7 @@ namespace Shared.Phone.UserCenter
             }
 
             ProgressFormBar.Current.Start();
-            ProgressFormBar.Current.SetMsg(Language.StringByID(15580));
+            ProgressFormBar.Current.SetMsg(Language.StringByID(R.MyInternationalizationString.uShardDataIsSynchronizing));
 
             // Null arguments mean the method was called directly, so it loads the stored times and
             // fetches the share list itself.
@@ -454,7 +454,7 @@ namespace Shared.Phone.UserCenter
             memberShardInfo.Refresh = false;
 
             ProgressFormBar.Current.Start();
-            ProgressFormBar.Current.SetMsg(Language.StringByID(15983));
+            ProgressFormBar.Current.SetMsg(Language.StringByID(R.MyInternationalizationString.uShardContentGetting));
             GetShardInfoBySubAccount serverEntity = new GetShardInfoBySubAccount(memberShardInfo.SubAccountDistributedMark, Config.Instance.HomeId, Config.Instance.Home.IsOthreShare);
             string json = UserCenterLogic.GetResponseDataByRequestHttps("ZigbeeDataShare/GetShareDataBySubAccount", false, serverEntity);
             if (string.IsNullOrEmpty(json))
@@ -668,7 +668,7 @@ namespace Shared.Phone.UserCenter
                 room.Id = "Other";
                 room.FloorId = "Other";
                 memberShardInfo.dicShardRoom[room.FileName] = room;
-                room.Name = Language.StringByID(15084);
+                room.Name = Language.StringByID(R.MyInternationalizationString.uUnallocated);
                 foreach (string devic in dicDevice.Keys)
                 {
                     room.ListDevice.Add(devic);

@@ -37,7 +37,7 @@ namespace Shared.Phone.UserCenter
            {
                Application.RunOnMainThread(delegate
                {
-                   var error = new ShowMsgControl(ShowMsgType.Error, Language.StringByID(15875), null, null, -1);
+                   var error = new ShowMsgControl(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uUnKnownError), null, null, -1);
                    error.Show();
 
                    ProgressBar.Close();
@@ -74,7 +74,7 @@ namespace Shared.Phone.UserCenter
                              {
                                  if (mode == ShowErrorMode.YES)
                                  {
-                                     var error = new ShowMsgControl(ShowMsgType.Error, Language.StringByID(15875), null, null, -1);
+                                     var error = new ShowMsgControl(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uUnKnownError), null, null, -1);
                                      error.Show();
                                  }
 
@@ -102,7 +102,7 @@ namespace Shared.Phone.UserCenter
                    {
                        if (mode == ShowErrorMode.YES)
                        {
-                           var error = new ShowMsgControl(ShowMsgType.Error, Language.StringByID(15875), null, null, -1);
+                           var error = new ShowMsgControl(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uUnKnownError), null, null, -1);
                            error.Show();
                        }
 

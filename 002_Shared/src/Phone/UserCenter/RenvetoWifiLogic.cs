@@ -138,7 +138,7 @@ namespace Shared.Phone.UserCenter
                 var len = networkStream.Read(response, 0, response.Length);
                 if (len == 0)
                 {
-                    return Language.StringByID(15978);
+                    return Language.StringByID(R.MyInternationalizationString.uCommunicationLinkFail);
                 }
 
                 string result = Encoding.UTF8.GetString(response, 0, len);
@@ -149,7 +149,7 @@ namespace Shared.Phone.UserCenter
             {
                 RenvetoLogLogic.Current.WriteLog(ex, string.Empty);
                 CloseApTcpConnection();
-                return Language.StringByID(15978);
+                return Language.StringByID(R.MyInternationalizationString.uCommunicationLinkFail);
             }
         }
 

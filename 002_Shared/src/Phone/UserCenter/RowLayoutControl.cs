@@ -70,7 +70,7 @@ namespace Shared.Phone.UserCenter
             btnDel.TextSize = 12;
             btnDel.TextColor = UserCenterColor.Current.White;
             btnDel.TextAlignment = TextAlignment.Center;
-            btnDel.TextID = 15101;
+            btnDel.TextID = R.MyInternationalizationString.uDelete;
             this.AddRightView(btnDel);
             return btnDel;
         }
@@ -85,7 +85,7 @@ namespace Shared.Phone.UserCenter
             btn.TextSize = 12;
             btn.TextColor = UserCenterColor.Current.White;
             btn.TextAlignment = TextAlignment.Center;
-            btn.TextID = 15100;
+            btn.TextID = R.MyInternationalizationString.uEditor;
             this.AddRightView(btn);
             // By default an edit tap closes the swipe menu first; pass false to keep it open.
             if (hideMenuByClick)

@@ -35,7 +35,7 @@ namespace Shared.Phone.UserCenter{
             btnTime.X = Application.GetRealWidth(35);
             btnTime.Y = Application.GetRealHeight(29);
             btnTime.TextColor = UserCenterColor.Current.TextGrayColor3;
-            btnTime.TextID = 15642;
+            btnTime.TextID = R.MyInternationalizationString.uRecordTime;
             frameTable.AddChidren(btnTime);
 
             string m = dayText.Substring(4, 2);
@@ -45,7 +45,7 @@ namespace Shared.Phone.UserCenter{
             btnTime2.Y = btnTime.Y;
             btnTime2.TextColor = UserCenterColor.Current.TextColor2;
             btnTime2.TextAlignment = TextAlignment.Right;
-            btnTime2.Text = m + Language.StringByID(15497) + d + Language.StringByID(15498);
+            btnTime2.Text = m + Language.StringByID(R.MyInternationalizationString.Month) + d + Language.StringByID(R.MyInternationalizationString.Day);
             frameTable.AddChidren(btnTime2);
 
             Shared.Phone.UserCenter.NormalViewControl line = new Shared.Phone.UserCenter.NormalViewControl(Application.GetRealWidth(904), ControlCommonResourse.BottomLineHeight, false);
@@ -125,7 +125,7 @@ namespace Shared.Phone.UserCenter{
                 btnMsg = new Shared.Phone.UserCenter.NormalViewControl(frameTable.Width, Application.GetRealHeight(60), false);
                 btnMsg.Y = line.Bottom + Application.GetRealHeight(28);
                 btnMsg.TextColor = UserCenterColor.Current.TextGrayColor3;
-                btnMsg.TextID = 15496;
+                btnMsg.TextID = R.MyInternationalizationString.uNowDayNotHadAlarmLog;
                 btnMsg.TextAlignment = TextAlignment.Center;
                 frameTable.AddChidren(btnMsg);
             }
@@ -165,7 +165,7 @@ namespace Shared.Phone.UserCenter{
             btnInfo.TextSize = 12f;
             btnInfo.TextColor = UserCenterColor.Current.TextGrayColor1;
             btnInfo.TextAlignment = TextAlignment.Right;
-            btnInfo.TextID = 15643;
+            btnInfo.TextID = R.MyInternationalizationString.uHadStarted;
             frameGarrison.AddChidren(btnInfo);
 
             FrameLayout frameEmpty = new FrameLayout();

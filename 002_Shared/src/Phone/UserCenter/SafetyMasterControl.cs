@@ -156,11 +156,11 @@ namespace Shared.Phone.UserCenter
                 // the button caption.
                 if (RenvetoSafeguardLogic.Current.IsHadInternalDefenseArea())
                 {
-                    message = Language.StringByID(15329);
+                    message = Language.StringByID(R.MyInternationalizationString.uSetAtHomeGarrisonSuccess);
                 }
                 else
                 {
-                    message = Language.StringByID(15331);
+                    message = Language.StringByID(R.MyInternationalizationString.uSetGarrisonSuccess);
                 }
                 var tips = new ShowMsgControl(ShowMsgType.Tip, message);
                 tips.Show();
@@ -183,7 +183,7 @@ namespace Shared.Phone.UserCenter
                 // A disarmed reply updates the icons only, without the away tip.
                 if (mode == GarrisonMode.RemoveGarrison)
                     return;
-                string message = Language.StringByID(15330);
+                string message = Language.StringByID(R.MyInternationalizationString.uSetRemoveHomeGarrisonSuccess);
                 var tips = new ShowMsgControl(ShowMsgType.Tip, message);
                 tips.Show();
             },ShowErrorMode.YES);
@@ -204,7 +204,7 @@ namespace Shared.Phone.UserCenter
                 // On success the disarm button is selected directly, without reading the mode
                 // back.
                 SetIconStatuByGarrisonMode(GarrisonMode.RemoveGarrison);
-                string message =Language.StringByID(15322);
+                string message =Language.StringByID(R.MyInternationalizationString.uRemoveGarrisonSuccess);
                 var tips = new ShowMsgControl(ShowMsgType.Tip, message);
                 tips.Show();
             }, ShowErrorMode.YES);
@@ -313,9 +313,9 @@ namespace Shared.Phone.UserCenter
                     btnIcon.UnSelectedImagePath = "Safeguard/ProtectionAtHome.png";
                     btnIcon.SelectedImagePath = "Safeguard/ProtectionAtHomeSelected.png";
                     if(RenvetoSafeguardLogic.Current.IsHadInternalDefenseArea())
-                        btnText.TextID = 15110;
+                        btnText.TextID = R.MyInternationalizationString.uAtHomeGarrison;
                     else
-                        btnText.TextID = 15191;
+                        btnText.TextID = R.MyInternationalizationString.uGarrison;
 
                 }
                 else if (garrison == GarrisonMode.RemoveHome)//外出布防
@@ -323,14 +323,14 @@ namespace Shared.Phone.UserCenter
                     selectBackColor = 0xFF35B87F;
                     btnIcon.UnSelectedImagePath = "Safeguard/ProtectionRemoveHome.png";
                     btnIcon.SelectedImagePath = "Safeguard/ProtectionRemoveHomeSelected.png";
-                    btnText.TextID = 15111;
+                    btnText.TextID = R.MyInternationalizationString.uRemoveHomeGarrison;
                 }
                 if (garrison == GarrisonMode.RemoveGarrison)//撤防
                 {
                     selectBackColor = 0xFF4A90E2;
                     btnIcon.UnSelectedImagePath = "Safeguard/WithdrawGarrison.png";
                     btnIcon.SelectedImagePath = "Safeguard/WithdrawGarrisonSelected.png";
-                    btnText.TextID = 15112;
+                    btnText.TextID = R.MyInternationalizationString.uWithdrawGarrison;
                 }
             }
 

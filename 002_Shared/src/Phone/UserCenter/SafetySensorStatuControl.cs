@@ -50,7 +50,7 @@ namespace Shared.Phone.UserCenter
             labelIsOnline.TextSize = 12;
             labelIsOnline.TextAlignment = TextAlignment.CenterRight;
             labelIsOnline.TextColor = UserCenterColor.Current.TextGrayColor1;
-            labelIsOnline.TextID = 15641;
+            labelIsOnline.TextID = R.MyInternationalizationString.uStatu;
             this.AddChidren(labelIsOnline);
 
             //分割线
@@ -80,12 +80,12 @@ namespace Shared.Phone.UserCenter
         {
             if (online)
             {
-                btnOnline.TextID = 15064;
+                btnOnline.TextID = R.MyInternationalizationString.uOnline;
                 btnOnline.TextColor = UserCenterColor.Current.TextColor1;
             }
             else
             {
-                btnOnline.TextID = 15065;
+                btnOnline.TextID = R.MyInternationalizationString.uOffLine;
                 btnOnline.TextColor = UserCenterColor.Current.TextGrayColor1;
             }
         }

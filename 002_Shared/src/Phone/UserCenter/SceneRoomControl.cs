@@ -60,7 +60,7 @@ namespace Shared.Phone.UserCenter
             }
             else
             {
-                btnRoomName.Text = Language.StringByID(15199);
+                btnRoomName.Text = Language.StringByID(R.MyInternationalizationString.uDeviceNotAssignedRoom);
             }
         }
     }

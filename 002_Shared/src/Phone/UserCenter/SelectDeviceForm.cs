@@ -19,7 +19,7 @@ namespace Shared.Phone.UserCenter
         /// </summary>
         public void ShowForm(List<CommonDevice> i_listShowDevice, List<string> i_listSelectDevice,bool SelcetCancel = true,bool SelectOnlyOne = false)
         {
-            this.SetTitleText(Language.StringByID(15421));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uSelectDevice));
             this.InitMiddleFrame(i_listShowDevice, i_listSelectDevice, SelcetCancel, SelectOnlyOne);
         }
 
@@ -28,7 +28,7 @@ namespace Shared.Phone.UserCenter
             ClearBodyFrame();
             if (i_listShowDevice.Count == 0)
             {
-                ShowNotDataImage(bodyFrameLayout, Language.StringByID(15829), "Item/NoFunction.png",683,392);
+                ShowNotDataImage(bodyFrameLayout, Language.StringByID(R.MyInternationalizationString.uNotHadAddTarget), "Item/NoFunction.png",683,392);
                 return;
             }
 
@@ -58,7 +58,7 @@ namespace Shared.Phone.UserCenter
 
             //底部按钮
             BottomClickButton btnOK = new BottomClickButton(907);
-            btnOK.TextID = 15056;
+            btnOK.TextID = R.MyInternationalizationString.uFinish;
             bodyFrameLayout.AddChidren(btnOK);
             btnOK.ButtonClickEvent += delegate (Button sender, MouseEventArgs e)
             {

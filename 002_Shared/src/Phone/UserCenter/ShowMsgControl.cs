@@ -35,8 +35,8 @@ namespace Shared.Phone.UserCenter
 
         public ShowMsgControl(ShowMsgType i_msgType, string i_msg, string i_buttonOkText = null, string i_buttonCancelText = null, int i_waitTime = -1)
         {
-            this.buttonOkText = i_buttonOkText == null ? Language.StringByID(15060) : i_buttonOkText;
-            this.buttonCancelText = i_buttonCancelText == null ? Language.StringByID(15016) : i_buttonCancelText;
+            this.buttonOkText = i_buttonOkText == null ? Language.StringByID(R.MyInternationalizationString.OkMsg) : i_buttonOkText;
+            this.buttonCancelText = i_buttonCancelText == null ? Language.StringByID(R.MyInternationalizationString.uCancel) : i_buttonCancelText;
             this.msgType = i_msgType;
             this.msgText = i_msg;
             this.WaitTime = i_waitTime;
@@ -112,19 +112,19 @@ namespace Shared.Phone.UserCenter
             frameBack.AddChidren(btnMsgTitle);
             if (msgType == ShowMsgType.Normal)
             {
-                btnMsgTitle.TextID = 15061;
+                btnMsgTitle.TextID = R.MyInternationalizationString.NormalTip;
             }
             else if (msgType == ShowMsgType.Error)
             {
-                btnMsgTitle.TextID = 15059;
+                btnMsgTitle.TextID = R.MyInternationalizationString.ErrorTip;
             }
             else if (msgType == ShowMsgType.Confirm)
             {
-                btnMsgTitle.TextID = 15061;
+                btnMsgTitle.TextID = R.MyInternationalizationString.NormalTip;
             }
             else if (msgType == ShowMsgType.Remind)
             {
-                btnMsgTitle.TextID = 16023;
+                btnMsgTitle.TextID = R.MyInternationalizationString.uRemind;
             }
 
             NormalViewControl btnMsgContent = new NormalViewControl(frameBack.Width - Application.GetRealWidth(110), Application.GetRealHeight(180), false);

@@ -237,7 +237,7 @@ namespace Shared.Phone.UserCenter
                     return returnValue;
                 }
 
-                return Language.StringByID(16122);
+                return Language.StringByID(R.MyInternationalizationString.uThisContentCanNotOmitted);
             }
 
             return null;

@@ -234,7 +234,7 @@ namespace Shared.Phone.UserCenter
          {
             RenvetoThreadLogic.Current.RunMain(() =>
             {
-               string msg = Language.StringByID(15503);
+               string msg = Language.StringByID(R.MyInternationalizationString.uNetIsUnStabilityAndDoAgain);
                ShowMsgControl moblieMsgLogic = new ShowMsgControl(ShowMsgType.Tip, msg);
                moblieMsgLogic.Show();
             }, ShowErrorMode.NO);
@@ -288,7 +288,7 @@ namespace Shared.Phone.UserCenter
 
          RenvetoThreadLogic.Current.RunMain(() =>
          {
-            string msg = Language.StringByID(15409);
+            string msg = Language.StringByID(R.MyInternationalizationString.uNowIsDonotNetworkAndCheckNetwork);
             ShowMsgControl moblieMsgLogic = new ShowMsgControl(ShowMsgType.Tip, msg);
             moblieMsgLogic.Show();
          }, ShowErrorMode.NO);
@@ -589,7 +589,7 @@ namespace Shared.Phone.UserCenter
          }
          //添加到末尾的,加行距
          errorMsg += "\r\n";
-         return errorMsg + (addBrackets ? "(" + Language.StringByID(15423) + ")" : Language.StringByID(15423));
+         return errorMsg + (addBrackets ? "(" + Language.StringByID(R.MyInternationalizationString.uGatewayResponseTimeOut) + ")" : Language.StringByID(R.MyInternationalizationString.uGatewayResponseTimeOut));
       }
 
       /// <summary>
@@ -778,18 +778,18 @@ namespace Shared.Phone.UserCenter
          if (!Config.Instance.Home.IsOthreShare)
          {
             newUserInfo.AuthorityNo = 1;
-            newUserInfo.AuthorityText = Language.StringByID(15108);
+            newUserInfo.AuthorityText = Language.StringByID(R.MyInternationalizationString.Administrator);
          }
          else if (Config.Instance.Home.AccountType == 1)
          {
             //老系统的Admin账户，变为管理员
             newUserInfo.AuthorityNo = 2;
-            newUserInfo.AuthorityText = Language.StringByID(15145);
+            newUserInfo.AuthorityText = Language.StringByID(R.MyInternationalizationString.uMemberHadActionAuthority);
          }
          else
          {
             newUserInfo.AuthorityNo = 3;
-            newUserInfo.AuthorityText = Language.StringByID(15109);
+            newUserInfo.AuthorityText = Language.StringByID(R.MyInternationalizationString.uMember);
          }
 
          //判断权限是否改变了

@@ -46,7 +46,7 @@ namespace Shared.Phone.UserView
             recommed.Y = buttonLogo.Bottom;
             recommed.TextAlignment = TextAlignment.Center;
             recommed.TextSize = 16;
-            recommed.TextID = 16117;
+            recommed.TextID = R.MyInternationalizationString.uLogoPageText;
             this.AddChidren(recommed);
         }
     }

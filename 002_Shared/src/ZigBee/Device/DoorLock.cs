@@ -368,7 +368,7 @@ namespace ZigBee.Device
 		{
 			Shared.Application.RunOnMainThread(() =>
 			{
-				var alert = new Shared.Alert(Shared.Language.StringByID(11022), Shared.Language.StringByID(10120), Shared.Language.StringByID(10115));
+				var alert = new Shared.Alert(Shared.Language.StringByID(Shared.R.MyInternationalizationString.TIP), Shared.Language.StringByID(Shared.R.MyInternationalizationString.RequestServerFailed), Shared.Language.StringByID(Shared.R.MyInternationalizationString.Confrim));
 				alert.Show();
 			});
 

@@ -53,7 +53,7 @@ namespace Shared.Phone.Category.Controls
 
                 if (willOpen)
                 {
-                    this.SetDeviceStatuText(Language.StringByID(16073));
+                    this.SetDeviceStatuText(Language.StringByID(R.MyInternationalizationString.uOpen1));
                     if (tmpLevel == 0)
                     {
                         // When the level is 0, one SetLevel(255) both switches the light on and
@@ -72,7 +72,7 @@ namespace Shared.Phone.Category.Controls
                 }
                 else
                 {
-                    this.SetDeviceStatuText(Language.StringByID(13112));
+                    this.SetDeviceStatuText(Language.StringByID(R.MyInternationalizationString.Close));
                     i_device.SwitchControl(0);
                 }
             };

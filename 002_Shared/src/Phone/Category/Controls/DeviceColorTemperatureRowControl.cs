@@ -48,7 +48,7 @@ namespace Shared.Phone.Category.Controls
                 this.StartCheckResponeResult(willOpen == false);
                 if (willOpen)
                 {
-                    this.SetDeviceStatuText(Language.StringByID(16073));
+                    this.SetDeviceStatuText(Language.StringByID(R.MyInternationalizationString.uOpen1));
                     if (tmpLevel == 0)
                     {
                         // When the level is 0, turning on is done with SetLevel(255) alone, and
@@ -67,7 +67,7 @@ namespace Shared.Phone.Category.Controls
                 }
                 else
                 {
-                    this.SetDeviceStatuText(Language.StringByID(13112));
+                    this.SetDeviceStatuText(Language.StringByID(R.MyInternationalizationString.Close));
                     i_device.SwitchControl(0);
                 }
             };

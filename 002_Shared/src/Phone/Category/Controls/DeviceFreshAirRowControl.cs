@@ -36,12 +36,12 @@ namespace Shared.Phone.Category.Controls
 
                 if (willOpen)
                 {
-                    SetDeviceStatuText(Language.StringByID(16073)); //"开启状态"
+                    SetDeviceStatuText(Language.StringByID(R.MyInternationalizationString.uOpen1)); //"开启状态"
                     (i_device as ZigBee.Device.FreshAir).Open();
                 }
                 else
                 {
-                    SetDeviceStatuText(Language.StringByID(13112)); //"关闭状态"
+                    SetDeviceStatuText(Language.StringByID(R.MyInternationalizationString.Close)); //"关闭状态"
                     (i_device as ZigBee.Device.FreshAir).Close();
                 }
             };

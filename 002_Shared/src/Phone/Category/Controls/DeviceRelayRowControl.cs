@@ -39,12 +39,12 @@ namespace Shared.Phone.Category.Controls
                 this.StartCheckResponeResult(willOpen == false);
                 if (willOpen)
                 {
-                    this.SetDeviceStatuText(Language.StringByID(16073));
+                    this.SetDeviceStatuText(Language.StringByID(R.MyInternationalizationString.uOpen1));
                     i_device.SwitchControl(1);
                 }
                 else
                 {
-                    this.SetDeviceStatuText(Language.StringByID(13112));
+                    this.SetDeviceStatuText(Language.StringByID(R.MyInternationalizationString.Close));
                     i_device.SwitchControl(0);
                 }
             };

@@ -145,11 +145,11 @@ namespace Shared.Phone.Device.CommonForm
 		{
 			if(statu)
 			{
-				return Language.StringByID(13110) + " : " + Language.StringByID (13111);
+				return Language.StringByID(R.MyInternationalizationString.Current) + " : " + Language.StringByID (R.MyInternationalizationString.Open);
 			}
 			else
 			{
-				return Language.StringByID(13110) + " : " + Language.StringByID(13112);
+				return Language.StringByID(R.MyInternationalizationString.Current) + " : " + Language.StringByID(R.MyInternationalizationString.Close);
 			}
 		}
 
@@ -173,28 +173,28 @@ namespace Shared.Phone.Device.CommonForm
 			int sec = second % 60;
 			if (h > 0)
 			{
-				mS += string.Format( "{0}{1}", h , Language.StringByID(13116));
+				mS += string.Format( "{0}{1}", h , Language.StringByID(R.MyInternationalizationString.Hour));
 				if (min > 0)
 				{
-					mS += string.Format("{0}{1}" , min , Language.StringByID(13115));
+					mS += string.Format("{0}{1}" , min , Language.StringByID(R.MyInternationalizationString.Minute));
 				}
 				if (sec > 0)
 				{
-					mS += string.Format("{0}{1}" , sec , Language.StringByID(13114));
+					mS += string.Format("{0}{1}" , sec , Language.StringByID(R.MyInternationalizationString.Second));
 				}
 				return mS;
 			}
 			else if (min > 0)
 			{
-				mS += string.Format("{0}{1}" , min , Language.StringByID(13115));
+				mS += string.Format("{0}{1}" , min , Language.StringByID(R.MyInternationalizationString.Minute));
 				if (sec > 0)
 				{
-					mS += string.Format("{0}{1}" , sec , Language.StringByID(13114));
+					mS += string.Format("{0}{1}" , sec , Language.StringByID(R.MyInternationalizationString.Second));
 				}
 				return mS;
 			}
 			else {
-				return string.Format("{0}{1}" , sec , Language.StringByID(13114));
+				return string.Format("{0}{1}" , sec , Language.StringByID(R.MyInternationalizationString.Second));
 			}
 		}
 

@@ -79,7 +79,7 @@ namespace Shared.Phone.Device.CommonForm
 
             NormalViewControl delayTimeButton = new NormalViewControl(Application.GetRealWidth(199), sceneContr.btnScenePic.Height);
             delayTimeButton.BackgroundColor = ZigbeeColor.Current.GXCTextSelectedColor;
-            delayTimeButton.TextID = 11026;
+            delayTimeButton.TextID = R.MyInternationalizationString.Delay;
             delayTimeButton.TextColor = ZigbeeColor.Current.GXCTextWhiteColor;
             delayTimeButton.TextAlignment = TextAlignment.Center;
             delayTimeButton.Tag = scene.SceneDelayTime;
@@ -93,7 +93,7 @@ namespace Shared.Phone.Device.CommonForm
 
             NormalViewControl enitButton = new NormalViewControl(Application.GetRealWidth(199), sceneContr.btnScenePic.Height);
             enitButton.BackgroundColor = ZigbeeColor.Current.GXCEditBackGroundColor;
-            enitButton.TextID = 11011;
+            enitButton.TextID = R.MyInternationalizationString.Edit;
             enitButton.TextColor = ZigbeeColor.Current.GXCTextWhiteColor;
             enitButton.TextAlignment = TextAlignment.Center;
             enitButton.Tag = scene.SceneDelayTime;
@@ -102,7 +102,7 @@ namespace Shared.Phone.Device.CommonForm
             NormalViewControl deleteButton = new NormalViewControl(Application.GetRealWidth(199), sceneContr.btnScenePic.Height);
             deleteButton.Tag = scene;
             deleteButton.BackgroundColor = ZigbeeColor.Current.GXCRedColor;
-            deleteButton.TextID = 13124;
+            deleteButton.TextID = R.MyInternationalizationString.Delete;
             deleteButton.TextColor = ZigbeeColor.Current.GXCTextWhiteColor;
             deleteButton.TextAlignment = TextAlignment.Center;
             deleteButton.SetCornerWithSameRadius(Application.GetRealHeight(17), RENVETOUtils.RectCornerTopRight | RENVETOUtils.RectCornerBottomRight);
@@ -124,7 +124,7 @@ namespace Shared.Phone.Device.CommonForm
 
             deleteButton.ButtonClickEvent += (sender, e) =>
             {
-                ShowMsgControl showMsg = new ShowMsgControl(ShowMsgType.Confirm, Language.StringByID(11027));
+                ShowMsgControl showMsg = new ShowMsgControl(ShowMsgType.Confirm, Language.StringByID(R.MyInternationalizationString.ConfirmDelete));
         			showMsg.Show();
         			showMsg.ConfirmClickEvent += async () => {
                     if (Config.Instance.Home.IsVirtually)
@@ -146,7 +146,7 @@ namespace Shared.Phone.Device.CommonForm
                         }
                         else if (0 == okJson.removeSceneData.Result)
                         {
-                            CommonFormResouce.ShowTip(Language.StringByID(13144));
+                            CommonFormResouce.ShowTip(Language.StringByID(R.MyInternationalizationString.FailedPleaseTryAgain));
                         }
                         else if (2 == okJson.removeSceneData.Result)
                         {
@@ -180,7 +180,7 @@ namespace Shared.Phone.Device.CommonForm
             {
                 if (scene.RemainTime > 0)
                 {
-                    CommonFormResouce.ShowTip(Language.StringByID(13149));
+                    CommonFormResouce.ShowTip(Language.StringByID(R.MyInternationalizationString.TheSceneIsDelaying));
                     return;
                 }
                 SelectTime selectTime = new SelectTime();

@@ -50,7 +50,7 @@ namespace Shared.Phone.Device.CommonForm
                 Width = Application.GetRealWidth(300),
                 TextAlignment = TextAlignment.CenterLeft,
                 TextColor = ZigbeeColor.Current.GXCTextGrayColor,
-                TextID = 11023,
+                TextID = R.MyInternationalizationString.Cancel,
                 TextSize = 14f
             };
             titleLayout.AddChidren(cancelBtn);
@@ -60,7 +60,7 @@ namespace Shared.Phone.Device.CommonForm
                 Width = Application.GetRealWidth(300),
                 Gravity = Gravity.CenterHorizontal,
                 TextColor = ZigbeeColor.Current.GXCTextBlackColor2,
-                TextID = 11026,
+                TextID = R.MyInternationalizationString.Delay,
                 TextSize = 16f
             };
             titleLayout.AddChidren(titleBtn);
@@ -71,7 +71,7 @@ namespace Shared.Phone.Device.CommonForm
                 Width = Application.GetRealWidth(300),
                 TextAlignment = TextAlignment.CenterRight,
                 TextColor = ZigbeeColor.Current.GXCTextSelectedColor2,
-                TextID = 10109,
+                TextID = R.MyInternationalizationString.Complete,
                 TextSize = 14f
             };
             titleLayout.AddChidren(confirmBtn);
@@ -103,7 +103,7 @@ namespace Shared.Phone.Device.CommonForm
                 Width = Application.GetRealWidth(800),
                 Height = Application.GetRealHeight(80),
                 TextColor = ZigbeeColor.Current.GXCTextGrayColor4,
-                TextID = 13113,
+                TextID = R.MyInternationalizationString.NotOpen,
                 TextAlignment = TextAlignment.CenterLeft,
                 TextSize = 14f
             };

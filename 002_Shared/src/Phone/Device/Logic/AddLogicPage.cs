@@ -284,7 +284,7 @@ namespace Shared.Phone.Device.Logic
                                   {
 
                                   });
-                              }, strname, Language.StringByID(15657), true, latitude, longitude, radius);
+                              }, strname, Language.StringByID(MyInternationalizationString.uSave), true, latitude, longitude, radius);
 
                           }, Android.Manifest.Permission.ReadPhoneState);
 

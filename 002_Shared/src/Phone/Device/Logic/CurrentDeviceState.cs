@@ -1151,66 +1151,66 @@ namespace Shared.Phone.Device.Logic {
                 switch (id) {
                     case "1066":
                         if (dic["AttriButeId"] == "57344") {
-                            tagText = Language.StringByID(5434);
+                            tagText = Language.StringByID(MyInternationalizationString.kongqizhiliang);
                             var strstr = dic["AttriButeData1"];
                             switch (strstr) {
                                 case "1":
-                                    strText = Language.StringByID(5423);
+                                    strText = Language.StringByID(MyInternationalizationString.you);
                                 break;
                                 case "2":
-                                    strText = Language.StringByID(5424);
+                                    strText = Language.StringByID(MyInternationalizationString.liang);
                                     break;
                                 case "3":
-                                    strText = Language.StringByID(5425);
+                                    strText = Language.StringByID(MyInternationalizationString.cha);
                                     break;
 
                             }
                         }
                         else {
-                            tagText = Language.StringByID(5419);
+                            tagText = Language.StringByID(MyInternationalizationString.pm25);
                             int itemnum = int.Parse(dic["AttriButeData1"]);
                             // The label bands have gaps. Values of 30–36, 75–76, exactly 115, and
                             // 0 or below match no band and leave strText empty. The values saved
                             // below (18, 54, 105, 130) each fall inside a band. For example, 54
                             // matches 36 < 54 < 75.
                             if (0 < itemnum && itemnum < 30) {
-                                strText = Language.StringByID(5426);
+                                strText = Language.StringByID(MyInternationalizationString.pmyou);
                             }
                             else if (36 < itemnum && itemnum < 75) {
-                                strText = Language.StringByID(5427);
+                                strText = Language.StringByID(MyInternationalizationString.pmliang);
                             }
                             else if (76 < itemnum && itemnum < 115) {
-                                strText = Language.StringByID(5428);
+                                strText = Language.StringByID(MyInternationalizationString.pmqingdu);
                             }
                             else if (115 < itemnum) {
-                                strText = Language.StringByID(5429);
+                                strText = Language.StringByID(MyInternationalizationString.pmzhongdu);
                             }
                         }
                         break;
                     case "1037":
-                        tagText = Language.StringByID(5422);
+                        tagText = Language.StringByID(MyInternationalizationString.co2);
                         int num = int.Parse(dic["AttriButeData1"]);
                         // Exact boundaries such as 1000, 2000 or 5000 match no band. The saved
                         // values 500, 1500, 2500 and 5500 each fall inside one.
                         if (0 < num && num < 1000) {
-                            strText = Language.StringByID(5430);
+                            strText = Language.StringByID(MyInternationalizationString.co2qingxin);
                         }
                         else if (1000 < num && num < 2000) {
-                            strText = Language.StringByID(5431);
+                            strText = Language.StringByID(MyInternationalizationString.co2huizhuo);
                         }
                         else if (2000 < num && num < 5000) {
-                            strText = Language.StringByID(5432);
+                            strText = Language.StringByID(MyInternationalizationString.co2queyang);
                         }
                         else if (5000 < num ) {
-                            strText = Language.StringByID(5433);
+                            strText = Language.StringByID(MyInternationalizationString.co2yanzhongqueyang);
                         }
                         break;
                     case "1026":
-                        tagText = Language.StringByID(5420);
+                        tagText = Language.StringByID(MyInternationalizationString.sensortemperature);
                         strText = dic["AttriButeData1"];
                         break;
                     case "1029":
-                        tagText = Language.StringByID(5421);
+                        tagText = Language.StringByID(MyInternationalizationString.sensorhumidity);
                         strText = dic["AttriButeData1"];
 
                         break;
@@ -1221,19 +1221,19 @@ namespace Shared.Phone.Device.Logic {
             airqualitysensorDic.dictionary("IsValid", "1");
             airqualitysensorDic.dictionary("MacAddr", common.DeviceAddr);
             airqualitysensorDic.dictionary("Epoint", common.DeviceEpoint.ToString());
-            if (tagText == Language.StringByID(5434)) {
+            if (tagText == Language.StringByID(MyInternationalizationString.kongqizhiliang)) {
                 var valuelist = publicInterface.GetViewList("空气质量");
                 publicInterface.SingleSelectionShow(flMain, valuelist, 5418, strText,strText1 => {
                     SelectedDeviceStatus = "TemperatureSensor";
                     // A label that matches none of the entries leaves AttriButeData1 empty.
                     string num = "";
-                    if (strText1 == Language.StringByID(5423)) {
+                    if (strText1 == Language.StringByID(MyInternationalizationString.you)) {
                         num = "1";
                     }
-                    else if (strText1 == Language.StringByID(5424)) {
+                    else if (strText1 == Language.StringByID(MyInternationalizationString.liang)) {
                         num = "2";
                     }
-                    else if (strText1 == Language.StringByID(5425)) {
+                    else if (strText1 == Language.StringByID(MyInternationalizationString.cha)) {
                         num = "3";
                     }
                     airqualitysensorDic.dictionary("Cluster_ID", "1066");
@@ -1255,21 +1255,21 @@ namespace Shared.Phone.Device.Logic {
                     
                 });
             }
-            else if (tagText == Language.StringByID(5419)) {
+            else if (tagText == Language.StringByID(MyInternationalizationString.pm25)) {
                 var valuelist = publicInterface.GetViewList("pm2.5");
                 publicInterface.SingleSelectionShow(flMain, valuelist, 5419, strText,strText1 => {
                     SelectedDeviceStatus = "TemperatureSensor";
                     string num = "";
-                    if (strText1 == Language.StringByID(5426)) {
+                    if (strText1 == Language.StringByID(MyInternationalizationString.pmyou)) {
                         num = "18";
                     }
-                    else if (strText1 == Language.StringByID(5427)) {
+                    else if (strText1 == Language.StringByID(MyInternationalizationString.pmliang)) {
                         num = "54";
                     }
-                    else if (strText1 == Language.StringByID(5428)) {
+                    else if (strText1 == Language.StringByID(MyInternationalizationString.pmqingdu)) {
                         num = "105";
                     }
-                    else if (strText1 == Language.StringByID(5429)) {
+                    else if (strText1 == Language.StringByID(MyInternationalizationString.pmzhongdu)) {
                         num = "130";
                     }
                     airqualitysensorDic.dictionary("Cluster_ID", "1066");
@@ -1288,21 +1288,21 @@ namespace Shared.Phone.Device.Logic {
                     }
                 });
             }
-            else if (tagText == Language.StringByID(5422)) {
+            else if (tagText == Language.StringByID(MyInternationalizationString.co2)) {
                 var valuelist = publicInterface.GetViewList("co2");
                 publicInterface.SingleSelectionShow(flMain, valuelist, 5422, strText, strText1 => {
                     SelectedDeviceStatus = "TemperatureSensor";
                     string num = "";
-                    if (strText1 == Language.StringByID(5430)) {
+                    if (strText1 == Language.StringByID(MyInternationalizationString.co2qingxin)) {
                         num = "500";
                     }
-                    else if (strText1 == Language.StringByID(5431)) {
+                    else if (strText1 == Language.StringByID(MyInternationalizationString.co2huizhuo)) {
                         num = "1500";
                     }
-                    else if (strText1 == Language.StringByID(5432)) {
+                    else if (strText1 == Language.StringByID(MyInternationalizationString.co2queyang)) {
                         num = "2500";
                     }
-                    else if (strText1 == Language.StringByID(5433)) {
+                    else if (strText1 == Language.StringByID(MyInternationalizationString.co2yanzhongqueyang)) {
                         num = "5500";
                     }
                     airqualitysensorDic.dictionary("Cluster_ID", "1037");
@@ -1321,7 +1321,7 @@ namespace Shared.Phone.Device.Logic {
                     }
                 });
             }
-            else if (tagText == Language.StringByID(5420)) {
+            else if (tagText == Language.StringByID(MyInternationalizationString.sensortemperature)) {
                 publicInterface.TemperatureShow1(flMain, tagText, "℃", strValue, strText, (relationValueStr, tempValueStr) => {
                     SelectedDeviceStatus = "TemperatureSensor";
                     airqualitysensorDic.dictionary("Cluster_ID", "1026");
@@ -1340,7 +1340,7 @@ namespace Shared.Phone.Device.Logic {
                     }
                 });
             }
-            else if (tagText == Language.StringByID(5421)) {
+            else if (tagText == Language.StringByID(MyInternationalizationString.sensorhumidity)) {
                 publicInterface.TemperatureShow1(flMain, tagText, "%", strValue, strText, (relationValueStr, tempValueStr) => {
                     SelectedDeviceStatus = "TemperatureSensor";
                     airqualitysensorDic.dictionary("Cluster_ID", "1029");

@@ -78,7 +78,7 @@ namespace Shared.Phone.Device.Logic
                 monView.iconBtn.UnSelectedImagePath = "ZigeeLogic/point.png";
                 // Tag keeps the raw list entry, without the unit suffix, for parsing and for the
                 // custom check.
-                monView.funnameBtn.Text = item+ Language.StringByID(13115);
+                monView.funnameBtn.Text = item+ Language.StringByID(Shared.R.MyInternationalizationString.Minute);
                 monView.funnameBtn.Tag = item;
                 monView.funnextBtn.Width = Application.GetRealWidth(60);
                 monView.funnextBtn.Height = Application.GetRealWidth(60);

@@ -332,19 +332,19 @@ namespace Shared.Phone.Device.Logic
                     break;
                 case "空气质量传感器":
                     list = new List<string>()
-                    { Language.StringByID(5434), Language.StringByID(5419),Language.StringByID(5420),Language.StringByID(5421)};
+                    { Language.StringByID(MyInternationalizationString.kongqizhiliang), Language.StringByID(MyInternationalizationString.pm25),Language.StringByID(MyInternationalizationString.sensortemperature),Language.StringByID(MyInternationalizationString.sensorhumidity)};
                     break;
                 case "空气质量":
                     list = new List<string>()
-                    {Language.StringByID(5423), Language.StringByID(5424),Language.StringByID(5425),};
+                    {Language.StringByID(MyInternationalizationString.you), Language.StringByID(MyInternationalizationString.liang),Language.StringByID(MyInternationalizationString.cha),};
                     break;
                 case "pm2.5":
                     list = new List<string>()
-                    {Language.StringByID(5426), Language.StringByID(5427), Language.StringByID(5428), Language.StringByID(5429)};
+                    {Language.StringByID(MyInternationalizationString.pmyou), Language.StringByID(MyInternationalizationString.pmliang), Language.StringByID(MyInternationalizationString.pmqingdu), Language.StringByID(MyInternationalizationString.pmzhongdu)};
                     break;
                 case "co2":
                     list = new List<string>()
-                    {Language.StringByID(5430), Language.StringByID(5431), Language.StringByID(5432), Language.StringByID(5433) };
+                    {Language.StringByID(MyInternationalizationString.co2qingxin), Language.StringByID(MyInternationalizationString.co2huizhuo), Language.StringByID(MyInternationalizationString.co2queyang), Language.StringByID(MyInternationalizationString.co2yanzhongqueyang) };
                     break;
 
             }

@@ -41,7 +41,7 @@ namespace Shared.Phone.Login.Controls
 			btnPhone = new NormalViewControl (RenvetoControlLogic.Current.GetPictrueRealSize (467),RenvetoControlLogic.Current.GetPictrueRealSize (127),false);
 			btnPhone.X = RenvetoControlLogic.Current.GetPictrueRealSize (10);
 			btnPhone.SelectedBackgroundColor = selectBackColor;
-			btnPhone.TextID = 10100;
+			btnPhone.TextID = R.MyInternationalizationString.PhoneNum;
 			btnPhone.TextColor = UserCenterColor.Current.TextGrayColor3;
 			btnPhone.SelectedTextColor = UserCenterColor.Current.White;
 			btnPhone.TextAlignment = TextAlignment.Center;
@@ -64,7 +64,7 @@ namespace Shared.Phone.Login.Controls
 			// the left.
 			btnEmail.X = Width - btnPhone.Width - RenvetoControlLogic.Current.GetPictrueRealSize (10);
 			btnEmail.SelectedBackgroundColor = selectBackColor;
-			btnEmail.TextID = 10101;
+			btnEmail.TextID = R.MyInternationalizationString.Email;
 			btnEmail.TextColor = UserCenterColor.Current.TextGrayColor3;
 			btnEmail.SelectedTextColor = UserCenterColor.Current.White;
 			btnEmail.TextAlignment = TextAlignment.Center;

@@ -67,7 +67,7 @@ namespace Shared.Phone.MainPage.ControlForm
             }
             else
             {
-                SetStatuText(Language.StringByID(13112));
+                SetStatuText(Language.StringByID(R.MyInternationalizationString.Close));
             }
             frameClrean = new FrameLayout();
             frameClrean.Width = Application.GetRealWidth(600);
@@ -80,7 +80,7 @@ namespace Shared.Phone.MainPage.ControlForm
             iconClrean.UnSelectedImagePath = "AC/AC_TIP.png";
             frameClrean.AddChidren(iconClrean);
             NormalViewControl txtPrompt = new NormalViewControl(Application.GetRealWidth(400), frameClrean.Height, false);
-            txtPrompt.TextID = 15856;
+            txtPrompt.TextID = R.MyInternationalizationString.uPleaseClreanACfilter;
             txtPrompt.X = frameClrean.Right + Application.GetRealWidth(12);
             frameClrean.AddChidren(txtPrompt);
 
@@ -460,7 +460,7 @@ namespace Shared.Phone.MainPage.ControlForm
             txtTitle.X = Application.GetRealWidth(81);
             txtTitle.Y = Application.GetRealHeight(57);
             txtTitle.IsBold = true;
-            txtTitle.TextID = 13500;
+            txtTitle.TextID = R.MyInternationalizationString.SelectSwing;
             frameTitle.AddChidren(txtTitle);
 
             this.InitFanSwingSelectRow(frameFanSwing, AC.FanSwingMode.First, 13502, "AC/Swing_1.png", "AC/Swing_1Selected.png");
@@ -578,7 +578,7 @@ namespace Shared.Phone.MainPage.ControlForm
             int menuCount = this.GetSupportModelMenuCount();
             if (menuCount == 0)
             {
-                ShowMassage(ShowMsgType.Tip, Language.StringByID(11037));
+                ShowMassage(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.AC_Model_None));
                 return;
             }
 
@@ -609,7 +609,7 @@ namespace Shared.Phone.MainPage.ControlForm
             txtTitle.X = Application.GetRealWidth(81);
             txtTitle.Y = Application.GetRealHeight(57);
             txtTitle.IsBold = true;
-            txtTitle.TextID = 13130;
+            txtTitle.TextID = R.MyInternationalizationString.SelectMode;
             frameTitle.AddChidren(txtTitle);
 
             // The indexes map to modes: [4] Auto, [0] Cool, [1] Heat, [3] Dry, [2] FanOnly. Rows
@@ -874,7 +874,7 @@ namespace Shared.Phone.MainPage.ControlForm
             txtTitle.X = Application.GetRealWidth(81);
             txtTitle.Y = Application.GetRealHeight(57);
             txtTitle.IsBold = true;
-            txtTitle.TextID = 13126;
+            txtTitle.TextID = R.MyInternationalizationString.SelectFanMode;
             frameTitle.AddChidren(txtTitle);
 
             this.InitAcWindSpeedSelectRow(frameMode, AC.FanMode.Low, 13127, "AC/Fan_Low.png", "AC/Fan_LowSelected.png");
@@ -1070,7 +1070,7 @@ namespace Shared.Phone.MainPage.ControlForm
                                     }
 
                                     this.arcScaleSeekBar.SetProgressBarColors(ZigbeeColor.Current.GXCWaveSeekBarUnSelectedColor, ZigbeeColor.Current.GXCWaveSeekBarUnSelectedColor);
-                                    SetStatuText(Language.StringByID(13112));
+                                    SetStatuText(Language.StringByID(R.MyInternationalizationString.Close));
                                     return;
                                 }
                                 else if (deviceAc.currentSystemMode == 1 || deviceAc.currentSystemMode == 3 || deviceAc.currentSystemMode == 4 || deviceAc.currentSystemMode == 7 || deviceAc.currentSystemMode == 8)

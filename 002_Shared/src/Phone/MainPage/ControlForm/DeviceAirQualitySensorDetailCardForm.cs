@@ -78,7 +78,7 @@ namespace Shared.Phone.MainPage.ControlForm
 			//设置按钮界面
 			btnSetLight = new NormalViewControl(269, 49, true);
 			btnSetLight.Y = Application.GetRealHeight(1235);
-			btnSetLight.TextID = 392;//设置
+			btnSetLight.TextID = R.MyInternationalizationString.SetAirQualitySensorLight;//设置
 			btnSetLight.TextSize = 12f;
 			btnSetLight.TextColor = ZigbeeColor.Current.XMGray3;
 			// Settings starts disabled and grey and is only enabled while the indicator light is
@@ -103,7 +103,7 @@ namespace Shared.Phone.MainPage.ControlForm
             //历史
             btnHistoryText = new NormalViewControl(303, 49, true);
             btnHistoryText.Y = btnSetLightLine.Y + Application.GetRealHeight(50);
-            btnHistoryText.TextID = 393;// 历史趋势
+            btnHistoryText.TextID = R.MyInternationalizationString.CheckAirQualitySensorHistory;// 历史趋势
             btnHistoryText.TextSize = 12f;
             btnHistoryText.TextColor = ZigbeeColor.Current.XMOrange;
             btnHistoryText.TextAlignment = TextAlignment.Center;
@@ -189,7 +189,7 @@ namespace Shared.Phone.MainPage.ControlForm
             //湿度
             NormalViewControl btnHumidity = new NormalViewControl(338, 49, true);
             btnHumidity.Y = Application.GetRealHeight(45);
-            btnHumidity.TextID = 13109;
+            btnHumidity.TextID = R.MyInternationalizationString.Humidity;
             btnHumidity.TextSize = 12f;
             btnHumidity.TextColor = ZigbeeColor.Current.XMWhite;
             btnHumidity.TextAlignment = TextAlignment.Center;
@@ -231,7 +231,7 @@ namespace Shared.Phone.MainPage.ControlForm
             //温度
             NormalViewControl btnTemperature = new NormalViewControl(338, 49, true);
             btnTemperature.Y = Application.GetRealHeight(45);
-            btnTemperature.TextID = 13108;
+            btnTemperature.TextID = R.MyInternationalizationString.Temperature;
             btnTemperature.TextSize = 12f;
             btnTemperature.TextColor = ZigbeeColor.Current.XMWhite;
             btnTemperature.TextAlignment = TextAlignment.Center;
@@ -483,7 +483,7 @@ namespace Shared.Phone.MainPage.ControlForm
             listControl[0].Text = aqSensor.currentHumidity.ToString();
             listControl[1].Text = aqSensor.currentTemperature.ToString();
             listControl[2].Text = aqSensor.currentPmData.ToString();
-            string text = Language.StringByID(315) + QuailityType();
+            string text = Language.StringByID(R.MyInternationalizationString.AirQuality) + QuailityType();
             SetStatuText(text);
             // Width must be set before the unit's X is read from Right, otherwise the unit is
             // placed using the old width.
@@ -517,15 +517,15 @@ namespace Shared.Phone.MainPage.ControlForm
 			string text = string.Empty;
 			if (num == 1)
 			{
-				text =  Language.StringByID(317);
+				text =  Language.StringByID(R.MyInternationalizationString.ExcellentAirQuality);
 			}
 			else if (num == 2)
 			{
-				text =  Language.StringByID(318);
+				text =  Language.StringByID(R.MyInternationalizationString.GoodAirQuality);
 			}
 			else if (num == 3)
 			{
-				text =  Language.StringByID(394);
+				text =  Language.StringByID(R.MyInternationalizationString.Pollution);
 			}
 			else
 			{

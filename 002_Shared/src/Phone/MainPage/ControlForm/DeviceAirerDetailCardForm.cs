@@ -200,13 +200,13 @@ namespace Shared.Phone.MainPage.ControlForm
             // Stop and Down buttons, and 3 to 6 under Dry, Wind, Disinfect and Light.
             string[] strList =
             {
-                Language.StringByID(361),
-                Language.StringByID(355),
-                Language.StringByID(356),
-                Language.StringByID(357),
-                Language.StringByID(358),
-                Language.StringByID(359),
-                Language.StringByID(360)
+                Language.StringByID(R.MyInternationalizationString.AirerUp),
+                Language.StringByID(R.MyInternationalizationString.AirerStop),
+                Language.StringByID(R.MyInternationalizationString.AirerDown),
+                Language.StringByID(R.MyInternationalizationString.AirerDry),
+                Language.StringByID(R.MyInternationalizationString.AirerWind),
+                Language.StringByID(R.MyInternationalizationString.AirerDisinfect),
+                Language.StringByID(R.MyInternationalizationString.AirerLight)
             };
 
             for (int i = 0; i < strList.Length; i++)

@@ -37,9 +37,9 @@ namespace Shared.Phone.MainPage.ControlForm
             IsLightOpen = ((LightBase)device).OnOffStatus == 1;
 
             if (IsLightOpen)
-                SetStatuText(Language.StringByID(16049) + "  " + RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device));
+                SetStatuText(Language.StringByID(R.MyInternationalizationString.uBrightness) + "  " + RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device));
             else
-                SetStatuText(Language.StringByID(13112));
+                SetStatuText(Language.StringByID(R.MyInternationalizationString.Close));
 
             waveSeekBar = new WaveSeekBar();
             waveSeekBar.Y = Application.GetRealHeight(377);
@@ -131,7 +131,7 @@ namespace Shared.Phone.MainPage.ControlForm
                 else
                 {
                     ((DimmableLight)device).Level = RenvetoDeviceCommonLogic.Current.CalculateLightLevel(value);
-                    SetStatuText(Language.StringByID(16049) + "  " + RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device));
+                    SetStatuText(Language.StringByID(R.MyInternationalizationString.uBrightness) + "  " + RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device));
                 }
             };
             #endregion
@@ -248,13 +248,13 @@ namespace Shared.Phone.MainPage.ControlForm
         private void RefreshSwitchStatu(bool isOpen)
         {
             if (isOpen)
-                SetStatuText(Language.StringByID(16049) + "  " + RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device));
+                SetStatuText(Language.StringByID(R.MyInternationalizationString.uBrightness) + "  " + RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device));
 
             // The "off" text is only set on a change from on, so repeated off reports do not
             // rewrite it.
             if (!isOpen && IsLightOpen)
             {
-                SetStatuText(Language.StringByID(13112));
+                SetStatuText(Language.StringByID(R.MyInternationalizationString.Close));
             }
 
             if (!isProgressing)

@@ -28,11 +28,11 @@ namespace Shared.Phone.MainPage.ControlForm
             canSetProgressValue = IsLightOpen;
             if (IsLightOpen)
                 {
-                SetStatuText( Language.StringByID(16049) + "  " + RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device));
+                SetStatuText( Language.StringByID(R.MyInternationalizationString.uBrightness) + "  " + RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device));
                 }
             else
                 {
-                SetStatuText( Language.StringByID(13112));
+                SetStatuText( Language.StringByID(R.MyInternationalizationString.Close));
                 }
 
             waveSeekBar = new WaveSeekBar();
@@ -115,7 +115,7 @@ namespace Shared.Phone.MainPage.ControlForm
                     }
 
                 ((ColorTemperatureLight)device).Level = RenvetoDeviceCommonLogic.Current.CalculateLightLevel(value);
-                SetStatuText(Language.StringByID(16049) + "  " + RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device));
+                SetStatuText(Language.StringByID(R.MyInternationalizationString.uBrightness) + "  " + RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device));
             };
 
             //色温
@@ -123,7 +123,7 @@ namespace Shared.Phone.MainPage.ControlForm
             lbColorTemperature.X = Application.GetRealWidth( 132);
             lbColorTemperature.Y = Application.GetRealHeight( 829);
             lbColorTemperature.TextSize = 12;
-            lbColorTemperature.Text = Language.StringByID(16128) + "：";
+            lbColorTemperature.Text = Language.StringByID(R.MyInternationalizationString.uColorTemperature) + "：";
             lbColorTemperature.TextColor = UserCenterColor.Current.TextGrayColor3;
             frameWhiteBack.AddChidren(lbColorTemperature);
 
@@ -269,12 +269,12 @@ namespace Shared.Phone.MainPage.ControlForm
         private void RefreshSwitchStatu(bool isOpen)
             {
             if (isOpen)
-                SetStatuText(Language.StringByID(16049) + "  " + RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device));
+                SetStatuText(Language.StringByID(R.MyInternationalizationString.uBrightness) + "  " + RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device));
 
             // The "off" text is set only on a change from on to off, so an off report does not
             // overwrite the text again.
             if (!isOpen && IsLightOpen)
-                SetStatuText(Language.StringByID(13112));
+                SetStatuText(Language.StringByID(R.MyInternationalizationString.Close));
 
             if (listControl[0].IsSelected != isOpen)
                 {

@@ -37,7 +37,7 @@ namespace Shared.Phone.MainPage.ControlForm
         /// </summary>  
         public void ShowForm(ZigBee.Device.CommonDevice i_device, Shared.Common.Room i_nowSelectRoom, int i_backWidth, int i_backHeight)
         {
-            CurrentText = Language.StringByID(13110) + "  ";
+            CurrentText = Language.StringByID(R.MyInternationalizationString.Current) + "  ";
 
             nowSelectRoom = i_nowSelectRoom;
             backFrameWidth = i_backWidth;
@@ -161,7 +161,7 @@ namespace Shared.Phone.MainPage.ControlForm
             }
             else
             {
-                btnRoomName.TextID = 15199;
+                btnRoomName.TextID = R.MyInternationalizationString.uDeviceNotAssignedRoom;
             }
 
             frameColorFlor.AddChidren(btnRoomName);
@@ -264,7 +264,7 @@ namespace Shared.Phone.MainPage.ControlForm
                     {
                         RenvetoThreadLogic.Current.RunMain(() =>
                         {
-                            ShowMsgControl msgControl = new ShowMsgControl(ShowMsgType.Tip, Language.StringByID(10155), null, null, -1);
+                            ShowMsgControl msgControl = new ShowMsgControl(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.FAIL), null, null, -1);
                             msgControl.Show();
 
                         }, ShowErrorMode.YES);
@@ -357,7 +357,7 @@ namespace Shared.Phone.MainPage.ControlForm
 
                 if (nowSelectRoom == null)
                 {
-                    btnRoomName.TextID = 15199;
+                    btnRoomName.TextID = R.MyInternationalizationString.uDeviceNotAssignedRoom;
                 }
                 else
                 {

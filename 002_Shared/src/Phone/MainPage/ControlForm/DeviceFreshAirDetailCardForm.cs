@@ -53,7 +53,7 @@ namespace Shared.Phone.MainPage.ControlForm
              NormalViewControl btnStatus_Auto = new NormalViewControl(213, 63, true);
              btnStatus_Auto.X = Application.GetRealWidth(275);
              btnStatus_Auto.Y = Application.GetRealHeight(821);
-             btnStatus_Auto.TextID = 13131;
+             btnStatus_Auto.TextID = R.MyInternationalizationString.Mode_Auto;
              btnStatus_Auto.TextColor = ZigbeeColor.Current.XMGray3;
              btnStatus_Auto.IsBold = false;
              btnStatus_Auto.TextAlignment = TextAlignment.Center;
@@ -79,7 +79,7 @@ namespace Shared.Phone.MainPage.ControlForm
              NormalViewControl btnStatus_Manual = new NormalViewControl(213, 63, true);
              btnStatus_Manual.X = Application.GetRealWidth(488);
              btnStatus_Manual.Y = btnStatus_Auto.Y;
-             btnStatus_Manual.TextID = 311;
+             btnStatus_Manual.TextID = R.MyInternationalizationString.Manual;
              btnStatus_Manual.TextColor = ZigbeeColor.Current.XMGray3;
              btnStatus_Manual.IsBold = false;
              btnStatus_Manual.TextAlignment = TextAlignment.Center;
@@ -114,7 +114,7 @@ namespace Shared.Phone.MainPage.ControlForm
                  // of sending a command.
                  if (freshAirDev.currentFanMode == 5)
                  {//自动高速关闭
-                     ShowMsgControl msg = new ShowMsgControl(ShowMsgType.Tip, Language.StringByID(314));
+                     ShowMsgControl msg = new ShowMsgControl(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.AutoModeForbiddenOperate));
                      msg.Show();
                      return;
                  }
@@ -167,7 +167,7 @@ namespace Shared.Phone.MainPage.ControlForm
                  }
                  if (freshAirDev.currentFanMode == 5)
                  {
-                     ShowMsgControl msg = new ShowMsgControl(ShowMsgType.Tip, Language.StringByID(314));
+                     ShowMsgControl msg = new ShowMsgControl(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.AutoModeForbiddenOperate));
                      msg.Show();
                      return;
                  }
@@ -290,7 +290,7 @@ namespace Shared.Phone.MainPage.ControlForm
              {
                  listControl[5].Enable = true;
                  listControl[5].IsSelected = true;
-                 SetStatuText(Language.StringByID(16073));
+                 SetStatuText(Language.StringByID(R.MyInternationalizationString.uOpen1));
              }
              // When the unit is off, every mode and speed highlight is cleared. The switch stays
              // enabled so the unit can be turned on again.
@@ -306,7 +306,7 @@ namespace Shared.Phone.MainPage.ControlForm
                  listControl[5].IsSelected = false;
                  listControl[6].IsSelected = false;
                  listControl[5].Enable = true;
-                 SetStatuText(Language.StringByID(13112));
+                 SetStatuText(Language.StringByID(R.MyInternationalizationString.Close));
              }
              else
              {

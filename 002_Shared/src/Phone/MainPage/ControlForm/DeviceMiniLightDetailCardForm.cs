@@ -35,15 +35,15 @@ namespace Shared.Phone.MainPage.ControlForm
             bool isOpen = ((LightBase)device).OnOffStatus == 1;
             if (isOpen)
                 {
-                SetStatuText(Language.StringByID(16049) + "  " + RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device));
+                SetStatuText(Language.StringByID(R.MyInternationalizationString.uBrightness) + "  " + RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device));
                 }
             else
                 {
-                SetStatuText(Language.StringByID(13112));
+                SetStatuText(Language.StringByID(R.MyInternationalizationString.Close));
                 }
 
             var lbSwitch = new NormalViewControl(300, 60, true);
-            lbSwitch.Text = Language.StringByID(16049) + ":";
+            lbSwitch.Text = Language.StringByID(R.MyInternationalizationString.uBrightness) + ":";
             lbSwitch.X = Application.GetRealWidth( 43);
             lbSwitch.Y = Application.GetRealHeight( 320);
             frameWhiteBack.AddChidren( lbSwitch);
@@ -74,7 +74,7 @@ namespace Shared.Phone.MainPage.ControlForm
 
 
             var lbColorTemperature = new NormalViewControl(300, 60, true);
-            lbColorTemperature.Text = Language.StringByID(16128) + ":";
+            lbColorTemperature.Text = Language.StringByID(R.MyInternationalizationString.uColorTemperature) + ":";
             lbColorTemperature.X = Application.GetRealWidth( 43);
             lbColorTemperature.Y = lineSwitch.Y + Application.GetRealHeight( 107);
             frameWhiteBack.AddChidren(lbColorTemperature);
@@ -120,7 +120,7 @@ namespace Shared.Phone.MainPage.ControlForm
 
 
             var lbBuzzer = new NormalViewControl(300, 60, true);
-            lbBuzzer.Text = Language.StringByID(16132) + ":";
+            lbBuzzer.Text = Language.StringByID(R.MyInternationalizationString.uBuzzerSwitch) + ":";
             lbBuzzer.X = Application.GetRealWidth( 43);
             lbBuzzer.Y = lineColorTemperature.Y + Application.GetRealHeight( 107);
             frameWhiteBack.AddChidren(lbBuzzer);
@@ -147,7 +147,7 @@ namespace Shared.Phone.MainPage.ControlForm
             };
 
             var lbMiniSwitch = new NormalViewControl(300, 60, true);
-            lbMiniSwitch.Text = Language.StringByID(16133) + ":";
+            lbMiniSwitch.Text = Language.StringByID(R.MyInternationalizationString.uMiniLightSwitch) + ":";
             lbMiniSwitch.X = Application.GetRealWidth( 43);
             lbMiniSwitch.Y = lineBuzzer.Y + Application.GetRealHeight( 107);
             frameWhiteBack.AddChidren(lbMiniSwitch);
@@ -189,7 +189,7 @@ namespace Shared.Phone.MainPage.ControlForm
                     }
 
                 ((ColorTemperatureLight)device).Level = RenvetoDeviceCommonLogic.Current.CalculateLightLevel(value);
-                SetStatuText(Language.StringByID(16049) + "  " + RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device));
+                SetStatuText(Language.StringByID(R.MyInternationalizationString.uBrightness) + "  " + RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device));
             };
 
 
@@ -363,7 +363,7 @@ namespace Shared.Phone.MainPage.ControlForm
 
             if (isOpen)
                 {
-                SetStatuText(Language.StringByID(16049) + "  " + RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device));
+                SetStatuText(Language.StringByID(R.MyInternationalizationString.uBrightness) + "  " + RenvetoDeviceOtherLogic.Current.GetDeviceStatu(device));
                 if (!btnMiniSwitch.IsSelected)
                     btnMiniSwitch.IsSelected = true;
                 }
@@ -372,7 +372,7 @@ namespace Shared.Phone.MainPage.ControlForm
                 if (btnMiniSwitch.IsSelected)
                     {
                     btnMiniSwitch.IsSelected = false;
-                    SetStatuText(Language.StringByID(13112));
+                    SetStatuText(Language.StringByID(R.MyInternationalizationString.Close));
                     }
                 }
             // The sliders are not moved while the user is dragging them.

@@ -51,7 +51,7 @@ namespace Shared.Phone.MainPage.ControlForm
 
 			NormalViewControl btnHumidity=new NormalViewControl(311, 49,true);
 			btnHumidity.Y=Application.GetRealHeight(45);
-			btnHumidity.TextID=13109;// 湿度
+			btnHumidity.TextID=R.MyInternationalizationString.Humidity;// 湿度
 			btnHumidity.TextSize=12;
 			btnHumidity.TextColor=ZigbeeColor.Current.XMWhite ;
 			btnHumidity.TextAlignment=TextAlignment.CenterHorizontal;
@@ -91,7 +91,7 @@ namespace Shared.Phone.MainPage.ControlForm
 
 			NormalViewControl btnTemperature=new NormalViewControl(311, 49,true);
 			btnTemperature.Y=Application.GetRealHeight(45);
-			btnTemperature.TextID=13108;// 温度
+			btnTemperature.TextID=R.MyInternationalizationString.Temperature;// 温度
 			btnTemperature.TextSize=12;
 			btnTemperature.TextColor=ZigbeeColor.Current.XMWhite ;
 			btnTemperature.TextAlignment=TextAlignment.CenterHorizontal;
@@ -243,7 +243,7 @@ namespace Shared.Phone.MainPage.ControlForm
 			listControl[1].Text= pMSensor.currentTemperature.ToString();
 			listControl[2].Text= pMSensor.currentPmData.ToString();
 
-			string showText=Language.StringByID(315)+QuailityType();
+			string showText=Language.StringByID(R.MyInternationalizationString.AirQuality)+QuailityType();
 			SetStatuText(showText);
 
 			//根据文字的长度设置控件的位置
@@ -280,27 +280,27 @@ namespace Shared.Phone.MainPage.ControlForm
 			string showText = string.Empty;
 			if (pMSensor.currentPmData <= 35 && pMSensor.currentPmData >= 0)
 			{
-				showText = Language.StringByID(317);
+				showText = Language.StringByID(R.MyInternationalizationString.ExcellentAirQuality);
 			}
 			else if (pMSensor.currentPmData <= 75 && pMSensor.currentPmData > 35)
 			{
-				showText = Language.StringByID(318);
+				showText = Language.StringByID(R.MyInternationalizationString.GoodAirQuality);
 			}
 			else if (pMSensor.currentPmData <= 115 && pMSensor.currentPmData > 75)
 			{
-				showText = Language.StringByID(319);
+				showText = Language.StringByID(R.MyInternationalizationString.LightPollution);
 			}
 			else if (pMSensor.currentPmData <= 150 && pMSensor.currentPmData > 115)
 			{
-				showText = Language.StringByID(320);
+				showText = Language.StringByID(R.MyInternationalizationString.Moderatelyolluted);
 			}
 			else if (pMSensor.currentPmData <= 250 && pMSensor.currentPmData > 150)
 			{
-				showText = Language.StringByID(321);
+				showText = Language.StringByID(R.MyInternationalizationString.HeavyPollution);
 			}
 			else if (pMSensor.currentPmData > 250)
 			{
-				showText = Language.StringByID(322);
+				showText = Language.StringByID(R.MyInternationalizationString.SeriousPollution);
 			}
 			else
 			{

@@ -32,7 +32,7 @@ namespace Shared.Phone.MainPage.ControlForm
 			btnHistory.TextSize=12;
 			btnHistory.TextAlignment=TextAlignment.CenterHorizontal;
 			btnHistory.TextColor=UserCenterColor.Current.TextOrangeColor;
-			btnHistory.Text=Language.StringByID(393);
+			btnHistory.Text=Language.StringByID(R.MyInternationalizationString.CheckAirQualitySensorHistory);
 			btnHistory.Width=btnHistory.GetRealWidthByText();
 			btnHistory.Gravity=Gravity.CenterHorizontal;
 			frameWhiteBack.AddChidren(btnHistory);
@@ -63,7 +63,7 @@ namespace Shared.Phone.MainPage.ControlForm
 
 			NormalViewControl btnName=new NormalViewControl(humBackground.Width,Application.GetRealHeight(60),false);
 			btnName.Y=Application.GetRealHeight(58);
-			btnName.TextID=13109;
+			btnName.TextID=R.MyInternationalizationString.Humidity;
 			btnName.TextColor =UserCenterColor.Current.White;
 			btnName.TextAlignment=TextAlignment.CenterHorizontal;
 			humBackground.AddChidren(btnName);
@@ -104,7 +104,7 @@ namespace Shared.Phone.MainPage.ControlForm
 
 			NormalViewControl btnName=new NormalViewControl(tempBackground.Width,Application.GetRealHeight(60),false);
 			btnName.Y=Application.GetRealHeight(58);
-			btnName.TextID=13108;
+			btnName.TextID=R.MyInternationalizationString.Temperature;
 			btnName.TextColor =UserCenterColor.Current.White;
 			btnName.TextAlignment=TextAlignment.CenterHorizontal;
 			tempBackground.AddChidren(btnName);

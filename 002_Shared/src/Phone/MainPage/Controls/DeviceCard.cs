@@ -196,15 +196,15 @@ namespace Shared.Phone.MainPage.Controls
 				string airStr = string.Empty;
 				if (currentAir == 1)
 				{
-					airStr = Language.StringByID(317);
+					airStr = Language.StringByID(R.MyInternationalizationString.ExcellentAirQuality);
 				}
 				else if (currentAir == 2)
 				{
-					airStr = Language.StringByID(318);
+					airStr = Language.StringByID(R.MyInternationalizationString.GoodAirQuality);
 				}
 				else if (currentAir == 3)
 				{
-					airStr = Language.StringByID(394);
+					airStr = Language.StringByID(R.MyInternationalizationString.Pollution);
 				}
 				else
 				{
@@ -339,7 +339,7 @@ namespace Shared.Phone.MainPage.Controls
 				{
 					UserCenter.RenvetoThreadLogic.Current.RunMain(() =>
 					{
-						UserCenter.ShowMsgControl msgControl = new UserCenter.ShowMsgControl(UserCenter.ShowMsgType.Tip, Language.StringByID(10155),
+						UserCenter.ShowMsgControl msgControl = new UserCenter.ShowMsgControl(UserCenter.ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.FAIL),
 							null, null, -1);
 						msgControl.Show();
 						SetCardOpenStatu(oldOpenStatu);
@@ -513,12 +513,12 @@ namespace Shared.Phone.MainPage.Controls
 				StartCheckResponeResult(!status);
 				if (status)
 				{
-					SetDeviceStatuText(Language.StringByID(16073));
+					SetDeviceStatuText(Language.StringByID(R.MyInternationalizationString.uOpen1));
 					(i_device as AC).Open(ZigBee.Device.AC.AcMode.Cool);
 				}
 				else
 				{
-					SetDeviceStatuText(Language.StringByID(13112));
+					SetDeviceStatuText(Language.StringByID(R.MyInternationalizationString.Close));
 
 					(i_device as AC).Close();
 				}
@@ -590,12 +590,12 @@ namespace Shared.Phone.MainPage.Controls
 				StartCheckResponeResult(!status);
 				if (status)
 				{
-					SetDeviceStatuText(Language.StringByID(16073));
+					SetDeviceStatuText(Language.StringByID(R.MyInternationalizationString.uOpen1));
 					i_device.SwitchControl(1);
 				}
 				else
 				{
-					SetDeviceStatuText(Language.StringByID(13112));
+					SetDeviceStatuText(Language.StringByID(R.MyInternationalizationString.Close));
 
 					i_device.SwitchControl(0);
 				}
@@ -690,7 +690,7 @@ namespace Shared.Phone.MainPage.Controls
 				StartCheckResponeResult(!status);
 				if (status)
 				{
-					SetDeviceStatuText(Language.StringByID(16073));
+					SetDeviceStatuText(Language.StringByID(R.MyInternationalizationString.uOpen1));
 					// At level 0 a plain on would stay dark, so a level is set instead of sending
 					// on.
 					if (oldLevel == 0)
@@ -710,7 +710,7 @@ namespace Shared.Phone.MainPage.Controls
 				}
 				else
 				{
-					SetDeviceStatuText(Language.StringByID(13112));
+					SetDeviceStatuText(Language.StringByID(R.MyInternationalizationString.Close));
 
 					i_device.SwitchControl(0);
 				}
@@ -781,13 +781,13 @@ namespace Shared.Phone.MainPage.Controls
 				StartCheckResponeResult(!status);
 				if (status)
 				{
-					SetDeviceStatuText(Language.StringByID(16073));
+					SetDeviceStatuText(Language.StringByID(R.MyInternationalizationString.uOpen1));
 
 					(i_device as Rollershade).CurtainUpDownStopControl(0);
 				}
 				else
 				{
-					SetDeviceStatuText(Language.StringByID(13112));
+					SetDeviceStatuText(Language.StringByID(R.MyInternationalizationString.Close));
 
 					(i_device as Rollershade).CurtainUpDownStopControl(1);
 				}
@@ -898,12 +898,12 @@ namespace Shared.Phone.MainPage.Controls
 				StartCheckResponeResult(!status);
 				if (status)
 				{
-					SetDeviceStatuText(Language.StringByID(16073));
+					SetDeviceStatuText(Language.StringByID(R.MyInternationalizationString.uOpen1));
 					i_device.SwitchControl(1);
 				}
 				else
 				{
-					SetDeviceStatuText(Language.StringByID(13112));
+					SetDeviceStatuText(Language.StringByID(R.MyInternationalizationString.Close));
 
 					i_device.SwitchControl(0);
 				}

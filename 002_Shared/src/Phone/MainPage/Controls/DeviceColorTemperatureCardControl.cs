@@ -29,7 +29,7 @@ namespace Shared.Phone.MainPage.Controls {
                     // Starts waiting for the device to confirm the state the card just shows.
                     StartCheckResponeResult (!isOn);
                     if (isOn == true) {
-                        SetDeviceStatuText (Language.StringByID (16073));
+                        SetDeviceStatuText (Language.StringByID (R.MyInternationalizationString.uOpen1));
                         if (lightLev == 0) {
                             // At level 0 the light is turned on by setting level 255 rather than
                             // by an on command.
@@ -44,7 +44,7 @@ namespace Shared.Phone.MainPage.Controls {
                             }, ShowErrorMode.YES);
                         }
                     } else {
-                        SetDeviceStatuText (Language.StringByID (13112));
+                        SetDeviceStatuText (Language.StringByID (R.MyInternationalizationString.Close));
                         i_device.SwitchControl (0);
                     }
                 }

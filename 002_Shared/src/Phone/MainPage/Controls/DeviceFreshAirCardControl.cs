@@ -23,10 +23,10 @@ namespace Shared.Phone.MainPage.Controls {
                     // Starts waiting for the device to confirm the state the card just shows.
                     StartCheckResponeResult (!isOn);
                     if (isOn == true) {
-                        SetDeviceStatuText (Language.StringByID (16073));
+                        SetDeviceStatuText (Language.StringByID (R.MyInternationalizationString.uOpen1));
                         (i_device as FreshAir).Open ();
                     } else {
-                        SetDeviceStatuText (Language.StringByID (13112));
+                        SetDeviceStatuText (Language.StringByID (R.MyInternationalizationString.Close));
                         (i_device as FreshAir).Close ();
                     }
                 }

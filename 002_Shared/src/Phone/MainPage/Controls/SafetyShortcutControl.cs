@@ -89,7 +89,7 @@ namespace Shared.Phone.MainPage.Controls
         {
             LeftIconButtonRow btnAtHome = new LeftIconButtonRow(449, 150);
             btnAtHome.Y = Application.GetRealHeight(32);
-            btnAtHome.Init("Item/SafetyShortcut_item.png", "Item/SafetyShortcut_itemSelected.png", Language.StringByID(15191), true);
+            btnAtHome.Init("Item/SafetyShortcut_item.png", "Item/SafetyShortcut_itemSelected.png", Language.StringByID(R.MyInternationalizationString.uGarrison), true);
             layout.AddChidren(btnAtHome);
             // The Tag records which mode this row represents.
             btnAtHome.Tag = GarrisonMode.AtHome;
@@ -116,11 +116,11 @@ namespace Shared.Phone.MainPage.Controls
                          Common.CommonPage.Loading.Hide();
                          if (result == GarrisonMode.AtHome)
                          {
-                             CommonFormResouce.ShowTip(Language.StringByID(15331));
+                             CommonFormResouce.ShowTip(Language.StringByID(R.MyInternationalizationString.uSetGarrisonSuccess));
                          }
                          else
                          {
-                             CommonFormResouce.ShowTip(Language.StringByID(15408));
+                             CommonFormResouce.ShowTip(Language.StringByID(R.MyInternationalizationString.uSetGarrisonFail));
                          }
                      }, ShowErrorMode.YES);
                  })
@@ -129,7 +129,7 @@ namespace Shared.Phone.MainPage.Controls
             LeftIconButtonRow btnRemoveZone = new LeftIconButtonRow(449, 150);
             // Rows are stacked with a 3-unit gap below the row above.
             btnRemoveZone.Y = btnAtHome.Bottom + Application.GetRealHeight(3);
-            btnRemoveZone.Init("Item/SafetyShortcut_item.png", "Item/SafetyShortcut_itemSelected.png", Language.StringByID(15112), true);
+            btnRemoveZone.Init("Item/SafetyShortcut_item.png", "Item/SafetyShortcut_itemSelected.png", Language.StringByID(R.MyInternationalizationString.uWithdrawGarrison), true);
             layout.AddChidren(btnRemoveZone);
             btnRemoveZone.Tag = GarrisonMode.RemoveGarrison;
             if (RenvetoSafeguardLogic.Current.NowGarrisonMode == GarrisonMode.RemoveGarrison)
@@ -155,11 +155,11 @@ namespace Shared.Phone.MainPage.Controls
                         // failure tip.
                         if (result == 1)
                         {
-                            CommonFormResouce.ShowTip(Language.StringByID(15322));
+                            CommonFormResouce.ShowTip(Language.StringByID(R.MyInternationalizationString.uRemoveGarrisonSuccess));
                         }
                         else
                         {
-                            CommonFormResouce.ShowTip(Language.StringByID(15320));
+                            CommonFormResouce.ShowTip(Language.StringByID(R.MyInternationalizationString.uRemoveGarrisonFail));
                         }
                     }, ShowErrorMode.YES);
                 })
@@ -172,7 +172,7 @@ namespace Shared.Phone.MainPage.Controls
             // Same at-home action as the two-option layout, but it shows its own success text.
             LeftIconButtonRow btnInZone = new LeftIconButtonRow(449, 150);
             btnInZone.Y = Application.GetRealHeight(32);
-            btnInZone.Init("Item/SafetyShortcut_item.png", "Item/SafetyShortcut_itemSelected.png", Language.StringByID(15110), true);
+            btnInZone.Init("Item/SafetyShortcut_item.png", "Item/SafetyShortcut_itemSelected.png", Language.StringByID(R.MyInternationalizationString.uAtHomeGarrison), true);
             layout.AddChidren(btnInZone);
             if (RenvetoSafeguardLogic.Current.NowGarrisonMode == GarrisonMode.AtHome)
             {
@@ -194,11 +194,11 @@ namespace Shared.Phone.MainPage.Controls
                         Common.CommonPage.Loading.Hide();
                         if (result == GarrisonMode.AtHome)
                         {
-                            CommonFormResouce.ShowTip(Language.StringByID(15329));
+                            CommonFormResouce.ShowTip(Language.StringByID(R.MyInternationalizationString.uSetAtHomeGarrisonSuccess));
                         }
                         else
                         {
-                            CommonFormResouce.ShowTip(Language.StringByID(15408));
+                            CommonFormResouce.ShowTip(Language.StringByID(R.MyInternationalizationString.uSetGarrisonFail));
                         }
                     }, ShowErrorMode.YES);
                 })
@@ -206,7 +206,7 @@ namespace Shared.Phone.MainPage.Controls
             };
             LeftIconButtonRow btnOutZone = new LeftIconButtonRow(449, 150);
             btnOutZone.Y = btnInZone.Bottom + Application.GetRealHeight(3);
-            btnOutZone.Init("Item/SafetyShortcut_item.png", "Item/SafetyShortcut_itemSelected.png", Language.StringByID(15111), true);
+            btnOutZone.Init("Item/SafetyShortcut_item.png", "Item/SafetyShortcut_itemSelected.png", Language.StringByID(R.MyInternationalizationString.uRemoveHomeGarrison), true);
             layout.AddChidren(btnOutZone);
             // The away row corresponds to GarrisonMode.RemoveHome.
             if (RenvetoSafeguardLogic.Current.NowGarrisonMode == GarrisonMode.RemoveHome)
@@ -229,11 +229,11 @@ namespace Shared.Phone.MainPage.Controls
                         Common.CommonPage.Loading.Hide();
                         if (result == GarrisonMode.RemoveHome)
                         {
-                            CommonFormResouce.ShowTip(Language.StringByID(15330));
+                            CommonFormResouce.ShowTip(Language.StringByID(R.MyInternationalizationString.uSetRemoveHomeGarrisonSuccess));
                         }
                         else
                         {
-                            CommonFormResouce.ShowTip(Language.StringByID(15408));
+                            CommonFormResouce.ShowTip(Language.StringByID(R.MyInternationalizationString.uSetGarrisonFail));
                         }
                     }, ShowErrorMode.YES);
                 })
@@ -241,7 +241,7 @@ namespace Shared.Phone.MainPage.Controls
             };
             LeftIconButtonRow btnRemoveZone = new LeftIconButtonRow(449, 150);
             btnRemoveZone.Y = btnOutZone.Bottom + Application.GetRealHeight(3);
-            btnRemoveZone.Init("Item/SafetyShortcut_item.png", "Item/SafetyShortcut_itemSelected.png", Language.StringByID(15112), true);
+            btnRemoveZone.Init("Item/SafetyShortcut_item.png", "Item/SafetyShortcut_itemSelected.png", Language.StringByID(R.MyInternationalizationString.uWithdrawGarrison), true);
             layout.AddChidren(btnRemoveZone);
             // The last row hides its divider line.
             btnRemoveZone.HidenLine(true);
@@ -267,11 +267,11 @@ namespace Shared.Phone.MainPage.Controls
                          Common.CommonPage.Loading.Hide();
                          if (result == 1)
                          {
-                             CommonFormResouce.ShowTip(Language.StringByID(15322));
+                             CommonFormResouce.ShowTip(Language.StringByID(R.MyInternationalizationString.uRemoveGarrisonSuccess));
                          }
                          else
                          {
-                             CommonFormResouce.ShowTip(Language.StringByID(15320));
+                             CommonFormResouce.ShowTip(Language.StringByID(R.MyInternationalizationString.uRemoveGarrisonFail));
                          }
                      }, ShowErrorMode.YES);
                  })

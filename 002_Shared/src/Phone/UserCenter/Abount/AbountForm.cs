@@ -20,7 +20,7 @@ namespace Shared.Phone.UserCenter.Abount
 
         public void ShowForm(bool autoUpdate)
         {
-            SetTitleText(Language.StringByID(15043));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAboutMe));
             InitMiddleFrame(autoUpdate);
         }
 
@@ -60,7 +60,7 @@ namespace Shared.Phone.UserCenter.Abount
             NormalViewControl labVersion = new NormalViewControl(700, 50);
             labVersion.Y = GetRealHeight(366);
             labVersion.Gravity = Gravity.CenterHorizontal;
-            labVersion.Text = Language.StringByID(10166) + " " + Common.CommonPage.CodeIDString;
+            labVersion.Text = Language.StringByID(R.MyInternationalizationString.VersionCode) + " " + Common.CommonPage.CodeIDString;
             labVersion.TextSize = 12f;
             labVersion.TextColor = ZigbeeColor.Current.GXCTextGrayColor;
             labVersion.TextAlignment = TextAlignment.Center;
@@ -77,7 +77,7 @@ namespace Shared.Phone.UserCenter.Abount
 
             FrameRowControl rowScanMode = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(rowScanMode);
-            rowScanMode.AddLeftCaption(Language.StringByID(10167), 400);
+            rowScanMode.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.SLA), 400);
             rowScanMode.AddRightArrow();
             rowScanMode.AddBottomLine();
             rowScanMode.ButtonClickEvent += delegate (Object sender, MouseEventArgs e)
@@ -92,7 +92,7 @@ namespace Shared.Phone.UserCenter.Abount
             //版本升级
             rowUpdate = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(rowUpdate);
-            rowUpdate.AddLeftCaption(Language.StringByID(10168), 400);
+            rowUpdate.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.UpdateVersion), 400);
             rowUpdate.AddRightArrow();
 
             var btnRightView = rowUpdate.AddMostRightView("", 400);
@@ -113,7 +113,7 @@ namespace Shared.Phone.UserCenter.Abount
             btnUpdating.Y = GetRealHeight(994);
             btnUpdating.Radius = (uint)GetRealHeight(106 / 2);
             btnUpdating.BackgroundColor = ZigbeeColor.Current.GXCDailogBackGroundColor;
-            btnUpdating.TextID = 10164;
+            btnUpdating.TextID = R.MyInternationalizationString.Updating;
             btnUpdating.TextSize = 15;
             btnUpdating.TextColor = ZigbeeColor.Current.GXCTextWhiteColor;
             btnUpdating.Gravity = Gravity.CenterHorizontal;
@@ -130,7 +130,7 @@ namespace Shared.Phone.UserCenter.Abount
                 {
                     if (result)
                     {
-                        btnRightView.TextID = 10161;
+                        btnRightView.TextID = R.MyInternationalizationString.Update;
                         rowUpdate.CanClick = true;
                         if (autoUpdate)
                         {
@@ -139,7 +139,7 @@ namespace Shared.Phone.UserCenter.Abount
                     }
                     else
                     {
-                        btnRightView.TextID = 10160;
+                        btnRightView.TextID = R.MyInternationalizationString.TheAppVersionIsNewest;
                     }
                 }, ShowErrorMode.YES);
             }, ShowErrorMode.YES);
@@ -346,7 +346,7 @@ namespace Shared.Phone.UserCenter.Abount
                 Application.RunOnMainThread(() =>
                 {
                     SetDownLoadBtnVisible();
-                    btnUpdating.Text = $"{Language.StringByID(10164)} {(int)(e.BytesReceived / (float)ApkBytesTotalLength * 100)}%";
+                    btnUpdating.Text = $"{Language.StringByID(R.MyInternationalizationString.Updating)} {(int)(e.BytesReceived / (float)ApkBytesTotalLength * 100)}%";
                 });
             }
         }

@@ -8,7 +8,7 @@ namespace Shared.Phone.UserCenter.Abount
 	{
 		public void ShowForm()
 		{
-			SetTitleText(Language.StringByID(10167));
+			SetTitleText(Language.StringByID(R.MyInternationalizationString.SLA));
 			InitMiddleFrame();
 		}
 

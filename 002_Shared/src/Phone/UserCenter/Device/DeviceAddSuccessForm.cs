@@ -35,7 +35,7 @@ namespace Shared.Phone.UserCenter.Device
             Phone.UserView.UserPage.Instance.RefreshAllForm = true;
 
             //设置标题
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
 
             //中间
             InitMiddleFrame();
@@ -91,7 +91,7 @@ namespace Shared.Phone.UserCenter.Device
             // saves it on close.
             saveDefultName = deviceMac;
 
-            string Caption = Shared.Language.StringByID(15654);
+            string Caption = Shared.Language.StringByID(R.MyInternationalizationString.uDeviceNote);
             string Text = Shared.Common.LocalDevice.Current.GetDeviceMacName(listNewDevice[0]);
             btnNote = new FrameCaptionInputControl(Caption, Text, listview.rowSpace / 2);
             btnNote.txtInput.MaxByte = 48;
@@ -115,7 +115,7 @@ namespace Shared.Phone.UserCenter.Device
             };
 
             //设备类型
-            Caption = Language.StringByID(15085);//"设备类型"
+            Caption = Language.StringByID(R.MyInternationalizationString.uDeviceType);//"设备类型"
             Text = Shared.Common.LocalDevice.Current.GetDeviceObjectText(listNewDevice, true);
             
             var contDevice = new FrameCaptionViewControl(Caption, Text, listview.rowSpace / 2);
@@ -131,7 +131,7 @@ namespace Shared.Phone.UserCenter.Device
             listview.AddChidren(contRoom);
 
             //初始化房间
-            contRoom.InitControl(Language.StringByID(16075), listNewDevice);
+            contRoom.InitControl(Language.StringByID(R.MyInternationalizationString.uInstallationLocation), listNewDevice);
             contRoom.AddBottomLine();
 
             //操作保存
@@ -190,7 +190,7 @@ namespace Shared.Phone.UserCenter.Device
             btnMyDevice.TextSize = 12;
             btnMyDevice.TextAlignment = TextAlignment.Center;
             btnMyDevice.TextColor = UserCenterColor.Current.TextOrangeColor;
-            btnMyDevice.Text = Shared.Language.StringByID(15090);//"设备列表"
+            btnMyDevice.Text = Shared.Language.StringByID(R.MyInternationalizationString.uMoreSettion);//"设备列表"
             btnMyDevice.ButtonClickEvent += (btn, e) =>
             {
                 // This is cleared before the handler runs, so closing does not rename with the
@@ -242,7 +242,7 @@ namespace Shared.Phone.UserCenter.Device
             labTopTile.X = ControlCommonResourse.XXLeft;
             labTopTile.TextSize = 15;
             labTopTile.TextColor = UserCenterColor.Current.TextColor2;
-            labTopTile.TextID = 15621;
+            labTopTile.TextID = R.MyInternationalizationString.uDeviceEditor;
 
             frameLayout.AddChidren(labTopTile);
 
@@ -255,7 +255,7 @@ namespace Shared.Phone.UserCenter.Device
             BottomClickButton btnStar = new BottomClickButton(907);
             // The button is placed below the list, by offset within frameLayout.
             btnStar.Y = Shared.Application.GetRealHeight(40 + 16 + 680);
-            btnStar.TextID = 15056;
+            btnStar.TextID = R.MyInternationalizationString.uFinish;
             frameLayout.AddChidren(btnStar);
 
 

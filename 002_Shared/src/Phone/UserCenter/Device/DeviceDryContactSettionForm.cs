@@ -61,7 +61,7 @@ namespace Shared.Phone.UserCenter.Device
             List<CommonDevice> deviceAllList = LocalDevice.Current.GetDevicesByMac(this.deviceObj.DeviceAddr);
             this.deviceEnumInfo = LocalDevice.Current.GetMyDeviceEnumInfo(deviceAllList);
 
-            SetTitleText(Language.StringByID(15656));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uDryContactSettion));
             InitMiddleFrame();
             InitTopRightMenu();
         }
@@ -78,11 +78,11 @@ namespace Shared.Phone.UserCenter.Device
             this.bodyFrameLayout.AddChidren(listBackControl);
 
             tableContr = new InformationEditorControl();
-            listview = tableContr.InitControl(listBackControl.frameTable, Language.StringByID(15621), 1175);
+            listview = tableContr.InitControl(listBackControl.frameTable, Language.StringByID(R.MyInternationalizationString.uDeviceEditor), 1175);
 
             InitDeviceEpointIcon(listBackControl);
             BottomClickButton btnCancel = new BottomClickButton(907);
-            btnCancel.TextID = 15657;//确认
+            btnCancel.TextID = R.MyInternationalizationString.uSave;//确认
             this.bodyFrameLayout.AddChidren(btnCancel);
             btnCancel.ButtonClickEvent += delegate
             {
@@ -131,7 +131,7 @@ namespace Shared.Phone.UserCenter.Device
         private void InitMenuRow()
         {
             listview.RemoveAll();
-            string captions = Language.StringByID(15667);//设备名称：
+            string captions = Language.StringByID(R.MyInternationalizationString.uDryContactNote);//设备名称：
             string strVal = LocalDevice.Current.GetDeviceEpointName(this.nowSelectDevice);
             //当前名字是否已经存在列表了
             if (dicDeviceSaveName.ContainsKey(this.nowSelectDevice.DeviceEpoint))
@@ -162,14 +162,14 @@ namespace Shared.Phone.UserCenter.Device
                         {
                             return;
                         }
-                        string massage = Language.StringByID(15669);
+                        string massage = Language.StringByID(R.MyInternationalizationString.uDryContactReNoteSuccess);
                         ShowMassage(ShowMsgType.Tip, massage);
                     }
                 };
             }
             BelongAreaControl tarHourControl = new BelongAreaControl(listview.rowSpace / 2);
             listview.AddChidren(tarHourControl);
-            tarHourControl.InitControl(Language.StringByID(15096), this.nowSelectDevice);
+            tarHourControl.InitControl(Language.StringByID(R.MyInternationalizationString.uBelongArea), this.nowSelectDevice);
             tarHourControl.AddBottomLine();
             tarHourControl.SelectRoomEvent += delegate (string roomKeys)
             {
@@ -246,7 +246,7 @@ namespace Shared.Phone.UserCenter.Device
             //判断是否要添加 设置固定位置 文本
             if (isOk)
             {
-                titleText = Language.StringByID(15681);
+                titleText = Language.StringByID(R.MyInternationalizationString.uFixedPosition);
                 popMenu.AddRowMenu(titleText, "Item/FixedPosition.png", "Item/FixedPositionSelected.png", () =>
                   {
                       LocalDevice.Current.SetFixedPositionCommand(nowSelectDevice, false);
@@ -259,8 +259,8 @@ namespace Shared.Phone.UserCenter.Device
         /// </summary>
         private void AddDryContactFunctionRow(List<CommonDevice.AttributeDataObj> listRelayInfo7)
         {
-            string captions = Language.StringByID(15668);
-            string defaultText = Language.StringByID(15673);
+            string captions = Language.StringByID(R.MyInternationalizationString.uDryContactFunction);
+            string defaultText = Language.StringByID(R.MyInternationalizationString.uCommonDryContact);
             FrameCaptionViewControl control = new FrameCaptionViewControl(captions, defaultText, listview.rowSpace / 2);
             control.UseClickStatu = false;
             listview.AddChidren(control);
@@ -279,17 +279,17 @@ namespace Shared.Phone.UserCenter.Device
                     if (dataObj.AttributeId == 0x1985 && dataObj.AttriButeData == 0xFFFF)
                     {
                         nowSelectNo = 0;
-                        control.Text = Language.StringByID(15672);
+                        control.Text = Language.StringByID(R.MyInternationalizationString.uSensorInput);
                         break;
                     }
                 }
                 control.ButtonClickEvent += (sender, e) =>
                 {
                     List<string> listItem = new List<string>();
-                    listItem.Add(Language.StringByID(15672));
-                    listItem.Add(Language.StringByID(15673));
+                    listItem.Add(Language.StringByID(R.MyInternationalizationString.uSensorInput));
+                    listItem.Add(Language.StringByID(R.MyInternationalizationString.uCommonDryContact));
 
-                    string captionText = Language.StringByID(15671);
+                    string captionText = Language.StringByID(R.MyInternationalizationString.uSelectDryContactFunction);
 
                     BottomItemSelectForm selectForm = new BottomItemSelectForm();
                     selectForm.AddForm(captionText, listItem, null, nowSelectNo);
@@ -349,7 +349,7 @@ namespace Shared.Phone.UserCenter.Device
                         }
                     }
                 }
-                string captions = Language.StringByID(15389);//绑定关系
+                string captions = Language.StringByID(R.MyInternationalizationString.uBindTargets);//绑定关系
                 FrameRowControl control = new FrameRowControl(listview.rowSpace / 2);
                 listview.AddChidren(control);
                 control.AddLeftCaption(captions, 600, true);
@@ -383,7 +383,7 @@ namespace Shared.Phone.UserCenter.Device
 
             if (deviceTypeInfo.ConcreteType == DeviceConcreteType.Relay_ThreeLoad || deviceTypeInfo.ConcreteType == DeviceConcreteType.DimmableLight_OneLoad || deviceTypeInfo.ConcreteType == DeviceConcreteType.Relay_NationalThreeLoadTenA || deviceTypeInfo.ConcreteType == DeviceConcreteType.Relay_SevenLoadInOutPutDryContact)
             {
-                string content = Language.StringByID(15670);
+                string content = Language.StringByID(R.MyInternationalizationString.uBackLight);
                 FrameRowControl control = new FrameRowControl(listview.rowSpace / 2);
                 listview.AddChidren(control);
                 control.AddLeftCaption(content, 600, true);

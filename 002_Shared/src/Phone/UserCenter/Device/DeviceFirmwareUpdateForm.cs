@@ -24,7 +24,7 @@ namespace Shared.Phone.UserCenter.Device
 				return;
 			}
 			deviceMac = i_deviceMac;
-			SetTitleText(Language.StringByID(15088));
+			SetTitleText(Language.StringByID(R.MyInternationalizationString.uFirmwareUpdate));
 			InitMiddleFrame();
 			InitTopRightMenu();
 		}
@@ -74,7 +74,7 @@ namespace Shared.Phone.UserCenter.Device
 		void ShowTopRightMenu()
 		{
 			var scanMenu = new TopRightMenuControl(1, 2, null);
-			string settingsName = Language.StringByID(15407);
+			string settingsName = Language.StringByID(R.MyInternationalizationString.uHistoryVersion);
 			scanMenu.AddRowMenu(settingsName, "", "", delegate
 			{
 				var form = new UserCenter.Device.DeviceHistoryFirmwareVersionForm();
@@ -97,7 +97,7 @@ namespace Shared.Phone.UserCenter.Device
 			var OTADevice = LocalDevice.Current.GetOTADevice(deviceMac, 200);
 			//升级按钮
 			var bottomButton = new BottomClickButton(907);
-			bottomButton.TextID = 15278;
+			bottomButton.TextID = R.MyInternationalizationString.uLevelUp;
 			bodyFrameLayout.AddChidren(bottomButton);
 			bottomButton.ButtonClickEvent += delegate
 			{
@@ -122,7 +122,7 @@ namespace Shared.Phone.UserCenter.Device
 			row1.UseClickStatu = false;
 			row1.Y = Application.GetRealHeight(20);
 			middleFrame.AddChidren(row1);
-			row1.AddLeftCaption(Language.StringByID(15689), 500, true);
+			row1.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uNowFirmwareVersion), 500, true);
 			row1.AddMostRightView(LocalDevice.Current.AppendVersion(OTADevice.ImgVersion), 500, true);
 			row1.AddBottomLine();
 
@@ -134,7 +134,7 @@ namespace Shared.Phone.UserCenter.Device
 			row2.Y = row1.Bottom + Application.GetRealHeight(12);
 			middleFrame.AddChidren(row2);
 
-			row2.AddLeftCaption(Language.StringByID(15690), 500, true);
+			row2.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uNewFirmwareVersion), 500, true);
 			row2.AddMostRightView(LocalDevice.Current.AppendVersion(deviceFirmware.FirmwareVersion), 500, true);
 			row2.AddBottomLine();
 
@@ -166,7 +166,7 @@ namespace Shared.Phone.UserCenter.Device
 			row1.UseClickStatu = false;
 			row1.Y = Application.GetRealHeight(20);
 			middleFrame.AddChidren(row1);
-			row1.AddLeftCaption(Language.StringByID(15689), 500, true);
+			row1.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uNowFirmwareVersion), 500, true);
 			row1.AddMostRightView(LocalDevice.Current.AppendVersion(OTADevice.ImgVersion), 500, true);
 			row1.AddBottomLine();
 
@@ -178,8 +178,8 @@ namespace Shared.Phone.UserCenter.Device
 			row2.Y = row1.Bottom + Application.GetRealHeight(12);
 			middleFrame.AddChidren(row2);
 
-			row2.AddLeftCaption(Language.StringByID(15690), 500, true);
-			row2.AddMostRightView(Language.StringByID(15318), 500, true);
+			row2.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uNewFirmwareVersion), 500, true);
+			row2.AddMostRightView(Language.StringByID(R.MyInternationalizationString.uNothing), 500, true);
 		}
 
 		void AddUpdateContent(FirmwareVersionInfo versionInfo, int Maxheight, int YY)
@@ -245,7 +245,7 @@ namespace Shared.Phone.UserCenter.Device
 			{
 				listView.AddChidren(row1);
 			}
-			var tips = row1.AddLeftCaption(Language.StringByID(15691), 500, true);
+			var tips = row1.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uEditorContent), 500, true);
 			tips.TextSize = 12;
 
 			var row1space2 = new FrameLayout();

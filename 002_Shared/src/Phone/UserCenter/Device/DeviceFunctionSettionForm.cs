@@ -31,7 +31,7 @@ namespace Shared.Phone.UserCenter.Device
 
             this.onlyType = i_onlyType;
 
-            this.SetTitleText(Language.StringByID(15094));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uFunctionSettingUp));
 
 
             // The middle frame must be built first: selecting a channel there sets
@@ -58,20 +58,20 @@ namespace Shared.Phone.UserCenter.Device
             if (deviceObj.Type == ZigBee.Device.DeviceType.FreshAir
                 || deviceObj.Type == ZigBee.Device.DeviceType.PMSensor)
             {
-                this.listview = tableContr.InitControl(back.frameTable, Language.StringByID(15621), 1028, true);
+                this.listview = tableContr.InitControl(back.frameTable, Language.StringByID(R.MyInternationalizationString.uDeviceEditor), 1028, true);
             }
             else if (deviceObj.Type == ZigBee.Device.DeviceType.Airer)
             {
                 // Airer settings are always shown on channel 1, whatever channel was passed in.
                 this.deviceObj.DeviceEpoint = 1;
-                this.listview = tableContr.InitControl(back.frameTable, Language.StringByID(15621), 1342, true);
+                this.listview = tableContr.InitControl(back.frameTable, Language.StringByID(R.MyInternationalizationString.uDeviceEditor), 1342, true);
             }
             else if (deviceObj.Type == ZigBee.Device.DeviceType.TemperatureSensor)
             {
                 var myInfo = LocalDevice.Current.GetMyDeviceEnumInfo(new List<ZigBee.Device.CommonDevice>() { deviceObj });
                 if (myInfo.ConcreteType == DeviceConcreteType.AirQualitySensor)
                 {
-                    this.listview = tableContr.InitControl(back.frameTable, Language.StringByID(15621), 1368, true);
+                    this.listview = tableContr.InitControl(back.frameTable, Language.StringByID(R.MyInternationalizationString.uDeviceEditor), 1368, true);
 
                 }
             }
@@ -80,14 +80,14 @@ namespace Shared.Phone.UserCenter.Device
             // sensors, gets the default layout.
             if (this.listview == null)
             {
-                this.listview = tableContr.InitControl(back.frameTable, Language.StringByID(15621), 1128, true);
+                this.listview = tableContr.InitControl(back.frameTable, Language.StringByID(R.MyInternationalizationString.uDeviceEditor), 1128, true);
             }
 
             this.InitDeviceEpointIcon(back);
 
             BottomClickButton saveBottom = new BottomClickButton(907);
 
-            saveBottom.TextID = 15657;
+            saveBottom.TextID = R.MyInternationalizationString.uSave;
 
             this.bodyFrameLayout.AddChidren(saveBottom);
 
@@ -141,7 +141,7 @@ namespace Shared.Phone.UserCenter.Device
         {
             listview.RemoveAll();
 
-            var titleName = Language.StringByID(15662);
+            var titleName = Language.StringByID(R.MyInternationalizationString.uDeviceEpointNote);
             var devName = LocalDevice.Current.GetDeviceEpointName(nowSelectDevice);
 
             if (this.dicDeviceSaveName.ContainsKey(this.nowSelectDevice.DeviceEpoint))
@@ -175,7 +175,7 @@ namespace Shared.Phone.UserCenter.Device
                         {
                             return;
                         }
-                        var deviceNameIsExitString = Language.StringByID(15661);
+                        var deviceNameIsExitString = Language.StringByID(R.MyInternationalizationString.uDeviceEpointReNoteSuccess);
                         ShowMassage(ShowMsgType.Tip, deviceNameIsExitString);
                     }
                 };
@@ -185,7 +185,7 @@ namespace Shared.Phone.UserCenter.Device
             var floorControl = new BelongAreaControl(listview.rowSpace / 2);
 
             listview.AddChidren(floorControl);
-            floorControl.InitControl(Language.StringByID(15096), this.nowSelectDevice);
+            floorControl.InitControl(Language.StringByID(R.MyInternationalizationString.uBelongArea), this.nowSelectDevice);
             floorControl.AddBottomLine();
 
             floorControl.SelectRoomEvent += (roomKeys) =>
@@ -258,7 +258,7 @@ namespace Shared.Phone.UserCenter.Device
             //置顶
             if (isCanFixed)
             {
-                menuNameString = Language.StringByID(15681);
+                menuNameString = Language.StringByID(R.MyInternationalizationString.uFixedPosition);
 
                 topRightMenu.AddRowMenu(menuNameString, "Item/FixedPosition.png", "Item/FixedPositionSelected.png", () =>
                 {
@@ -292,7 +292,7 @@ namespace Shared.Phone.UserCenter.Device
         /// </summary>
         void AddDeviceTypeRow()
         {
-            var titleName = Language.StringByID(15085);
+            var titleName = Language.StringByID(R.MyInternationalizationString.uDeviceType);
 
             var device = new List<ZigBee.Device.CommonDevice>() { deviceObj };
             var typeName = LocalDevice.Current.GetDeviceObjectText(device, true);

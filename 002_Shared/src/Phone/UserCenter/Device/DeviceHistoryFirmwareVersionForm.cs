@@ -18,7 +18,7 @@ namespace Shared.Phone.UserCenter.Device
 		public void ShowForm(string deviceMac)
 		{
 			listUpdateDevice = LocalDevice.Current.GetDevicesByMac(deviceMac, true);
-			SetTitleText(Language.StringByID(15407));
+			SetTitleText(Language.StringByID(R.MyInternationalizationString.uHistoryVersion));
 			InitMiddleFrame();
 		}
 

@@ -74,9 +74,9 @@ namespace Shared.Phone.UserCenter.Device
                 }
                 else
                 {
-                    this.btnName.Text = Language.StringByID(16108);
+                    this.btnName.Text = Language.StringByID(R.MyInternationalizationString.uVirtualGateway);
                 }
-                var ctrl = AddLeftCaption(Language.StringByID(15692), 700, true);
+                var ctrl = AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uNowGateway), 700, true);
                 ctrl.Height = Application.GetRealHeight(49);
                 ctrl.TextSize = 12;
                 ctrl.Y = Application.GetRealHeight(95);
@@ -84,7 +84,7 @@ namespace Shared.Phone.UserCenter.Device
 
                 IconViewControl btnRight = this.AddRightArrow();
                 btnRight.Name = "btnRight";
-                this.AddMostRightView(Language.StringByID(15385), 300,
+                this.AddMostRightView(Language.StringByID(R.MyInternationalizationString.uGatewayManagement), 300,
                     true).Name = "btnMament";
 
                 if (!Config.Instance.Home.IsVirtually)
@@ -183,7 +183,7 @@ namespace Shared.Phone.UserCenter.Device
         public void ShowForm()
         {
             ScrollEnabled = false;
-            this.SetTitleText(Language.StringByID(15005));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.DeviceManagement));
             var btnMost = new MostRightIconControl(69, 69);
             btnMost.UnSelectedImagePath = "Item/Add.png";
             this.topFrameLayout.AddChidren(btnMost);
@@ -254,7 +254,7 @@ namespace Shared.Phone.UserCenter.Device
 
             this.bodyFrameLayout.AddChidren(searchFrame);
 
-            string tipMsg = Language.StringByID(15640);
+            string tipMsg = Language.StringByID(R.MyInternationalizationString.uSearchDeviceKeyWorld);
             //搜索控件
             SearchTextControl searcTextControl = new SearchTextControl(tipMsg, 965, 104);
             searchFrame.AddChidren(searcTextControl);
@@ -361,7 +361,7 @@ namespace Shared.Phone.UserCenter.Device
                 {
 
                     NormalViewControl btnFixPosi = rowMenu.AddEditorControl();
-                    btnFixPosi.TextID = 15681;
+                    btnFixPosi.TextID = R.MyInternationalizationString.uFixedPosition;
                     btnFixPosi.ButtonClickEvent += delegate (Button sender, MouseEventArgs e)
                     {
                         LocalDevice.Current.SetFixedPositionCommand(listdevice[0], true);
@@ -522,7 +522,7 @@ namespace Shared.Phone.UserCenter.Device
             if (LocalDevice.Current.DeviceIsCanFixedPosition(device))
             {
                 NormalViewControl btnFixPosi = rowDevice.AddEditorControl();
-                btnFixPosi.TextID = 15681;
+                btnFixPosi.TextID = R.MyInternationalizationString.uFixedPosition;
                 btnFixPosi.ButtonClickEvent += delegate (Button sender, MouseEventArgs e)
                 {
                     LocalDevice.Current.SetFixedPositionCommand(device, false);

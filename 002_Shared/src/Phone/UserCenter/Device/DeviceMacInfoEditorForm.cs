@@ -51,7 +51,7 @@ namespace Shared.Phone.UserCenter.Device
                 listDeviceType.Add(item.Type);
             }
             deviceEnumInfo = LocalDevice.Current.GetMyDeviceEnumInfo(listNewDevice);
-            SetTitleText(Language.StringByID(15789));
+            SetTitleText(Language.StringByID(Shared.R.MyInternationalizationString.uDeviceSettion));
             InitTopRightMenu();
             InitMiddleFrame();
             RefreshHardFirmwareInfo();
@@ -81,7 +81,7 @@ namespace Shared.Phone.UserCenter.Device
             bodyFrameLayout.AddChidren(middleframe);
             //表格控件
             InformationEditorControl infoEditor = new InformationEditorControl();
-            listview = infoEditor.InitControl(middleframe.frameTable, Language.StringByID(15649), global::Shared.R.Dimension.px1368_scale);
+            listview = infoEditor.InitControl(middleframe.frameTable, Language.StringByID(Shared.R.MyInternationalizationString.uInfoEditor), global::Shared.R.Dimension.px1368_scale);
             // 头部图标
             DeviceInfoIconControl icon = new DeviceInfoIconControl();
             icon.Y = Application.GetRealHeight(92);
@@ -89,7 +89,7 @@ namespace Shared.Phone.UserCenter.Device
             middleframe.frameTable.AddChidren(icon);
             icon.InitControl(listNewDevice[0]);
             //设备名称
-            string deviceNameLabel = Language.StringByID(15654);
+            string deviceNameLabel = Language.StringByID(Shared.R.MyInternationalizationString.uDeviceNote);
             string deviceNameText = LocalDevice.Current.GetDeviceMacName(listNewDevice[0]);
             FrameCaptionInputControl btnNote = new FrameCaptionInputControl(deviceNameLabel, deviceNameText, listview.rowSpace / 2);
             btnNote.txtInput.MaxByte = 48;
@@ -115,7 +115,7 @@ namespace Shared.Phone.UserCenter.Device
                 }
             });
             //所属区域 
-            string type = Language.StringByID(15085);
+            string type = Language.StringByID(Shared.R.MyInternationalizationString.uDeviceType);
             string roomName = LocalDevice.Current.GetDeviceObjectText(listNewDevice);
             FrameCaptionViewControl btnTypes = new FrameCaptionViewControl(type, roomName, listview.rowSpace / 2);
             btnTypes.UseClickStatu = false;
@@ -126,7 +126,7 @@ namespace Shared.Phone.UserCenter.Device
             //所属房间  
             BelongAreaControl btnroomName = new BelongAreaControl(listview.rowSpace / 2);
             listview.AddChidren(btnroomName);
-            btnroomName.InitControl(Language.StringByID(16075), listNewDevice);
+            btnroomName.InitControl(Language.StringByID(Shared.R.MyInternationalizationString.uInstallationLocation), listNewDevice);
             btnroomName.AddBottomLine();
             if (Config.Instance.Home.IsShowTemplate)
             {
@@ -187,7 +187,7 @@ namespace Shared.Phone.UserCenter.Device
             infoEditor = null;
 
             BottomClickButton btnAdd = new BottomClickButton(Dimension.px907_scale);
-            btnAdd.TextID = 15657;
+            btnAdd.TextID = Shared.R.MyInternationalizationString.uSave;
             bodyFrameLayout.AddChidren(btnAdd);
             btnAdd.ButtonClickEvent += new Action<Button, MouseEventArgs>((sender, e) =>
             {
@@ -302,7 +302,7 @@ namespace Shared.Phone.UserCenter.Device
         {
             if (deviceEnumInfo.BeloneType == DeviceBeloneType.A智能门锁)
             {
-                string label = Language.StringByID(15658);
+                string label = Language.StringByID(Shared.R.MyInternationalizationString.uUserManage);
                 FrameRowControl btnSwitch = new FrameRowControl(listview.rowSpace / 2);
                 listview.AddChidren(btnSwitch);
                 btnSwitch.AddLeftCaption(label);
@@ -362,7 +362,7 @@ namespace Shared.Phone.UserCenter.Device
         {
             if (deviceEnumInfo.BeloneType == DeviceBeloneType.A智能门锁)
             {
-                string label = Language.StringByID(15659);
+                string label = Language.StringByID(Shared.R.MyInternationalizationString.uRemoteUnLocks);
                 FrameRowControl btnSwitch = new FrameRowControl(listview.rowSpace / 2);
                 btnSwitch.UseClickStatu = false;
                 listview.AddChidren(btnSwitch);
@@ -438,7 +438,7 @@ namespace Shared.Phone.UserCenter.Device
         {
             if (deviceEnumInfo.BeloneType == DeviceBeloneType.A智能门锁)
             {
-                string label = Language.StringByID(15660);
+                string label = Language.StringByID(Shared.R.MyInternationalizationString.uDoorLocksTime);
                 FrameRowControl btnSwitch = new FrameRowControl(listview.rowSpace / 2);
                 listview.AddChidren(btnSwitch);
                 btnSwitch.AddLeftCaption(label);
@@ -480,7 +480,7 @@ namespace Shared.Phone.UserCenter.Device
         {
             if (deviceEnumInfo.IsRenvetoDevice && deviceEnumInfo.BeloneType == DeviceBeloneType.A按键面板 && listDeviceType.Contains(ZigBee.Device.DeviceType.OnOffSwitch))
             {
-                string label = Language.StringByID(15682);
+                string label = Language.StringByID(Shared.R.MyInternationalizationString.uPanelSettion);
                 FrameRowControl btnSwitch = new FrameRowControl(listview.rowSpace / 2);
                 listview.AddChidren(btnSwitch);
                 btnSwitch.AddLeftCaption(label);
@@ -500,7 +500,7 @@ namespace Shared.Phone.UserCenter.Device
         /// </summary>
         private void AddSimplePanelSettionRow()
         {
-            string label = Language.StringByID(15682);
+            string label = Language.StringByID(Shared.R.MyInternationalizationString.uPanelSettion);
             FrameRowControl btnSwitch = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(btnSwitch);
             btnSwitch.AddLeftCaption(label);
@@ -525,7 +525,7 @@ namespace Shared.Phone.UserCenter.Device
                 || deviceEnumInfo.ConcreteType == DeviceConcreteType.ButtonPanel_FangyueEnvironment
                 || deviceEnumInfo.ConcreteType == DeviceConcreteType.ButtonPanel_FangyueFreshAir)
             {
-                string label = Language.StringByID(15682);
+                string label = Language.StringByID(Shared.R.MyInternationalizationString.uPanelSettion);
                 FrameRowControl btnSwitch = new FrameRowControl(listview.rowSpace / 2);
                 listview.AddChidren(btnSwitch);
                 btnSwitch.AddLeftCaption(label);
@@ -570,7 +570,7 @@ namespace Shared.Phone.UserCenter.Device
             {
                 return;
             }
-            string label = Language.StringByID(15656);
+            string label = Language.StringByID(Shared.R.MyInternationalizationString.uDryContactSettion);
             FrameRowControl btnSwitch = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(btnSwitch);
             btnSwitch.AddLeftCaption(label);
@@ -595,7 +595,7 @@ namespace Shared.Phone.UserCenter.Device
             {
                 return;
             }
-            string label = Language.StringByID(16038);
+            string label = Language.StringByID(Shared.R.MyInternationalizationString.uWorkMode);
             FrameRowControl btnSwitch = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(btnSwitch);
             btnSwitch.AddLeftCaption(label);
@@ -616,7 +616,7 @@ namespace Shared.Phone.UserCenter.Device
         {
             if (deviceEnumInfo.ConcreteType != DeviceConcreteType.Sensor_Pir)
                 return;
-            string label = Language.StringByID(15389);
+            string label = Language.StringByID(Shared.R.MyInternationalizationString.uBindTargets);
             FrameRowControl btnSwitch = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(btnSwitch);
             btnSwitch.AddLeftCaption(label);
@@ -669,7 +669,7 @@ namespace Shared.Phone.UserCenter.Device
             {
                 return;
             }
-            string label = Language.StringByID(15094);
+            string label = Language.StringByID(Shared.R.MyInternationalizationString.uFunctionSettingUp);
             FrameRowControl btnSwitch = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(btnSwitch);
             btnSwitch.AddLeftCaption(label);
@@ -713,7 +713,7 @@ namespace Shared.Phone.UserCenter.Device
 
         private void AddFunctionSettionRowPM()
         {
-            string label = Language.StringByID(15094);
+            string label = Language.StringByID(Shared.R.MyInternationalizationString.uFunctionSettingUp);
             FrameRowControl btnSwitch = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(btnSwitch);
             btnSwitch.AddLeftCaption(label);
@@ -740,7 +740,7 @@ namespace Shared.Phone.UserCenter.Device
                 && deviceCurtain.WcdType != 0)
                 return;
 
-            string label = Language.StringByID(15797);
+            string label = Language.StringByID(Shared.R.MyInternationalizationString.uDirectionAndLimit);
             FrameRowControl btnSwitch = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(btnSwitch);
             btnSwitch.AddLeftCaption(label);
@@ -771,7 +771,7 @@ namespace Shared.Phone.UserCenter.Device
             var deviceCurtain = (ZigBee.Device.Rollershade)listNewDevice[0];
             if (deviceCurtain.WcdType != 4)
                 return;
-            string label = Language.StringByID(15798);
+            string label = Language.StringByID(Shared.R.MyInternationalizationString.uHandPullControl);
             FrameRowControl btnSwitch = new FrameRowControl(listview.rowSpace / 2);
             btnSwitch.UseClickStatu = false;
             listview.AddChidren(btnSwitch);
@@ -841,7 +841,7 @@ namespace Shared.Phone.UserCenter.Device
             {
                 return;
             }
-            string label = Language.StringByID(15846);
+            string label = Language.StringByID(Shared.R.MyInternationalizationString.uIndoorUnitSettion);
             FrameRowControl btnSetting = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(btnSetting);
             btnSetting.AddLeftCaption(label);
@@ -859,7 +859,7 @@ namespace Shared.Phone.UserCenter.Device
         /// </summary>
         private void AddIBindRow(string deviceMac)
         {
-            string label = Language.StringByID(15389);
+            string label = Language.StringByID(Shared.R.MyInternationalizationString.uBindTargets);
             FrameRowControl btnSwitch = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(btnSwitch);
             btnSwitch.AddLeftCaption(label);
@@ -888,11 +888,11 @@ namespace Shared.Phone.UserCenter.Device
         ZigBee.Device.Panel.PanelProximitySensorInfo proximitySensorsInfo = new ZigBee.Device.Panel.PanelProximitySensorInfo();
         private void AddProximitySensorsRow(string deviceMac)
         {
-            string label = Language.StringByID(231);
+            string label = Language.StringByID(Shared.R.MyInternationalizationString.ProximitySensors);
             FrameRowControl btnSwitch = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(btnSwitch);
             btnSwitch.AddLeftCaption(label, 400);
-            btnSwitch.AddLeftCaption(Language.StringByID(231), 400);
+            btnSwitch.AddLeftCaption(Language.StringByID(Shared.R.MyInternationalizationString.ProximitySensors), 400);
             MostRightIconControl btnswitch = btnSwitch.AddMostRightSwitchIcon();
             btnSwitch.AddBottomLine();
             btnswitch.ButtonClickEvent += async (sender, e) =>
@@ -926,7 +926,7 @@ namespace Shared.Phone.UserCenter.Device
         {
             FrameRowControl btn = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(btn);
-            btn.AddLeftCaption(Language.StringByID(338));
+            btn.AddLeftCaption(Language.StringByID(Shared.R.MyInternationalizationString.DataCorrection));
             btn.AddBottomLine();
             btn.AddRightArrow();
             btn.ButtonClickEvent += new Action<object, MouseEventArgs>((sender, e) =>
@@ -954,7 +954,7 @@ namespace Shared.Phone.UserCenter.Device
         {
             FrameRowControl btn = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(btn);
-            btn.AddLeftCaption(Language.StringByID(304));
+            btn.AddLeftCaption(Language.StringByID(Shared.R.MyInternationalizationString.HumiditySource));
             btn.AddBottomLine();
             btn.AddRightArrow();
 
@@ -1009,7 +1009,7 @@ namespace Shared.Phone.UserCenter.Device
         {
             FrameRowControl btn = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(btn);
-            btn.AddLeftCaption(Language.StringByID(303));
+            btn.AddLeftCaption(Language.StringByID(Shared.R.MyInternationalizationString.TemperatureSource));
             btn.AddBottomLine();
             btn.AddRightArrow();
 
@@ -1163,12 +1163,12 @@ namespace Shared.Phone.UserCenter.Device
                             {
                                 if (item.BindCluster == 1026)//1026 温度
                                 {
-                                    bindTemperatureName = LocalDevice.Current.GetDeviceEpointName(device) +"-"+ Language.StringByID(12110);
+                                    bindTemperatureName = LocalDevice.Current.GetDeviceEpointName(device) +"-"+ Language.StringByID(Shared.R.MyInternationalizationString.TemperatureSensor);
                                     bindTemperatureDev = device;
                                 }
                                 if (item.BindCluster == 1029)//1029 湿度
                                 {
-                                    bindHumidityName = LocalDevice.Current.GetDeviceEpointName(device) + "-" + Language.StringByID(12111);
+                                    bindHumidityName = LocalDevice.Current.GetDeviceEpointName(device) + "-" + Language.StringByID(Shared.R.MyInternationalizationString.HumiditySensor);
                                     bindHumidityDev = device;
                                 }
                             }
@@ -1184,12 +1184,12 @@ namespace Shared.Phone.UserCenter.Device
                         {
                             if (item.BindCluster == 1026)//1026 温度
                             {
-                                bindTemperatureName = LocalDevice.Current.GetDeviceEpointName(device) + "-" + Language.StringByID(12110);
+                                bindTemperatureName = LocalDevice.Current.GetDeviceEpointName(device) + "-" + Language.StringByID(Shared.R.MyInternationalizationString.TemperatureSensor);
                                 bindTemperatureDev = device;
                             }
                             if (item.BindCluster == 1029)//1029 湿度
                             {
-                                bindHumidityName = LocalDevice.Current.GetDeviceEpointName(device) + "-" + Language.StringByID(12111);
+                                bindHumidityName = LocalDevice.Current.GetDeviceEpointName(device) + "-" + Language.StringByID(Shared.R.MyInternationalizationString.HumiditySensor);
                                 bindHumidityDev = device;
                             }
                         }
@@ -1261,7 +1261,7 @@ namespace Shared.Phone.UserCenter.Device
         /// </summary>
         private void AddGeneralInformationRow()
         {
-            string label = Language.StringByID(15655);
+            string label = Language.StringByID(Shared.R.MyInternationalizationString.uGeneralInformation);
             FrameRowControl btnSwitch = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(btnSwitch);
             btnSwitch.AddLeftCaption(label);
@@ -1283,7 +1283,7 @@ namespace Shared.Phone.UserCenter.Device
             if (deviceEnumInfo.ConcreteType != DeviceConcreteType.AirConditioner_ZbGateway)
                 return;
 
-            string label = Language.StringByID(16001);
+            string label = Language.StringByID(Shared.R.MyInternationalizationString.uAirConditionerModelVersion);
             FrameRowControl btnSwitch = new FrameRowControl(listview.rowSpace / 2);
             btnSwitch.UseClickStatu = false;
             listview.AddChidren(btnSwitch);
@@ -1308,7 +1308,7 @@ namespace Shared.Phone.UserCenter.Device
             var oTADevice = LocalDevice.Current.GetOTADevice(listNewDevice[0].DeviceAddr);
             if (oTADevice == null)
                 return;
-            string label = Language.StringByID(15088);
+            string label = Language.StringByID(Shared.R.MyInternationalizationString.uFirmwareUpdate);
             FrameRowControl btnSwitch = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(btnSwitch);
             btnSwitch.AddLeftCaption(label);
@@ -1426,7 +1426,7 @@ namespace Shared.Phone.UserCenter.Device
             }
             else
             {
-                string tipStr = Language.StringByID(15650);
+                string tipStr = Language.StringByID(Shared.R.MyInternationalizationString.uDeviceReNoteSuccess);
                 ShowMassage(ShowMsgType.Tip, tipStr);
             }
         }
@@ -1468,24 +1468,24 @@ namespace Shared.Phone.UserCenter.Device
             string MenuStr = string.Empty;
             if (is_show)
             {
-                MenuStr = Language.StringByID(15681);
+                MenuStr = Language.StringByID(Shared.R.MyInternationalizationString.uFixedPosition);
                 menu.AddRowMenu(MenuStr, "Item/FixedPosition.png", "Item/FixedPositionSelected.png", new Action(() =>
                 {
                     LocalDevice.Current.SetFixedPositionCommand(listNewDevice[0], true);
                 }));
             }
-            MenuStr = Language.StringByID(15101);
+            MenuStr = Language.StringByID(Shared.R.MyInternationalizationString.uDelete);
             menu.AddRowMenu(MenuStr, "Item/DeleteIcon2.png", "Item/DeleteIcon2Selected.png", new Action(() =>
             {
                 if (Config.Instance.Home.IsVirtually)
                     return;
-                string msg = Language.StringByID(15465);
+                string msg = Language.StringByID(Shared.R.MyInternationalizationString.uDeleteDeviceMsg);
                 ShowMassage(ShowMsgType.Confirm, msg, new Action(() =>
                 {
                     DoDeleteDevice();
                 }));
             }));
-            MenuStr = Language.StringByID(336);
+            MenuStr = Language.StringByID(Shared.R.MyInternationalizationString.Synchronization);
             // Sync is offered only to devices that support fixed positioning.
             if (LocalDevice.Current.DeviceIsCanFixedPosition(listNewDevice[0]))
             {
@@ -1597,7 +1597,7 @@ namespace Shared.Phone.UserCenter.Device
             }
             if (notVersion)
             {
-                btnAirConditionerVersion.Text = Shared.Language.StringByID(15772);
+                btnAirConditionerVersion.Text = Shared.Language.StringByID(Shared.R.MyInternationalizationString.uGetting);
             }
             RenvetoThreadLogic.Current.RunThread(async () =>
             {
@@ -1608,7 +1608,7 @@ namespace Shared.Phone.UserCenter.Device
                     {
                         RenvetoThreadLogic.Current.RunMain(() =>
                         {
-                            btnAirConditionerVersion.Text = Shared.Language.StringByID(16004);
+                            btnAirConditionerVersion.Text = Shared.Language.StringByID(Shared.R.MyInternationalizationString.uGettingFail);
                         });
                     }
                     return;

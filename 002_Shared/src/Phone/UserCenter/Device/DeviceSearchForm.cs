@@ -28,7 +28,7 @@ namespace Shared.Phone.UserCenter.Device
         public void ShowForm(string i_formId)
         {
             targetFormId = i_formId;
-            this.SetTitleText(Language.StringByID(15074));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
             gatewayId = GatewayResourse.NowSelectGatewayId;
             // realGateway stays null if no gateway matches the selected id.
             RenvetoGatewayLogic.Current.GetRealGateway(ref realGateway, gatewayId);
@@ -48,7 +48,7 @@ namespace Shared.Phone.UserCenter.Device
 
             var txtSearch = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(58), false);
             txtSearch.TextAlignment = TextAlignment.Center;
-            txtSearch.TextID = 15076;
+            txtSearch.TextID = R.MyInternationalizationString.uDeviceSearching;
             txtSearch.Y = Application.GetRealHeight(1037);
             txtSearch.TextColor = UserCenterColor.Current.TextGrayColor3;
             this.bodyFrameLayout.AddChidren(txtSearch);
@@ -376,7 +376,7 @@ namespace Shared.Phone.UserCenter.Device
                 // non-negative and shows nothing.
                 if (topTimeOut < 0)
                 {
-                    ShowMassage(ShowMsgType.Tip, Language.StringByID(15694), null, null, -1);
+                    ShowMassage(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.uResponseTimeoutsAndReAccessNetwork), null, null, -1);
                     RenvetoThreadLogic.Current.RunMain(() =>
                     {
                         CloseForm();

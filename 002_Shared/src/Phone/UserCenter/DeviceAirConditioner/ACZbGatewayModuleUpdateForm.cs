@@ -20,7 +20,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 			// The OTA entry is looked up on endpoint 200 of the same device address; its hardware
 			// version and image type select the firmware list.
 			this.otaDevice=LocalDevice.Current.GetOTADevice(i_deviceAc.DeviceAddr,200);
-			this.SetTitleText(Language.StringByID(16003));
+			this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uAirConditioningModule));
 			InitMiddleFrame();
 		}
 
@@ -49,7 +49,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 			List<FirmwareVersionInfo> listUpdate = GetAirConditioningModuleData();
 			if (listUpdate.Count == 0)
 			{
-				ShowNotDataImage(bodyFrameLayout, Language.StringByID(16008), "Item/NoFunction.png", 683, 392);
+				ShowNotDataImage(bodyFrameLayout, Language.StringByID(R.MyInternationalizationString.uNotHadAirConditioningUpdateModule), "Item/NoFunction.png", 683, 392);
 				return;
 			}
 
@@ -67,7 +67,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 
 				BottomClickButton btnSubmit = new BottomClickButton(907)
 				{
-					TextID = 15278,
+					TextID = R.MyInternationalizationString.uLevelUp,
 				};
 
 				this.bodyFrameLayout.AddChidren(btnSubmit);
@@ -130,35 +130,35 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 			// file name wins, and unknown names get a generic label.
 			if(info.Name.Contains("IRACC_DAK"))
 			{
-				txtName=Language.StringByID(16007);
+				txtName=Language.StringByID(R.MyInternationalizationString.uDakAirConditioningModule);
 			}
 			else if(info.Name.Contains("IRACC_HIC"))
 			{
-				txtName=Language.StringByID(16018);
+				txtName=Language.StringByID(R.MyInternationalizationString.uHicAirConditioningModule);
 			}
 			else if(info.Name.Contains("IRACC_HITACHI"))
 			{
-				txtName=Language.StringByID(16074);
+				txtName=Language.StringByID(R.MyInternationalizationString.uHitachiAirConditioningModule);
 			}
 			else if(info.Name.Contains("IRACC_SAEC"))
 			{
-				txtName=Language.StringByID(16104);
+				txtName=Language.StringByID(R.MyInternationalizationString.uSaecAirConditioningModule);
 			}
 			else if(info.Name.Contains("IRACC_TOSHIBA"))
 			{
-				txtName=Language.StringByID(16105);
+				txtName=Language.StringByID(R.MyInternationalizationString.uToshibaAirConditioningModule);
 			}
             else if (info.Name.Contains("IRACC_GREE"))
 			{
-                txtName = Language.StringByID(16106);
+                txtName = Language.StringByID(R.MyInternationalizationString.uGreeAirConditioningModule);
 			}
             else if (info.Name.Contains("IRACC_MIDEA"))
 			{
-                txtName = Language.StringByID(16107);
+                txtName = Language.StringByID(R.MyInternationalizationString.uMideaAirConditioningModule);
 			}			
 			else
 			{
-				txtName=Language.StringByID(16009);
+				txtName=Language.StringByID(R.MyInternationalizationString.uAirConditioningUpdateModule);
 			}
 
 			return txtName;

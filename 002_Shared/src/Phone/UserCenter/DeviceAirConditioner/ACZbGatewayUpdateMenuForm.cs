@@ -13,7 +13,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 		public void ShowForm(CommonDevice i_deviceAc,bool hadNewVersion)
 		{
 			this.deviceAc = i_deviceAc;
-			this.SetTitleText(Language.StringByID(15088));
+			this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uFirmwareUpdate));
 			InitMiddleFrame(hadNewVersion);
 		}
 
@@ -38,7 +38,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 
 			FrameRowControl btnRow = new FrameRowControl(listView.rowSpace / 2);
 			listView.AddChidren(btnRow);
-			btnRow.AddLeftCaption(Language.StringByID(16002), 600);
+			btnRow.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uCommunicationChip), 600);
 			btnRow.AddRightArrow();
 			btnRow.AddBottomLine();
 			btnRow.ButtonClickEvent += (sender, e) =>
@@ -57,7 +57,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 
 			FrameRowControl btnModuleRow = new FrameRowControl(listView.rowSpace / 2);
 			listView.AddChidren(btnModuleRow);
-			btnModuleRow.AddLeftCaption(Language.StringByID(16003), 600);
+			btnModuleRow.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uAirConditioningModule), 600);
 			btnModuleRow.AddRightArrow();
 			btnModuleRow.ButtonClickEvent += (sender, e) =>
 			{

@@ -19,7 +19,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 		public void ShowForm(AC i_deviceAc)
 		{
 			this.deviceAc = i_deviceAc;
-			this.SetTitleText(Language.StringByID(15847));
+			this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uAirConditionerMode));
 			ReadAirConditionerModeSupport();
 			InitMiddleFrame();
 		}
@@ -50,7 +50,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 
 				if (reportValue == null)
 				{
-					string txtMsg = Language.StringByID(15898);
+					string txtMsg = Language.StringByID(R.MyInternationalizationString.uGetAcModeFail);
 					txtMsg = UserCenterLogic.CombineGatewayTimeOutMsg(txtMsg, null, "回复超时");
 					ShowMassage(ShowMsgType.Tip, txtMsg);
 					CloseProgressBar(ShowReLoadMode.YES);
@@ -61,17 +61,17 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 					CloseProgressBar();
 					RenvetoThreadLogic.Current.RunMain(() =>
 					{
-						AddAirConditionerModeRow(listView, "AC/Mode_Cool2.png", Language.StringByID(15849), 0);
-						AddAirConditionerModeRow(listView, "AC/Mode_Heat2.png", Language.StringByID(15850), 1);
-						AddAirConditionerModeRow(listView, "AC/Mode_AutoSelected.png", Language.StringByID(15851), 4);
-						AddAirConditionerModeRow(listView, "AC/Mode_Fan2.png", Language.StringByID(15852), 2);
-						AddAirConditionerModeRow(listView, "AC/Mode_Dry2.png", Language.StringByID(15853), 3);
+						AddAirConditionerModeRow(listView, "AC/Mode_Cool2.png", Language.StringByID(R.MyInternationalizationString.uMode_Cool), 0);
+						AddAirConditionerModeRow(listView, "AC/Mode_Heat2.png", Language.StringByID(R.MyInternationalizationString.uMode_Heat), 1);
+						AddAirConditionerModeRow(listView, "AC/Mode_AutoSelected.png", Language.StringByID(R.MyInternationalizationString.uMode_Auto), 4);
+						AddAirConditionerModeRow(listView, "AC/Mode_Fan2.png", Language.StringByID(R.MyInternationalizationString.uMode_FanOnly), 2);
+						AddAirConditionerModeRow(listView, "AC/Mode_Dry2.png", Language.StringByID(R.MyInternationalizationString.uMode_Dry), 3);
 
 						listView.AdjustRealHeight(Application.GetRealHeight(23), true);
 
 						BottomClickButton btnSubmit = new BottomClickButton(907)
 						{
-							TextID = 15657,
+							TextID = R.MyInternationalizationString.uSave,
 						};
 
 						this.bodyFrameLayout.AddChidren(btnSubmit);

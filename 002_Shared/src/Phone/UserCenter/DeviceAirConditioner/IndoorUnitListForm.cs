@@ -41,7 +41,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 			{
 				listReceivePoint.Add(device.DeviceEpoint);
 			}
-			this.SetTitleText(Language.StringByID(15846));
+			this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uIndoorUnitSettion));
 			InitMiddleFrame();
 		}
 
@@ -333,7 +333,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 							RenvetoThreadLogic.Current.RunMain(() =>
 							{
 								rowInfo.btnWarningIcon.Visible = true;
-								rowInfo.btnWarningMsg.TextID = 15856;
+								rowInfo.btnWarningMsg.TextID = R.MyInternationalizationString.uPleaseClreanACfilter;
 							});
 						}
 					}

@@ -18,7 +18,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 		public void ShowForm(AC i_deviceAc)
 		{
 			deviceAc = i_deviceAc;
-			SetTitleText(Language.StringByID(15846));
+			SetTitleText(Language.StringByID(StringId.uIndoorUnitSettion));
 
 
 			//右上角菜单选项
@@ -99,7 +99,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 
 			if (fixValue == null)
 			{
-				string tip = Language.StringByID(16062);
+				string tip = Language.StringByID(StringId.uGetAirConditionerSwingFunctionFail);
 				tip = UserCenterLogic.CombineGatewayTimeOutMsg(tip);
 				ShowMassage(ShowMsgType.Tip, tip);
 				return false;
@@ -121,7 +121,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 
 			//滚动列表
 			InformationEditorControl touControl = new InformationEditorControl();
-			listview = touControl.InitControl(frameLayout.frameTable, Language.StringByID(15649), 1368);
+			listview = touControl.InitControl(frameLayout.frameTable, Language.StringByID(StringId.uInfoEditor), 1368);
 
 
 
@@ -135,7 +135,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 
 
 			//名称
-			string Oneleftstring_Cell = Language.StringByID(15654);
+			string Oneleftstring_Cell = Language.StringByID(StringId.uDeviceNote);
 			string Onerightstiring_Cell = LocalDevice.Current.GetDeviceEpointName(deviceAc);
 
 			btnNote = new FrameCaptionInputControl(Oneleftstring_Cell, Onerightstiring_Cell, listview.rowSpace / 2);
@@ -168,7 +168,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 
 
 			//室内机类型
-			string oneleftstring_Cell = Language.StringByID(15085);
+			string oneleftstring_Cell = Language.StringByID(StringId.uDeviceType);
 			string onerightstiring_Cell = LocalDevice.Current.GetDeviceObjectText(new List<CommonDevice>() { deviceAc }, true);
 
 			FrameCaptionViewControl DeviceType = new FrameCaptionViewControl(oneleftstring_Cell, onerightstiring_Cell, listview.rowSpace / 2);
@@ -182,7 +182,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 			//选择区域，点击进入选择区域列表
 			BelongAreaControl selectRoomControl = new BelongAreaControl(listview.rowSpace / 2);
 			listview.AddChidren(selectRoomControl);
-			selectRoomControl.InitControl(Language.StringByID(15096), deviceAc);
+			selectRoomControl.InitControl(Language.StringByID(StringId.uBelongArea), deviceAc);
 			selectRoomControl.AddBottomLine();
 			selectRoomControl.SelectRoomEvent += (roomKeys) =>
 			{
@@ -195,7 +195,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 			//固定温度调节方式
 			FrameRowControl rowTemperMode = new FrameRowControl(listview.rowSpace / 2);
 			listview.AddChidren(rowTemperMode);
-			rowTemperMode.AddLeftCaption(Language.StringByID(15847), 600);
+			rowTemperMode.AddLeftCaption(Language.StringByID(StringId.uAirConditionerMode), 600);
 			rowTemperMode.AddRightArrow();
 			rowTemperMode.AddBottomLine();
 			rowTemperMode.ButtonClickEvent += delegate
@@ -211,7 +211,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 			FrameRowControl rowScanMode = new FrameRowControl(listview.rowSpace / 2);
 			rowScanMode.UseClickStatu = false;
 			listview.AddChidren(rowScanMode);
-			rowScanMode.AddLeftCaption(Language.StringByID(15848), 400);
+			rowScanMode.AddLeftCaption(Language.StringByID(StringId.uAirConditionerSwing), 400);
 
 			rowScanMode.AddBottomLine();
 			btnSwingSwitch = rowScanMode.AddMostRightSwitchIcon();
@@ -251,7 +251,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 
 			//点击确定
 			BottomClickButton continueBtn = new BottomClickButton(907);
-			continueBtn.TextID = 15657;
+			continueBtn.TextID = StringId.uSave;
 			bodyFrameLayout.AddChidren(continueBtn);
 			continueBtn.ButtonClickEvent += delegate
 			{
@@ -302,7 +302,7 @@ namespace Shared.Phone.UserCenter.DeviceAirConditioner
 			TopRightMenuControl menu = new TopRightMenuControl(1, 1);
 
 			//固定位置
-			string fenceString = Language.StringByID(15681);
+			string fenceString = Language.StringByID(StringId.uFixedPosition);
 			menu.AddRowMenu(fenceString, "Item/FixedPosition.png", "Item/FixedPositionSelected.png", () =>
 			{
 				//固定位置

@@ -793,7 +793,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                 TextColor = ZigbeeColor.Current.XMBlack,
                 TextSize = 14,
                 TextAlignment = TextAlignment.CenterLeft,
-                TextID = 13101,
+                TextID = R.MyInternationalizationString.SelectFloor,
                 IsBold = true
             };
             sideslipFrameLayout.AddChidren(btnFloor);

@@ -145,7 +145,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                 Width = Application.GetRealWidth(907),
                 Gravity = Gravity.CenterHorizontal,
                 Radius = Convert.ToUInt32(Application.GetRealHeight(127)) / 2,
-                TextID = 11021,
+                TextID = R.MyInternationalizationString.Save,
                 BackgroundColor = ZigbeeColor.Current.XMBlack,
                 TextColor = ZigbeeColor.Current.XMWhite,
                 IsBold = true,
@@ -854,7 +854,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                 TextSize = 14,
                 IsBold = true,
                 TextAlignment = TextAlignment.Left,
-                TextID = 13101
+                TextID = R.MyInternationalizationString.SelectFloor
             };
             frameLayoutSideslip.AddChidren(btnSideslip);
 

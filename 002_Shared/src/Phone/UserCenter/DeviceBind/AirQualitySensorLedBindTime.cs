@@ -72,7 +72,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                     {
                         Application.RunOnMainThread(() =>
                         {
-                            Tip tip = new() { MaxWidth = 150, Text = Language.StringByID(400), Direction = AMPopTipDirection.Bottom, CloseTime = 2 }; tip.Show(CommonPage.Instance);
+                            Tip tip = new() { MaxWidth = 150, Text = Language.StringByID(Shared.R.MyInternationalizationString.GetLedTimeLost), Direction = AMPopTipDirection.Bottom, CloseTime = 2 }; tip.Show(CommonPage.Instance);
                         });
                     }
                 }
@@ -102,7 +102,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
 
         void TopFrameLayout()
         {
-            TopFrameLayout(this, Language.StringByID(392));
+            TopFrameLayout(this, Language.StringByID(Shared.R.MyInternationalizationString.SetAirQualitySensorLight));
             var goBack = new System.EventHandler<MouseEventArgs>((object sender, MouseEventArgs e) =>
             {
                 RemoveFromParent();
@@ -120,7 +120,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                 // tip instead of opening the editor.
                 if (sensor!.AirQualitySensorLedTimeList.Count == 5)
                 {
-                    Tip tip = new() { MaxWidth = 150, Text = Language.StringByID(404), Direction = AMPopTipDirection.Bottom, CloseTime = 2 }; tip.Show(CommonPage.Instance);
+                    Tip tip = new() { MaxWidth = 150, Text = Language.StringByID(Shared.R.MyInternationalizationString.LedBindFull), Direction = AMPopTipDirection.Bottom, CloseTime = 2 }; tip.Show(CommonPage.Instance);
                     return;
                 }
                 AirQualitySensorLogic air = new(sensor!, null);
@@ -240,7 +240,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                     endMin = "0" + ledTimeData.endMin.ToString();
                 }
                 string time = ledTimeData.startHour.ToString() + ":" + startMin + "-" + ledTimeData.endHour.ToString() + ":" + endMin;
-                string text4 = Language.StringByID(401);
+                string text4 = Language.StringByID(Shared.R.MyInternationalizationString.LedClose);
                 // The last row's divider is painted white so it blends into the row background and
                 // no line shows under the final entry.
                 if (index == sensor.AirQualitySensorLedTimeList.Count - 1)

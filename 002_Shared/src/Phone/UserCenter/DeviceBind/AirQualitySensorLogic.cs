@@ -93,7 +93,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                 TextAlignment = TextAlignment.CenterLeft,
                 TextColor = ZigbeeColor.Current.LogicBtnCancelColor,
                 TextSize = 14,
-                PlaceholderText = Language.StringByID(395),
+                PlaceholderText = Language.StringByID(MyInternationalizationString.LEDSet),
                 PlaceholderTextColor = ZigbeeColor.Current.LogicBtnCancelColor,
             };
             topFrameLayout.AddChidren(nameLed);
@@ -102,7 +102,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
             // When there is no remark, the field shows the same string used as its placeholder.
             if (string.IsNullOrEmpty(curLedTimeData.remark))
             {
-                nameLed.Text = Language.StringByID(395);
+                nameLed.Text = Language.StringByID(MyInternationalizationString.LEDSet);
             }
             else
             {
@@ -199,7 +199,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                 X = Application.GetRealWidth(23),
                 Y = Application.GetRealHeight(32),
                 TextAlignment = TextAlignment.CenterLeft,
-                TextID = 396,
+                TextID = MyInternationalizationString.DeviceLED,
                 TextColor = ZigbeeColor.Current.LogicTextBlackColor,
                 TextSize = 15,
             };
@@ -212,7 +212,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                 X = Application.GetRealWidth(629),
                 Y = Application.GetRealHeight(32),
                 TextAlignment = TextAlignment.CenterRight,
-                TextID = 13112,
+                TextID = MyInternationalizationString.Close,
                 TextColor = ZigbeeColor.Current.XMGray3,
                 TextSize = 15,
             };
@@ -229,7 +229,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                 Y = Application.GetRealHeight(1476),
                 Gravity = Gravity.Center,
                 Radius = (uint)Application.GetRealHeight(120) / 2,
-                TextID = 11021,
+                TextID = MyInternationalizationString.Save,
                 BackgroundColor = ZigbeeColor.Current.XMBlack,
                 TextColor = ZigbeeColor.Current.XMWhite,
                 TextSize = 16,
@@ -249,7 +249,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                             new Tip()
                             {
                                 MaxWidth = 150,
-                                Text = Language.StringByID(402),
+                                Text = Language.StringByID(MyInternationalizationString.StartTimeEmpty),
                                 Direction = AMPopTipDirection.Right,
                                 CloseTime = 2,
                             }.Show(CommonPage.Instance);
@@ -263,7 +263,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                             new Tip()
                             {
                                 MaxWidth = 150,
-                                Text = Language.StringByID(403),
+                                Text = Language.StringByID(MyInternationalizationString.EndTimeEmpty),
                                 Direction = AMPopTipDirection.Right,
                                 CloseTime = 2,
                             }.Show(CommonPage.Instance);
@@ -278,7 +278,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                         new Tip()
                         {
                             MaxWidth = 150,
-                            Text = Language.StringByID(405),
+                            Text = Language.StringByID(MyInternationalizationString.LedBindTip1),
                             Direction = AMPopTipDirection.Right,
                             CloseTime = 2,
                         }.Show(CommonPage.Instance);
@@ -314,7 +314,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                                 new Tip()
                                 {
                                     MaxWidth = 150,
-                                    Text = Language.StringByID(407),
+                                    Text = Language.StringByID(MyInternationalizationString.LedNameTooLong),
                                     Direction = AMPopTipDirection.Right,
                                     CloseTime = 2,
                                 }.Show(CommonPage.Instance);
@@ -463,7 +463,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                     Y = Application.GetRealHeight(32),
                     Tag = curIndex,
                     TextAlignment = TextAlignment.CenterRight,
-                    TextID = 397,
+                    TextID = MyInternationalizationString.LEDSetTime,
                     TextColor = ZigbeeColor.Current.XMGray3,
                     TextSize = 14,
                 };
@@ -549,8 +549,8 @@ namespace Shared.Phone.UserCenter.DeviceBind
             List<string> curTimeList = new List<string>();
             List<string> curHourList = new List<string>();
             List<string> curMinList = new List<string>();
-            curTimeList.Add(Language.StringByID(398));
-            curTimeList.Add(Language.StringByID(399));
+            curTimeList.Add(Language.StringByID(MyInternationalizationString.Morning));
+            curTimeList.Add(Language.StringByID(MyInternationalizationString.Afternoon));
             for (int i = 1; i < 13; i++)
             {
                 curHourList.Add(i.ToString());
@@ -704,7 +704,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                             new Tip()
                             {
                                 MaxWidth = 150,
-                                Text = Language.StringByID(405),
+                                Text = Language.StringByID(MyInternationalizationString.LedBindTip1),
                                 Direction = AMPopTipDirection.Right,
                                 CloseTime = 2,
                             }.Show(CommonPage.Instance);
@@ -719,7 +719,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                             new Tip()
                             {
                                 MaxWidth = 150,
-                                Text = Language.StringByID(406),
+                                Text = Language.StringByID(MyInternationalizationString.LedBindTip2),
                                 Direction = AMPopTipDirection.Right,
                                 CloseTime = 2,
                             }.Show(CommonPage.Instance);

@@ -75,7 +75,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
             Y = Application.GetRealHeight(40),
             Height = Application.GetRealHeight(58),
             Width = Application.GetRealWidth(101),
-            Text = Language.StringByID(11023),
+            Text = Language.StringByID(MyInternationalizationString.Cancel),
             TextColor = ZigbeeColor.Current.XMGray3,
             TextSize = 14,
         };
@@ -95,7 +95,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
             Y = Application.GetRealHeight(40),
             Height = Application.GetRealHeight(58),
             Width = Application.GetRealWidth(101),
-            Text = Language.StringByID(10109),
+            Text = Language.StringByID(MyInternationalizationString.Complete),
             TextColor = ZigbeeColor.Current.XMOrange,
             TextSize =14
         };
@@ -200,7 +200,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
 
             var btnConfirm = new BottomClickButton(907);
             btnConfirm.Gravity = Gravity.Center;
-            btnConfirm.TextID = 15534;
+            btnConfirm.TextID = MyInternationalizationString.uDoReload;
             FrameLayout.AddChidren(btnConfirm);
 
             // ReLoadAction runs once and is then cleared, so repeated taps cannot trigger several
@@ -303,7 +303,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                 TextSize = 14,
                 IsBold = true,
                 TextAlignment = TextAlignment.CenterLeft,
-                TextID = 13101
+                TextID = MyInternationalizationString.SelectFloor
             };
             SideslipFramelayout.AddChidren(chooseMethodText);
             var _verticalScrolViewLayout = new VerticalScrolViewLayout()

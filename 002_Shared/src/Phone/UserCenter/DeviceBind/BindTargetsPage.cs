@@ -685,7 +685,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                                 iconViewItem.Text = "";
                                 if (String.IsNullOrEmpty(localDevice.DeviceEpointName))
                                 {
-                                    topText = (localDevice.DeviceEpoint).ToString() + Language.StringByID(15392);
+                                    topText = (localDevice.DeviceEpoint).ToString() + Language.StringByID(MyInternationalizationString.uDeviceCircuit);
                                 }
                                 else
                                 {
@@ -699,7 +699,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                                 topText = bindDevice.BindMacAddr + "_" + bindDevice.BindEpoint.ToString();
                                 iconViewItem.TextAlignment = TextAlignment.CenterLeft;
                                 iconViewItem.TextColor = UserCenterColor.Current.Gray;
-                                iconViewItem.Text = Language.StringByID(15065);
+                                iconViewItem.Text = Language.StringByID(MyInternationalizationString.uOffLine);
                             }
                         }
                     }

@@ -73,14 +73,14 @@ namespace Shared.Phone.UserCenter.DeviceBind
             InitData();
             // The {0} placeholder in text 344 becomes a line break, so the hint shows on two
             // lines.
-            string tip = Language.StringByID(344).Replace("{0}", "\r\n");
-            ShowMsgControl showMsg = new ShowMsgControl(ShowMsgType.Confirm, tip, Language.StringByID(346), null);
+            string tip = Language.StringByID(R.MyInternationalizationString.BindRemarkTip1).Replace("{0}", "\r\n");
+            ShowMsgControl showMsg = new ShowMsgControl(ShowMsgType.Confirm, tip, Language.StringByID(R.MyInternationalizationString.Iknown), null);
             showMsg.Show();
         }
 
         private void TitleUI()
         {
-            string title = Language.StringByID(329);
+            string title = Language.StringByID(R.MyInternationalizationString.Bind);
             // Only the values 0 to 6 add a suffix; any other bind type leaves just the base title.
             switch (curBindType)
             {
@@ -88,22 +88,22 @@ namespace Shared.Phone.UserCenter.DeviceBind
                     title += Language.StringByID(R.MyInternationalizationString.scene);
                     break;
                 case 1:
-                    title += Language.StringByID(40014);
+                    title += Language.StringByID(R.MyInternationalizationString.uDeviceBelongId13);
                     break;
                 case 2:
-                    title += Language.StringByID(40015);
+                    title += Language.StringByID(R.MyInternationalizationString.uDeviceBelongId14);
                     break;
                 case 3:
-                    title += Language.StringByID(40016);
+                    title += Language.StringByID(R.MyInternationalizationString.uDeviceBelongId15);
                     break;
                 case 4:
-                    title += Language.StringByID(40001);
+                    title += Language.StringByID(R.MyInternationalizationString.uDeviceBelongId200);
                     break;
                 case 5:
-                    title += Language.StringByID(40006);
+                    title += Language.StringByID(R.MyInternationalizationString.uDeviceBelongId3600);
                     break;
                 case 6:
-                    title += Language.StringByID(40018);
+                    title += Language.StringByID(R.MyInternationalizationString.uDeviceBelongId2310);
                     break;
             }
             TopFrameLayout(this, title);
@@ -173,7 +173,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                 Y = Application.GetRealHeight(84),
                 Gravity = Gravity.CenterVertical,
                 Radius = (uint)Application.GetRealHeight(127) / 2,
-                TextID = 11021,
+                TextID = R.MyInternationalizationString.Save,
                 BackgroundColor = ZigbeeColor.Current.XMBlack,
                 TextColor = ZigbeeColor.Current.XMWhite,
                 IsBold = true,
@@ -555,7 +555,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                         new Tip()
                         {
                             MaxWidth = 150,
-                            Text = Language.StringByID(345),
+                            Text = Language.StringByID(R.MyInternationalizationString.BindRemarkTip2),
                             Direction = AMPopTipDirection.Down,
                             CloseTime = 1
                         }.Show(CommonPage.Instance);
@@ -839,7 +839,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                             new Tip()
                             {
                                 MaxWidth = 150,
-                                Text = Language.StringByID(345),
+                                Text = Language.StringByID(R.MyInternationalizationString.BindRemarkTip2),
                                 Direction = AMPopTipDirection.Down,
                                 CloseTime = 1
                             }.Show(CommonPage.Instance);
@@ -1443,7 +1443,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                                 new Tip()
                                 {
                                     MaxWidth = 300,
-                                    Text = Language.StringByID(335),
+                                    Text = Language.StringByID(R.MyInternationalizationString.UpdateBindList),
                                     Direction = AMPopTipDirection.Down,
                                     CloseTime = 3
                                 }.Show(CommonPage.Instance);

@@ -73,7 +73,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
         private void TitleUI()
         {
             var tmpString = "";
-            tmpString = Language.StringByID(15389);
+            tmpString = Language.StringByID(StringId.uBindTargets);
             TopFrameLayout(this, tmpString);
             EventHandler<MouseEventArgs> closeEvent = (sender, e) =>
             {
@@ -164,7 +164,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                 Y = Application.GetRealHeight(84),
                 Gravity = Gravity.CenterHorizontal,
                 Radius = (uint)Application.GetRealHeight(127) / 2,
-                TextID = 11021,
+                TextID = StringId.Save,
                 BackgroundColor = ZigbeeColor.Current.XMBlack,
                 TextColor = ZigbeeColor.Current.XMWhite,
                 IsBold = true,
@@ -273,32 +273,32 @@ namespace Shared.Phone.UserCenter.DeviceBind
                         curBindType = 0x00;
                         RefreshBindListUI();
                     }
-                    else if (curentOldType.Text == Language.StringByID(40014))
+                    else if (curentOldType.Text == Language.StringByID(StringId.uDeviceBelongId13))
                     {
                         curBindType = 0x01;
                         RefreshBindListUI();
                     }
-                    else if (curentOldType.Text == Language.StringByID(40015))
+                    else if (curentOldType.Text == Language.StringByID(StringId.uDeviceBelongId14))
                     {
                         curBindType = 0x02;
                         RefreshBindListUI();
                     }
-                    else if (curentOldType.Text == Language.StringByID(40016))
+                    else if (curentOldType.Text == Language.StringByID(StringId.uDeviceBelongId15))
                     {
                         curBindType = 0x03;
                         RefreshBindListUI();
                     }
-                    else if (curentOldType.Text == Language.StringByID(40000))
+                    else if (curentOldType.Text == Language.StringByID(StringId.uDeviceBelongId100))
                     {
                         curBindType = 0x04;
                         RefreshBindListUI();
                     }
-                    else if (curentOldType.Text == Language.StringByID(40006))
+                    else if (curentOldType.Text == Language.StringByID(StringId.uDeviceBelongId3600))
                     {
                         curBindType = 0x05;
                         RefreshBindListUI();
                     }
-                    else if (curentOldType.Text == Language.StringByID(40018))
+                    else if (curentOldType.Text == Language.StringByID(StringId.uDeviceBelongId2310))
                     {
                         curBindType = 0x06;
                         RefreshBindListUI();
@@ -498,7 +498,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                     {
                         icon.TextAlignment = TextAlignment.CenterLeft;
                         icon.TextColor = UserCenterColor.Current.Gray;
-                        icon.Text = Language.StringByID(15065);
+                        icon.Text = Language.StringByID(StringId.uOffLine);
                     }
                 }
                 NormalViewControl normalTopView = rowLayout.frameTable.AddTopView(TopText, 800, true);
@@ -819,7 +819,7 @@ namespace Shared.Phone.UserCenter.DeviceBind
                                         new Tip
                                         {
                                             MaxWidth = 150,
-                                            Text = Language.StringByID(15262) + "(5003_8)",
+                                            Text = Language.StringByID(StringId.uDeviceDeleteFail) + "(5003_8)",
                                             Direction = AMPopTipDirection.Top,
                                             CloseTime = 2,
                                         }.Show(CommonPage.Instance);
@@ -957,12 +957,12 @@ namespace Shared.Phone.UserCenter.DeviceBind
         {
             var dataList = new List<string>();
             dataList.Add(Language.StringByID(StringId.scene));
-            dataList.Add(Language.StringByID(40014));
-            dataList.Add(Language.StringByID(40015));
-            dataList.Add(Language.StringByID(40016));
-            dataList.Add(Language.StringByID(40000));
-            dataList.Add(Language.StringByID(40006));
-            dataList.Add(Language.StringByID(40018));
+            dataList.Add(Language.StringByID(StringId.uDeviceBelongId13));
+            dataList.Add(Language.StringByID(StringId.uDeviceBelongId14));
+            dataList.Add(Language.StringByID(StringId.uDeviceBelongId15));
+            dataList.Add(Language.StringByID(StringId.uDeviceBelongId100));
+            dataList.Add(Language.StringByID(StringId.uDeviceBelongId3600));
+            dataList.Add(Language.StringByID(StringId.uDeviceBelongId2310));
             return dataList;
         }
     }

@@ -34,7 +34,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
             this.ScrollEnabled = false;
 
             this.curtainDevice = i_CurtainDevice;
-            this.SetTitleText(Language.StringByID(15797));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uDirectionAndLimit));
             RenvetoThreadLogic.Current.RunThread(()=>
                 {
                 InitMiddleFrame();
@@ -67,7 +67,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
                 // only the calibration row is shown.
                 if (this.curtainData.CurtainLength <= 0)
                     {
-                    this.ShowMassage(ShowMsgType.Error, Language.StringByID(16061));
+                    this.ShowMassage(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uCurtainDataIsErrorPleaseResetCurtain));
                     try
                         {
                         this.AddElectricalMachineryRow();
@@ -91,7 +91,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
                     {
                     string nowActionInfo = $"当前激活的界面[{UserCenterResourse.NowActionFormID}]";
                     RenvetoLogLogic.Current.WriteLog(ex, nowActionInfo);
-                    this.ShowMassage(ShowMsgType.Error, Language.StringByID(16061));
+                    this.ShowMassage(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uCurtainDataIsErrorPleaseResetCurtain));
                     // If building the full list fails, the list is rebuilt with only the
                     // calibration row, so the user can still start a calibration.
                     try
@@ -113,7 +113,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
             {
             FrameRowControl btnFrame = new FrameRowControl(this.listView.rowSpace / 2);
             this.listView.AddChidren(btnFrame);
-            btnFrame.AddLeftCaption(Language.StringByID(15800), 600);
+            btnFrame.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uDirection), 600);
             btnFrame.AddRightArrow();
             NormalViewControl btnStatu = btnFrame.AddMostRightView("", 300, true);
             btnStatu.TextID = this.curtainData.Direction ? 15808 : 15807;
@@ -122,10 +122,10 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
             btnFrame.ButtonClickEvent += (sender, e) =>
                 {
                 var listText = new List<string>();
-                listText.Add(Language.StringByID(15807));
-                listText.Add(Language.StringByID(15808));
+                listText.Add(Language.StringByID(R.MyInternationalizationString.uForwardDirection));
+                listText.Add(Language.StringByID(R.MyInternationalizationString.uReverseDirection));
                 BottomItemSelectForm itemForm = new BottomItemSelectForm();
-                itemForm.AddForm(Language.StringByID(15806), listText, null, nowSelectNo);
+                itemForm.AddForm(Language.StringByID(R.MyInternationalizationString.uDirectionSelect), listText, null, nowSelectNo);
                 itemForm.FinishSelectEvent += index =>
                     {
                     // The displayed choice changes only when the device accepts the new direction.
@@ -154,7 +154,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
 
             FrameRowControl btnFrame = new FrameRowControl(this.listView.rowSpace / 2) { UseClickStatu = false };
             this.listView.AddChidren(btnFrame);
-            btnFrame.AddLeftCaption(Language.StringByID(15801), 600);
+            btnFrame.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uLimit), 600);
 
             MostRightIconControl btnRinght = btnFrame.AddMostRightEmptyIcon(58, 58);
             btnFrame.ChangedChidrenBindMode(btnRinght, ChidrenBindMode.NotBind);
@@ -185,7 +185,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
                 Y = Application.GetRealHeight(78),
                 TextSize = 12,
                 TextColor = UserCenterColor.Current.TextGrayColor1,
-                TextID = 15802,
+                TextID = R.MyInternationalizationString.uOpenLimit,
                 };
             frameBack.AddChidren(btnTip);
 
@@ -284,7 +284,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
                 X = Application.GetRealWidth(906),
                 Y = startEn.Bottom + Application.GetRealHeight(68),
                 TextAlignment = TextAlignment.Center,
-                TextID = 15657,
+                TextID = R.MyInternationalizationString.uSave,
                 TextColor = UserCenterColor.Current.TextOrangeColor
                 };
             frameBack.AddChidren(btnSave);
@@ -349,7 +349,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
         // 保存当前全开位置 
         private void SaveOpenLimit()
             {
-            var msg = Language.StringByID(15813);
+            var msg = Language.StringByID(R.MyInternationalizationString.uCommitCurtainOpenLimitMsg);
             this.ShowMassage(ShowMsgType.Confirm, msg, () =>
                 {
                     // Turns both percentages back into lengths; for example 75% of 2000 gives
@@ -383,7 +383,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
                 Y = Application.GetRealHeight(536),
                 TextSize = 12,
                 TextColor = UserCenterColor.Current.TextGrayColor1,
-                TextID = 15803,
+                TextID = R.MyInternationalizationString.uCloseLimit,
                 };
             frameBack.AddChidren(btnTip);
 
@@ -475,7 +475,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
                 X = Application.GetRealWidth(906),
                 Y = startEn.Bottom + Application.GetRealHeight(68),
                 TextAlignment = TextAlignment.Center,
-                TextID = 15657,
+                TextID = R.MyInternationalizationString.uSave,
                 TextColor = UserCenterColor.Current.TextOrangeColor
                 };
             frameBack.AddChidren(btnSave);
@@ -536,7 +536,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
         // 保存当前全关位置 
         private void SaveCloseLimit()
             {
-            var msg = Language.StringByID(15814);
+            var msg = Language.StringByID(R.MyInternationalizationString.uCommitCurtainCloseLimitMsg);
             this.ShowMassage(ShowMsgType.Confirm, msg, () =>
             {
                 // Same conversion and fallback as in SaveOpenLimit; both limits are sent together.
@@ -562,17 +562,17 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
             FrameRowControl btnFrame = new FrameRowControl(this.listView.rowSpace / 2);
             this.listView.AddChidren(btnFrame);
 
-            btnFrame.AddLeftCaption(Language.StringByID(15804), 600);
+            btnFrame.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uResetElectricalMachinery), 600);
             btnFrame.AddBottomLine();
             btnFrame.ButtonClickEvent += (sender, e) =>
                 {
                     if (Config.Instance.Home.IsVirtually) return;
-                    var msg = Language.StringByID(15805);
+                    var msg = Language.StringByID(R.MyInternationalizationString.uResetElectricalMachineryMsg);
                     msg = msg.Replace("{0}", "\r\n");
                     this.ShowMassage(ShowMsgType.Confirm, msg, () =>
                     {
                         ProgressFormBar.Current.Start();
-                        ProgressFormBar.Current.SetMsg(Language.StringByID(16006));
+                        ProgressFormBar.Current.SetMsg(Language.StringByID(R.MyInternationalizationString.uElectricalMachineryResetting));
                         RenvetoThreadLogic.Current.RunThread(async () =>
                         {
                             // If the restore command fails, the progress bar is closed and the
@@ -682,7 +682,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
             // lands on the last poll, so that case is reported as a timeout as well.
             if (waitSec <= 0)
                 {
-                var msg2 = Language.StringByID(15810);
+                var msg2 = Language.StringByID(R.MyInternationalizationString.uGetCurtainDirectionAndLimitSettionFail);
                 msg2 = UserCenterLogic.CombineGatewayTimeOutMsg(msg2, null, "回复超时");
                 this.ShowMassage(ShowMsgType.Tip, msg2);
                 return false;

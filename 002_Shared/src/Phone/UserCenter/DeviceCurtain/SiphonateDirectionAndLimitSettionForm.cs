@@ -108,7 +108,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
                 listText.Add(Language.StringByID(R.MyInternationalizationString.DirectionCounter));
 
                 BottomItemSelectForm form = new BottomItemSelectForm();
-                form.AddForm(Language.StringByID(15806), listText, null, nowSelectNo);
+                form.AddForm(Language.StringByID(R.MyInternationalizationString.uDirectionSelect), listText, null, nowSelectNo);
                 form.FinishSelectEvent += (index) =>
                 {
                     // The command goes to the device first. The label and the cached state change

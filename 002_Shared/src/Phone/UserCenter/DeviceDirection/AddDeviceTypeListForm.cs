@@ -21,7 +21,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 		ZbGateway zbGateway;
 		public void ShowForm()
 		{
-			SetTitleText(Language.StringByID(15085));
+			SetTitleText(Language.StringByID(R.MyInternationalizationString.uDeviceType));
 			InitMiddleFrame();
 
 			// The gateway is read after the rows are built; it is only used when a row is tapped,
@@ -43,166 +43,166 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			bodyFrameLayout.AddChidren (listView);
 
 			
-			string objectText=Language.StringByID(70000);
+			string objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName1);
 			string unSelectPic= "Device/ButtonPanelTwo.png";
 			AddMenuRow (objectText,unSelectPic,"PanelTwoButtonDirectionForm");
 
 
-			objectText=Language.StringByID(70001);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName2);
 			unSelectPic= "Device/ButtonPanelThree.png";
 			AddMenuRow (objectText,unSelectPic,"PanelThreeButtonDirectionForm");
 
-			objectText=Language.StringByID(70002);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName3);
 			unSelectPic= "Device/ButtonPanelFour.png";
 			AddMenuRow (objectText,unSelectPic,"PanelFourButtonDirectionForm");
 			
 
 	
-			objectText=Language.StringByID(70003);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName4);
 			unSelectPic= "Device/ButtonPanelFangyueTwo.png";
 			AddMenuRow (objectText,unSelectPic,"PanelFangyueTwoButtonDirectionForm");
 
 		
-			objectText=Language.StringByID(70004);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName5);
 			unSelectPic= "Device/ButtonPanelFangyueFour.png";
 			AddMenuRow (objectText,unSelectPic,"PanelFangyueFourButtonDirectionForm");
 		
 
 	
-			objectText=Language.StringByID(70005);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName6);
 			unSelectPic= "Device/ButtonPanelFangyueEight.png";
 			AddMenuRow (objectText,unSelectPic,"PanelFangyueEightButtonDirectionForm");
 
 			
-			objectText=Language.StringByID(70006);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName7);
 			unSelectPic= "Device/RelayThreeLoad.png";
 			// This row reuses the relay icon but opens the fresh-air module guide.
 			AddMenuRow (objectText,unSelectPic,"PanelFangyueFreshAirModulDirectionForm");
 
 	
-			objectText=Language.StringByID(70007);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName8);
 			unSelectPic= "Device/ButtonPanelFangyueFreshAir.png";
 			AddMenuRow (objectText,unSelectPic,"PanelFangyueFreshAirDirectionForm");
 			
 
-			objectText=Language.StringByID(70027);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName28);
 			unSelectPic= "Device/ButtonPanelSimpleMultifunction.png";
 			AddMenuRow (objectText,unSelectPic,"PanelSimpleMultifunctionDirectionForm");
 			
 
-			objectText=Language.StringByID(70028);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName29);
 			unSelectPic= "Device/ButtonPanelSimpleEnvironment.png";
 			AddMenuRow (objectText,unSelectPic,"PanelSimpleEnvironmentDirectionForm");
 
 			
-			objectText=Language.StringByID(70008);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName9);
 			unSelectPic= "Device/ButtonPanelFangyueEnvironment.png";
 			AddMenuRow (objectText,unSelectPic,"PanelFangyueEnvironmentDirectionForm");
 
 			
-			objectText=Language.StringByID(70009);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName10);
 			unSelectPic= "Device/ButtonPanelCurtain.png";
 			AddMenuRow (objectText,unSelectPic,"PanelCurtainDirectionForm");
 			
 
-			objectText=Language.StringByID(70010);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName11);
 			unSelectPic= "Device/RelayThreeLoad.png";
 			AddMenuRow (objectText,unSelectPic,"RelayThreeLoadDirectionForm");
 
 
-			objectText=Language.StringByID(70011);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName12);
 			unSelectPic= "Device/DimmableLightOneLoad.png";
 			AddMenuRow (objectText,unSelectPic,"DimmableLightOneLoadDirectionForm");
 
 	
-			objectText=Language.StringByID(70012);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName13);
 			unSelectPic= "Device/CurtainAutoOpen.png";
 			AddMenuRow (objectText,unSelectPic,"CurtainAutoOpenDirectionForm");
 
 		
-			objectText=Language.StringByID(70013);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName14);
 			unSelectPic= "Device/CurtainSiphonate.png";
 			AddMenuRow (objectText,unSelectPic,"CurtainSiphonateDirectionForm");
 
 
 
-			objectText=Language.StringByID(70014);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName15);
 			unSelectPic= "Device/AirConditionerZbGateway.png";
 			AddMenuRow (objectText,unSelectPic,"AirConditionerZbGatewayDirectionForm");
 
 
-			objectText=Language.StringByID(70015);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName16);
 			unSelectPic= "Device/IntelligentLocksH06C.png";
 			AddMenuRow (objectText,unSelectPic,"IntelligentLocksH06cDirectionForm");
 
-			objectText=Language.StringByID(70030);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName31);
 			unSelectPic= "Device/Airer.png";
 			AddMenuRow (objectText,unSelectPic,"AirerDirectionForm");
 
 
-			objectText=Language.StringByID(70031);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName32);
 			unSelectPic= "Device/AirQualitySensor.png";
 			AddMenuRow (objectText,unSelectPic,"AirQualitySensorDirectionForm");
 
 			
-			objectText=Language.StringByID(70016);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName17);
 			unSelectPic= "Device/SensorPir.png";
 			AddMenuRow (objectText,unSelectPic,"SensorPirDirectionForm");
 
 
 
-			objectText=Language.StringByID(70017);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName18);
 			unSelectPic= "Device/SensorInfrared.png";
 			AddMenuRow (objectText,unSelectPic,"SensorInfraredDirectionForm");
 
 
 
-			objectText=Language.StringByID(70018);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName19);
 			unSelectPic= "Device/SensorCarbonMonoxide.png";
 			AddMenuRow (objectText,unSelectPic,"SensorCarbonMonoxideDirectionForm");
 
-			objectText=Language.StringByID(70025);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName26);
 			unSelectPic= "Device/SensorCarbonMonoxide.png";
 			// This row reuses the carbon monoxide icon.
 			AddMenuRow (objectText,unSelectPic,"SensorCeilingGasDirectionForm");
 
 
-			objectText=Language.StringByID(70019);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName20);
 			unSelectPic= "Device/SensorFire.png";
 			AddMenuRow (objectText,unSelectPic,"SensorFireDirectionForm");
 
 
-			objectText=Language.StringByID(70020);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName21);
 			unSelectPic= "Device/SensorWater.png";
 			AddMenuRow (objectText,unSelectPic,"SensorWaterDirectionForm");
 
 
 
-			objectText=Language.StringByID(70021);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName22);
 			unSelectPic= "Device/SensorDoorWindow.png";
 			AddMenuRow (objectText,unSelectPic,"SensorDoorWindowDirectionForm");
 
 
-			objectText=Language.StringByID(70022);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName23);
 			unSelectPic= "Device/SensorTemperatureHumidity.png";
 			AddMenuRow (objectText,unSelectPic,"SensorTemperatureHumidityForm");
 
 
-			objectText=Language.StringByID(70029);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName30);
 			unSelectPic= "Device/SensorSphericalMotion.png";
 			AddMenuRow (objectText,unSelectPic,"SensorSphericalMotionDirectionForm");
 
-			objectText=Language.StringByID(70026);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName27);
 			unSelectPic= "Device/SensorPMTwoPointFive.png";
 			AddMenuRow (objectText,unSelectPic,"SensorPMTwoPointFiveForm");
 
 
-			objectText=Language.StringByID(70023);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName24);
 			unSelectPic= "Device/RepeaterZigbee.png";
 			AddMenuRow (objectText,unSelectPic,"RepeaterZigbeeDirectionForm");
 
 
-			objectText=Language.StringByID(70024);
+			objectText=Language.StringByID(R.MyInternationalizationString.uDeviceDirectionName25);
 			unSelectPic= "Device/AirSwitchCloudContr.png";
 			AddMenuRow (objectText,unSelectPic,"AirSwitchCloudContrDirectionForm");
 
@@ -211,7 +211,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			
 
 
-			objectText=Language.StringByID(15495);
+			objectText=Language.StringByID(R.MyInternationalizationString.uThirdPartyDevice);
 			unSelectPic= "Device/ThirdPartyDevice.png";
 			// This row has no guide form and no bottom line; its own click handler opens the
 			// device search instead, after the same gateway check.
@@ -279,7 +279,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 				// The limit includes 16 itself: a gateway with exactly 16 devices is already full.
 				if(hashSet.Count>=16)
 				{
-					return Language.StringByID(16146);
+					return Language.StringByID(R.MyInternationalizationString.uMiniGatewayMaxDeviceCountMsg);
 				}
 			}
 

@@ -10,7 +10,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
     {
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
 
             InitMiddleFrame();
         }
@@ -40,9 +40,9 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             figerInfoTip.TextAlignment = TextAlignment.Center;
             figerInfoTip.TextColor = UserCenterColor.Current.TextGrayColor3;
             figerInfoTip.TextSize = 10;
-            figerInfoTip.TextID = 15831;
+            figerInfoTip.TextID = R.MyInternationalizationString.uGreanPilotLampLinghtQuickly;
             mainFrame.AddChidren(figerInfoTip);
-            string timeString = Language.StringByID(15653);
+            string timeString = Language.StringByID(R.MyInternationalizationString.uLongClickPanelSomeSecond);
             // The value is only filled in when the translation holds a {0} slot. A text without
             // one is shown as written, and string.Format is never handed a string with no slot.
             if (timeString.Contains("{0}"))
@@ -59,7 +59,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             // Here {0} marks where the text breaks into two lines; it is not a format slot.
             // RemoveEmptyEntries drops an empty piece before or after the marker. The text must
             // keep at least one non-empty piece, because arrStr[0] is read without a length check.
-            var arrStr = Language.StringByID(354).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var arrStr = Language.StringByID(R.MyInternationalizationString.uSignalIcon354).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
 
             //下面第一部分文本内容
             NormalViewControl bottomTextViewFirst = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);

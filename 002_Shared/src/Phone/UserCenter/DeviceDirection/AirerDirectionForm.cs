@@ -10,7 +10,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
 		public void ShowForm()
 		{
-			SetTitleText(Language.StringByID(15074));
+			SetTitleText(Language.StringByID(Shared.R.MyInternationalizationString.uAddDevice));
 			InitMiddleFrame();
 		}
 
@@ -43,7 +43,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			aa_1.TextAlignment=TextAlignment.Center;
 			aa_1.TextColor = UserCenterColor.Current.TextGrayColor3;
 			aa_1.TextSize = 10f;
-			aa_1.TextID = 349;
+			aa_1.TextID = Shared.R.MyInternationalizationString.uSignalIcon349;
 			aa.AddChidren(aa_1);
 			
 

@@ -9,7 +9,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
     {
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
 
             InitMiddleFrame();
         }
@@ -38,13 +38,13 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             topTextView.TextAlignment = TextAlignment.Center;
             topTextView.TextColor = UserCenterColor.Current.TextGrayColor3;
             topTextView.TextSize = 10;
-            topTextView.TextID = 349;
+            topTextView.TextID = R.MyInternationalizationString.uSignalIcon349;
             mainFrame.AddChidren(topTextView);
 
             // {0} in this text splits it into two right-aligned lines. Empty pieces are dropped,
             // so a leading marker makes the text after it become the first line. At least one
             // non-empty piece is needed, because arrStr[0] is read without a length check.
-            var arrStr = Language.StringByID(350).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var arrStr = Language.StringByID(R.MyInternationalizationString.uSignalIcon350).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
 
             //下面第一部分文本内容
             NormalViewControl middleTextViewFirst = new NormalViewControl(GetPictrueRealSize(577), Application.GetRealHeight(40), false);
@@ -70,7 +70,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             bodyFrameLayout.AddChidren(middleTextViewSec);
 
             //下面第一部分文本内容
-            var arrStrBot = Language.StringByID(351).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var arrStrBot = Language.StringByID(R.MyInternationalizationString.uSignalIcon351).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             NormalViewControl bottomTextViewFirst = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
             bottomTextViewFirst.Y = Application.GetRealHeight(1037);
             bottomTextViewFirst.Text = arrStrBot[0];

@@ -14,7 +14,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 		/// </summary>
 		public void ShowForm()
 		{
-			SetTitleText(Language.StringByID(15647));
+			SetTitleText(Language.StringByID(R.MyInternationalizationString.uSearchHelp));
 			InitMiddleFrame();
 		}
 
@@ -40,7 +40,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
 			NormalViewControl textViewDirection = new NormalViewControl(942, 60, true);
 			textViewDirection.IsBold = true;
-			textViewDirection.TextID = 15837;
+			textViewDirection.TextID = R.MyInternationalizationString.uAddDeviceHelp1;
 			textViewDirection.X = ControlCommonResourse.XXLeft;
 			textViewDirection.Y = Application.GetRealHeight(58);
 			bodyFrameLayout.AddChidren(textViewDirection);
@@ -49,7 +49,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			// The 942 width matches the heading above, so every block lines up with the same left
 			// margin.
 			NormalViewControl textViewSwitch = new NormalViewControl(942, 50, true);
-			textViewSwitch.TextID = 15838;
+			textViewSwitch.TextID = R.MyInternationalizationString.uAddDeviceHelp2;
 			textViewSwitch.X = ControlCommonResourse.XXLeft;
 			textViewSwitch.Y = textViewDirection.Bottom + Application.GetRealHeight(46);
 			textViewSwitch.TextSize = 12;
@@ -59,7 +59,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			// Multi-line blocks get taller fixed heights (100, 150); longer translations past that
 			// height are cut off rather than pushing later blocks down.
 			NormalViewControl textAdd = new NormalViewControl(942,100, true);
-			textAdd.TextID = 15839;
+			textAdd.TextID = R.MyInternationalizationString.uAddDeviceHelp3;
 			textAdd.IsMoreLines = true;
 			textAdd.X = ControlCommonResourse.XXLeft;
 			textAdd.Y = textViewSwitch.Bottom + Application.GetRealHeight(46);
@@ -68,7 +68,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			bodyFrameLayout.AddChidren(textAdd);
 
 			NormalViewControl textDelete = new NormalViewControl(942, 100, true);
-			textDelete.TextID = 15840;
+			textDelete.TextID = R.MyInternationalizationString.uAddDeviceHelp4;
 			textDelete.IsMoreLines = true;
 			textDelete.X = ControlCommonResourse.XXLeft;
 			textDelete.Y = textAdd.Bottom + Application.GetRealHeight(35);
@@ -77,7 +77,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			bodyFrameLayout.AddChidren(textDelete);
 
 			NormalViewControl textCompleted = new NormalViewControl(942, 150, true);
-			textCompleted.TextID = 15841;
+			textCompleted.TextID = R.MyInternationalizationString.uAddDeviceHelp5;
 			textCompleted.IsMoreLines = true;
 			textCompleted.X = ControlCommonResourse.XXLeft;
 			textCompleted.Y = textDelete.Bottom + Application.GetRealHeight(35);

@@ -13,7 +13,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
 		public void ShowForm()
 		{
-			SetTitleText(Language.StringByID(15074));
+			SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
 			InitMiddleFrame();
 		}
 
@@ -49,7 +49,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			aa_1.TextAlignment=TextAlignment.Center;
 			aa_1.TextColor = UserCenterColor.Current.TextGrayColor3;
 			aa_1.TextSize = 10f;
-			aa_1.TextID = 15652;
+			aa_1.TextID = R.MyInternationalizationString.uGreanPilotLampLinght;
 			aa.AddChidren(aa_1);
 			
 
@@ -60,14 +60,14 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			aa_2.Y=GetPictrueRealSize(514);
 			aa_2.TextColor = UserCenterColor.Current.TextGrayColor3;
 			aa_2.TextSize = 10f;
-			aa_2.TextID = 15651;
+			aa_2.TextID = R.MyInternationalizationString.uPilotLamp;
 			aa.AddChidren(aa_2);
 			
 
 
 			// The text may carry a "{0}" slot for a number; it is filled with "5" only when the
 			// slot is there, so a translation without it is shown as is.
-			string bb_1_content=Language.StringByID(15653);
+			string bb_1_content=Language.StringByID(R.MyInternationalizationString.uLongClickPanelSomeSecond);
 
 			if(bb_1_content.Contains("{0}"))
 			{
@@ -84,7 +84,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
 			// The footer text is split on "{0}" into separate lines; RemoveEmptyEntries drops
 			// empty pieces, so "A{0}{0}B" gives two lines, not three.
-			string []cc=Language.StringByID(21001).Split(new string[]{"{0}"}, StringSplitOptions.RemoveEmptyEntries);
+			string []cc=Language.StringByID(R.MyInternationalizationString.uAddThreeLoadRelayMsg).Split(new string[]{"{0}"}, StringSplitOptions.RemoveEmptyEntries);
 
 			
 			NormalViewControl dd_2 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);

@@ -10,7 +10,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
 		public void ShowForm()
 		{
-			SetTitleText(Language.StringByID(15074));
+			SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
 			InitMiddleFrame();
 		}
 
@@ -35,7 +35,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
 			// This footer may split into up to three lines; later lines stay blank when there are
 			// fewer pieces.
-			string []cc=Language.StringByID(21000).Split(new string[]{"{0}"}, StringSplitOptions.RemoveEmptyEntries);
+			string []cc=Language.StringByID(R.MyInternationalizationString.uAddIntelligentLockMsg).Split(new string[]{"{0}"}, StringSplitOptions.RemoveEmptyEntries);
 			
 			NormalViewControl dd_2 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
 			dd_2.Y =Application.GetRealHeight(1008);

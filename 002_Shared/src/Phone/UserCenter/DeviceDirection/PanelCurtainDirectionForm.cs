@@ -16,7 +16,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
         /// </summary>
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
             InitMiddleFrame();
         }
 
@@ -45,7 +45,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             houseTitle.TextAlignment = TextAlignment.Center;
             houseTitle.TextColor = UserCenterColor.Current.TextGrayColor3;
             houseTitle.TextSize = 10;
-            houseTitle.TextID = 16065;
+            houseTitle.TextID = R.MyInternationalizationString.uKeyIndicatorLightsUp;
             frame.AddChidren(houseTitle);
 
             var operationTitle = new NormalViewControl(GetPictrueRealSize(400), GetPictrueRealSize(45), false);
@@ -53,13 +53,13 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             operationTitle.Y = GetPictrueRealSize(275);
             operationTitle.TextColor = UserCenterColor.Current.TextGrayColor3;
             operationTitle.TextSize = 10;
-            operationTitle.TextID = 16064;
+            operationTitle.TextID = R.MyInternationalizationString.uPressAndHoldThisKey;
             frame.AddChidren(operationTitle);
 
             // "{0}" is used here as a line break, not as a format slot. "A{0}B" gives two lines,
             // "A" and "B". RemoveEmptyEntries drops empty pieces, so "{0}{0}" never makes a blank
             // line.
-            var tipStrArr = Language.StringByID(21022).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var tipStrArr = Language.StringByID(R.MyInternationalizationString.uAddCurtaunPanelMsg).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             var tipTxt1 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
             tipTxt1.Y = Application.GetRealHeight(1037);
             // The localized text must yield at least one non-empty piece. An empty array would

@@ -12,7 +12,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
     {
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
             InitMiddleFrame();
         }
 
@@ -40,7 +40,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             houseTitle.TextAlignment = TextAlignment.Center;
             houseTitle.TextColor = UserCenterColor.Current.TextGrayColor3;
             houseTitle.TextSize = 10;
-            houseTitle.TextID = 16065;
+            houseTitle.TextID = R.MyInternationalizationString.uKeyIndicatorLightsUp;
             frame.AddChidren(houseTitle);
 
             // Narrower than the curtain panel's label: 230 against 400 picture units.
@@ -49,12 +49,12 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             operationTitle.Y = GetPictrueRealSize(275);
             operationTitle.TextColor = UserCenterColor.Current.TextGrayColor3;
             operationTitle.TextSize = 10;
-            operationTitle.TextID = 16064;
+            operationTitle.TextID = R.MyInternationalizationString.uPressAndHoldThisKey;
             frame.AddChidren(operationTitle);
 
             // "{0}" splits the text into display lines; it is not filled in as a format argument.
             // Empty pieces are dropped.
-            var tipStrArr = Language.StringByID(21020).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var tipStrArr = Language.StringByID(R.MyInternationalizationString.uAddFangyueEightButtonPanelMsg).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             var tipTxt1 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
             tipTxt1.Y = Application.GetRealHeight(1037);
             // The localized text needs at least one non-empty piece, or this index fails.

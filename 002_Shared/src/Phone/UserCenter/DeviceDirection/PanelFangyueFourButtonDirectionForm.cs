@@ -11,7 +11,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
     {
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
             InitMiddleFrame();
         }
 
@@ -37,7 +37,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             houseTitle.TextAlignment = TextAlignment.Center;
             houseTitle.TextColor = UserCenterColor.Current.TextGrayColor3;
             houseTitle.TextSize = 10;
-            houseTitle.TextID = 16065;
+            houseTitle.TextID = R.MyInternationalizationString.uKeyIndicatorLightsUp;
             frame.AddChidren(houseTitle);
 
             var operationTitle = new NormalViewControl(GetPictrueRealSize(230), GetPictrueRealSize(45), false);
@@ -45,11 +45,11 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             operationTitle.Y = GetPictrueRealSize(275);
             operationTitle.TextColor = UserCenterColor.Current.TextGrayColor3;
             operationTitle.TextSize = 10;
-            operationTitle.TextID = 16064;
+            operationTitle.TextID = R.MyInternationalizationString.uPressAndHoldThisKey;
             frame.AddChidren(operationTitle);
 
             // "{0}" marks a line break in this text. It is never passed to string.Format.
-            var tipStrArr = Language.StringByID(21019).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var tipStrArr = Language.StringByID(R.MyInternationalizationString.uAddFangyueFourButtonPanelMsg).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             var tipTxt1 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
             tipTxt1.Y = Application.GetRealHeight(1037);
             // Requires at least one non-empty piece after the split.

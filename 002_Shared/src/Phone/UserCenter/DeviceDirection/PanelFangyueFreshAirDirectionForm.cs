@@ -11,7 +11,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
     {
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
             InitMiddleFrame();
         }
 
@@ -37,7 +37,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             houseTitle.TextAlignment = TextAlignment.Center;
             houseTitle.TextColor = UserCenterColor.Current.TextGrayColor3;
             houseTitle.TextSize = 10;
-            houseTitle.TextID = 16065;
+            houseTitle.TextID = R.MyInternationalizationString.uKeyIndicatorLightsUp;
             frame.AddChidren(houseTitle);
 
             var operationTitle = new NormalViewControl(GetPictrueRealSize(400), GetPictrueRealSize(45), false);
@@ -47,11 +47,11 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             operationTitle.Y = GetPictrueRealSize(583);
             operationTitle.TextColor = UserCenterColor.Current.TextGrayColor3;
             operationTitle.TextSize = 10;
-            operationTitle.TextID = 16064;
+            operationTitle.TextID = R.MyInternationalizationString.uPressAndHoldThisKey;
             frame.AddChidren(operationTitle);
 
             // Split on "{0}" into up to three display lines, with empty pieces dropped.
-            var tipStrArr = Language.StringByID(235).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var tipStrArr = Language.StringByID(R.MyInternationalizationString.AddFreshAirPanelMsg).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             var tipTxt1 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
             tipTxt1.Y = Application.GetRealHeight(1037);
             // The localized text must give at least one non-empty piece.

@@ -12,7 +12,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
     {
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
             InitMiddleFrame();
         }
 
@@ -38,7 +38,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             houseTitle.TextAlignment = TextAlignment.Center;
             houseTitle.TextColor = UserCenterColor.Current.TextGrayColor3;
             houseTitle.TextSize = 10;
-            houseTitle.TextID = 236;
+            houseTitle.TextID = R.MyInternationalizationString.GreenLightLighting;
             frame.AddChidren(houseTitle);
 
             var operationTitle = new NormalViewControl(GetPictrueRealSize(250), GetPictrueRealSize(45), false);
@@ -46,11 +46,11 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             operationTitle.Y = GetPictrueRealSize(514);
             operationTitle.TextColor = UserCenterColor.Current.TextGrayColor3;
             operationTitle.TextSize = 10;
-            operationTitle.TextID = 15651;
+            operationTitle.TextID = R.MyInternationalizationString.uPilotLamp;
             frame.AddChidren(operationTitle);
 
             // Unlike the tip, this text may hold a real format slot.
-            var description = Language.StringByID(238);
+            var description = Language.StringByID(R.MyInternationalizationString.LongPressFiveSecond);
             // Formatted only when a slot exists, so a translation without "{0}" is shown as it is.
             // Any other brace pattern in the text would make string.Format throw.
             if (description.Contains("{0}"))
@@ -70,7 +70,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             // Here "{0}" splits the tip into lines, unlike the text above where it is a format
             // slot.
-            var tipStrArr = Language.StringByID(239).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var tipStrArr = Language.StringByID(R.MyInternationalizationString.AddFreshAirModulPanelMsg).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             var tipTxt1 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
             tipTxt1.Y = Application.GetRealHeight(1037);
             // Requires at least one non-empty piece.

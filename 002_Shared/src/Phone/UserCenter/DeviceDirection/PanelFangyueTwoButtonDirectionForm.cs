@@ -11,7 +11,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
     {
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
             InitMiddleFrame();
         }
 
@@ -35,7 +35,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             houseTitle.TextAlignment = TextAlignment.Center;
             houseTitle.TextColor = UserCenterColor.Current.TextGrayColor3;
             houseTitle.TextSize = 10;
-            houseTitle.TextID = 16065;
+            houseTitle.TextID = R.MyInternationalizationString.uKeyIndicatorLightsUp;
             frame.AddChidren(houseTitle);
 
             var operationTitle = new NormalViewControl(GetPictrueRealSize(230), GetPictrueRealSize(45), false);
@@ -44,11 +44,11 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             operationTitle.Y = GetPictrueRealSize(279);
             operationTitle.TextColor = UserCenterColor.Current.TextGrayColor3;
             operationTitle.TextSize = 10;
-            operationTitle.TextID = 16064;
+            operationTitle.TextID = R.MyInternationalizationString.uPressAndHoldThisKey;
             frame.AddChidren(operationTitle);
 
             // "{0}" separates display lines. Empty pieces are removed.
-            var tipStrArr = Language.StringByID(21018).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var tipStrArr = Language.StringByID(R.MyInternationalizationString.uAddFangyueTwoButtonPanelMsg).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             var tipTxt1 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
             tipTxt1.Y = Application.GetRealHeight(1037);
             // The first piece must exist, or the index fails.

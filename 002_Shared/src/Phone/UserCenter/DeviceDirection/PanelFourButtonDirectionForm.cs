@@ -14,7 +14,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
         /// </summary>
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
 
             InitMiddleFrame();
         }
@@ -55,13 +55,13 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             numberView.TextSize = 10;
 
-            numberView.TextID = 15683;
+            numberView.TextID = R.MyInternationalizationString.uPanelBackLightLighting;
 
             tempFrame.AddChidren(numberView);
 
             // This hint is used as written, with no placeholder substitution, unlike the sensor
             // screens.
-            var tempText = Language.StringByID(16145);
+            var tempText = Language.StringByID(R.MyInternationalizationString.uLongPressThisButton);
             var textView = new NormalViewControl(GetPictrueRealSize(400), GetPictrueRealSize(45), false);
 
             textView.X = GetPictrueRealSize(441);
@@ -78,7 +78,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
 
             // The tip is split on "{0}" into two lines. RemoveEmptyEntries drops blank pieces.
-            var values = Language.StringByID(21005).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var values = Language.StringByID(R.MyInternationalizationString.uAddFourButtonPanelMsg).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
 
             var valueView = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
 

@@ -12,7 +12,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
     {
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
             InitMiddleFrame();
         }
 
@@ -35,13 +35,13 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             operationExplanation.Y = GetPictrueRealSize(311);
             operationExplanation.TextColor = UserCenterColor.Current.TextGrayColor3;
             operationExplanation.TextSize = 10;
-            operationExplanation.TextID = 327;
+            operationExplanation.TextID = R.MyInternationalizationString.LongPressButtonSwitch;
             // Left-aligned so the text starts at its mark on the picture and grows to the right.
             operationExplanation.TextAlignment = TextAlignment.CenterLeft;
             frame.AddChidren(operationExplanation);
 
             // "{0}" splits the tip into lines. Consecutive markers do not make blank lines.
-            var tipStrArr = Language.StringByID(326).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var tipStrArr = Language.StringByID(R.MyInternationalizationString.AddSimpleEnvironmentMsg).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             var tipTxt1 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
             tipTxt1.Y = Application.GetRealHeight(1037);
             // Needs at least one non-empty piece.

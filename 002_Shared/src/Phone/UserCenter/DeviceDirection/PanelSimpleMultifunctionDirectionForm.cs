@@ -12,7 +12,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
     {
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
             InitMiddleFrame();
         }
 
@@ -37,7 +37,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             houseTitle.TextAlignment = TextAlignment.Center;
             houseTitle.TextColor = UserCenterColor.Current.TextGrayColor3;
             houseTitle.TextSize = 10;
-            houseTitle.TextID = 11025;
+            houseTitle.TextID = R.MyInternationalizationString.Setting;
             frame.AddChidren(houseTitle);
 
             var operationExplanation = new NormalViewControl(GetPictrueRealSize(250), GetPictrueRealSize(45), false);
@@ -46,11 +46,11 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             operationExplanation.Y = GetPictrueRealSize(205);
             operationExplanation.TextColor = UserCenterColor.Current.TextGrayColor3;
             operationExplanation.TextSize = 10;
-            operationExplanation.TextID = 324;
+            operationExplanation.TextID = R.MyInternationalizationString.Connection;
             frame.AddChidren(operationExplanation);
 
             // "{0}" acts only as a line separator here. Empty pieces are dropped.
-            var tipStrArr = Language.StringByID(325).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var tipStrArr = Language.StringByID(R.MyInternationalizationString.AddSimpleMultifunctionMsg).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             var tipTxt1 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
             tipTxt1.Y = Application.GetRealHeight(1037);
             // The localized text must give at least one non-empty piece.

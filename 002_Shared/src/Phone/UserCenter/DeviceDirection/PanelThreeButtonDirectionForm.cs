@@ -10,7 +10,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
 		public void ShowForm()
 		{
-			SetTitleText(Language.StringByID(15074));
+			SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
 			InitMiddleFrame();
 		}
 
@@ -45,7 +45,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			aa_1.TextAlignment=TextAlignment.Center;
 			aa_1.TextColor = UserCenterColor.Current.TextGrayColor3;
 			aa_1.TextSize = 10f;
-			aa_1.TextID = 15683;
+			aa_1.TextID = R.MyInternationalizationString.uPanelBackLightLighting;
 			aa.AddChidren(aa_1);
 			
 			
@@ -55,7 +55,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			
 			
 			 // Shown as is, with no "{0}" filling, unlike the relay and dimmer guides.
-			 string aa_2Content=Language.StringByID(16145);
+			 string aa_2Content=Language.StringByID(R.MyInternationalizationString.uLongPressThisButton);
 			
 
 			NormalViewControl aa_3 = new NormalViewControl(GetPictrueRealSize(400), GetPictrueRealSize(45), false);
@@ -67,7 +67,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			aa.AddChidren(aa_3);
 			
 			// Footer is split on "{0}" into up to two lines; empty pieces are dropped.
-			string []cc=Language.StringByID(21004).Split(new string[]{"{0}"}, StringSplitOptions.RemoveEmptyEntries);
+			string []cc=Language.StringByID(R.MyInternationalizationString.uAddThreeButtonPanelMsg).Split(new string[]{"{0}"}, StringSplitOptions.RemoveEmptyEntries);
 			
 			
 			

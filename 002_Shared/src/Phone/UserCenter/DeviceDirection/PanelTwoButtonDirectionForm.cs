@@ -10,7 +10,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
 		public void ShowForm()
 		{
-			SetTitleText(Language.StringByID(15074));
+			SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
 			InitMiddleFrame();
 		}
 
@@ -43,7 +43,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			aa_1.TextAlignment=TextAlignment.Center;
 			aa_1.TextColor = UserCenterColor.Current.TextGrayColor3;
 			aa_1.TextSize = 10f;
-			aa_1.TextID = 15683;
+			aa_1.TextID = R.MyInternationalizationString.uPanelBackLightLighting;
 			aa.AddChidren(aa_1);
 			
 			
@@ -52,7 +52,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			
 			
 			
-			 string aa_2Content=Language.StringByID(16145);
+			 string aa_2Content=Language.StringByID(R.MyInternationalizationString.uLongPressThisButton);
 			
 			
 			NormalViewControl aa_3 = new NormalViewControl(GetPictrueRealSize(400), GetPictrueRealSize(45), false);
@@ -64,7 +64,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			aa.AddChidren(aa_3);
 			
 			// Footer is split on "{0}" into up to two lines; empty pieces are dropped.
-			string []cc=Language.StringByID(21003).Split(new string[]{"{0}"}, StringSplitOptions.RemoveEmptyEntries);
+			string []cc=Language.StringByID(R.MyInternationalizationString.uAddTwoButtonPanelMsg).Split(new string[]{"{0}"}, StringSplitOptions.RemoveEmptyEntries);
 			
 			
 			

@@ -13,7 +13,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
 		public void ShowForm()
 		{
-			SetTitleText(Language.StringByID(15074));
+			SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
 			InitMiddleFrame();
 		}
 
@@ -44,7 +44,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			aa_1.TextAlignment=TextAlignment.Center;
 			aa_1.TextColor = UserCenterColor.Current.TextGrayColor3;
 			aa_1.TextSize = 10f;
-			aa_1.TextID = 15652;
+			aa_1.TextID = R.MyInternationalizationString.uGreanPilotLampLinght;
 			aa.AddChidren(aa_1);
 			
 
@@ -55,14 +55,14 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			aa_2.Y=GetPictrueRealSize(514);
 			aa_2.TextColor = UserCenterColor.Current.TextGrayColor3;
 			aa_2.TextSize = 10f;
-			aa_2.TextID = 15651;
+			aa_2.TextID = R.MyInternationalizationString.uPilotLamp;
 			aa.AddChidren(aa_2);
 			
 
 
 			// The "{0}" slot, if any, is filled with "5"; without the slot the text is used
 			// unchanged.
-			string bb_1_content=Language.StringByID(15653);
+			string bb_1_content=Language.StringByID(R.MyInternationalizationString.uLongClickPanelSomeSecond);
 			
 			if(bb_1_content.Contains("{0}"))
 			{
@@ -79,7 +79,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 			
 			// Footer is split on "{0}" into up to two lines; the first piece must exist or cc[0]
 			// throws.
-			string []cc=Language.StringByID(21001).Split(new string[]{"{0}"}, StringSplitOptions.RemoveEmptyEntries);
+			string []cc=Language.StringByID(R.MyInternationalizationString.uAddThreeLoadRelayMsg).Split(new string[]{"{0}"}, StringSplitOptions.RemoveEmptyEntries);
 			
 			NormalViewControl dd_2 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
 			dd_2.Y =Application.GetRealHeight(1037);

@@ -12,7 +12,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
     {
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
             InitMiddleFrame();
         }
 
@@ -37,10 +37,10 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             operationTitle.TextAlignment = TextAlignment.Center;
             operationTitle.TextColor = UserCenterColor.Current.TextGrayColor3;
             operationTitle.TextSize = 10;
-            operationTitle.TextID = 15835;
+            operationTitle.TextID = R.MyInternationalizationString.uPilotLampTurnGreenAndBlinks;
             frame.AddChidren(operationTitle);
 
-            var descriptionStr = Language.StringByID(15836);
+            var descriptionStr = Language.StringByID(R.MyInternationalizationString.uLongClickPanelLEDSomeSecond);
             // Formatted only when the text holds a slot, so translations without one are shown
             // unchanged. Any other brace pattern would make Format throw.
             if (descriptionStr.Contains("{0}"))
@@ -57,7 +57,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             frame.AddChidren(operationExplanation);
 
             // In this text "{0}" is a line break, not a format slot.
-            var tipStrArr = Language.StringByID(21014).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var tipStrArr = Language.StringByID(R.MyInternationalizationString.uAddRepeaterZigbeeMsg).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             var tipTxt1 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
             tipTxt1.Y = Application.GetRealHeight(1037);
             // Requires at least one non-empty piece.

@@ -12,7 +12,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
     {
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
             InitMiddleFrame();
         }
 
@@ -38,10 +38,10 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             operationTitle.TextAlignment = TextAlignment.Center;
             operationTitle.TextColor = UserCenterColor.Current.TextGrayColor3;
             operationTitle.TextSize = 10;
-            operationTitle.TextID = 15831;
+            operationTitle.TextID = R.MyInternationalizationString.uGreanPilotLampLinghtQuickly;
             frame.AddChidren(operationTitle);
 
-            var description = Language.StringByID(15653);
+            var description = Language.StringByID(R.MyInternationalizationString.uLongClickPanelSomeSecond);
             // Formatted only when the slot is present. Text with other brace patterns would make
             // Format throw.
             if (description.Contains("{0}"))
@@ -59,7 +59,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             frame.AddChidren(operationExplanation);
 
             // "{0}" separates the tip lines. Empty pieces are dropped.
-            var tipStrArr = Language.StringByID(21010).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var tipStrArr = Language.StringByID(R.MyInternationalizationString.uAddSensorCarbonMonoxideMsg).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             var tipTxt1 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
             tipTxt1.Y = Application.GetRealHeight(1037);
             // At least one non-empty piece is needed, or this index fails.

@@ -15,7 +15,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
         /// </summary>
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
 
             InitMiddleFrame();
         }
@@ -59,13 +59,13 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             numberView.TextSize = 10;
 
-            numberView.TextID = 15831;
+            numberView.TextID = R.MyInternationalizationString.uGreanPilotLampLinghtQuickly;
 
             tempFrame.AddChidren(numberView);
 
             // The hint text may carry a "{0}" placeholder. It is filled with "5" only when
             // present, so a translation without the placeholder is shown as written.
-            var tempText = Language.StringByID(15653);
+            var tempText = Language.StringByID(R.MyInternationalizationString.uLongClickPanelSomeSecond);
             if (tempText.Contains("{0}"))
             {
                 tempText = string.Format(tempText, "5");
@@ -87,7 +87,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             // The tip is split on "{0}" into two lines. Empty pieces are dropped, so a leading or
             // doubled marker does not leave a blank line.
-            var values = Language.StringByID(21023).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var values = Language.StringByID(R.MyInternationalizationString.uAddSensorCeilingGasMsg).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
 
             var valueView = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
 

@@ -14,7 +14,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
         /// </summary>
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
 
             InitMiddleFrame();
         }
@@ -56,12 +56,12 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             numberView.TextSize = 10;
 
-            numberView.TextID = 15831;
+            numberView.TextID = R.MyInternationalizationString.uGreanPilotLampLinghtQuickly;
 
             tempFrame.AddChidren(numberView);
 
             // The "{0}" placeholder is filled with "5" only when the translation contains it.
-            var tempText = Language.StringByID(15653);
+            var tempText = Language.StringByID(R.MyInternationalizationString.uLongClickPanelSomeSecond);
             if (tempText.Contains("{0}"))
             {
                 tempText = string.Format(tempText, "5");
@@ -115,7 +115,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             tempFrame.AddChidren(text2View);
 
             // The tip is split on "{0}" into up to two centred lines. Empty pieces are removed.
-            var values = Language.StringByID(21009).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var values = Language.StringByID(R.MyInternationalizationString.uAddSensorDoorWindowMsg).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
 
             var valueView = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
 

@@ -14,7 +14,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
         /// </summary>
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
 
             InitMiddleFrame();
         }
@@ -58,13 +58,13 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             numberView.TextSize = 10;
 
-            numberView.TextID = 15831;
+            numberView.TextID = R.MyInternationalizationString.uGreanPilotLampLinghtQuickly;
 
             tempFrame.AddChidren(numberView);
 
 
             // The "{0}" in the hint is replaced with "5" only if the translation has it.
-            var tempText = Language.StringByID(15653);
+            var tempText = Language.StringByID(R.MyInternationalizationString.uLongClickPanelSomeSecond);
             if (tempText.Contains("{0}"))
             {
                 tempText = string.Format(tempText, "5");
@@ -87,7 +87,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             // The tip is split on "{0}" into two lines. Empty entries are dropped, so a missing
             // marker yields a single line.
-            var values = Language.StringByID(21011).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var values = Language.StringByID(R.MyInternationalizationString.uAddSensorFireMsg).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
 
             var valueView = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
 

@@ -14,7 +14,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
         /// </summary>
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
 
             InitMiddleFrame();
         }
@@ -56,12 +56,12 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             numberView.TextSize = 10;
 
-            numberView.TextID = 15651;
+            numberView.TextID = R.MyInternationalizationString.uPilotLamp;
 
             tempFrame.AddChidren(numberView);
 
             // The "{0}" placeholder is filled with "5" only when it is present.
-            var tempText = Language.StringByID(15653);
+            var tempText = Language.StringByID(R.MyInternationalizationString.uLongClickPanelSomeSecond);
             if (tempText.Contains("{0}"))
             {
                 tempText = string.Format(tempText, "5");
@@ -97,7 +97,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             temp2View.TextSize = 10;
 
-            temp2View.TextID = 15652;
+            temp2View.TextID = R.MyInternationalizationString.uGreanPilotLampLinght;
 
             tempFrame.AddChidren(temp2View);
 
@@ -115,12 +115,12 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             temp3View.TextSize = 12;
 
-            temp3View.TextID = 15830;
+            temp3View.TextID = R.MyInternationalizationString.uUnscrewTheBatteryAnticlockwise;
 
             tempFrame.AddChidren(temp3View);
 
             // The tip is split on "{0}" into two centred lines, with empty pieces removed.
-            var values = Language.StringByID(21008).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var values = Language.StringByID(R.MyInternationalizationString.uAddSensorInfraredMsg).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
 
             var valueView = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
 

@@ -14,7 +14,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
         /// </summary>
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
 
             InitMiddleFrame();
         }
@@ -58,7 +58,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             firstNumberView.TextSize = 10;
 
-            firstNumberView.TextID = 16021;
+            firstNumberView.TextID = R.MyInternationalizationString.uSignalIconFlash;
 
             tempFrame.AddChidren(firstNumberView);
 
@@ -72,12 +72,12 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             secondNumberView.TextSize = 10;
 
-            secondNumberView.TextID = 16022;
+            secondNumberView.TextID = R.MyInternationalizationString.uSignalIcon;
 
             tempFrame.AddChidren(secondNumberView);
 
             // The hint's "{0}" is replaced with "5" only when the placeholder exists.
-            var tempText = Language.StringByID(15653);
+            var tempText = Language.StringByID(R.MyInternationalizationString.uLongClickPanelSomeSecond);
             if (tempText.Contains("{0}"))
             {
                 tempText = string.Format(tempText, "5");
@@ -99,7 +99,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             tempFrame.AddChidren(textView);
 
             // The tip is split on "{0}" into up to two lines, with empty pieces removed.
-            var values = Language.StringByID(313).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var values = Language.StringByID(R.MyInternationalizationString.AddSensorPMMsg).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
 
             var valueView = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
 

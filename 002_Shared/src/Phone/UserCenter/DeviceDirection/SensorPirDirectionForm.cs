@@ -14,7 +14,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
         /// </summary>
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
 
             InitMiddleFrame();
         }
@@ -60,7 +60,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             numberView.TextSize = 10;
 
-            numberView.TextID = 16019;
+            numberView.TextID = R.MyInternationalizationString.uPilotLinghtInCreanAndLinght;
 
             tempFrame.AddChidren(numberView);
 
@@ -76,7 +76,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             temp2View.TextSize = 10;
 
-            temp2View.TextID = 15651;
+            temp2View.TextID = R.MyInternationalizationString.uPilotLamp;
 
             tempFrame.AddChidren(temp2View);
 
@@ -94,13 +94,13 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             temp3View.TextSize = 10;
 
-            temp3View.TextID = 16020;
+            temp3View.TextID = R.MyInternationalizationString.uPinholeTypeResetButton;
 
             tempFrame.AddChidren(temp3View);
 
             // The tip is split on "{0}" into two lines. RemoveEmptyEntries stops a leading marker
             // from producing an empty first line.
-            var values = Language.StringByID(21016).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var values = Language.StringByID(R.MyInternationalizationString.uAddSensorPirMsg).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
 
             var valueView = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
 

@@ -14,7 +14,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
         /// </summary>
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
 
             InitMiddleFrame();
         }
@@ -55,7 +55,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             numberView.TextSize = 10;
 
-            numberView.TextID = 16019;
+            numberView.TextID = R.MyInternationalizationString.uPilotLinghtInCreanAndLinght;
 
             tempFrame.AddChidren(numberView);
 
@@ -71,7 +71,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             // Replace is used rather than string.Format, so text without "{0}" passes through
             // unchanged.
-            textView.Text = Language.StringByID(15796).Replace("{0}", "5");
+            textView.Text = Language.StringByID(R.MyInternationalizationString.uLongClickSomeSecond).Replace("{0}", "5");
 
             // The width is fitted to the single-line text before the second line is appended, so
             // the bracketed note wraps inside that width.
@@ -87,10 +87,10 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             // The bracketed note is added after the control is attached and after its width is
             // measured. Moving this line above the width step would widen the box.
-            textView.Text = textView.Text + "\r\n(" + Language.StringByID(16079) + ")";
+            textView.Text = textView.Text + "\r\n(" + Language.StringByID(R.MyInternationalizationString.uPanelButton) + ")";
 
             // The tip is split on "{0}" into two lines, with empty pieces removed.
-            var values = Language.StringByID(21024).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var values = Language.StringByID(R.MyInternationalizationString.uAddSensorSphericalMotionMsg).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
 
             var valueView = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
 

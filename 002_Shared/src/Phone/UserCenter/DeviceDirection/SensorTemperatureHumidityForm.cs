@@ -14,7 +14,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
         /// </summary>
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
 
             InitMiddleFrame();
         }
@@ -58,7 +58,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             firstNumberView.TextSize = 10;
 
-            firstNumberView.TextID = 16021;
+            firstNumberView.TextID = R.MyInternationalizationString.uSignalIconFlash;
 
             tempFrame.AddChidren(firstNumberView);
 
@@ -74,12 +74,12 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             secondNumberView.TextSize = 10;
 
-            secondNumberView.TextID = 16022;
+            secondNumberView.TextID = R.MyInternationalizationString.uSignalIcon;
 
             tempFrame.AddChidren(secondNumberView);
 
             // The "{0}" is filled with "5" only if the translation contains it.
-            var tempText = Language.StringByID(15653);
+            var tempText = Language.StringByID(R.MyInternationalizationString.uLongClickPanelSomeSecond);
 
             if (tempText.Contains("{0}"))
             {
@@ -102,7 +102,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
             tempFrame.AddChidren(textView);
 
             // The tip is split on "{0}" into two centred lines. Empty pieces are dropped.
-            var values = Language.StringByID(21017).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var values = Language.StringByID(R.MyInternationalizationString.uAddSensorTemperatureAndHumidityMsg).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
 
             var valueView = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
 

@@ -14,7 +14,7 @@ namespace Shared.Phone.UserCenter.DeviceDirection
         /// </summary>
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15074));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddDevice));
 
             InitMiddleFrame();
         }
@@ -55,12 +55,12 @@ namespace Shared.Phone.UserCenter.DeviceDirection
 
             numberView.TextSize = 10;
 
-            numberView.TextID = 15831;
+            numberView.TextID = R.MyInternationalizationString.uGreanPilotLampLinghtQuickly;
 
             tempFrame.AddChidren(numberView);
 
             // The tip is split on "{0}" into up to two lines, with empty pieces removed.
-            var values = Language.StringByID(21012).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            var values = Language.StringByID(R.MyInternationalizationString.uAddSensorWaterMsg).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
 
             var valueView = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
 

@@ -22,7 +22,7 @@ namespace Shared.Phone.UserCenter.DeviceDoorLock
         public void ShowForm(string i_DeviceMac)
         {
             DeviceDoor = LocalDevice.Current.GetDevicesByMac(i_DeviceMac, false)[0];
-            this.SetTitleText(Language.StringByID(15703));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uHistoryLog));
             if (UserCenterResourse.UserInfo.AuthorityNo == 1 || UserCenterResourse.UserInfo.AuthorityNo == 2)
             {
                 var historyDelIcon = new MostRightIconControl(69, 69);
@@ -32,10 +32,10 @@ namespace Shared.Phone.UserCenter.DeviceDoorLock
                 historyDelIcon.ButtonClickEvent += (sender, e) =>
                 {
                     var rightMenu = new TopRightMenuControl(1, 2, null);
-                    rightMenu.AddRowMenu(Language.StringByID(15705), "Item/DeleteIcon2.png", "Item/DeleteIcon2Selected.png", () =>
+                    rightMenu.AddRowMenu(Language.StringByID(R.MyInternationalizationString.uClearLog), "Item/DeleteIcon2.png", "Item/DeleteIcon2Selected.png", () =>
                     {
                         if (this.listView.frameTable.ChildrenCount == 0) return;
-                        ShowMassage(ShowMsgType.Confirm, Language.StringByID(15706), () =>
+                        ShowMassage(ShowMsgType.Confirm, Language.StringByID(R.MyInternationalizationString.uConfirmClearNowLog), () =>
                         {
                             RenvetoThreadLogic.Current.RunThread(() =>
                             {
@@ -65,7 +65,7 @@ namespace Shared.Phone.UserCenter.DeviceDoorLock
             this.bodyFrameLayout.AddChidren(titleBg);
             var iconControl = titleBg.AddLeftIcon(69, null);
             iconControl.UnSelectedImagePath = "Item/DateSearchIcon.png";
-            dateFromControl = new DateSelectControl(Language.StringByID(15707), "yyyy/MM/dd");
+            dateFromControl = new DateSelectControl(Language.StringByID(R.MyInternationalizationString.uStartDate), "yyyy/MM/dd");
             dateFromControl.Y = Application.GetRealHeight(35);
             dateFromControl.X = Application.GetRealWidth(138);
             dateFromControl.dateValue = DateTime.Now.ToString("yyyyMMdd");
@@ -81,7 +81,7 @@ namespace Shared.Phone.UserCenter.DeviceDoorLock
             dateMiddle.TextColor = UserCenterColor.Current.TextGrayColor1;
             dateMiddle.Text = "-";
             titleBg.AddChidren(dateMiddle, ChidrenBindMode.NotBind);
-            dateToControl = new DateSelectControl(Language.StringByID(15714), "yyyy/MM/dd");
+            dateToControl = new DateSelectControl(Language.StringByID(R.MyInternationalizationString.uEndDate), "yyyy/MM/dd");
             dateToControl.Y = Application.GetRealHeight(35);
             dateToControl.X = dateMiddle.Right + Application.GetRealWidth(12);
             dateToControl.dateValue = DateTime.Now.ToString("yyyyMMdd");
@@ -91,7 +91,7 @@ namespace Shared.Phone.UserCenter.DeviceDoorLock
                 this.InitLogListInfo(true);
             };
 
-            var searchButton = titleBg.AddMostRightView(Language.StringByID(15704), 145, true);
+            var searchButton = titleBg.AddMostRightView(Language.StringByID(R.MyInternationalizationString.uScreeningType), 145, true);
             searchButton.TextSize = 12;
             searchButton.Width = searchButton.GetRealWidthByText();
             searchButton.X = titleBg.Width - Application.GetRealWidth(58) - searchButton.Width;
@@ -135,7 +135,7 @@ namespace Shared.Phone.UserCenter.DeviceDoorLock
             // order matches date order.
             if (Convert.ToInt32(dateFromControl.dateValue) > Convert.ToInt32(dateToControl.dateValue))
             {
-                ShowMassage(ShowMsgType.Tip, Language.StringByID(15967));
+                ShowMassage(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.uFromTimeIsOverToTime));
                 return;
             }
 
@@ -234,7 +234,7 @@ namespace Shared.Phone.UserCenter.DeviceDoorLock
 
             var normalTextControlTop = row.AddTopView("", 600, true);
             // Records from accounts not in the member list are labelled with a generic name.
-            string memberName = dicName.ContainsKey(historyInfo.CloudAccountId) ? dicName[historyInfo.CloudAccountId] : Language.StringByID(15710);
+            string memberName = dicName.ContainsKey(historyInfo.CloudAccountId) ? dicName[historyInfo.CloudAccountId] : Language.StringByID(R.MyInternationalizationString.uOther);
             row.AddBottomView(memberName, 600, true);
             // When the range is a single day the date is left out and only the time is shown.
             if (this.dateFromControl.dateValue == this.dateToControl.dateValue)
@@ -271,19 +271,19 @@ namespace Shared.Phone.UserCenter.DeviceDoorLock
                 // Sub-mode 9003 fills the duration into the "{0}" placeholder of the text.
                 if (historyInfo.OtherOpenLockMode == 9001)
                 {
-                    normalTextControlTop.TextID = 16091;
+                    normalTextControlTop.TextID = R.MyInternationalizationString.uNormallyOpenModeManualOpen;
                 }
                 else if (historyInfo.OtherOpenLockMode == 9002)
                 {
-                    normalTextControlTop.TextID = 16092;
+                    normalTextControlTop.TextID = R.MyInternationalizationString.uNormallyOpenModeManualClose;
                 }
                 else if (historyInfo.OtherOpenLockMode == 9003)
                 {
-                    normalTextControlTop.Text = Language.StringByID(16093).Replace("{0}", historyInfo.NormallyOpenContinuedTime);
+                    normalTextControlTop.Text = Language.StringByID(R.MyInternationalizationString.uNormallyOpenModeOpenSomeTime).Replace("{0}", historyInfo.NormallyOpenContinuedTime);
                 }
                 else if (historyInfo.OtherOpenLockMode == 9004)
                 {
-                    normalTextControlTop.Text = Language.StringByID(16115);
+                    normalTextControlTop.Text = Language.StringByID(R.MyInternationalizationString.uNormallyOpenLogicManualClose);
                 }
                 else
                 {
@@ -307,55 +307,55 @@ namespace Shared.Phone.UserCenter.DeviceDoorLock
                 {
                     if (historyInfo.UnlockIsSuccess)
                     {
-                        normalTextControlTop.TextID = 15961;
+                        normalTextControlTop.TextID = R.MyInternationalizationString.uUnlockByPasswordSuccess;
                     }
                     else
                     {
-                        normalTextControlTop.TextID = 15962;
+                        normalTextControlTop.TextID = R.MyInternationalizationString.uUnlockByPasswordFail;
                     }
                 }
                 else if (historyInfo.OpenLockMode == 3)
                 {
                     if (historyInfo.UnlockIsSuccess)
                     {
-                        normalTextControlTop.TextID = 15965;
+                        normalTextControlTop.TextID = R.MyInternationalizationString.uUnlockByICcardSuccess;
                     }
                     else
                     {
-                        normalTextControlTop.TextID = 15966;
+                        normalTextControlTop.TextID = R.MyInternationalizationString.uUnlockByICcardFail;
                     }
                 }
                 else if (historyInfo.OpenLockMode == 13)
                 {
                     if (historyInfo.UnlockIsSuccess)
                     {
-                        normalTextControlTop.TextID = 16173;
+                        normalTextControlTop.TextID = R.MyInternationalizationString.uStriaVenosusUnLockSuccess;
                     }
                     else
                     {
-                        normalTextControlTop.TextID = 16174;
+                        normalTextControlTop.TextID = R.MyInternationalizationString.uStriaVenosusUnLockFail;
                     }
                 }
                 else if (historyInfo.OpenLockMode == 14)
                 {
                     if (historyInfo.UnlockIsSuccess)
                     {
-                        normalTextControlTop.TextID = 16175;
+                        normalTextControlTop.TextID = R.MyInternationalizationString.uFaceRecognitionUnLockSuccess;
                     }
                     else
                     {
-                        normalTextControlTop.TextID = 16176;
+                        normalTextControlTop.TextID = R.MyInternationalizationString.uFaceRecognitionUnLockFail;
                     }
                 }
                 else if (historyInfo.OpenLockMode == 15)
                 {
                     if (historyInfo.UnlockIsSuccess)
                     {
-                        normalTextControlTop.TextID = 15963;
+                        normalTextControlTop.TextID = R.MyInternationalizationString.uUnlockByFingerPrintSuccess;
                     }
                     else
                     {
-                        normalTextControlTop.TextID = 15964;
+                        normalTextControlTop.TextID = R.MyInternationalizationString.uUnlockByFingerPrintFail;
                     }
                 }
             }
@@ -576,7 +576,7 @@ namespace Shared.Phone.UserCenter.DeviceDoorLock
                 info.DeviceMac = deviceMac;
                 info.DeviceEpoint = eq;
                 var alarmInfo = RenvetoAlarmsLogic.Current.GetDoorLockAlarmInfo(json);
-                info.AlarmMsg = alarmInfo != null ? alarmInfo.AlarmMsg : Language.StringByID(16027);
+                info.AlarmMsg = alarmInfo != null ? alarmInfo.AlarmMsg : Language.StringByID(R.MyInternationalizationString.uDoorLocksAlarmHadTriggered);
                 info.UnlockTime = m.CreatedOnUtc;
                 info.MsgKeyId = m.Id;
                 // An alarm with MsgDiv 9000 is shown as a normally-open entry; others keep mode
@@ -610,11 +610,11 @@ namespace Shared.Phone.UserCenter.DeviceDoorLock
                 // this lock is skipped.
                 if (mData.ActionData.PassDataString == "055704010112")
                 {
-                    info.AlarmMsg = Language.StringByID(16100);
+                    info.AlarmMsg = Language.StringByID(R.MyInternationalizationString.uDoorLockAlarmMsg11);
                 }
                 else if (mData.ActionData.PassDataString == "055704010113")
                 {
-                    info.AlarmMsg = Language.StringByID(16101);
+                    info.AlarmMsg = Language.StringByID(R.MyInternationalizationString.uDoorLockAlarmMsg12);
                 }
                 else
                 {
@@ -648,11 +648,11 @@ namespace Shared.Phone.UserCenter.DeviceDoorLock
                 info.DeviceEpoint = eq;
                 if (data.OperationEventCode == 2)
                 {
-                    info.AlarmMsg = Language.StringByID(16102);
+                    info.AlarmMsg = Language.StringByID(R.MyInternationalizationString.uDoorLockAlarmMsg13);
                 }
                 else
                 {
-                    info.AlarmMsg = Language.StringByID(16103);
+                    info.AlarmMsg = Language.StringByID(R.MyInternationalizationString.uDoorLockAlarmMsg14);
                 }
 
                 info.UnlockTime = m.CreatedOnUtc;

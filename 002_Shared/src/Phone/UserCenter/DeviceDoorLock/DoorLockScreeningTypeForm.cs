@@ -88,7 +88,7 @@ namespace Shared.Phone.UserCenter.DeviceDoorLock
             NormalViewControl labTitle = new NormalViewControl(detailBackFrame.Width, Application.GetRealHeight(63), false);
             labTitle.Y = Application.GetRealHeight(35);
 
-            labTitle.TextID = 15704;
+            labTitle.TextID = R.MyInternationalizationString.uScreeningType;
             labTitle.TextColor = UserCenterColor.Current.TextColor4;
             labTitle.TextSize = 16;
             labTitle.TextAlignment = TextAlignment.Center;
@@ -99,7 +99,7 @@ namespace Shared.Phone.UserCenter.DeviceDoorLock
             BtnbtnCancel.X = Application.GetRealWidth(81);
             BtnbtnCancel.Y = Application.GetRealHeight(40);
             BtnbtnCancel.TextColor = UserCenterColor.Current.TextGrayColor1;
-            BtnbtnCancel.TextID = 15605;
+            BtnbtnCancel.TextID = R.MyInternationalizationString.uResettion;
             layoutButton.AddChidren(BtnbtnCancel);
 
             //取消按钮
@@ -132,7 +132,7 @@ namespace Shared.Phone.UserCenter.DeviceDoorLock
             btnNext.Y = Application.GetRealHeight(40);
             btnNext.TextAlignment = TextAlignment.Right;
             btnNext.TextColor = 0xfffb744a;
-            btnNext.TextID = 15708;
+            btnNext.TextID = R.MyInternationalizationString.uConfirm1;
             layoutButton.AddChidren(btnNext);
 
             //完成按钮
@@ -165,16 +165,16 @@ namespace Shared.Phone.UserCenter.DeviceDoorLock
             // last. ButtonAllSelectClick and the chip handlers find the "all" chip as child 0, so
             // it must stay first. Add throws if the caller's keys already hold "-1" or "-9999".
             Dictionary<string, string> dicUser = new Dictionary<string, string>();
-            dicUser.Add("-1", Language.StringByID(15073));
+            dicUser.Add("-1", Language.StringByID(R.MyInternationalizationString.uAll));
             foreach (var item in i_dicUser.Keys)
             {
                 dicUser.Add(item, i_dicUser[item]);
             }
-            dicUser.Add("-9999", Language.StringByID(15710));//短信验证码
+            dicUser.Add("-9999", Language.StringByID(R.MyInternationalizationString.uOther));//短信验证码
 
             #region 选择使用者界面
             NormalViewControl labLock = new NormalViewControl(600, 58, true);
-            labLock.TextID = 15709;
+            labLock.TextID = R.MyInternationalizationString.uUserSelect;
             labLock.X = Application.GetRealWidth(81);
             labLock.Y = YY + Application.GetRealHeight(69);
             detailBackFrame.AddChidren(labLock);
@@ -247,7 +247,7 @@ namespace Shared.Phone.UserCenter.DeviceDoorLock
         private void InitUnLockSelectControl(FrameLayout detailBackFrame, int YY)
         {
             NormalViewControl labUnLockWay = new NormalViewControl(600, 58, true);
-            labUnLockWay.TextID = 15713;
+            labUnLockWay.TextID = R.MyInternationalizationString.uSelectUnLockWay;
             labUnLockWay.X = Application.GetRealWidth(81);
             labUnLockWay.Y = YY + Application.GetRealHeight(464);
             detailBackFrame.AddChidren(labUnLockWay);
@@ -264,25 +264,25 @@ namespace Shared.Phone.UserCenter.DeviceDoorLock
             // it back with Convert.ToInt32. "-1" means all, and the "all" chip has to be added
             // first.
             NormalViewControl btnSelect_All = InitLockSelectButton(listSelectLock.Contains(-1));
-            btnSelect_All.TextID = 15073;
+            btnSelect_All.TextID = R.MyInternationalizationString.uAll;
             btnSelect_All.Name = "-1";
             layoutUnLockWay.AddChidren(btnSelect_All);
 
             NormalViewControl btnSelect2 = InitLockSelectButton(listSelectLock.Contains(0));
             btnSelect2.X = btnSelect_All.Right + Application.GetRealWidth(26);
-            btnSelect2.TextID = 15124;
+            btnSelect2.TextID = R.MyInternationalizationString.uPassword;
             btnSelect2.Name = "0";
             layoutUnLockWay.AddChidren(btnSelect2);
 
             NormalViewControl btnSelect3 = InitLockSelectButton(listSelectLock.Contains(15));
             btnSelect3.X = btnSelect2.Right + Application.GetRealWidth(26);
-            btnSelect3.TextID = 15711;
+            btnSelect3.TextID = R.MyInternationalizationString.uFingerPrint;
             btnSelect3.Name = "15";
             layoutUnLockWay.AddChidren(btnSelect3);
 
             NormalViewControl btnSelect4 = InitLockSelectButton(listSelectLock.Contains(3));
             btnSelect4.X = btnSelect3.Right + Application.GetRealWidth(26);
-            btnSelect4.TextID = 15712;
+            btnSelect4.TextID = R.MyInternationalizationString.uIcCard;
             btnSelect4.Name = "3";
             layoutUnLockWay.AddChidren(btnSelect4);
 
@@ -290,21 +290,21 @@ namespace Shared.Phone.UserCenter.DeviceDoorLock
             // Starts the second row at X = 0. This Y offset uses GetRealWidth, while the user grid
             // uses GetRealHeight for its row gap.
             btnSelect5.Y = btnSelect_All.Bottom + Application.GetRealWidth(29);
-            btnSelect5.TextID = 16090;
+            btnSelect5.TextID = R.MyInternationalizationString.uNormallyOpenMode;
             btnSelect5.Name = "9000";
             layoutUnLockWay.AddChidren(btnSelect5);
 
             NormalViewControl btnSelect6 = InitLockSelectButton(listSelectLock.Contains(14));
             btnSelect6.X = btnSelect5.Right + Application.GetRealWidth(26);
             btnSelect6.Y = btnSelect5.Y;
-            btnSelect6.TextID = 16171;
+            btnSelect6.TextID = R.MyInternationalizationString.uFaceRecognition;
             btnSelect6.Name = "14";
             layoutUnLockWay.AddChidren(btnSelect6);
 
             NormalViewControl btnSelect7 = InitLockSelectButton(listSelectLock.Contains(13));
             btnSelect7.X = btnSelect6.Right + Application.GetRealWidth(26);
             btnSelect7.Y = btnSelect5.Y;
-            btnSelect7.TextID = 16172;
+            btnSelect7.TextID = R.MyInternationalizationString.uStriaVenosus;
             btnSelect7.Name = "13";
             layoutUnLockWay.AddChidren(btnSelect7);
         }

@@ -41,7 +41,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             // does not scroll; scrolling is switched on the list only by FinishInitControl.
             this.ScrollEnabled = false;
             this.panelDevice = i_panel;
-            this.SetTitleText(Language.StringByID(15670));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uBackLight));
             // The device queries run off the UI thread; controls are built later through RunMain
             // once every setting has loaded.
             RenvetoThreadLogic.Current.RunThread(() => this.InitMiddleFrame(), ShowErrorMode.YES);
@@ -80,7 +80,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
                     // 完成初始化
                     this.FinishInitControl(this.listview, this.energyModeInfo.enable);
                     BottomClickButton btnSelectAll = new BottomClickButton();
-                    btnSelectAll.TextID = 15657;
+                    btnSelectAll.TextID = R.MyInternationalizationString.uSave;
                     this.bodyFrameLayout.AddChidren(btnSelectAll);
                     btnSelectAll.ButtonClickEvent += (sender, e) =>
                     {
@@ -103,7 +103,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             // This row starts 170 high. Brightness, proximity and sleep-time controls are placed
             // below that height, so they show only after the row grows by 614 when energy saving
             // is on.
-            frameBack.AddLeftCaption(Language.StringByID(15431), 400, true);
+            frameBack.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uEnergyConservationMode), 400, true);
             MostRightIconControl btnSwitch = frameBack.AddMostRightSwitchIcon();
             btnSwitch.ButtonClickEvent += (sender, e) =>
             {
@@ -140,7 +140,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             lblText.Y = Application.GetRealHeight(164);
             lblText.TextSize = 12;
             lblText.TextColor = UserCenterColor.Current.TextGrayColor1;
-            lblText.TextID = 15675;
+            lblText.TextID = R.MyInternationalizationString.uNowLuminance;
             frameBack.AddChidren(lblText);
 
             // 亮度值
@@ -223,7 +223,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             frameBack.Height = Application.GetRealHeight(170);
             frameRowControl.AddChidren(frameBack);
 
-            frameBack.AddLeftCaption(Language.StringByID(231), 400, true);
+            frameBack.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.ProximitySensors), 400, true);
             MostRightIconControl btnSwitch = frameBack.AddMostRightSwitchIcon();
             btnSwitch.ButtonClickEvent += (sender, e) =>
             {
@@ -247,7 +247,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             frameBack.Height = Application.GetRealHeight(170);
             frameRowControl.AddChidren(frameBack);
 
-            frameBack.AddLeftCaption(Language.StringByID(334), 400, true);
+            frameBack.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.SleepTime), 400, true);
             frameBack.AddRightArrow(); // 添加右箭头
 
             btnSleepTime = new NormalViewControl(700, true);
@@ -318,7 +318,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
                 "5min",
             };
 
-            string titleText = Language.StringByID(334);
+            string titleText = Language.StringByID(R.MyInternationalizationString.SleepTime);
             BottomItemSelectForm bottomSelectForm = new BottomItemSelectForm();
             bottomSelectForm.CancelCallEvent = false;
             bottomSelectForm.AddForm(titleText, listText, null, this.nowSelectNo);
@@ -343,7 +343,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             lblText.X = ControlCommonResourse.XXLeft;
             lblText.TextSize = 12;
             lblText.TextColor = UserCenterColor.Current.TextGrayColor3;
-            lblText.TextID = 15478;
+            lblText.TextID = R.MyInternationalizationString.uBeforeClick;
             this.listview.AddChidren(lblText);
 
             FrameLayout frameBack = new FrameLayout();
@@ -358,7 +358,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             lblProgressName1.Y = Application.GetRealHeight(52);
             lblProgressName1.TextSize = 12;
             lblProgressName1.TextColor = UserCenterColor.Current.TextGrayColor1;
-            lblProgressName1.TextID = 15675; // 亮度
+            lblProgressName1.TextID = R.MyInternationalizationString.uNowLuminance; // 亮度
             frameBack.AddChidren(lblProgressName1);
 
             // 背光灯 亮度值
@@ -416,7 +416,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             lblColorName.TextSize = 12;
             lblColorName.Y = Application.GetRealHeight(5);
             lblColorName.TextColor = UserCenterColor.Current.TextGrayColor1;
-            lblColorName.TextID = 15687;
+            lblColorName.TextID = R.MyInternationalizationString.uColor;
             frameKeyColor.AddChidren(lblColorName);
 
             // Key colours are held as hex strings per channel, e.g. "ff" parses to 255. A string
@@ -492,7 +492,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             lblText.X = ControlCommonResourse.XXLeft;
             lblText.TextSize = 12;
             lblText.TextColor = UserCenterColor.Current.TextGrayColor3;
-            lblText.TextID = 15479;
+            lblText.TextID = R.MyInternationalizationString.uAfterClick;
             this.listview.AddChidren(lblText);
 
             FrameLayout frameBack = new FrameLayout();
@@ -507,7 +507,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             lblProgressName1.Y = Application.GetRealHeight(52);
             lblProgressName1.TextSize = 12;
             lblProgressName1.TextColor = UserCenterColor.Current.TextGrayColor1;
-            lblProgressName1.TextID = 15675; // 亮度
+            lblProgressName1.TextID = R.MyInternationalizationString.uNowLuminance; // 亮度
             frameBack.AddChidren(lblProgressName1);
 
             // 背光灯 亮度值
@@ -563,7 +563,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             lblColorName.TextSize = 12;
             lblColorName.Y = Application.GetRealHeight(5);
             lblColorName.TextColor = UserCenterColor.Current.TextGrayColor1;
-            lblColorName.TextID = 15687;
+            lblColorName.TextID = R.MyInternationalizationString.uColor;
             frameKeyColor.AddChidren(lblColorName);
 
             // Open colours belong to this block; Close colours belong to the block above.

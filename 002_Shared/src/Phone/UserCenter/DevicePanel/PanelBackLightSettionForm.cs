@@ -10,7 +10,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 		{
 			this.ScrollEnabled = false;
 			this.panelDevice = i_panel;
-			base.SetTitleText(Language.StringByID(15670));
+			base.SetTitleText(Language.StringByID(R.MyInternationalizationString.uBackLight));
 			// Device reads are blocking, so the body is built off the UI thread. InitMiddleFrame
 			// later switches to the main thread for the controls.
 			RenvetoThreadLogic.Current.RunThread(delegate
@@ -45,7 +45,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 				this.AddBeforeClickProgress(frameLayout);
 				this.AddAfterClickProgress(frameLayout);
 				BottomClickButton bottomClickButton = new BottomClickButton(907);
-				bottomClickButton.TextID = 15657;
+				bottomClickButton.TextID = R.MyInternationalizationString.uSave;
 				base.bodyFrameLayout.AddChidren(bottomClickButton);
 				bottomClickButton.ButtonClickEvent += delegate(Button sender, MouseEventArgs e)
 				{
@@ -72,7 +72,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 			base.bodyFrameLayout.AddChidren(frameRowControl);
 			NormalViewControl btnProgressView = new NormalViewControl(200, 49, true);
 			NormalViewControl btnProgress = new NormalViewControl(200, 49, true);
-			frameRowControl.AddLeftCaption(Language.StringByID(15431), 400, true);
+			frameRowControl.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uEnergyConservationMode), 400, true);
 			MostRightIconControl btnSwitch = frameRowControl.AddMostRightSwitchIcon();
 			// Each toggle grows or shrinks this row by the same 259-unit height. It also shifts
 			// the brightness frame below by the same amount, so the two stay in step. Height is
@@ -105,7 +105,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 			btnProgressView.Y = Application.GetRealHeight(164);
 			btnProgressView.TextSize = 12f;
 			btnProgressView.TextColor = UserCenterColor.Current.TextGrayColor1;
-			btnProgressView.TextID = 15675;
+			btnProgressView.TextID = R.MyInternationalizationString.uNowLuminance;
 			frameRowControl.AddChidren(btnProgressView, ChidrenBindMode.BindEvent);
 			btnProgressView.Visible = false;
 			btnProgress.X = Application.GetRealWidth(222);
@@ -172,7 +172,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 			normalViewControl.Y = Application.GetRealHeight(35);
 			normalViewControl.TextSize = 12f;
 			normalViewControl.TextColor = UserCenterColor.Current.TextGrayColor3;
-			normalViewControl.TextID = 15478;
+			normalViewControl.TextID = R.MyInternationalizationString.uBeforeClick;
 			frameLinght.AddChidren(normalViewControl);
 			FrameLayout frameLayout = new FrameLayout();
 			frameLayout.Y = Application.GetRealHeight(107);
@@ -184,7 +184,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 			normalViewControl2.Y = Application.GetRealHeight(52);
 			normalViewControl2.TextSize = 12f;
 			normalViewControl2.TextColor = UserCenterColor.Current.TextGrayColor1;
-			normalViewControl2.TextID = 15675;
+			normalViewControl2.TextID = R.MyInternationalizationString.uNowLuminance;
 			frameLayout.AddChidren(normalViewControl2);
 			NormalViewControl normalViewControl3 = new NormalViewControl(200, 49, true);
 			normalViewControl3.X = Application.GetRealWidth(222);
@@ -230,7 +230,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 			normalViewControl6.TextSize = 12f;
 			normalViewControl6.Y = Application.GetRealHeight(5);
 			normalViewControl6.TextColor = UserCenterColor.Current.TextGrayColor1;
-			normalViewControl6.TextID = 15687;
+			normalViewControl6.TextID = R.MyInternationalizationString.uColor;
 			frameLayoutStatuControl.AddChidren(normalViewControl6, ChidrenBindMode.BindEvent);
 			// The close-state colour is stored as hex text per channel and parsed with base 16, so
 			// "ff" becomes 255. Text that is not valid hex throws here, which aborts building the
@@ -314,7 +314,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 			normalViewControl.Y = Application.GetRealHeight(536);
 			normalViewControl.TextSize = 12f;
 			normalViewControl.TextColor = UserCenterColor.Current.TextGrayColor3;
-			normalViewControl.TextID = 15479;
+			normalViewControl.TextID = R.MyInternationalizationString.uAfterClick;
 			frameLinght.AddChidren(normalViewControl);
 			FrameLayout frameLayout = new FrameLayout();
 			frameLayout.Y = Application.GetRealHeight(608);
@@ -326,7 +326,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 			normalViewControl2.Y = Application.GetRealHeight(52);
 			normalViewControl2.TextSize = 12f;
 			normalViewControl2.TextColor = UserCenterColor.Current.TextGrayColor1;
-			normalViewControl2.TextID = 15675;
+			normalViewControl2.TextID = R.MyInternationalizationString.uNowLuminance;
 			frameLayout.AddChidren(normalViewControl2);
 			NormalViewControl normalViewControl3 = new NormalViewControl(200, 49, true);
 			normalViewControl3.X = Application.GetRealWidth(222);
@@ -372,7 +372,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 			normalViewControl6.TextSize = 12f;
 			normalViewControl6.Y = Application.GetRealHeight(5);
 			normalViewControl6.TextColor = UserCenterColor.Current.TextGrayColor1;
-			normalViewControl6.TextID = 15687;
+			normalViewControl6.TextID = R.MyInternationalizationString.uColor;
 			frameLayoutStatuControl.AddChidren(normalViewControl6, ChidrenBindMode.BindEvent);
 			// The open-state colour uses the same hex-per-channel format as the close-state
 			// colour. It is parsed with base 16, so invalid text throws here.

@@ -103,7 +103,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             panelDevice.DeviceEpoint = 200;
             panelDevice.CurrentGateWayId = deviceObj.CurrentGateWayId;
 
-            base.SetTitleText(Language.StringByID(15427));//15427 - 亮度调节
+            base.SetTitleText(Language.StringByID(R.MyInternationalizationString.uLightRegulation));//15427 - 亮度调节
             InitMiddleFrame();
         }
 
@@ -148,7 +148,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
                 FinishInitControl(listview, energyModeInfo.enable);
                 //底部保存按钮
                 BottomClickButton btnSave = new BottomClickButton(907);
-                btnSave.TextID = 15657;//15657 保存
+                btnSave.TextID = R.MyInternationalizationString.uSave;//15657 保存
                 bodyFrameLayout.AddChidren(btnSave);
                 btnSave.ButtonClickEvent += (sender, e) =>
                 {
@@ -177,10 +177,10 @@ namespace Shared.Phone.UserCenter.DevicePanel
             NormalViewControl btnPanelBrightness = new NormalViewControl(400, 60, true);
             btnPanelBrightness.X = ControlCommonResourse.XXLeft;
             btnPanelBrightness.Y = Application.GetRealHeight(54);
-            btnPanelBrightness.TextID = 16070;//16070 面板亮度
+            btnPanelBrightness.TextID = R.MyInternationalizationString.uScreenBrightnesLevel;//16070 面板亮度
             frameBackCon.AddChidren(btnPanelBrightness);
 
-            string strRank = Language.StringByID(16071);//16071级
+            string strRank = Language.StringByID(R.MyInternationalizationString.uRank);//16071级
 
             NormalViewControl btnLevel = new NormalViewControl(167, 60, true);
             btnLevel.X = Application.GetRealWidth(855);
@@ -195,7 +195,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             btnProgress.Y = Application.GetRealHeight(157);
             btnProgress.TextSize = 12;
             btnProgress.TextColor = UserCenterColor.Current.TextGrayColor1;
-            btnProgress.TextID = 15675;
+            btnProgress.TextID = R.MyInternationalizationString.uNowLuminance;
             frameBackCon.AddChidren(btnProgress);
 
             NormalViewControl btnProgress1 = new NormalViewControl(200, 50, true);
@@ -357,7 +357,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             btnSleepColorShow.X = ControlCommonResourse.XXLeft;
             btnSleepColorShow.Y = Application.GetRealHeight(54);
             btnSleepColorShow.Gravity = Gravity.CenterVertical;
-            btnSleepColorShow.TextID = 312;
+            btnSleepColorShow.TextID = R.MyInternationalizationString.BackgroundLightColor;
             frameBackCon.AddChidren(btnSleepColorShow);
 
             FrameLayoutStatuControl btnSelectColor = new FrameLayoutStatuControl(0);
@@ -376,7 +376,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             toActiveTextShow.TextSize = 12;
             toActiveTextShow.Y = Application.GetRealHeight(5);
             toActiveTextShow.TextColor = UserCenterColor.Current.TextGrayColor1;
-            toActiveTextShow.TextID = 15687;
+            toActiveTextShow.TextID = R.MyInternationalizationString.uColor;
             btnSelectColor.AddChidren(toActiveTextShow, ChidrenBindMode.BindEvent);
 
             //选择区域
@@ -451,7 +451,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             frameBack.UseClickStatu = false;
             frameBack.Height = Application.GetRealHeight(170);
             listview.AddChidren(frameBack);
-            frameBack.AddLeftCaption(Language.StringByID(15431), 400, true);//15431夜光模式
+            frameBack.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uEnergyConservationMode), 400, true);//15431夜光模式
 
             var btnSwitch = frameBack.AddMostRightSwitchIcon();
             btnSwitch.ButtonClickEvent += (sender, e) =>
@@ -485,7 +485,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             btnThreshold.Y = Application.GetRealHeight(164);
             btnThreshold.TextSize = 12;
             btnThreshold.TextColor = UserCenterColor.Current.TextGrayColor1;
-            btnThreshold.TextID = 15675;//15675阈值
+            btnThreshold.TextID = R.MyInternationalizationString.uNowLuminance;//15675阈值
             frameBack.AddChidren(btnThreshold, ChidrenBindMode.BindEvent);
 
             NormalViewControl btnProgress1 = new NormalViewControl(200, 49, true);
@@ -575,7 +575,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             frameBack.Y = Application.GetRealHeight(443);
             frameBack.Height = Application.GetRealHeight(170);
             frameRowControl.AddChidren(frameBack, ChidrenBindMode.BindEvent);
-            frameBack.AddLeftCaption(Language.StringByID(231), 400, true);//231接近传感器
+            frameBack.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.ProximitySensors), 400, true);//231接近传感器
 
             var btnSwitch = frameBack.AddMostRightSwitchIcon();
             btnSwitch.ButtonClickEvent += (sender, e) =>
@@ -601,7 +601,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             frameBack.Y = Application.GetRealHeight(614);
             frameBack.Height = Application.GetRealHeight(170);
             frameRowControl.AddChidren(frameBack, ChidrenBindMode.BindEvent);
-            frameBack.AddLeftCaption(Language.StringByID(334), 400, true);//334睡眠时间
+            frameBack.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.SleepTime), 400, true);//334睡眠时间
 
             frameBack.AddRightArrow();
             btnSleepTime = new NormalViewControl(700, true);
@@ -665,7 +665,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             listText.Add("15s");
             listText.Add("1min");
             listText.Add("5min");
-            string rightText = Language.StringByID(334);
+            string rightText = Language.StringByID(R.MyInternationalizationString.SleepTime);
             BottomItemSelectForm selectForm = new BottomItemSelectForm();
             // Passing false here keeps the picker from raising a callback on cancel. Only an
             // actual selection reaches FinishSelectEvent.

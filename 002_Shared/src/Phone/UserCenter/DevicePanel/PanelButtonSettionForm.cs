@@ -50,7 +50,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             // ShowForm must run InitMiddleFrame before InitTopRightMenu: selecting the first icon
             // inside InitMiddleFrame is what sets nowSelectDevice, which the menu check reads.
             deviceObj = i_device;
-            SetTitleText(Language.StringByID(15682));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uPanelSettion));
 
             //初始化中部控件
             InitMiddleFrame();
@@ -68,14 +68,14 @@ namespace Shared.Phone.UserCenter.DevicePanel
             listBackControl.Height = bodyFrameLayout.Height;
             bodyFrameLayout.AddChidren(listBackControl);
             tableContr = new InformationEditorControl();
-            listview = tableContr.InitControl(listBackControl.frameTable, Language.StringByID(15621), 1028, true);
+            listview = tableContr.InitControl(listBackControl.frameTable, Language.StringByID(R.MyInternationalizationString.uDeviceEditor), 1028, true);
 
             //① 按键图标
             InitDeviceEpointIcon(listBackControl);
 
             //保存按钮
             BottomClickButton btnSave = new BottomClickButton(907);
-            btnSave.TextID = 15657;
+            btnSave.TextID = R.MyInternationalizationString.uSave;
             bodyFrameLayout.AddChidren(btnSave);
             btnSave.ButtonClickEvent += (sender, e) =>
             {
@@ -136,7 +136,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             {
                 tempDeviceName = dicDeviceSaveName[nowSelectDevice.DeviceEpoint];
             }
-            string strDeviceName = Language.StringByID(15685);
+            string strDeviceName = Language.StringByID(R.MyInternationalizationString.uPanelButtonNote);
             btnDeviceName = new FrameCaptionInputControl(strDeviceName, tempDeviceName, listview.rowSpace / 2);
             // Limit is given in bytes, not characters: 8 * 6 = 48 bytes.
             btnDeviceName.txtInput.MaxByte = 8 * 6;
@@ -162,7 +162,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
                         {
                             return;
                         }
-                        string str = Language.StringByID(15686);
+                        string str = Language.StringByID(R.MyInternationalizationString.uPanelButtonReNoteSuccess);
                         ShowMassage(ShowMsgType.Tip, str);
                     }
                 };
@@ -170,7 +170,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             //3.选择区域
             BelongAreaControl control = new BelongAreaControl(listview.rowSpace / 2);
             listview.AddChidren(control);
-            control.InitControl(Language.StringByID(15096), nowSelectDevice);
+            control.InitControl(Language.StringByID(R.MyInternationalizationString.uBelongArea), nowSelectDevice);
             control.AddBottomLine();
             control.SelectRoomEvent += (roomKeys) =>
             {
@@ -222,7 +222,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             var control = new TopRightMenuControl(menuCount, 1, null);
             if (isFixed)
             {
-                str = Language.StringByID(15681);
+                str = Language.StringByID(R.MyInternationalizationString.uFixedPosition);
                 control.AddRowMenu(str, "Item/FixedPosition.png", "Item/FixedPositionSelected.png", () =>
                 {
                     Shared.Common.LocalDevice.Current.SetFixedPositionCommand(nowSelectDevice, false);
@@ -234,7 +234,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
         {
             if (nowSelectDevice.Type == DeviceType.OnOffSwitch)//按键
             {
-                string strBindRelation = Language.StringByID(15389);
+                string strBindRelation = Language.StringByID(R.MyInternationalizationString.uBindTargets);
                 FrameRowControl btnBindRelation = new FrameRowControl(listview.rowSpace / 2);
                 listview.AddChidren(btnBindRelation);
                 btnBindRelation.AddLeftCaption(strBindRelation);
@@ -258,7 +258,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
         {
             if (Shared.Common.LocalDevice.Current.IsRenvetoDevice(nowSelectDevice))
             {
-                string str = Language.StringByID(15670);
+                string str = Language.StringByID(R.MyInternationalizationString.uBackLight);
                 FrameRowControl btnSettion = new FrameRowControl(listview.rowSpace / 2);
                 listview.AddChidren(btnSettion);
                 btnSettion.AddLeftCaption(str);
@@ -285,7 +285,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
                 info.ConcreteType == DeviceConcreteType.ButtonPanel_FourButtonScene ||
                 info.ConcreteType == DeviceConcreteType.ButtonPanel_TwoButtonCurtain)
             {
-                string str = Language.StringByID(16055);
+                string str = Language.StringByID(R.MyInternationalizationString.uVibrationFeedback);
                 FrameRowControl backControl = new FrameRowControl(listview.rowSpace / 2);
                 backControl.UseClickStatu = false;
                 listview.AddChidren(backControl);

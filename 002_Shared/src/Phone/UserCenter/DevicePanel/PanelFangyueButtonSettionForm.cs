@@ -54,7 +54,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
         public void ShowForm(CommonDevice i_device)
         {
             deviceObj = i_device;
-            this.SetTitleText(Language.StringByID(15682));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uPanelSettion));
             this.InitMiddleFrame();
             this.InitTopRightMenu();
         }
@@ -72,14 +72,14 @@ namespace Shared.Phone.UserCenter.DevicePanel
             bodyBackControl.Height = bodyFrameLayout.Height;
             bodyFrameLayout.AddChidren(bodyBackControl);
             tableContr = new InformationEditorControl();
-            listview = tableContr.InitControl(bodyBackControl.frameTable, Language.StringByID(15621), 1028, true);
+            listview = tableContr.InitControl(bodyBackControl.frameTable, Language.StringByID(R.MyInternationalizationString.uDeviceEditor), 1028, true);
 
             ////设备Epoint面板
             this.InitDeviceEpointIcon(bodyBackControl);
             #endregion
 
             BottomClickButton btn = new BottomClickButton(907);
-            btn.TextID = 15657;
+            btn.TextID = R.MyInternationalizationString.uSave;
             this.bodyFrameLayout.AddChidren(btn);
             btn.ButtonClickEvent += (sender, e) =>
             {
@@ -134,7 +134,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             {
                 deviceName = this.dicDeviceSaveName[this.nowSelectDevice.DeviceEpoint];
             }
-            string text_device_name = Language.StringByID(15685);
+            string text_device_name = Language.StringByID(R.MyInternationalizationString.uPanelButtonNote);
             this.btnDeviceName = new FrameCaptionInputControl(text_device_name, deviceName, listview.rowSpace / 2);
             // Name length is capped at 48 bytes, not characters, so multi-byte text allows fewer
             // characters.
@@ -156,7 +156,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
                     // skipped here.
                     bool result = LocalDevice.Current.ReName(this.nowSelectDevice, this.btnDeviceName.Text.Trim(), ShowErrorMode.YES);
                     if (!result) { return; }
-                    string msg = Language.StringByID(15686);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uPanelButtonReNoteSuccess);
                     this.ShowMassage(ShowMsgType.Tip, msg, null, null);
                 }
             };
@@ -165,7 +165,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             #region 房间名称
             BelongAreaControl belongRoomBtn = new BelongAreaControl(listview.rowSpace / 2);
             listview.AddChidren(belongRoomBtn);
-            belongRoomBtn.InitControl(Language.StringByID(15096), this.nowSelectDevice);
+            belongRoomBtn.InitControl(Language.StringByID(R.MyInternationalizationString.uBelongArea), this.nowSelectDevice);
             belongRoomBtn.AddBottomLine();
             belongRoomBtn.SelectRoomEvent += (roomKeys) =>
             {
@@ -205,7 +205,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
         {
             TopRightMenuControl topRightMenu = new TopRightMenuControl(1, 1, null);
             #region 出厂设置
-            string fixedPositionStr = Language.StringByID(15681);
+            string fixedPositionStr = Language.StringByID(R.MyInternationalizationString.uFixedPosition);
             topRightMenu.AddRowMenu(fixedPositionStr, "Item/FixedPosition.png", "Item/FixedPositionSelected.png", () =>
             {
                 // Sent immediately for the selected key without a confirmation step.
@@ -224,7 +224,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             // device to Panel.
             if (nowSelectDevice.Type == DeviceType.OnOffSwitch)
             {
-                string text_bind = Language.StringByID(15389);
+                string text_bind = Language.StringByID(R.MyInternationalizationString.uBindTargets);
                 FrameRowControl sceneNameBtn = new FrameRowControl(listview.rowSpace/2);
                 listview.AddChidren(sceneNameBtn);
                 sceneNameBtn.AddLeftCaption(text_bind, 600, true);
@@ -250,7 +250,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             bool isCanAdd = LocalDevice.Current.IsRenvetoDevice(this.nowSelectDevice);
             if (isCanAdd)
             {
-                string text_backlight = Language.StringByID(15670);
+                string text_backlight = Language.StringByID(R.MyInternationalizationString.uBackLight);
                 FrameRowControl sceneNameBtn = new FrameRowControl(listview.rowSpace / 2);
                 listview.AddChidren(sceneNameBtn);
                 sceneNameBtn.AddLeftCaption(text_backlight, 600, true);

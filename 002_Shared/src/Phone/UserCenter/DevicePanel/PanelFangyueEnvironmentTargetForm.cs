@@ -43,17 +43,17 @@ namespace Shared.Phone.UserCenter.DevicePanel
             {
                 case 1:
                     {
-                        this.SetTitleText(Language.StringByID(16067));
+                        this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uAirConditionerTarget));
                         break;
                     }
                 case 2:
                     {
-                        this.SetTitleText(Language.StringByID(16068));
+                        this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uFloorHeatingTarget));
                         break;
                     }
                 case 3:
                     {
-                        this.SetTitleText(Language.StringByID(16069));
+                        this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uNewWindTarget));
                         break;
                     }
             }
@@ -92,7 +92,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
                         else
                         {
                             bodyFrameLayout.RemoveAll();
-                            this.ShowNotDataImage(bodyFrameLayout, Language.StringByID(15829), "Item/NotShardPic.png", 383, 279);
+                            this.ShowNotDataImage(bodyFrameLayout, Language.StringByID(R.MyInternationalizationString.uNotHadAddTarget), "Item/NotShardPic.png", 383, 279);
                         }
                     }, ShowErrorMode.YES);
                 }, ShowErrorMode.YES);
@@ -124,7 +124,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             }
             editBtn.ButtonClickEvent += (sender, e) =>
                 {
-                    TopRightMenuControl topRightMenu=new TopRightMenuControl(dicFloor.Count,2,Language.StringByID(13101));
+                    TopRightMenuControl topRightMenu=new TopRightMenuControl(dicFloor.Count,2,Language.StringByID(R.MyInternationalizationString.SelectFloor));
                     foreach (string floorId in dicFloor.Keys)
                     {
                         topRightMenu.AddRowMenu(dicFloor[floorId], "Floor/Floor.png", "Floor/FloorSelected.png", () =>
@@ -159,7 +159,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             #endregion
 
             BottomClickButton btn = new BottomClickButton(907);
-            btn.TextID = 15657;
+            btn.TextID = R.MyInternationalizationString.uSave;
             this.bodyFrameLayout.AddChidren(btn);
             btn.ButtonClickEvent += (sender, e) =>
                 {

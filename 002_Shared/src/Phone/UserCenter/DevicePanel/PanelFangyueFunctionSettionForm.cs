@@ -25,7 +25,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             deviceObj = i_device;
             deviceEnum = i_deviceEnum;
 
-            this.SetTitleText(Language.StringByID(15094));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uFunctionSettingUp));
             InitMiddleFrame();
             // InitMiddleFrame runs first because it selects a channel, and InitTopRightMenu checks
             // the selected device to decide whether to show the menu.
@@ -41,13 +41,13 @@ namespace Shared.Phone.UserCenter.DevicePanel
             bodyFrameLayout.AddChidren(verFrame);
             tableContr = new InformationEditorControl();
             //整个列表的功能
-            listview = tableContr.InitControl(verFrame.frameTable, Language.StringByID(15621), 1028);
+            listview = tableContr.InitControl(verFrame.frameTable, Language.StringByID(R.MyInternationalizationString.uDeviceEditor), 1028);
 
             InitDeviceEpointIcon(verFrame);
 
             //确认按钮
             BottomClickButton btnConfirm = new BottomClickButton(907);
-            btnConfirm.TextID = 15657;
+            btnConfirm.TextID = R.MyInternationalizationString.uSave;
             bodyFrameLayout.AddChidren(btnConfirm);
             btnConfirm.ButtonClickEvent += (sender, e) =>
             {
@@ -97,7 +97,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
         {
             listview.RemoveAll();
             //填写面板的设备名称
-            string deviceNameStr = Language.StringByID(15662);
+            string deviceNameStr = Language.StringByID(R.MyInternationalizationString.uDeviceEpointNote);
             string nowDeviceName = LocalDevice.Current.GetDeviceEpointName(nowSelectDevice);
             if (dicDeviceSaveName.ContainsKey(nowSelectDevice.DeviceEpoint))
             {
@@ -129,7 +129,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
                     {
                         return;
                     }
-                    string tip = Language.StringByID(15661);
+                    string tip = Language.StringByID(R.MyInternationalizationString.uDeviceEpointReNoteSuccess);
                     ShowMassage(ShowMsgType.Tip, tip, null);
                 }
             };
@@ -138,7 +138,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 
             BelongAreaControl belongRoomFrame = new BelongAreaControl(listview.rowSpace / 2);
             this.listview.AddChidren(belongRoomFrame);
-            belongRoomFrame.InitControl(Language.StringByID(15096), nowSelectDevice);
+            belongRoomFrame.InitControl(Language.StringByID(R.MyInternationalizationString.uBelongArea), nowSelectDevice);
             belongRoomFrame.AddBottomLine();
             belongRoomFrame.SelectRoomEvent += roomKeys =>
             {
@@ -186,7 +186,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             TopRightMenuControl menuView = new TopRightMenuControl(count, 1);
             if (canFixPos == true)
             {
-                title = Language.StringByID(15681);
+                title = Language.StringByID(R.MyInternationalizationString.uFixedPosition);
                 menuView.AddRowMenu(title, "Item/FixedPosition.png", "Item/FixedPositionSelected.png",
                     () =>
                     {

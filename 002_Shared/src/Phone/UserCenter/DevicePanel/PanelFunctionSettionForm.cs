@@ -28,7 +28,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 		public void ShowForm(ZigBee.Device.CommonDevice i_device)
 		{
 			deviceObj = i_device;
-			SetTitleText(Language.StringByID(15094));
+			SetTitleText(Language.StringByID(R.MyInternationalizationString.uFunctionSettingUp));
 			// Must run before InitTopRightMenu: selecting the initial key inside InitMiddleFrame
 			// is what sets nowSelectDevice, which the top-right menu check reads.
 			InitMiddleFrame();
@@ -45,12 +45,12 @@ namespace Shared.Phone.UserCenter.DevicePanel
 			tableContr = new InformationEditorControl();
 			// The list must exist before InitDeviceEpointIcon, because selecting the initial key
 			// calls InitMenuRow, which fills this list.
-			listview = tableContr.InitControl(listBackControl.frameTable, Language.StringByID(15621), 1028, true);
+			listview = tableContr.InitControl(listBackControl.frameTable, Language.StringByID(R.MyInternationalizationString.uDeviceEditor), 1028, true);
 
 			InitDeviceEpointIcon(listBackControl);
 
 			BottomClickButton deleteBtn = new BottomClickButton(907);
-			deleteBtn.TextID = 15657;
+			deleteBtn.TextID = R.MyInternationalizationString.uSave;
 			bodyFrameLayout.AddChidren(deleteBtn);
 			deleteBtn.ButtonClickEvent += (sender, e) =>
 			{
@@ -91,7 +91,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 		{
 			listview.RemoveAll();
 
-			String deviceNameText = Language.StringByID(15662);
+			String deviceNameText = Language.StringByID(R.MyInternationalizationString.uDeviceEpointNote);
 			String value = LocalDevice.Current.GetDeviceEpointName(nowSelectDevice);
 			// A name typed earlier for this key and not yet saved wins over the stored name, so
 			// switching keys back and forth keeps the edit.
@@ -125,7 +125,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 							{
 								return;
 							}
-							String tip = Language.StringByID(15661);
+							String tip = Language.StringByID(R.MyInternationalizationString.uDeviceEpointReNoteSuccess);
 							ShowMassage(ShowMsgType.Tip, tip, null, null, -1);
 						}
 					};
@@ -133,7 +133,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 
 			BelongAreaControl belongAreaMenu = new BelongAreaControl(listview.rowSpace / 2);
 			listview.AddChidren(belongAreaMenu);
-			belongAreaMenu.InitControl(Language.StringByID(15096), nowSelectDevice);
+			belongAreaMenu.InitControl(Language.StringByID(R.MyInternationalizationString.uBelongArea), nowSelectDevice);
 			belongAreaMenu.AddBottomLine();
 			belongAreaMenu.SelectRoomEvent += (roomKeys) =>
 			{
@@ -174,7 +174,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 			TopRightMenuControl topRightMenu = new TopRightMenuControl(menuCount, 1, null);
 			if (canSetFixedPosition)
 			{
-				curFixedPositionMenuText = Language.StringByID(15681);
+				curFixedPositionMenuText = Language.StringByID(R.MyInternationalizationString.uFixedPosition);
 				topRightMenu.AddRowMenu(curFixedPositionMenuText, "Item/FixedPosition.png", "Item/FixedPositionSelected.png",
 					() =>
 					{

@@ -34,7 +34,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             // The bind names load in the background. The rows built just below first show the
             // "nothing" text, and they are rebuilt once loading ends.
             InitInfo(deviceObj);
-            SetTitleText(Language.StringByID(15682));
+            SetTitleText(Language.StringByID(MyInternationalizationString.uPanelSettion));
             InitMiddleFrame();
             InitTopRightMenu();
         }
@@ -69,7 +69,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             }
 
             var informationEditor = new InformationEditorControl();
-            listview = informationEditor.InitControl(frameTable.frameTable, Language.StringByID(15621), 1028, true);
+            listview = informationEditor.InitControl(frameTable.frameTable, Language.StringByID(MyInternationalizationString.uDeviceEditor), 1028, true);
             // The rows must be added between InitControl and FinishInitControl, because listview
             // only exists after InitControl returns.
             this.InitMenuRow();
@@ -77,7 +77,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             informationEditor = null;
 
             BottomClickButton btnSave = new BottomClickButton(907);
-            btnSave.TextID = 15657;
+            btnSave.TextID = MyInternationalizationString.uSave;
             this.bodyFrameLayout.AddChidren(btnSave);
             // Save only closes the form. Each binding has already been applied by its own bind
             // page.
@@ -231,12 +231,12 @@ namespace Shared.Phone.UserCenter.DevicePanel
                             {
                                 if (item.BindCluster == 0x0402)
                                 {
-                                    bindTemperatureName = LocalDevice.Current.GetDeviceEpointName(handleDev) + "-" + Language.StringByID(12110);
+                                    bindTemperatureName = LocalDevice.Current.GetDeviceEpointName(handleDev) + "-" + Language.StringByID(MyInternationalizationString.TemperatureSensor);
                                     bindTemperatureDev = handleDev;
                                 }
                                 if (item.BindCluster == 0x0405)
                                 {
-                                    bindHumidityName = LocalDevice.Current.GetDeviceEpointName(handleDev) + "-" + Language.StringByID(12111);
+                                    bindHumidityName = LocalDevice.Current.GetDeviceEpointName(handleDev) + "-" + Language.StringByID(MyInternationalizationString.HumiditySensor);
                                     bindHumidityDev = handleDev;
                                 }
                                 if (item.BindCluster == 0x42A)
@@ -279,12 +279,12 @@ namespace Shared.Phone.UserCenter.DevicePanel
                             // bind cluster.
                             if (item.BindCluster == 0x0402)
                             {
-                                bindTemperatureName = LocalDevice.Current.GetDeviceEpointName(handleDev) + "-" + Language.StringByID(12110);
+                                bindTemperatureName = LocalDevice.Current.GetDeviceEpointName(handleDev) + "-" + Language.StringByID(MyInternationalizationString.TemperatureSensor);
                                 bindTemperatureDev = handleDev;
                             }
                             if (item.BindCluster == 0x0405)
                             {
-                                bindHumidityName = LocalDevice.Current.GetDeviceEpointName(handleDev) + "-" + Language.StringByID(12111);
+                                bindHumidityName = LocalDevice.Current.GetDeviceEpointName(handleDev) + "-" + Language.StringByID(MyInternationalizationString.HumiditySensor);
                                 bindHumidityDev = handleDev;
                             }
                             if (item.BindCluster == 0x42A)
@@ -365,7 +365,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
                                     {
                                         if (item.BindCluster == 0x0402)
                                         {
-                                            bindTemperatureName = LocalDevice.Current.GetDeviceEpointName(handleDev) + "-" + Language.StringByID(12110);
+                                            bindTemperatureName = LocalDevice.Current.GetDeviceEpointName(handleDev) + "-" + Language.StringByID(MyInternationalizationString.TemperatureSensor);
                                             bindTemperatureDev = handleDev;
                                         }
                                     }
@@ -386,7 +386,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
                                 if (deviceWarpInfo.ConcreteType == DeviceConcreteType.AirQualitySensor &&
                                     item.BindCluster == 0x0405)
                                 {
-                                    bindHumidityName = LocalDevice.Current.GetDeviceEpointName(handleDev) + "-" + Language.StringByID(12111);
+                                    bindHumidityName = LocalDevice.Current.GetDeviceEpointName(handleDev) + "-" + Language.StringByID(MyInternationalizationString.HumiditySensor);
                                     bindHumidityDev = handleDev;
                                 }
                             }
@@ -404,12 +404,12 @@ namespace Shared.Phone.UserCenter.DevicePanel
                             {
                                 if (item.BindCluster == 0x0402)
                                 {
-                                    bindTemperatureName = LocalDevice.Current.GetDeviceEpointName(handleDev) + "-" + Language.StringByID(12110);
+                                    bindTemperatureName = LocalDevice.Current.GetDeviceEpointName(handleDev) + "-" + Language.StringByID(MyInternationalizationString.TemperatureSensor);
                                     bindTemperatureDev = handleDev;
                                 }
                                 if (item.BindCluster == 0x0405)
                                 {
-                                    bindHumidityName = LocalDevice.Current.GetDeviceEpointName(handleDev) + "-" + Language.StringByID(12111);
+                                    bindHumidityName = LocalDevice.Current.GetDeviceEpointName(handleDev) + "-" + Language.StringByID(MyInternationalizationString.HumiditySensor);
                                     bindHumidityDev = handleDev;
                                 }
                             }
@@ -437,7 +437,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             }
             var frameRow = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(frameRow);
-            frameRow.AddLeftCaption(Language.StringByID(332), 600);
+            frameRow.AddLeftCaption(Language.StringByID(MyInternationalizationString.AcTargets), 600);
             frameRow.AddBottomLine();
             frameRow.AddRightArrow();
             var sourceName = Language.StringByID(MyInternationalizationString.nothing);
@@ -479,7 +479,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
         {
             var frameRow = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(frameRow);
-            frameRow.AddLeftCaption(Language.StringByID(16069), 600);
+            frameRow.AddLeftCaption(Language.StringByID(MyInternationalizationString.uNewWindTarget), 600);
             frameRow.AddBottomLine();
             frameRow.AddRightArrow();
             var sourceName = Language.StringByID(MyInternationalizationString.nothing);
@@ -537,7 +537,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 
             var frameRow = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(frameRow);
-            frameRow.AddLeftCaption(Language.StringByID(305), 600);
+            frameRow.AddLeftCaption(Language.StringByID(MyInternationalizationString.PM25Source), 600);
             frameRow.AddBottomLine();
             frameRow.AddRightArrow();
             var sourceName = Language.StringByID(MyInternationalizationString.nothing);
@@ -575,7 +575,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
         {
             var frameRow = new FrameRowControl(listview.rowSpace / 2);
             this.listview.AddChidren(frameRow);
-            frameRow.AddLeftCaption(Language.StringByID(303), 600);
+            frameRow.AddLeftCaption(Language.StringByID(MyInternationalizationString.TemperatureSource), 600);
             frameRow.AddBottomLine();
             frameRow.AddRightArrow();
             var sourceName = Language.StringByID(MyInternationalizationString.nothing);
@@ -614,7 +614,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
         {
             var frameRow = new FrameRowControl(listview.rowSpace / 2);
             this.listview.AddChidren(frameRow);
-            frameRow.AddLeftCaption(Language.StringByID(304), 600);
+            frameRow.AddLeftCaption(Language.StringByID(MyInternationalizationString.HumiditySource), 600);
             frameRow.AddBottomLine();
             frameRow.AddRightArrow();
             var sourceName = Language.StringByID(MyInternationalizationString.nothing);
@@ -662,7 +662,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 
             var frameRow = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(frameRow);
-            frameRow.AddLeftCaption(Language.StringByID(408), 600);
+            frameRow.AddLeftCaption(Language.StringByID(MyInternationalizationString.CO2Source), 600);
             frameRow.AddBottomLine();
             frameRow.AddRightArrow();
             var sourceName = Language.StringByID(MyInternationalizationString.nothing);
@@ -703,7 +703,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
         {
             var frameRow = new FrameRowControl(listview.rowSpace / 2);
             this.listview.AddChidren(frameRow);
-            frameRow.AddLeftCaption(Language.StringByID(15427), 600);
+            frameRow.AddLeftCaption(Language.StringByID(MyInternationalizationString.uLightRegulation), 600);
             frameRow.AddBottomLine();
             frameRow.AddRightArrow();
             frameRow.ButtonClickEvent += (sender, e) =>
@@ -720,7 +720,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
         {
             var frameRow = new FrameRowControl(listview.rowSpace / 2);
             this.listview.AddChidren(frameRow);
-            frameRow.AddLeftCaption(Language.StringByID(338), 600);
+            frameRow.AddLeftCaption(Language.StringByID(MyInternationalizationString.DataCorrection), 600);
             frameRow.AddBottomLine();
             frameRow.AddRightArrow();
             frameRow.ButtonClickEvent += (sender, e) =>
@@ -756,7 +756,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             // There is a single menu row: fixing the panel's position. It sends the command
             // directly, with no confirmation step.
             var autoLayout = new TopRightMenuControl(1, 1);
-            var text = Language.StringByID(15681);
+            var text = Language.StringByID(MyInternationalizationString.uFixedPosition);
             autoLayout.AddRowMenu(text, "Item/FixedPosition.png", "Item/FixedPositionSelected.png", () =>
             {
                 LocalDevice.Current.SetFixedPositionCommand(deviceObj, false);

@@ -35,7 +35,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             // InitInfo starts a background fetch and returns at once, so the middle frame below is
             // first built with empty names.
             InitInfo(deviceObj);
-            SetTitleText(Language.StringByID(15682) /*"环境面板设置"*/);
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uPanelSettion) /*"环境面板设置"*/);
             InitMiddleFrame();
             InitTopRightMenu();
         }
@@ -54,7 +54,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
             middleFrame.frameTable.AddChidren(devPicView);
 
             var headerControl = new InformationEditorControl();
-            listview = headerControl.InitControl(middleFrame.frameTable, Language.StringByID(15621) /*"自定义联动"*/, 1028, true);
+            listview = headerControl.InitControl(middleFrame.frameTable, Language.StringByID(R.MyInternationalizationString.uDeviceEditor) /*"自定义联动"*/, 1028, true);
             InitMenuRow();
             headerControl.FinishInitControl();
             headerControl = null;
@@ -62,7 +62,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 
             // The bottom button only closes this form and sends nothing to the gateway.
             var deleteBtn = new BottomClickButton(907);
-            deleteBtn.TextID = 15657;
+            deleteBtn.TextID = R.MyInternationalizationString.uSave;
             bodyFrameLayout.AddChidren(deleteBtn);
             deleteBtn.ButtonClickEvent += (sender, e) =>
             {
@@ -209,12 +209,12 @@ namespace Shared.Phone.UserCenter.DevicePanel
                                 {
                                     if (item.BindCluster == 1026)
                                     {
-                                        bindTemperatureName = LocalDevice.Current.GetDeviceEpointName(targetDevice) + "-" + Language.StringByID(12110);
+                                        bindTemperatureName = LocalDevice.Current.GetDeviceEpointName(targetDevice) + "-" + Language.StringByID(R.MyInternationalizationString.TemperatureSensor);
                                         bindTemperatureDev = targetDevice;
                                     }
                                     if (item.BindCluster == 1029)
                                     {
-                                        bindHumidityName = LocalDevice.Current.GetDeviceEpointName(targetDevice) + "-" + Language.StringByID(12111);
+                                        bindHumidityName = LocalDevice.Current.GetDeviceEpointName(targetDevice) + "-" + Language.StringByID(R.MyInternationalizationString.HumiditySensor);
                                         bindHumidityDev = targetDevice;
                                     }
                                 }
@@ -242,7 +242,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
         {
             var rowControl = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(rowControl);
-            rowControl.AddLeftCaption(Language.StringByID(332) /*冷暖空调设备*/, 600, true);
+            rowControl.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.AcTargets) /*冷暖空调设备*/, 600, true);
             rowControl.AddBottomLine();
             rowControl.AddRightArrow();
 
@@ -293,7 +293,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
         {
             var rowControl = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(rowControl);
-            rowControl.AddLeftCaption(Language.StringByID(16069) /*新风设备*/, 600, true);
+            rowControl.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uNewWindTarget) /*新风设备*/, 600, true);
             rowControl.AddBottomLine();
             rowControl.AddRightArrow();
 
@@ -336,7 +336,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
         {
             var rowControl = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(rowControl);
-            rowControl.AddLeftCaption(Language.StringByID(303) /*“温度传感器*/, 600, true);
+            rowControl.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.TemperatureSource) /*“温度传感器*/, 600, true);
             rowControl.AddBottomLine();
             rowControl.AddRightArrow();
 
@@ -379,7 +379,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
         {
             var rowControl = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(rowControl);
-            rowControl.AddLeftCaption(Language.StringByID(304) /*"湿度传感器"*/, 600, true);
+            rowControl.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.HumiditySource) /*"湿度传感器"*/, 600, true);
             rowControl.AddBottomLine();
             rowControl.AddRightArrow();
 
@@ -425,7 +425,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
         {
             var rowControl = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(rowControl);
-            rowControl.AddLeftCaption(Language.StringByID(15427) /*"按键数量"*/, 600, true);
+            rowControl.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uLightRegulation) /*"按键数量"*/, 600, true);
             rowControl.AddBottomLine();
             rowControl.AddRightArrow();
             rowControl.ButtonClickEvent += (sender, e) =>
@@ -461,7 +461,7 @@ namespace Shared.Phone.UserCenter.DevicePanel
 
             string str6 = "Item/FixedPosition.png";
             string str7 = "Item/FixedPositionSelected.png";
-            string str14 = Language.StringByID(15681);
+            string str14 = Language.StringByID(R.MyInternationalizationString.uFixedPosition);
             menu.AddRowMenu(str14, str6, str7, delegate
             {
                 // The false argument is passed on unchanged to SetFixedPositionCommand for this

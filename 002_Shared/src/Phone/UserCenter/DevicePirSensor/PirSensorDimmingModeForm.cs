@@ -17,7 +17,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
         public void ShowForm(ConfigureParamates i_pirConfigure)
         {
             pirConfigure = i_pirConfigure;
-            SetTitleText(Language.StringByID(16044)); //地灯调光模式
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uDimmingMode)); //地灯调光模式
             InitMiddleFrame();
         }
         void InitMiddleFrame()
@@ -41,7 +41,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
             listView.AdjustRealHeight(Application.GetRealHeight(23),true);
 
             BottomClickButton btnSave = new BottomClickButton();
-            btnSave.TextID = 15657;
+            btnSave.TextID = R.MyInternationalizationString.uSave;
             bodyFrameLayout.AddChidren(btnSave);
             btnSave.ButtonClickEvent += (Button sender, MouseEventArgs e) =>
             {
@@ -65,7 +65,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
             int index = listSelect.IndexOf(nowValue + "%");
             FrameRowControl btnCell = new FrameRowControl(listView.rowSpace / 2);
             listView.AddChidren(btnCell);
-            NormalViewControl btnCaption = btnCell.AddLeftCaption(Language.StringByID(16046), 400, true);
+            NormalViewControl btnCaption = btnCell.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uTurnOnBrightness), 400, true);
             btnCaption.TextSize = 15;
             btnCell.AddRightArrow();
             NormalViewControl btnStatu = btnCell.AddMostRightView(nowValue + "%", 400, true);
@@ -82,7 +82,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
                     // Remembered so the next time the picker opens it starts on the last chosen
                     // entry. The two time rows do not update their index this way.
                     index = value;
-                }, index == -1 ? 0 : index, Language.StringByID(16049), Language.StringByID(15056), Language.StringByID(15016));
+                }, index == -1 ? 0 : index, Language.StringByID(R.MyInternationalizationString.uBrightness), Language.StringByID(R.MyInternationalizationString.uFinish), Language.StringByID(R.MyInternationalizationString.uCancel));
             };
         }
         /// <summary>
@@ -92,7 +92,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
         void AddSlowStartupRow(VerticalListControl listView)
         {
             List<string> listTime = new List<string>();
-            string miao = Language.StringByID(15825);
+            string miao = Language.StringByID(R.MyInternationalizationString.uSecond);
             for (int i = 0; i <= 10; i++)
             {
                 listTime.Add(i + miao);
@@ -102,7 +102,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
             int index = listTime.IndexOf(pirConfigure.dimmerOnTime + miao);
             FrameRowControl btnCell = new FrameRowControl(listView.rowSpace / 2);
             listView.AddChidren(btnCell);
-            NormalViewControl btnCaption = btnCell.AddLeftCaption(Language.StringByID(16047), 400, true);
+            NormalViewControl btnCaption = btnCell.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uSlowStartup), 400, true);
             btnCaption.TextSize = 15;
             btnCell.AddRightArrow();
             NormalViewControl btnStatu = btnCell.AddMostRightView(pirConfigure.dimmerOnTime + miao, 400, true);
@@ -115,7 +115,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
                     // Parsing depends on the unit text being removable by Replace, which leaves
                     // only the digits.
                     pirConfigure.dimmerOnTime = System.Convert.ToInt32(listTime[value].Replace(miao, string.Empty));
-                }, index == -1 ? 0 : index, btnCaption.Text, Language.StringByID(15056), Language.StringByID(15016));
+                }, index == -1 ? 0 : index, btnCaption.Text, Language.StringByID(R.MyInternationalizationString.uFinish), Language.StringByID(R.MyInternationalizationString.uCancel));
             };
         }
 
@@ -126,7 +126,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
         void AddSlowCloseRow(VerticalListControl listView)
         {
             List<string> listTime = new List<string>();
-            string miao = Language.StringByID(15825);
+            string miao = Language.StringByID(R.MyInternationalizationString.uSecond);
             for (int i = 0; i <= 10; i++)
             {
                 listTime.Add(i + miao);
@@ -134,7 +134,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
             int index = listTime.IndexOf(pirConfigure.dimmerOffTime + miao);
             FrameRowControl btnCell = new FrameRowControl(listView.rowSpace / 2);
             listView.AddChidren(btnCell);
-            NormalViewControl btnCaption = btnCell.AddLeftCaption(Language.StringByID(16048), 400, true);
+            NormalViewControl btnCaption = btnCell.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uSlowClose), 400, true);
             btnCaption.TextSize = 15;
             btnCell.AddRightArrow();
             NormalViewControl btnStatu = btnCell.AddMostRightView(pirConfigure.dimmerOffTime + miao, 400, true);
@@ -144,7 +144,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
                 {
                     btnStatu.Text = listTime[value];
                     pirConfigure.dimmerOffTime = System.Convert.ToInt32(listTime[value].Replace(miao, string.Empty));
-                }, index == -1 ? 0 : index, btnCaption.Text, Language.StringByID(15056), Language.StringByID(15016));
+                }, index == -1 ? 0 : index, btnCaption.Text, Language.StringByID(R.MyInternationalizationString.uFinish), Language.StringByID(R.MyInternationalizationString.uCancel));
             };
         }
     }

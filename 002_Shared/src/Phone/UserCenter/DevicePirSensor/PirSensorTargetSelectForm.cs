@@ -26,7 +26,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
             // Floors must be built first, because they set nowSelectFloorId, which InitMiddleFrame
             // reads.
             listEsixtDevice.AddRange(i_listEsixtDevice);
-            SetTitleText(Language.StringByID(15822));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uTriggerTarget));
             InitTopRightMenuControl();
             InitMiddleFrame();
         }
@@ -49,7 +49,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
             // A virtual room holding the already-selected devices that have no room, so they can
             // still be unselected. It is added only when the floor also has real rooms.
             Room tempRoom = new Room();
-            tempRoom.Name = Language.StringByID(15710);
+            tempRoom.Name = Language.StringByID(R.MyInternationalizationString.uOther);
             foreach (var mainKey in listEsixtDevice)
             {
                 CommonDevice device = LocalDevice.Current.GetDevice(mainKey);
@@ -82,7 +82,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
                     btnRoom.InitControl();
 
                     BottomClickButton btnAdd = new BottomClickButton();
-                    btnAdd.TextID = 15708;
+                    btnAdd.TextID = R.MyInternationalizationString.uConfirm1;
                     bodyFrameLayout.AddChidren(btnAdd);
                     btnAdd.ButtonClickEvent += (Button sender, MouseEventArgs e) =>
                     {
@@ -96,7 +96,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
                 }
                 else
                 {
-                    ShowNotDataImage(bodyFrameLayout, Language.StringByID(15829), "Item/NoFunction.png", 683, 392);
+                    ShowNotDataImage(bodyFrameLayout, Language.StringByID(R.MyInternationalizationString.uNotHadAddTarget), "Item/NoFunction.png", 683, 392);
                 }
             }, ShowErrorMode.YES);
         }
@@ -139,7 +139,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
                 {
                     // Floors that have rooms but no known name get a generated label; for example,
                     // two unknown floors become that label followed by 1 and 2.
-                    dicFloor[floorId] = Language.StringByID(15710) + tempIndex;
+                    dicFloor[floorId] = Language.StringByID(R.MyInternationalizationString.uOther) + tempIndex;
                     tempIndex++;
                 }
             }
@@ -162,7 +162,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
 
             btnRight.ButtonClickEvent += (object sender, MouseEventArgs e) =>
             {
-                TopRightMenuControl topMenu = new TopRightMenuControl(dicFloor.Count, 2, Language.StringByID(13101));
+                TopRightMenuControl topMenu = new TopRightMenuControl(dicFloor.Count, 2, Language.StringByID(R.MyInternationalizationString.SelectFloor));
                 foreach (var floorId in dicFloor.Keys)
                 {
                     topMenu.AddRowMenu(dicFloor[floorId], "Floor/Floor.png", "Floor/FloorSelected.png", () =>

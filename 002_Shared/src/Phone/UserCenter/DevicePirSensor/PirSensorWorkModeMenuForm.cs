@@ -22,7 +22,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
         public void ShowForm(IASZone i_iASZone)
         {
             this.iASZone = i_iASZone;
-            this.SetTitleText(Language.StringByID(16038));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uWorkMode));
 
             RenvetoThreadLogic.Current.RunThread(
                 () =>
@@ -69,7 +69,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
 
             //下边绿色长按钮
             BottomClickButton button = new BottomClickButton(907);
-            button.TextID = 15657;
+            button.TextID = R.MyInternationalizationString.uSave;
             this.bodyFrameLayout.AddChidren(button);
             button.ButtonClickEvent += (sender, e) =>
             {
@@ -100,12 +100,12 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
         private void AddControlModeRow(VerticalListControl listView)
         {
             List<string> listSelect = new List<string>();
-            listSelect.Add(Language.StringByID(16042));
-            listSelect.Add(Language.StringByID(16043));
+            listSelect.Add(Language.StringByID(R.MyInternationalizationString.uFullAutoMode));
+            listSelect.Add(Language.StringByID(R.MyInternationalizationString.uHafeAutoMode));
 
             FrameRowControl rowView = new FrameRowControl(listView.rowSpace / 2);
             listView.AddChidren(rowView);
-            var btnCaption1 = rowView.AddLeftCaption(Language.StringByID(16039), 400, true);
+            var btnCaption1 = rowView.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uControlMode), 400, true);
             btnCaption1.TextSize = 15;
             rowView.AddRightArrow();
             // The control mode list is in reverse order to the stored value: mode 0 shows the
@@ -138,12 +138,12 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
         private void AddTriggerModeRow(VerticalListControl listView)
         {
             List<string> listSelect = new List<string>();
-            listSelect.Add(Language.StringByID(16044));
-            listSelect.Add(Language.StringByID(16045));
+            listSelect.Add(Language.StringByID(R.MyInternationalizationString.uDimmingMode));
+            listSelect.Add(Language.StringByID(R.MyInternationalizationString.uSwitchMode));
 
             FrameRowControl rowView = new FrameRowControl(listView.rowSpace / 2);
             listView.AddChidren(rowView);
-            var btnCaption2 = rowView.AddLeftCaption(Language.StringByID(16040), 400, true);
+            var btnCaption2 = rowView.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uTriggerMode), 400, true);
             btnCaption2.TextSize = 15;
             rowView.AddRightArrow();
             var btnStatu2 = rowView.AddMostRightView(pirConfigure.type == 0 ? listSelect[0] : listSelect[1], 400, true);
@@ -182,7 +182,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
         {
             List<string> listTime = new List<string>();
 
-            var miao = Language.StringByID(15825);
+            var miao = Language.StringByID(R.MyInternationalizationString.uSecond);
             for (int i = 10; i <= 300; i += 5)
             {
                 listTime.Add(i + miao);
@@ -198,7 +198,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
 
             FrameRowControl rowView = new FrameRowControl(listView.rowSpace / 2);
             listView.AddChidren(rowView);
-            var btnCaption3 = rowView.AddLeftCaption(Language.StringByID(16041), 400, true);
+            var btnCaption3 = rowView.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uReportTimeSpace), 400, true);
             btnCaption3.TextSize = 15;
             rowView.AddRightArrow();
             var btnStatu3 = rowView.AddMostRightView(this.pirConfigure.iasReportPeriod + miao, 400, true);
@@ -213,7 +213,7 @@ namespace Shared.Phone.UserCenter.DevicePirSensor
                     // Strip the unit text to get the seconds back, e.g. "45" plus the unit becomes
                     // 45. This only works if the unit text does not itself contain digits.
                     this.pirConfigure.iasReportPeriod = Convert.ToInt32(listTime[value].Replace(miao, string.Empty));
-                }, index == -1 ? 0 : index, btnCaption3.Text, Language.StringByID(15056), Language.StringByID(15016));
+                }, index == -1 ? 0 : index, btnCaption3.Text, Language.StringByID(R.MyInternationalizationString.uFinish), Language.StringByID(R.MyInternationalizationString.uCancel));
             };
 
             //如果是模板，不可点击

@@ -31,7 +31,7 @@ namespace Shared.Phone.UserCenter.DeviceRelay
             // so the list must not be empty.
             listDevice = LocalDevice.Current.GetDevicesByMac(i_deviceMac, true);
             deviceEnumInfo = LocalDevice.Current.GetMyDeviceEnumInfo(listDevice);
-            SetTitleText(Language.StringByID(15670));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uBackLight));
             InitMiddleFrame();
         }
 
@@ -54,7 +54,7 @@ namespace Shared.Phone.UserCenter.DeviceRelay
             btnClickStatu.Y = Application.GetRealHeight(207);
             btnClickStatu.TextSize = 12;
             btnClickStatu.TextColor = UserCenterColor.Current.TextGrayColor3;
-            btnClickStatu.TextID = 15674;
+            btnClickStatu.TextID = R.MyInternationalizationString.uClickStatu;
             bodyFrameLayout.AddChidren(btnClickStatu);
 
             var frameLinght = new FrameLayout();
@@ -75,7 +75,7 @@ namespace Shared.Phone.UserCenter.DeviceRelay
             this.AddEnergyConservationRow(btnClickStatu, frameLinght);
 
             var btnBottomButton = new BottomClickButton(907);
-            btnBottomButton.TextID = 15657;
+            btnBottomButton.TextID = R.MyInternationalizationString.uSave;
             bodyFrameLayout.AddChidren(btnBottomButton);
             // Saves in two steps: the light levels first, then the energy mode. If the first write
             // fails, the second is never sent and the form stays open.
@@ -120,7 +120,7 @@ namespace Shared.Phone.UserCenter.DeviceRelay
             var btnProgressView1 = new NormalViewControl(200, 49, true);
             var btnProgress1 = new NormalViewControl(200, 49, true);
 
-            frameBack.AddLeftCaption(Language.StringByID(15431), 400, true);
+            frameBack.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uEnergyConservationMode), 400, true);
             var btnSwitch = frameBack.AddMostRightSwitchIcon();
             btnSwitch.ButtonClickEvent += (object sender, MouseEventArgs e) =>
             {
@@ -168,7 +168,7 @@ namespace Shared.Phone.UserCenter.DeviceRelay
             btnProgressView1.Y = Application.GetRealHeight(161);
             btnProgressView1.TextSize = 12;
             btnProgressView1.TextColor = UserCenterColor.Current.TextGrayColor1;
-            btnProgressView1.TextID = 15675;
+            btnProgressView1.TextID = R.MyInternationalizationString.uNowLuminance;
 
             frameBack.AddChidren(btnProgressView1, ChidrenBindMode.BindEvent);
             btnProgressView1.Visible = false;
@@ -244,7 +244,7 @@ namespace Shared.Phone.UserCenter.DeviceRelay
             frameBack2.Y = i_bottom + Application.GetRealHeight(23);
             frameBack.AddChidren(frameBack2, ChidrenBindMode.NotBind);
 
-            frameBack2.AddLeftCaption(Language.StringByID(334), 500, true);
+            frameBack2.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.SleepTime), 500, true);
             frameBack2.AddRightArrow();
             var btnStatu = frameBack2.AddMostRightView(string.Empty, 400, true);
 
@@ -255,17 +255,17 @@ namespace Shared.Phone.UserCenter.DeviceRelay
             if (this.energyModeInfo.time == 15)
             {
                 selectIndex = 0;
-                btnStatu.Text = "15" + Language.StringByID(15825) + Language.StringByID(13123);
+                btnStatu.Text = "15" + Language.StringByID(R.MyInternationalizationString.uSecond) + Language.StringByID(R.MyInternationalizationString.Later);
             }
             else if (this.energyModeInfo.time == 60)
             {
                 selectIndex = 1;
-                btnStatu.Text = "1min" + Language.StringByID(13123);
+                btnStatu.Text = "1min" + Language.StringByID(R.MyInternationalizationString.Later);
             }
             else if (this.energyModeInfo.time == 300)
             {
                 selectIndex = 2;
-                btnStatu.Text = "5min" + Language.StringByID(13123);
+                btnStatu.Text = "5min" + Language.StringByID(R.MyInternationalizationString.Later);
             }
 
 
@@ -274,13 +274,13 @@ namespace Shared.Phone.UserCenter.DeviceRelay
                 frameBack2.ButtonClickEvent += (sender, e) =>
                 {
                     var listText = new List<string>();
-                    listText.Add("15s" + Language.StringByID(13123));
-                    listText.Add("1min" + Language.StringByID(13123));
-                    listText.Add("5min" + Language.StringByID(13123));
+                    listText.Add("15s" + Language.StringByID(R.MyInternationalizationString.Later));
+                    listText.Add("1min" + Language.StringByID(R.MyInternationalizationString.Later));
+                    listText.Add("5min" + Language.StringByID(R.MyInternationalizationString.Later));
 
                     var selectForm = new BottomItemSelectForm();
                     var paramList = new List<object>();
-                    paramList.Add(Language.StringByID(16159));
+                    paramList.Add(Language.StringByID(R.MyInternationalizationString.uAutomaticTimingOff));
                     paramList.Add(listText);
                     // Positional parameters for BottomItemSelectForm: title, item texts, null,
                     // then the selected index. The order matters.

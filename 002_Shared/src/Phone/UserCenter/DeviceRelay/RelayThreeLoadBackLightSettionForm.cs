@@ -26,7 +26,7 @@ namespace Shared.Phone.UserCenter.DeviceRelay
             // Every later read and write goes to listDevice[0], so this MAC must return at least
             // one device or the form throws.
             listDevice = LocalDevice.Current.GetDevicesByMac(i_deviceMac, true);
-            SetTitleText(Language.StringByID(15670)); // 背光设置
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uBackLight)); // 背光设置
             InitMiddleFrame();
         }
 
@@ -46,7 +46,7 @@ namespace Shared.Phone.UserCenter.DeviceRelay
             btnClickStatu.Y = Application.GetRealHeight(207);
             btnClickStatu.TextSize = 12;
             btnClickStatu.TextColor = UserCenterColor.Current.TextGrayColor3;
-            btnClickStatu.TextID = 15674;
+            btnClickStatu.TextID = R.MyInternationalizationString.uClickStatu;
             bodyFrameLayout.AddChidren(btnClickStatu);
 
             FrameLayout frameLinght = new FrameLayout();
@@ -65,7 +65,7 @@ namespace Shared.Phone.UserCenter.DeviceRelay
             AddEnergyConservationRow(btnClickStatu, frameLinght);
 
             BottomClickButton btnSave = new BottomClickButton();
-            btnSave.TextID = 15657;
+            btnSave.TextID = R.MyInternationalizationString.uSave;
             bodyFrameLayout.AddChidren(btnSave);
             btnSave.ButtonClickEvent += (Button sender, MouseEventArgs e) =>
             {
@@ -111,7 +111,7 @@ namespace Shared.Phone.UserCenter.DeviceRelay
 
             NormalViewControl btnProgress = new NormalViewControl(200, 49, true);
 
-            frameBack.AddLeftCaption(Language.StringByID(15431), 400, true);
+            frameBack.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uEnergyConservationMode), 400, true);
 
             MostRightIconControl btnSwitch = frameBack.AddMostRightSwitchIcon();
             btnSwitch.ButtonClickEvent += (object sender, MouseEventArgs e) =>
@@ -150,7 +150,7 @@ namespace Shared.Phone.UserCenter.DeviceRelay
             btnProgressView.Y = Application.GetRealHeight(161);
             btnProgressView.TextSize = 12;
             btnProgressView.TextColor = UserCenterColor.Current.TextGrayColor1;
-            btnProgressView.TextID = 15675;
+            btnProgressView.TextID = R.MyInternationalizationString.uNowLuminance;
             frameBack.AddChidren(btnProgressView, ChidrenBindMode.BindEvent);
             // Hidden by default; the enabled branch below makes it visible again.
             btnProgressView.Visible = false;

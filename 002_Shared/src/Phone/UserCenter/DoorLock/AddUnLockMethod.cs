@@ -79,11 +79,11 @@ namespace Shared.Phone.UserCenter.DoorLock
                     // fingerprint label, but it still sends "fingerprint".
                     if (deviceEnumInfo.ConcreteType == DeviceConcreteType.IntelligentLocks_AT1F)
                     {
-                        button.TextID = 362;
+                        button.TextID = R.MyInternationalizationString.AddDoorLockCalmFingerprint;
                     }
                     else if (deviceEnumInfo.ConcreteType == DeviceConcreteType.IntelligentLocks_HAT1B)
                     {
-                        button.TextID = 362;
+                        button.TextID = R.MyInternationalizationString.AddDoorLockCalmFingerprint;
                     }
                     else
                     {
@@ -94,7 +94,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                 {
                     if (deviceEnumInfo.ConcreteType == DeviceConcreteType.IntelligentLocks_AT1F)
                     {
-                        button.TextID = 363;
+                        button.TextID = R.MyInternationalizationString.AddDoorLockFaceID;
                     }
                     else if (deviceEnumInfo.ConcreteType == DeviceConcreteType.IntelligentLocks_AT1TF)
                     {
@@ -109,7 +109,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                 // higher.
                 if (deviceEnumInfo.ConcreteType == DeviceConcreteType.IntelligentLocks_AT1TF && i == 3)
                 {
-                    button.TextID = 363;
+                    button.TextID = R.MyInternationalizationString.AddDoorLockFaceID;
                 }
 
                 // The last row has no divider line.

@@ -52,11 +52,11 @@ namespace Shared.Phone.UserCenter.DoorLock
 			}
 			else if (currentType == "faceID")
 			{
-				title = Language.StringByID(363);
+				title = Language.StringByID(R.MyInternationalizationString.AddDoorLockFaceID);
 			}
 			else if (currentType == "calmFingerprint")
 			{
-				title = Language.StringByID(362);
+				title = Language.StringByID(R.MyInternationalizationString.AddDoorLockCalmFingerprint);
 			}
 
 			TopFrameLayout(this, title);

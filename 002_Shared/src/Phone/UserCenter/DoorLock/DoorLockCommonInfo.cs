@@ -154,7 +154,7 @@ namespace Shared.Phone.UserCenter.DoorLock
             {
                 Application.RunOnMainThread(() =>
                 {
-                    string msg = Language.StringByID(301);//"无权限操作，请联系主账号分享该设备的权限。";
+                    string msg = Language.StringByID(R.MyInternationalizationString.OnlyMasterOperate);//"无权限操作，请联系主账号分享该设备的权限。";
                     ShowTipMsg(msg);
                 });
 
@@ -162,8 +162,8 @@ namespace Shared.Phone.UserCenter.DoorLock
             }
 
 
-            string notityMsg = Language.StringByID(249).Replace("{0}", "\r\n");//"门锁已完成关锁，门锁断电可能安防超级密码错误，为确保门锁正常工作，请[取消]门锁常开模式 。"; 
-            string btnCancelContent = Language.StringByID(251);//"确认";
+            string notityMsg = Language.StringByID(R.MyInternationalizationString.NomallyModeIsCanceled).Replace("{0}", "\r\n");//"门锁已完成关锁，门锁断电可能安防超级密码错误，为确保门锁正常工作，请[取消]门锁常开模式 。"; 
+            string btnCancelContent = Language.StringByID(R.MyInternationalizationString.SureCancel);//"确认";
 
             var dialog = new ShowDoorLockMsgControl(ShowDoorLockMsgControl.DoorLockMsgType.NomallyOpenMode, notityMsg, btnCancelContent);
 
@@ -251,7 +251,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                     {
                         Application.RunOnMainThread(() =>
                         {
-                            string msg = Language.StringByID(255);//"保持常开模式失败";
+                            string msg = Language.StringByID(R.MyInternationalizationString.OpenNormallyOpenModeFailed);//"保持常开模式失败";
                             ShowTipMsg(msg);
 
                             NormallyOpenModeValue(doorLock, false);
@@ -272,7 +272,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 
                     Application.RunOnMainThread(() =>
                     {
-                        string msg = Language.StringByID(254);//"保持常开模式成功";
+                        string msg = Language.StringByID(R.MyInternationalizationString.OpenNormallyOpenModeSuccess);//"保持常开模式成功";
                         ShowTipMsg(msg);
 
                         NormallyOpenModeValue(doorLock, true);
@@ -352,7 +352,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                     {
                         Application.RunOnMainThread(() =>
                         {
-                            string msg = Language.StringByID(257);//"取消常开模式失败";
+                            string msg = Language.StringByID(R.MyInternationalizationString.CloseNormallyOpenModeFailed);//"取消常开模式失败";
                             ShowTipMsg(msg);
 
                             CommonPage.Loading.Hide();
@@ -380,7 +380,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 
                     Application.RunOnMainThread(() =>
                     {
-                        string msg = Language.StringByID(256);//"取消常开模式成功";
+                        string msg = Language.StringByID(R.MyInternationalizationString.CloseNormallyOpenModeSuccess);//"取消常开模式成功";
                         ShowTipMsg(msg);
 
                         CommonPage.Loading.Hide();
@@ -469,15 +469,15 @@ namespace Shared.Phone.UserCenter.DoorLock
             {
                 Application.RunOnMainThread(() =>
                 {
-                    string msg = Language.StringByID(301);//"无权限操作，请联系主账号分享该设备的权限。";
+                    string msg = Language.StringByID(R.MyInternationalizationString.OnlyMasterOperate);//"无权限操作，请联系主账号分享该设备的权限。";
                     ShowTipMsg(msg);
                 });
 
                 return;
             }
 
-            string notityMsg = Language.StringByID(241).Replace("{0}", "\r\n");//"请确保门锁急停开关（急停开关在门锁机箱右下方）处于闭合（接通）状态，否则通过APP常开门锁、转换成普通模式后，开门时，仍需插入钥匙朝右旋即可解锁。";
-            string btnCancelContent = Language.StringByID(10115);
+            string notityMsg = Language.StringByID(R.MyInternationalizationString.SetDoorLockNomallyOpen).Replace("{0}", "\r\n");//"请确保门锁急停开关（急停开关在门锁机箱右下方）处于闭合（接通）状态，否则通过APP常开门锁、转换成普通模式后，开门时，仍需插入钥匙朝右旋即可解锁。";
+            string btnCancelContent = Language.StringByID(R.MyInternationalizationString.Confrim);
 
             var dialog = new ShowDoorLockMsgControl(ShowDoorLockMsgControl.DoorLockMsgType.Confirm, notityMsg, btnCancelContent);
             dialog.Show();
@@ -494,8 +494,8 @@ namespace Shared.Phone.UserCenter.DoorLock
         //开启常开模式
         public async static void NomallyOpenModeInvalidTimeDialog(DoorLock doorLock, Action action)
         {
-            string content = Language.StringByID(246);//"在时间长度内，不论有无人员靠近门锁，门锁将保持常开状态；";
-            string btnCancelContent = Language.StringByID(10115);
+            string content = Language.StringByID(R.MyInternationalizationString.DoorLockOpenAllTheTime);//"在时间长度内，不论有无人员靠近门锁，门锁将保持常开状态；";
+            string btnCancelContent = Language.StringByID(R.MyInternationalizationString.Confrim);
 
             var dialog = new ShowDoorLockMsgControl(ShowDoorLockMsgControl.DoorLockMsgType.InValid, content, btnCancelContent);
             dialog.Show();
@@ -536,7 +536,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                 {
                     Application.RunOnMainThread(() =>
                     {
-                        string msg = Language.StringByID(255);//"保持常开模式失败";
+                        string msg = Language.StringByID(R.MyInternationalizationString.OpenNormallyOpenModeFailed);//"保持常开模式失败";
                         ShowTipMsg(msg);
 
                         CommonPage.Loading.Hide();

@@ -54,7 +54,7 @@ namespace Shared.Phone.UserCenter.DoorLock
             Y = Application.GetRealHeight(40),
             Height = Application.GetRealHeight(58),
             Width = Application.GetRealWidth(101),
-            Text = Language.StringByID(11023),
+            Text = Language.StringByID(R.MyInternationalizationString.Cancel),
             TextColor = ZigbeeColor.Current.XMGray3,
             TextSize = 14,
         };
@@ -76,7 +76,7 @@ namespace Shared.Phone.UserCenter.DoorLock
             Y = Application.GetRealHeight(40),
             Height = Application.GetRealHeight(58),
             Width = Application.GetRealWidth(101),
-            Text = Language.StringByID(10109),
+            Text = Language.StringByID(R.MyInternationalizationString.Complete),
             TextColor = ZigbeeColor.Current.XMOrange,
             TextSize = 14
         };
@@ -123,7 +123,7 @@ namespace Shared.Phone.UserCenter.DoorLock
             Width = Application.GetRealWidth(397),
             Height = Application.GetRealHeight(127),
             Y = Application.GetRealHeight(380),
-            TextID = 11023,
+            TextID = R.MyInternationalizationString.Cancel,
             TextColor = ZigbeeColor.Current.XMGray3,
             BackgroundColor = ZigbeeColor.Current.XMMidFrameLayout,
         };
@@ -524,7 +524,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                                                 {
                                                     Application.RunOnMainThread(() =>
                                                     {
-                                                        btnStatus.Text = Language.StringByID(13110) + Language.StringByID(R.MyInternationalizationString.DoorLockOpen);
+                                                        btnStatus.Text = Language.StringByID(R.MyInternationalizationString.Current) + Language.StringByID(R.MyInternationalizationString.DoorLockOpen);
                                                         ShowMassage(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.UnlockSuccess), null, null, -1);
                                                     });
                                                 }
@@ -599,7 +599,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                                         }
                                         if (btnStatus != null)
                                         {
-                                            btnStatus.Text = Language.StringByID(13110) + Language.StringByID(R.MyInternationalizationString.CLose);
+                                            btnStatus.Text = Language.StringByID(R.MyInternationalizationString.Current) + Language.StringByID(R.MyInternationalizationString.CLose);
                                         }
                                         CommonPage.Loading.Hide();
                                     });
@@ -646,13 +646,13 @@ namespace Shared.Phone.UserCenter.DoorLock
                 {
                     btnAllMethod.UnSelectedImagePath = "DoorLock/Fingerprint.png";
                     btnAllMethod.SelectedImagePath = "DoorLock/FingerprintOn.png";
-                    btnMethodText.Text = Language.StringByID(364);
+                    btnMethodText.Text = Language.StringByID(R.MyInternationalizationString.CalmFingerprintUnlock);
                 }
                 else if (inf.ConcreteType == DeviceConcreteType.IntelligentLocks_HAT1B)
                 {
                     btnAllMethod.UnSelectedImagePath = "DoorLock/Fingerprint.png";
                     btnAllMethod.SelectedImagePath = "DoorLock/FingerprintOn.png";
-                    btnMethodText.Text = Language.StringByID(364);
+                    btnMethodText.Text = Language.StringByID(R.MyInternationalizationString.CalmFingerprintUnlock);
                 }
                 else
                 {
@@ -669,7 +669,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                 {
                     btnAllMethod.UnSelectedImagePath = "DoorLock/faceId.png";
                     btnAllMethod.SelectedImagePath = "DoorLock/faceIdOn.png";
-                    btnMethodText.Text = Language.StringByID(365);
+                    btnMethodText.Text = Language.StringByID(R.MyInternationalizationString.FaceIDUnlock);
                 }
                 else if (inf.ConcreteType == DeviceConcreteType.IntelligentLocks_AT1TF)
                 {
@@ -689,7 +689,7 @@ namespace Shared.Phone.UserCenter.DoorLock
             {
                 btnAllMethod.UnSelectedImagePath = "DoorLock/faceId.png";
                 btnAllMethod.SelectedImagePath = "DoorLock/faceIdOn.png";
-                btnMethodText.Text = Language.StringByID(365);
+                btnMethodText.Text = Language.StringByID(R.MyInternationalizationString.FaceIDUnlock);
             }
         }
         /// <summary>
@@ -860,11 +860,11 @@ namespace Shared.Phone.UserCenter.DoorLock
                 {
                     CurrentSelectUnlockMethod(btnAllMethod, btnMethodText, oldbutton, oldbuttonText);
                 }
-                if (doorLock.currentUserDisplayMethod == Language.StringByID(365) && j == 4)
+                if (doorLock.currentUserDisplayMethod == Language.StringByID(R.MyInternationalizationString.FaceIDUnlock) && j == 4)
                 {
                     CurrentSelectUnlockMethod(btnAllMethod, btnMethodText, oldbutton, oldbuttonText);
                 }
-                if (doorLock.currentUserDisplayMethod == Language.StringByID(364) && j == 5)
+                if (doorLock.currentUserDisplayMethod == Language.StringByID(R.MyInternationalizationString.CalmFingerprintUnlock) && j == 5)
                 {
                     CurrentSelectUnlockMethod(btnAllMethod, btnMethodText, oldbutton, oldbuttonText);
                 }
@@ -913,11 +913,11 @@ namespace Shared.Phone.UserCenter.DoorLock
             {
                 UndateUnlockMethodAction?.Invoke(3);
             }
-            else if (doorLock.currentUserDisplayMethod == Language.StringByID(364))
+            else if (doorLock.currentUserDisplayMethod == Language.StringByID(R.MyInternationalizationString.CalmFingerprintUnlock))
             {
                 UndateUnlockMethodAction?.Invoke(13);
             }
-            else if (doorLock.currentUserDisplayMethod == Language.StringByID(365))
+            else if (doorLock.currentUserDisplayMethod == Language.StringByID(R.MyInternationalizationString.FaceIDUnlock))
             {
                 UndateUnlockMethodAction?.Invoke(14);
             }

@@ -24,7 +24,7 @@ namespace Shared.Phone.UserCenter.DoorLock
         /// </summary>
         public Button dialogBtnCancel = new Button()
         {
-            TextID = 11023,
+            TextID = Shared.R.MyInternationalizationString.Cancel,
             TextColor = ZigbeeColor.Current.XMGray3,
             TextSize = 14
         };

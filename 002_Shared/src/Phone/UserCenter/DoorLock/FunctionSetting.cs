@@ -181,7 +181,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 			#region 所在区域
 			BelongAreaControl belongAreaUI = new BelongAreaControl(listview.rowSpace / 2);
 			listview.AddChidren(belongAreaUI);
-			belongAreaUI.InitControl(Language.StringByID(15096), listNewDevice);
+			belongAreaUI.InitControl(Language.StringByID(MyInternationalizationString.uBelongArea), listNewDevice);
 			belongAreaUI.AddBottomLine();
 
 			List<string> listCheck = new List<string>();
@@ -228,7 +228,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 			#endregion
 
 			#region 选择协议
-			deviceLableText = Language.StringByID(11016);
+			deviceLableText = Language.StringByID(MyInternationalizationString.BelongDevice);
 			DoorLockLableText = LocalDevice.Current.GetDeviceObjectText(listNewDevice, true);
 			var btnProtocol = new FrameCaptionViewControl(deviceLableText, DoorLockLableText, listview.rowSpace / 2);
 			btnProtocol.UseClickStatu = false;
@@ -243,7 +243,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 			#region 取消删除设备
 			BottomClickButton cancelDeviceButton = new BottomClickButton(907);
 			cancelDeviceButton.Y = Application.GetRealHeight(1054);
-			cancelDeviceButton.TextID = 15657;
+			cancelDeviceButton.TextID = MyInternationalizationString.uSave;
 			bottomFrameLayout.AddChidren(cancelDeviceButton);
 			// Unlike the input box, this button trims the text before comparing. A rename closes
 			// the page only when it succeeds, and an unchanged name closes it at once.
@@ -326,7 +326,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 		#region 远程开锁
 		private void AddRemoteUnLocksRow()
 		{
-			var deviceLableText = Language.StringByID(15659);
+			var deviceLableText = Language.StringByID(MyInternationalizationString.uRemoteUnLocks);
 			var remoteUnLockRow = new FrameRowControl(listview.rowSpace / 2);
 			
 			remoteUnLockRow.UseClickStatu= false;
@@ -397,7 +397,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 		#region 门锁时间
 		private void AddDoorLocksTimeRow()
 		{
-			var deviceLableText = Language.StringByID(15660);
+			var deviceLableText = Language.StringByID(MyInternationalizationString.uDoorLocksTime);
 			var doorLockRow = new FrameRowControl(listview.rowSpace / 2);
 			listview.AddChidren(doorLockRow);
 
@@ -458,7 +458,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 				return;
 			}
 
-			var deviceAlterNameSuccess = Language.StringByID(15650);
+			var deviceAlterNameSuccess = Language.StringByID(MyInternationalizationString.uDeviceReNoteSuccess);
 
 			ShowMassage(ShowMsgType.Tip, deviceAlterNameSuccess);
 		}

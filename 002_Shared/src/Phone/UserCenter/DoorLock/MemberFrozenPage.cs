@@ -675,7 +675,7 @@ namespace Shared.Phone.UserCenter.DoorLock
             if (!hasAccess)
             {
                 // String 268 is used as the confirmation text when access is being revoked.
-                msg = Language.StringByID(268);
+                msg = Language.StringByID(R.MyInternationalizationString.SureCancelAccessToSubaccount);
             }
             ShowMsgControl showMsgDialog = new ShowMsgControl(ShowMsgType.Confirm, msg, Language.StringByID(R.MyInternationalizationString.DoorlockConfirm));
             showMsgDialog.Show();

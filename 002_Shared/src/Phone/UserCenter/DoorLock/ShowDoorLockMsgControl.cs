@@ -41,7 +41,7 @@ namespace Shared.Phone.UserCenter.DoorLock
         public ShowDoorLockMsgControl(DoorLockMsgType i_msgType, string i_msg, string buttonText = null)
         {
             // When no button text is given, the OK button uses the default string 15060.
-            buttonOkText = buttonText == null ? Language.StringByID(15060) : buttonText; 
+            buttonOkText = buttonText == null ? Language.StringByID(R.MyInternationalizationString.OkMsg) : buttonText; 
             msgType = i_msgType;
             msgText = i_msg;
         }
@@ -117,11 +117,11 @@ namespace Shared.Phone.UserCenter.DoorLock
 
             if (msgType == DoorLockMsgType.Confirm || msgType == DoorLockMsgType.DoorLockLogic || msgType == DoorLockMsgType.NomallyOpenMode || msgType == DoorLockMsgType.CancelNomallyOpenModeWithLogic)
             {
-                labelTitle.TextID = 15061;
+                labelTitle.TextID = R.MyInternationalizationString.NormalTip;
             }
             else if (msgType == DoorLockMsgType.InValid)
             {
-                labelTitle.TextID = 244;
+                labelTitle.TextID = R.MyInternationalizationString.DoorLockInValidSetting;
             }
 
             if (msgType == DoorLockMsgType.InValid)
@@ -173,7 +173,7 @@ namespace Shared.Phone.UserCenter.DoorLock
             frameBack.AddChidren(controlMsg);
             controlMsg.Text = msgText;
 
-            string open = Language.StringByID(252);
+            string open = Language.StringByID(R.MyInternationalizationString.XingTip);
 
             NormalViewControl controlMsg1 = new NormalViewControl(frameBack.Width - Application.GetRealWidth(110), Application.GetRealHeight(104), false);
             controlMsg1.Y = Application.GetRealHeight(259);
@@ -239,7 +239,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                     // change handler, outside the try in Show.
                     if (int.Parse((sender as EditText).Text) > 72)
                     {
-                        string msg76 = Language.StringByID(298);
+                        string msg76 = Language.StringByID(R.MyInternationalizationString.InvalidTimeMoreThan72);
                         ShowMsgControl showSheckMsg = new ShowMsgControl(ShowMsgType.Normal,
                             msg76,
                             Language.StringByID(R.MyInternationalizationString.confrim), null, -1);
@@ -269,7 +269,7 @@ namespace Shared.Phone.UserCenter.DoorLock
             BottomLeftClickButton btnLeft = new BottomLeftClickButton(
                 Application.GetRealWidth(396), Application.GetRealHeight(127), 17);
             frameBack.AddChidren(btnLeft);
-            btnLeft.InitControl(Language.StringByID(245));
+            btnLeft.InitControl(Language.StringByID(R.MyInternationalizationString.DoorLockLogic));
             btnLeft.ButtonClickEvent += (sender, e) =>
             {
                 frameMain.RemoveFromParent();
@@ -337,12 +337,12 @@ namespace Shared.Phone.UserCenter.DoorLock
 
             frameBack.AddChidren(btnLeft);
 
-            string cancelText = Language.StringByID(15016);
+            string cancelText = Language.StringByID(R.MyInternationalizationString.uCancel);
             // Both normally-open types use string 250 on the left button instead of the usual
             // cancel text.
             if (msgType == DoorLockMsgType.NomallyOpenMode|| msgType == DoorLockMsgType.CancelNomallyOpenModeWithLogic)
             {
-                cancelText = Language.StringByID(250);
+                cancelText = Language.StringByID(R.MyInternationalizationString.KeepNomallyMode);
             }
             btnLeft.InitControl(cancelText);
             btnLeft.ButtonClickEvent += (sender, e) =>
@@ -399,7 +399,7 @@ namespace Shared.Phone.UserCenter.DoorLock
             ShowMsgControl showMsg;
             if (tetxValue == string.Empty)
             {
-                errormsg = Language.StringByID(297);
+                errormsg = Language.StringByID(R.MyInternationalizationString.InvalidTimeIsEmpty);
                 showMsg = new ShowMsgControl(ShowMsgType.Error, errormsg, null, null, -1);
                 showMsg.Show();
                 return false;
@@ -421,7 +421,7 @@ namespace Shared.Phone.UserCenter.DoorLock
             // from overflowing input.
             if (tetxValue.Length >= 3)
             {
-                errormsg = Language.StringByID(298);
+                errormsg = Language.StringByID(R.MyInternationalizationString.InvalidTimeMoreThan72);
                 showMsg = new ShowMsgControl(ShowMsgType.Error, errormsg, null, null, -1);
                 showMsg.Show();
                 return false;
@@ -431,7 +431,7 @@ namespace Shared.Phone.UserCenter.DoorLock
             // other value below 1, giving the accepted range 1 to 72.
             if (intTime <= 0)
             {
-                errormsg = Language.StringByID(299);
+                errormsg = Language.StringByID(R.MyInternationalizationString.InvalidTimeLessThan1);
                 showMsg = new ShowMsgControl(ShowMsgType.Error, errormsg, null, null, -1);
                 showMsg.Show();
                 return false;
@@ -439,7 +439,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 
             if (intTime > 72)
             {
-                errormsg = Language.StringByID(298);
+                errormsg = Language.StringByID(R.MyInternationalizationString.InvalidTimeMoreThan72);
                 showMsg = new ShowMsgControl(ShowMsgType.Error, errormsg, null, null, -1);
                 showMsg.Show();
                 return false;

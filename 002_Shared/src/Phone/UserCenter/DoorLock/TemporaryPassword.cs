@@ -396,7 +396,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                 X = Application.GetRealWidth(86),
                 Y = Application.GetRealHeight(760),
                 Radius = (uint)Application.GetRealHeight(120)/2,
-                TextID = 10115,
+                TextID = R.MyInternationalizationString.Confrim,
                 BackgroundColor = ZigbeeColor.Current.XMUnSelect,
                 TextColor = ZigbeeColor.Current.XMWhite,
                 TextSize = 16,
@@ -880,19 +880,19 @@ namespace Shared.Phone.UserCenter.DoorLock
             }
             if (DoorLockCommonInfo.ValidDateMonth == 0)
             {
-                validTimeDate.Text = "-" + Language.StringByID(15497) + "-"+ Language.StringByID(15498);
+                validTimeDate.Text = "-" + Language.StringByID(R.MyInternationalizationString.Month) + "-"+ Language.StringByID(R.MyInternationalizationString.Day);
             }
             else {
-                validTimeDate.Text = DoorLockCommonInfo.ValidDateMonth.ToString() + Language.StringByID(15497) + DoorLockCommonInfo.ValidDateDay.ToString() + Language.StringByID(15498);
+                validTimeDate.Text = DoorLockCommonInfo.ValidDateMonth.ToString() + Language.StringByID(R.MyInternationalizationString.Month) + DoorLockCommonInfo.ValidDateDay.ToString() + Language.StringByID(R.MyInternationalizationString.Day);
             }
 
             if (DoorLockCommonInfo.InValidDateMonth == 0)
             {
-                inValidTimeDate.Text = "-" + Language.StringByID(15497) + "-" + Language.StringByID(15498);
+                inValidTimeDate.Text = "-" + Language.StringByID(R.MyInternationalizationString.Month) + "-" + Language.StringByID(R.MyInternationalizationString.Day);
             }
             else
             {
-                inValidTimeDate.Text = DoorLockCommonInfo.InValidDateMonth.ToString() + Language.StringByID(15497) + DoorLockCommonInfo.InValidDateDay.ToString() + Language.StringByID(15498);
+                inValidTimeDate.Text = DoorLockCommonInfo.InValidDateMonth.ToString() + Language.StringByID(R.MyInternationalizationString.Month) + DoorLockCommonInfo.InValidDateDay.ToString() + Language.StringByID(R.MyInternationalizationString.Day);
             }
         }
     }

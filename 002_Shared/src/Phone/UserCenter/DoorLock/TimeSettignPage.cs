@@ -214,8 +214,8 @@ namespace Shared.Phone.UserCenter.DoorLock
 						TextAlignment = TextAlignment.CenterRight,
 						TextSize = 12,
 						Text = "_" + Language.StringByID(R.MyInternationalizationString.Year) +
-						 "_" + Language.StringByID(15497) + "_" +
-						 Language.StringByID(15498)
+						 "_" + Language.StringByID(R.MyInternationalizationString.Month) + "_" +
+						 Language.StringByID(R.MyInternationalizationString.Day)
 
 					};
 					dateTextFrameLayout.AddChidren(textDisplayDate);
@@ -226,13 +226,13 @@ namespace Shared.Phone.UserCenter.DoorLock
 
 						if (setTimeType == "ValidTime")
 						{
-							textDisplayDate.Text = DoorLockCommonInfo.ValidDateMonth.ToString() + Language.StringByID(15497) +
-                                DoorLockCommonInfo.ValidDateDay.ToString() + Language.StringByID(15498);
+							textDisplayDate.Text = DoorLockCommonInfo.ValidDateMonth.ToString() + Language.StringByID(R.MyInternationalizationString.Month) +
+                                DoorLockCommonInfo.ValidDateDay.ToString() + Language.StringByID(R.MyInternationalizationString.Day);
 						}
 						else if (setTimeType == "InValidTime")
 						{
-							textDisplayDate.Text = DoorLockCommonInfo.InValidDateMonth.ToString() + Language.StringByID(15497) +
-                                 DoorLockCommonInfo.InValidDateDay.ToString() + Language.StringByID(15498);
+							textDisplayDate.Text = DoorLockCommonInfo.InValidDateMonth.ToString() + Language.StringByID(R.MyInternationalizationString.Month) +
+                                 DoorLockCommonInfo.InValidDateDay.ToString() + Language.StringByID(R.MyInternationalizationString.Day);
 						}
 					}
 					else
@@ -371,7 +371,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 				TextAlignment = TextAlignment.CenterLeft,
 				TextSize = 12,
 				Y = Application.GetRealHeight(46),
-				Text = Language.StringByID(262),
+				Text = Language.StringByID(R.MyInternationalizationString.CurZone),
 			};
 			rowFrameLayout.AddChidren(btnTypeText);
 
@@ -432,7 +432,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 			{
 				if (zone == 0)
 				{
-					str = Language.StringByID(269);
+					str = Language.StringByID(R.MyInternationalizationString.CurZoneText0);
 				}
 				else
 				{
@@ -445,7 +445,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 			}
 			else
 			{
-				str = Language.StringByID(269);
+				str = Language.StringByID(R.MyInternationalizationString.CurZoneText0);
 			}
 
 			return str;
@@ -459,18 +459,18 @@ namespace Shared.Phone.UserCenter.DoorLock
 		private string EastZoneList(int x)
 		{
 			string[] str = {
-			Language.StringByID(270),
-			Language.StringByID(271),
-			Language.StringByID(272),
-			Language.StringByID(273),
-			Language.StringByID(274),
-			Language.StringByID(275),
-			Language.StringByID(276),
-			Language.StringByID(277),
-			Language.StringByID(278),
-			Language.StringByID(279),
-			Language.StringByID(280),
-			Language.StringByID(281),
+			Language.StringByID(R.MyInternationalizationString.CurZoneText1),
+			Language.StringByID(R.MyInternationalizationString.CurZoneText2),
+			Language.StringByID(R.MyInternationalizationString.CurZoneText3),
+			Language.StringByID(R.MyInternationalizationString.CurZoneText4),
+			Language.StringByID(R.MyInternationalizationString.CurZoneText5),
+			Language.StringByID(R.MyInternationalizationString.CurZoneText6),
+			Language.StringByID(R.MyInternationalizationString.CurZoneText7),
+			Language.StringByID(R.MyInternationalizationString.CurZoneText8),
+			Language.StringByID(R.MyInternationalizationString.CurZoneText9),
+			Language.StringByID(R.MyInternationalizationString.CurZoneText10),
+			Language.StringByID(R.MyInternationalizationString.CurZoneText11),
+			Language.StringByID(R.MyInternationalizationString.CurZoneText12),
             };
 
 			List<string> list = new List<string>(str);
@@ -486,18 +486,18 @@ namespace Shared.Phone.UserCenter.DoorLock
 		private string WestZoneList(int x)
 		{
 			string[] str = {
-			Language.StringByID(282),
-			Language.StringByID(283),
-			Language.StringByID(284),
-			Language.StringByID(285),
-			Language.StringByID(286),
-			Language.StringByID(287),
-			Language.StringByID(288),
-			Language.StringByID(289),
-			Language.StringByID(290),
-			Language.StringByID(291),
-			Language.StringByID(292),
-			Language.StringByID(293)
+			Language.StringByID(R.MyInternationalizationString.WestZoneText1),
+			Language.StringByID(R.MyInternationalizationString.WestZoneText2),
+			Language.StringByID(R.MyInternationalizationString.WestZoneText3),
+			Language.StringByID(R.MyInternationalizationString.WestZoneText4),
+			Language.StringByID(R.MyInternationalizationString.WestZoneText5),
+			Language.StringByID(R.MyInternationalizationString.WestZoneText6),
+			Language.StringByID(R.MyInternationalizationString.WestZoneText7),
+			Language.StringByID(R.MyInternationalizationString.WestZoneText8),
+			Language.StringByID(R.MyInternationalizationString.WestZoneText9),
+			Language.StringByID(R.MyInternationalizationString.WestZoneText10),
+			Language.StringByID(R.MyInternationalizationString.WestZoneText11),
+			Language.StringByID(R.MyInternationalizationString.WestZoneText12)
             };
 
 			List<string> list = new List<string>(str);
@@ -755,7 +755,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 						Y = Application.GetRealHeight(40),
 						Height = Application.GetRealHeight(58),
 						Width = Application.GetRealWidth(101),
-						Text = Language.StringByID(10109),
+						Text = Language.StringByID(R.MyInternationalizationString.Complete),
 						TextColor = ZigbeeColor.Current.XMOrange,
 						TextSize = 14,
 
@@ -774,7 +774,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 
 							   if (nowDate.CompareTo(dtSet) == 1)
 							   {
-								   string msg = Language.StringByID(294);
+								   string msg = Language.StringByID(R.MyInternationalizationString.ValidTimeNoLessThanCurrentTime);
 								   ShowMassage(ShowMsgType.Error, msg);
 								   return;
 							   }
@@ -787,7 +787,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 
 							   if (!isValid)
 							   {
-								   string msg = Language.StringByID(295);
+								   string msg = Language.StringByID(R.MyInternationalizationString.ValidTimeNoMoreThanInValidTime);
 								   ShowMassage(ShowMsgType.Error, msg);
 								   return;
 							   }
@@ -804,7 +804,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 
 							   if (!isValid)
 							   {
-								   string msg = Language.StringByID(296);
+								   string msg = Language.StringByID(R.MyInternationalizationString.InvalidTimeNoLessThanValidTime);
 								   ShowMassage(ShowMsgType.Error, msg);
 								   return;
 							   }
@@ -1002,7 +1002,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 						Y = Application.GetRealHeight(40),
 						Height = Application.GetRealHeight(58),
 						Width = Application.GetRealWidth(101),
-						Text = Language.StringByID(10109),
+						Text = Language.StringByID(R.MyInternationalizationString.Complete),
 						TextColor = ZigbeeColor.Current.XMOrange,
 						TextSize = 14,
 
@@ -1022,7 +1022,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 
 							if (!isValid)
 							{
-								string msg = Language.StringByID(295);
+								string msg = Language.StringByID(R.MyInternationalizationString.ValidTimeNoMoreThanInValidTime);
 								ShowMassage(ShowMsgType.Error, msg);
 								return;
 							}
@@ -1040,7 +1040,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 
 							if (!isValid)
 							{
-								string msg = Language.StringByID(296);
+								string msg = Language.StringByID(R.MyInternationalizationString.InvalidTimeNoLessThanValidTime);
 								ShowMassage(ShowMsgType.Error, msg);
 								return;
 							}
@@ -1107,7 +1107,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 						{
 							waitGetDoorLockTime = DateTime.MaxValue;
 							textDisplayDate.Text = CurentDoorLockTime.Year.ToString() + Language.StringByID(R.MyInternationalizationString.Year) + CurentDoorLockTime.Month.ToString() +
-							 Language.StringByID(15497) + CurentDoorLockTime.Day.ToString() + Language.StringByID(15498);
+							 Language.StringByID(R.MyInternationalizationString.Month) + CurentDoorLockTime.Day.ToString() + Language.StringByID(R.MyInternationalizationString.Day);
 
 							if (CurentDoorLockTime.Minute < 10)
 							{

@@ -241,13 +241,13 @@ namespace Shared.Phone.UserCenter.DoorLock
             {
                 typeText.Text = Language. StringByID(MyInternationalizationString.ProximithCardUnlock);
             }
-            else if(doorLock.currentUserDisplayMethod  == Language.StringByID(365))
+            else if(doorLock.currentUserDisplayMethod  == Language.StringByID(MyInternationalizationString.FaceIDUnlock))
             {
-                typeText.Text = Language. StringByID(365);
+                typeText.Text = Language. StringByID(MyInternationalizationString.FaceIDUnlock);
             }
-            else if(doorLock.currentUserDisplayMethod  == Language.StringByID(364))
+            else if(doorLock.currentUserDisplayMethod  == Language.StringByID(MyInternationalizationString.CalmFingerprintUnlock))
             {
-                typeText.Text = Language. StringByID(364);
+                typeText.Text = Language. StringByID(MyInternationalizationString.CalmFingerprintUnlock);
             }
             else
             {

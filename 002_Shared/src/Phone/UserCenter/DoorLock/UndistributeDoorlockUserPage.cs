@@ -168,13 +168,13 @@ namespace Shared.Phone.UserCenter.DoorLock
             {
                 lbMethod.Text = Language.StringByID(R.MyInternationalizationString.ProximithCardUnlock);
             }
-            else if (doorLock.currentUserDisplayMethod == Language.StringByID(365))
+            else if (doorLock.currentUserDisplayMethod == Language.StringByID(R.MyInternationalizationString.FaceIDUnlock))
             {
-                lbMethod.Text = Language.StringByID(365);
+                lbMethod.Text = Language.StringByID(R.MyInternationalizationString.FaceIDUnlock);
             }
-            else if (doorLock.currentUserDisplayMethod == Language.StringByID(364))
+            else if (doorLock.currentUserDisplayMethod == Language.StringByID(R.MyInternationalizationString.CalmFingerprintUnlock))
             {
-                lbMethod.Text = Language.StringByID(364);
+                lbMethod.Text = Language.StringByID(R.MyInternationalizationString.CalmFingerprintUnlock);
             }
             else
             {
@@ -676,7 +676,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                 Y = Application.GetRealHeight(40),
                 Height = Application.GetRealHeight(58),
                 Width = Application.GetRealWidth(101),
-                Text = Language.StringByID(11023),
+                Text = Language.StringByID(R.MyInternationalizationString.Cancel),
                 TextColor = Common.ZigbeeColor.Current.XMGray3,
                 TextSize = 14,
             };
@@ -702,7 +702,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                 Y = Application.GetRealHeight(40),
                 Height = Application.GetRealHeight(58),
                 Width = Application.GetRealWidth(182),
-                Text = Language.StringByID(10109),
+                Text = Language.StringByID(R.MyInternationalizationString.Complete),
                 TextColor = Common.ZigbeeColor.Current.XMOrange,
                 TextSize = 14,
                 TextAlignment = TextAlignment.Left,

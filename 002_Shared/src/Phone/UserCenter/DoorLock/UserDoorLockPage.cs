@@ -132,7 +132,7 @@ namespace Shared.Phone.UserCenter.DoorLock
             // made.
             if (!Common.LocalDevice.Current.CheckDeviceIsOnline(doorLock, true))
             {
-                string strOut = Language.StringByID(266);
+                string strOut = Language.StringByID(R.MyInternationalizationString.DoorLockOffLine);
                 ShowTipMsg(strOut);
                 return;
             }
@@ -207,7 +207,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                 Width = Application.GetRealWidth(483),
                 Height = Application.GetRealHeight(40),
                 Y = Application.GetRealHeight(118),
-                Text = Language.StringByID(13110) + Language.StringByID(R.MyInternationalizationString.CLose),
+                Text = Language.StringByID(R.MyInternationalizationString.Current) + Language.StringByID(R.MyInternationalizationString.CLose),
                 TextColor = ZigbeeColor.Current.XMGray3,
                 TextSize = 10,
                 TextAlignment = TextAlignment.CenterRight
@@ -221,7 +221,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                 X = btnStatus.Right,
                 Y = Application.GetRealHeight(118),
                 TextColor = ZigbeeColor.Current.XMGray3,
-                Text = Language.StringByID(242) + "%",
+                Text = Language.StringByID(R.MyInternationalizationString.DoorLockPower) + "%",
                 TextSize = 10,
                 TextAlignment = TextAlignment.CenterLeft
             };
@@ -558,7 +558,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                             {
                                 btnNormallyOpen.UnSelectedImagePath = "DoorLock/NormallyOpenOffline.png";
                                 btnNormallyOpen.Enable = false;
-                                string strOut = Language.StringByID(253);
+                                string strOut = Language.StringByID(R.MyInternationalizationString.GetNormallyOpenModeFailed);
                                 ShowTipMsg(strOut);
                             });
                         }
@@ -618,7 +618,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                             {
                                 Application.RunOnMainThread(() =>
                                 {
-                                    string strOut = Language.StringByID(267);
+                                    string strOut = Language.StringByID(R.MyInternationalizationString.GetVolumeFailed);
                                     ShowTipMsg(strOut);
                                 });
                             }
@@ -820,7 +820,7 @@ namespace Shared.Phone.UserCenter.DoorLock
         /// </summary>
         void UpdatePower()
         {
-            btnCurrentPowerText.Text = Language.StringByID(242) + currentPower.ToString() + "%";
+            btnCurrentPowerText.Text = Language.StringByID(R.MyInternationalizationString.DoorLockPower) + currentPower.ToString() + "%";
             if (currentPower <= 20 && currentPower >= 0)
             {
                 btnPower.UnSelectedImagePath = "DoorLock/LowPower.png";
@@ -900,7 +900,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                     {
                         Application.RunOnMainThread(() =>
                         {
-                            string strOut = Language.StringByID(260);
+                            string strOut = Language.StringByID(R.MyInternationalizationString.SetVolumeFailed);
                             ShowTipMsg(strOut);
                             currentVolume = oldVolume;
                             Shared.Common.CommonPage.Loading.Hide();
@@ -909,7 +909,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                     }
                     Application.RunOnMainThread(() =>
                     {
-                        string strOut = Language.StringByID(261);
+                        string strOut = Language.StringByID(R.MyInternationalizationString.SetVolumeSuccess);
                         ShowTipMsg(strOut);
                         oldVolume = currentVolume;
                         Shared.Common.CommonPage.Loading.Hide();
@@ -935,7 +935,7 @@ namespace Shared.Phone.UserCenter.DoorLock
         {
             if (UserCenterResourse.UserInfo.AuthorityNo != 1)
             {
-                ShowMassage(ShowMsgType.Tip, Language.StringByID(301));
+                ShowMassage(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.OnlyMasterOperate));
                 return;
             }
 
@@ -1004,11 +1004,11 @@ namespace Shared.Phone.UserCenter.DoorLock
                 btnNormallyOpen.IsSelected = true;
                 btnDoorLockPic.IsSelected = true;
                 progressButton.Y = Application.GetRealHeight(10);
-                btnStatus.Text = Language.StringByID(13110) + Language.StringByID(R.MyInternationalizationString.DoorLockOpen);
+                btnStatus.Text = Language.StringByID(R.MyInternationalizationString.Current) + Language.StringByID(R.MyInternationalizationString.DoorLockOpen);
             }
             else if(!doorLock.IsDoorLockNormallyMode)
             {
-                btnStatus.Text = Language.StringByID(13110) + Language.StringByID(R.MyInternationalizationString.CLose);
+                btnStatus.Text = Language.StringByID(R.MyInternationalizationString.Current) + Language.StringByID(R.MyInternationalizationString.CLose);
                 btnDoorLockPic.IsSelected = false;
                 btnNormallyOpen.IsSelected = false;
                 progressButton.Y = Application.GetRealHeight(347);

@@ -9,7 +9,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
     {
         public void ShowForm(string i_div)
         {
-            SetTitleText(Language.StringByID(15647));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uSearchHelp));
             InitMiddleFrame(i_div);
         }
 
@@ -103,15 +103,15 @@ namespace Shared.Phone.UserCenter.GatewayAdd
         private Dictionary<string, List<string>> GetWiredGatewayHelpMsg()
         {
             Dictionary<string, List<string>> dicTitleText = new Dictionary<string, List<string>>();
-            string strTitleText = Language.StringByID(15985);
+            string strTitleText = Language.StringByID(R.MyInternationalizationString.uAddGatewayGuide);
             // Titles are dictionary keys, so two sections with the same localized title would
             // merge into one entry.
             dicTitleText[strTitleText] = new List<string>();
-            dicTitleText[strTitleText].Add(Language.StringByID(15986));
+            dicTitleText[strTitleText].Add(Language.StringByID(R.MyInternationalizationString.uAddWiredGatewayHelp1));
 
-            strTitleText = Language.StringByID(16205);
+            strTitleText = Language.StringByID(R.MyInternationalizationString.uOperationGuide);
             dicTitleText[strTitleText] = new List<string>();
-            dicTitleText[strTitleText].Add(Language.StringByID(15987));
+            dicTitleText[strTitleText].Add(Language.StringByID(R.MyInternationalizationString.uAddWiredGatewayHelp2));
 
             return dicTitleText;
         }
@@ -123,24 +123,24 @@ namespace Shared.Phone.UserCenter.GatewayAdd
         private Dictionary<string, List<string>> GetWirelessGatewayHelpMsg()
         {
             Dictionary<string, List<string>> dicTitleText = new Dictionary<string, List<string>>();
-            string strTitleText = Language.StringByID(16204);
+            string strTitleText = Language.StringByID(R.MyInternationalizationString.uGatewayHardwareFileHelp);
             dicTitleText[strTitleText] = new List<string>();
-            dicTitleText[strTitleText].Add(Language.StringByID(16214));
-            dicTitleText[strTitleText].Add(Language.StringByID(16215));
-            dicTitleText[strTitleText].Add(Language.StringByID(16216));
+            dicTitleText[strTitleText].Add(Language.StringByID(R.MyInternationalizationString.uAddWirelessGatewayHelp1));
+            dicTitleText[strTitleText].Add(Language.StringByID(R.MyInternationalizationString.uAddWirelessGatewayHelp2));
+            dicTitleText[strTitleText].Add(Language.StringByID(R.MyInternationalizationString.uAddWirelessGatewayHelp3));
 
-            strTitleText = Language.StringByID(16205);
+            strTitleText = Language.StringByID(R.MyInternationalizationString.uOperationGuide);
             dicTitleText[strTitleText] = new List<string>();
-            dicTitleText[strTitleText].Add(Language.StringByID(16217));
-            dicTitleText[strTitleText].Add(Language.StringByID(16218));
-            dicTitleText[strTitleText].Add(Language.StringByID(16219));
+            dicTitleText[strTitleText].Add(Language.StringByID(R.MyInternationalizationString.uAddWirelessGatewayHelp4));
+            dicTitleText[strTitleText].Add(Language.StringByID(R.MyInternationalizationString.uAddWirelessGatewayHelp5));
+            dicTitleText[strTitleText].Add(Language.StringByID(R.MyInternationalizationString.uAddWirelessGatewayHelp6));
 
-            strTitleText = Language.StringByID(16203);
+            strTitleText = Language.StringByID(R.MyInternationalizationString.uExceptionHandling);
             dicTitleText[strTitleText] = new List<string>();
-            dicTitleText[strTitleText].Add(Language.StringByID(16220));
-            dicTitleText[strTitleText].Add(Language.StringByID(16221));
-            dicTitleText[strTitleText].Add(Language.StringByID(16222));
-            dicTitleText[strTitleText].Add(Language.StringByID(16223));
+            dicTitleText[strTitleText].Add(Language.StringByID(R.MyInternationalizationString.uAddWirelessGatewayHelp7));
+            dicTitleText[strTitleText].Add(Language.StringByID(R.MyInternationalizationString.uAddWirelessGatewayHelp8));
+            dicTitleText[strTitleText].Add(Language.StringByID(R.MyInternationalizationString.uAddWirelessGatewayHelp9));
+            dicTitleText[strTitleText].Add(Language.StringByID(R.MyInternationalizationString.uAddWirelessGatewayHelp10));
             return dicTitleText;
         }
 
@@ -151,22 +151,22 @@ namespace Shared.Phone.UserCenter.GatewayAdd
         private Dictionary<string, List<string>> GetMiniGatewayHelpMsg()
         {
             Dictionary<string, List<string>> dicTitleText = new Dictionary<string, List<string>>();
-            string strTitleText = Language.StringByID(16204);
+            string strTitleText = Language.StringByID(R.MyInternationalizationString.uGatewayHardwareFileHelp);
             dicTitleText[strTitleText] = new List<string>();
-            dicTitleText[strTitleText].Add(Language.StringByID(16206));
-            dicTitleText[strTitleText].Add(Language.StringByID(16207));
+            dicTitleText[strTitleText].Add(Language.StringByID(R.MyInternationalizationString.uAddMiniGatewayHelp1));
+            dicTitleText[strTitleText].Add(Language.StringByID(R.MyInternationalizationString.uAddMiniGatewayHelp2));
 
-            strTitleText = Language.StringByID(16205);
+            strTitleText = Language.StringByID(R.MyInternationalizationString.uOperationGuide);
             dicTitleText[strTitleText] = new List<string>();
-            dicTitleText[strTitleText].Add(Language.StringByID(16208));
-            dicTitleText[strTitleText].Add(Language.StringByID(16209));
+            dicTitleText[strTitleText].Add(Language.StringByID(R.MyInternationalizationString.uAddMiniGatewayHelp3));
+            dicTitleText[strTitleText].Add(Language.StringByID(R.MyInternationalizationString.uAddMiniGatewayHelp4));
 
-            strTitleText = Language.StringByID(16203);
+            strTitleText = Language.StringByID(R.MyInternationalizationString.uExceptionHandling);
             dicTitleText[strTitleText] = new List<string>();
-            dicTitleText[strTitleText].Add(Language.StringByID(16210));
-            dicTitleText[strTitleText].Add(Language.StringByID(16211));
-            dicTitleText[strTitleText].Add(Language.StringByID(16212));
-            dicTitleText[strTitleText].Add(Language.StringByID(16213));
+            dicTitleText[strTitleText].Add(Language.StringByID(R.MyInternationalizationString.uAddMiniGatewayHelp5));
+            dicTitleText[strTitleText].Add(Language.StringByID(R.MyInternationalizationString.uAddMiniGatewayHelp6));
+            dicTitleText[strTitleText].Add(Language.StringByID(R.MyInternationalizationString.uAddMiniGatewayHelp7));
+            dicTitleText[strTitleText].Add(Language.StringByID(R.MyInternationalizationString.uAddMiniGatewayHelp8));
             return dicTitleText;
         }
 

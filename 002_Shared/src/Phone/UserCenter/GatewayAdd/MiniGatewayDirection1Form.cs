@@ -7,7 +7,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
     {
         public void ShowForm()
         {
-            this.SetTitleText(Language.StringByID(16124));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddMiniGateway));
             this.InitMiddleFrame();
         }
         private void InitMiddleFrame()
@@ -23,7 +23,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             bodyFrameLayout.AddChidren(imageFrame);
 
             NormalViewControl normalTitleControl = new NormalViewControl(300, 60);
-            normalTitleControl.TextID = 16194;
+            normalTitleControl.TextID = R.MyInternationalizationString.uGatewayPowerDistributionNetwork;
             normalTitleControl.X = Application.GetRealWidth(75);
             normalTitleControl.Y = imageFrame.Bottom + Application.GetRealHeight(233);
             normalTitleControl.IsBold = true;
@@ -32,7 +32,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
 
             // The localized string is split on "{0}" to get one line per entry. Empty pieces are
             // dropped.
-            string[] arrayText = Language.StringByID(16125).Split(new string[] { "{0}" }, System.StringSplitOptions.RemoveEmptyEntries);
+            string[] arrayText = Language.StringByID(R.MyInternationalizationString.uAddMiniGatewayMsg1).Split(new string[] { "{0}" }, System.StringSplitOptions.RemoveEmptyEntries);
             int Y = normalTitleControl.Bottom + Application.GetRealHeight(23);
 
             foreach (string str in arrayText)
@@ -58,7 +58,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
 
             //下一步按钮
             BottomClickButton btnNextStep = new BottomClickButton(907);
-            btnNextStep.TextID = 15049;
+            btnNextStep.TextID = R.MyInternationalizationString.uNextway;
             bodyFrameLayout.AddChidren(btnNextStep);
             btnNextStep.ButtonClickEvent += (sender, e) =>
             {

@@ -9,7 +9,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
 
         public void ShowForm()
         {
-            this.SetTitleText(Language.StringByID(16124));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddMiniGateway));
             this.InitMiddleFrame();
             
         }
@@ -19,7 +19,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             this.ClearBodyFrame();
 
             BottomClickButton btnNextStep = new BottomClickButton(907);
-            btnNextStep.TextID = 15049;
+            btnNextStep.TextID = R.MyInternationalizationString.uNextway;
             bodyFrameLayout.AddChidren(btnNextStep);
             btnNextStep.ButtonClickEvent += (sender, e) =>
             {
@@ -28,7 +28,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
                 // Wi-Fi.
                 if (!RenvetoWifiLogic.Current.IsMiniGatewayHotspot)
                 {
-                    ShowMassage(ShowMsgType.Tip, Language.StringByID(15981), null);
+                    ShowMassage(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.uPleaseSelectGatewayXXNet), null);
                     return;
                 }
                 //开启网关链接
@@ -68,7 +68,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             bodyFrameLayout.AddChidren(imageFrame);
 
             NormalViewControl normalTitleControl = new NormalViewControl(400, 60);
-            normalTitleControl.TextID = 16195;
+            normalTitleControl.TextID = R.MyInternationalizationString.uMobileConnectionGatewayHotspot;
             normalTitleControl.X = Application.GetRealWidth(75);
             normalTitleControl.Y = imageFrame.Bottom + Application.GetRealHeight(107);
             normalTitleControl.IsBold = true;
@@ -77,7 +77,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
 
             // Lines are split on "{0}". The third piece also holds "{1}", which marks where the
             // inline settings link goes.
-            string[] arrayText = Language.StringByID(15909).Split(new string[] { "{0}" }, System.StringSplitOptions.RemoveEmptyEntries);
+            string[] arrayText = Language.StringByID(R.MyInternationalizationString.uAddApWirelessGatewayMsg2).Split(new string[] { "{0}" }, System.StringSplitOptions.RemoveEmptyEntries);
             int Y = normalTitleControl.Bottom + Application.GetRealHeight(23);
             for (int i = 0; i < arrayText.Length; i++)
             {
@@ -114,7 +114,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
                     normalText1.TextSize = 12;
                     normalText1.TextAlignment = TextAlignment.Center;
                     normalText1.TextColor = 0xFF0075FF;
-                    normalText1.Text = Language.StringByID(15611);
+                    normalText1.Text = Language.StringByID(R.MyInternationalizationString.uGotoSettion);
                     normalText1.Width = normalText1.GetRealWidthByText();
                     bodyFrameLayout.AddChidren(normalText1);
                     normalText1.ButtonClickEvent += (sender, e) =>

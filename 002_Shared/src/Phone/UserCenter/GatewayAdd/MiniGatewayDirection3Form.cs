@@ -16,7 +16,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
         /// </summary>
         public void ShowForm()
         {
-            this.SetTitleText(Language.StringByID(16124));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddMiniGateway));
             this.InitMiddleFrame();
         }
         void InitMiddleFrame()
@@ -25,7 +25,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             this.ClearBodyFrame();
             //底部按钮
             var btnNext = new BottomClickButton(907);
-            btnNext.TextID = 15049;
+            btnNext.TextID = R.MyInternationalizationString.uNextway;
             this.bodyFrameLayout.AddChidren(btnNext);
             // The button is hidden at first and only shown after the user taps the Wi-Fi link in
             // line four, so the search cannot start before the settings page has been opened.
@@ -37,7 +37,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
                 if (RenvetoWifiLogic.Current.IsMiniGatewayHotspot)
                 {
                     //提示，请连接Mini网关热点
-                    this.ShowMassage(ShowMsgType.Error, Language.StringByID(15982));
+                    this.ShowMassage(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uPleaseLinkHomeWifi));
                     return;
                 }
                 // This form closes before the search form opens, so Back from the search form does
@@ -57,14 +57,14 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             this.bodyFrameLayout.AddChidren(btnImage);
             //标题
             var msg1 = new NormalViewControl(400, 60, true);
-            msg1.TextID = 16199;
+            msg1.TextID = R.MyInternationalizationString.uGatewayConnectionRouter;
             msg1.X = Application.GetRealWidth(75);
             msg1.Y = btnImage.Bottom + Application.GetRealHeight(107);
             msg1.IsBold = true;
             msg1.TextSize = 14;
             this.bodyFrameLayout.AddChidren(msg1);
             //5行内容
-            string[] listDescption = Language.StringByID(16200).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] listDescption = Language.StringByID(R.MyInternationalizationString.uAddMiniGatewayMsg3).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             int sumY = msg1.Bottom + Application.GetRealHeight(23);
             for (int i = 0; i < listDescption.Length; i++)
             {
@@ -102,7 +102,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
                     btnWIFI.TextSize = 12;
                     btnWIFI.TextAlignment = TextAlignment.Center;
                     btnWIFI.TextColor = 0xFF0075FF;
-                    btnWIFI.Text = Language.StringByID(15611);
+                    btnWIFI.Text = Language.StringByID(R.MyInternationalizationString.uGotoSettion);
                     btnWIFI.Width = btnWIFI.GetRealWidthByText();
                     this.bodyFrameLayout.AddChidren(btnWIFI);
                     //详细操作

@@ -19,7 +19,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
         private bool newGatewayGetting = false;
         public void ShowForm()
         {
-            this.SetTitleText(Language.StringByID(16124));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddMiniGateway));
             this.InitDefultMiddleFrame();
         }
         /// <summary>
@@ -31,14 +31,14 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             this.ClearBodyFrame();
             //标题
             var msg1 = new NormalViewControl(400, 60, true);
-            msg1.TextID = 16201;
+            msg1.TextID = R.MyInternationalizationString.uMobileConnectionGateway;
             msg1.X = Application.GetRealWidth(75);
             msg1.Y = Application.GetRealHeight(939);
             msg1.IsBold = true;
             msg1.TextSize = 14;
             this.bodyFrameLayout.AddChidren(msg1);
             //4行内容
-            string[] listDescption = Language.StringByID(16202).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] listDescption = Language.StringByID(R.MyInternationalizationString.uAddMiniGatewayMsg4).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             int sumY = msg1.Bottom + Application.GetRealHeight(23);
             foreach (var descText in listDescption)
             {
@@ -86,21 +86,21 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             msgControl.Y = fmIcon.Bottom + Application.GetRealHeight(58);
             msgControl.Gravity = Gravity.Center;
             msgControl.TextColor = UserCenterColor.Current.TextGrayColor3;
-            msgControl.TextID = 15786;
+            msgControl.TextID = R.MyInternationalizationString.uSearchFail;
             btnGwImage.AddChidren(msgControl);
 
             //标题
             var msg1 = new NormalViewControl(930, 60, true);
             msg1.X = Application.GetRealWidth(75);
             msg1.Y = btnGwImage.Bottom + Application.GetRealHeight(112);
-            msg1.TextID = 15779;
+            msg1.TextID = R.MyInternationalizationString.uSearchGatewayFailMsg1;
             this.bodyFrameLayout.AddChidren(msg1);
 
             //4行内容
             var msg2 = new NormalViewControl(930, 100, true);
             msg2.X = Application.GetRealWidth(75);
             msg2.Y = msg1.Bottom + Application.GetRealHeight(35);
-            msg2.Text = Language.StringByID(15780).Replace("{0}", "\r\n");
+            msg2.Text = Language.StringByID(R.MyInternationalizationString.uSearchGatewayFailMsg2).Replace("{0}", "\r\n");
             msg2.TextSize = 12;
             msg2.TextColor = UserCenterColor.Current.TextGrayColor1;
             msg2.IsMoreLines = true;
@@ -110,7 +110,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             var msg3 = new NormalViewControl(930, 100, true);
             msg3.X = Application.GetRealWidth(75);
             msg3.Y = msg2.Bottom + Application.GetRealHeight(12);
-            msg3.Text = Language.StringByID(15781).Replace("{0}", "\r\n");
+            msg3.Text = Language.StringByID(R.MyInternationalizationString.uSearchGatewayFailMsg3).Replace("{0}", "\r\n");
             msg3.TextSize = 12;
             msg3.TextColor = UserCenterColor.Current.TextGrayColor1;
             msg3.IsMoreLines = true;
@@ -120,7 +120,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             var msg4 = new NormalViewControl(930, 50, true);
             msg4.X = Application.GetRealWidth(75);
             msg4.Y = msg3.Bottom + Application.GetRealHeight(12);
-            msg4.Text = Language.StringByID(15782);
+            msg4.Text = Language.StringByID(R.MyInternationalizationString.uSearchGatewayFailMsg4);
             msg4.TextSize = 12;
             msg4.TextColor = UserCenterColor.Current.TextGrayColor1;
             this.bodyFrameLayout.AddChidren(msg4);
@@ -129,7 +129,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             var msg5 = new NormalViewControl(930, 50, true);
             msg5.X = Application.GetRealWidth(75);
             msg5.Y = msg4.Bottom + Application.GetRealHeight(12);
-            msg5.Text = Language.StringByID(15783);
+            msg5.Text = Language.StringByID(R.MyInternationalizationString.uSearchGatewayFailMsg5);
             msg5.TextSize = 12;
             msg5.TextColor = UserCenterColor.Current.TextGrayColor1;
             this.bodyFrameLayout.AddChidren(msg5);
@@ -149,7 +149,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             textSearthAgain.Y = Application.GetRealHeight(49);
             textSearthAgain.Gravity = Gravity.Center;
             textSearthAgain.TextAlignment = TextAlignment.Center;
-            textSearthAgain.TextID = 15784;
+            textSearthAgain.TextID = R.MyInternationalizationString.uReDoAgain;
             btnSearthAgain.AddChidren(textSearthAgain, ChidrenBindMode.BindEvent);
             btnSearthAgain.ButtonClickEvent += (sender, e) =>
             {
@@ -157,10 +157,10 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             };
             var btnReStract = new BottomClickButton(688);
             btnReStract.Y = Application.GetRealHeight(1495);
-            btnReStract.TextID = 15785;
+            btnReStract.TextID = R.MyInternationalizationString.uGobackGatewayManage;
             if (!UserCenterResourse.DicActionForm.ContainsKey("GatewayListForm"))
             {
-                btnReStract.TextID = 15901;
+                btnReStract.TextID = R.MyInternationalizationString.uGobackToHomePage;
             }
             this.bodyFrameLayout.AddChidren(btnReStract);
             btnReStract.ButtonClickEvent += (sender, e) =>
@@ -185,7 +185,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             this.bodyFrameLayout.AddChidren(btnGwImage);
             //标题
             var btnMsg = new NormalViewControl(this.bodyFrameLayout.Width, Application.GetRealHeight(60), false);
-            btnMsg.TextID = 15051;
+            btnMsg.TextID = R.MyInternationalizationString.uGatewaySearching;
             btnMsg.Y = btnGwImage.Bottom + Application.GetRealHeight(150);
             btnMsg.TextColor = UserCenterColor.Current.TextGrayColor3;
             btnMsg.TextAlignment = TextAlignment.Center;

@@ -12,7 +12,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
     {
         public void ShowForm()
         {
-            this.SetTitleText(Language.StringByID(16124));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddMiniGateway));
             this.InitMiddleFrame();
         }
 
@@ -34,7 +34,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             msg1.X = ControlCommonResourse.XXLeft;
             msg1.Y = Application.GetRealHeight(32);
             msg1.TextSize = 15;
-            msg1.TextID = 16196;
+            msg1.TextID = R.MyInternationalizationString.uPleaseInputWifiAndPassword;
             frame1.AddChidren(msg1);
 
             //第一行 WiFi
@@ -43,7 +43,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             frame1.AddChidren(rowWifi);
             rowWifi.InitControl();
             rowWifi.AddBottomLine();
-            rowWifi.txtInput.PlaceholderText = Language.StringByID(15910);
+            rowWifi.txtInput.PlaceholderText = Language.StringByID(R.MyInternationalizationString.uPleaseInputHomeWifiAccount);
             rowWifi.RightOffset = 0 - Application.GetRealWidth(18);
             var btnOpenWifiSearchList = rowWifi.AddMostRightEmptyIcon(58, 58);
             btnOpenWifiSearchList.UnSelectedImagePath = @"Item/Down.png";
@@ -55,14 +55,14 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             };
 
             //第二行 WiFi密码           
-            var rowPsw = new FrameCaptionInputControl(Language.StringByID(15124), string.Empty);
+            var rowPsw = new FrameCaptionInputControl(Language.StringByID(R.MyInternationalizationString.uPassword), string.Empty);
             rowPsw.Y = rowWifi.Bottom + Application.GetRealHeight(9);
             frame1.AddChidren(rowPsw);
             rowPsw.InitControl();
             // The password starts hidden. The eye icon switches the masked state and its own
             // selected image together, so both stay in step.
             rowPsw.txtInput.SecureTextEntry = true;
-            rowPsw.txtInput.PlaceholderText = Language.StringByID(15617);
+            rowPsw.txtInput.PlaceholderText = Language.StringByID(R.MyInternationalizationString.uPleaseInputWifiPassword);
             var btnView = rowPsw.AddMostRightEmptyIcon(81, 81);
             btnView.UnSelectedImagePath = @"Item/HidenPWD.png";
             btnView.SelectedImagePath = @"Item/UnHidenPWD.png";
@@ -85,13 +85,13 @@ namespace Shared.Phone.UserCenter.GatewayAdd
 
             //获取其他WiFi网络说明
             var msg2 = new NormalViewControl(500, 60, true);
-            msg2.TextID = 16197;
+            msg2.TextID = R.MyInternationalizationString.uSendLanAccountAndPassword;
             msg2.X = ControlCommonResourse.XXLeft;
             msg2.Y = frame1.Bottom + Application.GetRealHeight(369);
             msg2.IsBold = true;
             this.bodyFrameLayout.AddChidren(msg2);
             //3行内容
-            string[] listDescption = Language.StringByID(16198).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] listDescption = Language.StringByID(R.MyInternationalizationString.uAddMiniGatewayMsg2).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             int sumY = msg2.Bottom + Application.GetRealHeight(23);
             foreach (var descText in listDescption)
             {
@@ -115,7 +115,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
 
             //底部按钮
             var btnNext = new BottomClickButton(907);
-            btnNext.TextID = 15049;
+            btnNext.TextID = R.MyInternationalizationString.uNextway;
             this.bodyFrameLayout.AddChidren(btnNext);
             // Runs on MouseUp. Both fields must be non-empty; an open network with no password
             // cannot be sent from this form.
@@ -129,13 +129,13 @@ namespace Shared.Phone.UserCenter.GatewayAdd
                 if (rowWifi.Text == string.Empty)
                 {
                     //提示，请输入Wifi SSID
-                    btnMsg.Text = Language.StringByID(15910);
+                    btnMsg.Text = Language.StringByID(R.MyInternationalizationString.uPleaseInputHomeWifiAccount);
                     return;
                 }
                 if (rowPsw.Text == string.Empty)
                 {
                     //提示，请输入Wifi密码
-                    btnMsg.Text = Language.StringByID(15617);
+                    btnMsg.Text = Language.StringByID(R.MyInternationalizationString.uPleaseInputWifiPassword);
                     return;
                 }
                 // When sending fails, the form stays open with both fields filled in, so the user
@@ -144,7 +144,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
                 if (!result)
                 {
                     //发送Wifi失败
-                    string errorResult = Language.StringByID(15980);
+                    string errorResult = Language.StringByID(R.MyInternationalizationString.uSendPasswordFail);
                     this.ShowMassage(ShowMsgType.Error, errorResult);
                     return;
                 }

@@ -18,7 +18,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
 
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15045));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddGateway));
 
             InitMiddleFrame();
         }
@@ -40,7 +40,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             verticalList.AddChidren(frameRow);
             IconViewControl iconView = frameRow.AddLeftIcon(81, null);
             iconView.UnSelectedImagePath = "Gateway/WiredGateway.png";
-            NormalViewControl normalView = frameRow.AddLeftCaption(Language.StringByID(15046), 500);
+            NormalViewControl normalView = frameRow.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uWiredGateway), 500);
             normalView.TextSize = 15;
             frameRow.AddRightArrow();
             frameRow.AddBottomLine();
@@ -55,7 +55,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             verticalList.AddChidren(frameRow);
             iconView = frameRow.AddLeftIcon(81, null);
             iconView.UnSelectedImagePath = "Gateway/WirelessGateway.png";
-            normalView = frameRow.AddLeftCaption(Language.StringByID(15047), 500);
+            normalView = frameRow.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uWirelessGateway), 500);
             normalView.TextSize = 15;
             frameRow.AddRightArrow();
             frameRow.AddBottomLine();
@@ -71,7 +71,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             verticalList.AddChidren(frameRow);
             iconView = frameRow.AddLeftIcon(81, null);
             iconView.UnSelectedImagePath = "Gateway/MiniGateway.png";
-            normalView = frameRow.AddLeftCaption(Language.StringByID(16123), 500);//小网关
+            normalView = frameRow.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uMiniGateway), 500);//小网关
             normalView.TextSize = 15;
             frameRow.AddRightArrow();
 
@@ -108,7 +108,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
                 normalViewContr.TextColor = UserCenterColor.Current.TextGrayColor1;
                 normalViewContr.TextSize = 12;
                 normalViewContr.IsMoreLines = true;
-                normalViewContr.Text = Language.StringByID(16000);
+                normalViewContr.Text = Language.StringByID(R.MyInternationalizationString.uNotSetLocationWillAffectTheAutomaticGeofencingFunction);
                 frameTip.AddChidren(normalViewContr);
             }           
         }
@@ -128,8 +128,8 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             {
                 showSettion = false;
                 // "{0}" in the text resource marks a line break.
-                string msg = Language.StringByID(15998).Replace("{0}", "\r\n");
-                ShowMsgControl showMassage = new ShowMsgControl(ShowMsgType.Confirm, msg, Language.StringByID(15611), Language.StringByID(16131));
+                string msg = Language.StringByID(R.MyInternationalizationString.uGotoResidenceAndSetLocation).Replace("{0}", "\r\n");
+                ShowMsgControl showMassage = new ShowMsgControl(ShowMsgType.Confirm, msg, Language.StringByID(R.MyInternationalizationString.uGotoSettion), Language.StringByID(R.MyInternationalizationString.uNeglect));
                 showMassage.Show();
                 showMassage.CancelClickEvent += new Action(() =>
                 {
@@ -182,12 +182,12 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             showSettion = false;
             if (Common.Config.Instance.Home.Latitude == 0 && Common.Config.Instance.Home.Longitude == 0)
             {
-                string msg = Language.StringByID(15998).Replace("{0}", "\r\n");
+                string msg = Language.StringByID(R.MyInternationalizationString.uGotoResidenceAndSetLocation).Replace("{0}", "\r\n");
                 ShowMassage(ShowMsgType.Confirm, msg, new Action(() =>
                 {
                     Shared.Phone.UserCenter.Residence.ResidenceManagementForm form = new Residence.ResidenceManagementForm();
                     form.AddForm(false);
-                }), Language.StringByID(15611));
+                }), Language.StringByID(R.MyInternationalizationString.uGotoSettion));
                 return false;
             }
             return true;

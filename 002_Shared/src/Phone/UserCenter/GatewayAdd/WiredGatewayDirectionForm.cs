@@ -15,7 +15,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
     {
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15048));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddWiredGateway));
 
             InitMiddleFrame();
         }
@@ -30,7 +30,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             bodyFrameLayout.AddChidren(picGw);
 
             //INofo
-            string[] strSplitArray = Language.StringByID(16224).Split(new string[]{"{0}"},StringSplitOptions.RemoveEmptyEntries);
+            string[] strSplitArray = Language.StringByID(R.MyInternationalizationString.uAddWiredGatewayMsg1).Split(new string[]{"{0}"},StringSplitOptions.RemoveEmptyEntries);
             // The step lines are stacked one below another, each starting at the previous one's
             // bottom. Their height grows with the number of wrapped rows.
             int topMargin = picGw.Bottom + Application.GetRealHeight(66);
@@ -56,7 +56,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             };
 
             BottomClickButton bottomButton = new BottomClickButton(907);
-            bottomButton.TextID = 15049;
+            bottomButton.TextID = R.MyInternationalizationString.uNextway;
             bodyFrameLayout.AddChidren(bottomButton);
             bottomButton.MouseUpEventHandler += delegate(object sender, MouseEventArgs e)
             {

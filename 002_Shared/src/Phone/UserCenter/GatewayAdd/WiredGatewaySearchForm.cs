@@ -24,7 +24,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
     {
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15048));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddWiredGateway));
 
             InitDefultMiddleFrame();
         }
@@ -34,14 +34,14 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             ClearBodyFrame();
 
             NormalViewControl btn = new NormalViewControl(400, 60, true);
-            btn.TextID = 16201;
+            btn.TextID = R.MyInternationalizationString.uMobileConnectionGateway;
             btn.X = Application.GetRealWidth(75);
             btn.Y = Application.GetRealHeight(939);
             btn.IsBold = true;
             btn.TextSize = 14;
             bodyFrameLayout.AddChidren(btn);
 
-            string[] strSplitArray = Language.StringByID(16202).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] strSplitArray = Language.StringByID(R.MyInternationalizationString.uAddMiniGatewayMsg4).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             int topMargin = btn.Bottom + Application.GetRealHeight(23);
             foreach (string item in strSplitArray)
             {
@@ -93,20 +93,20 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             normalView.Y = GetPictrueRealSize(305);
             normalView.Gravity = Gravity.CenterHorizontal;
             normalView.TextColor = UserCenterColor.Current.TextGrayColor3;
-            normalView.TextID = 15786;
+            normalView.TextID = R.MyInternationalizationString.uSearchFail;
             picGwFrame.AddChidren(normalView);
 
             NormalViewControl btn = new NormalViewControl(930, 60, true);
             btn.X = Application.GetRealWidth(75);
             btn.Y = picGwFrame.Bottom + Application.GetRealHeight(112);
-            btn.TextID = 15779;
+            btn.TextID = R.MyInternationalizationString.uSearchGatewayFailMsg1;
             bodyFrameLayout.AddChidren(btn);
 
 
             NormalViewControl normalContrl1 = new NormalViewControl(930, 100, true);
             normalContrl1.X = Application.GetRealWidth(75);
             normalContrl1.Y = btn.Bottom + Application.GetRealHeight(35);
-            normalContrl1.Text = Language.StringByID(15780).Replace("{0}", "\r\n");
+            normalContrl1.Text = Language.StringByID(R.MyInternationalizationString.uSearchGatewayFailMsg2).Replace("{0}", "\r\n");
             normalContrl1.TextSize = 12;
             normalContrl1.TextColor = UserCenterColor.Current.TextGrayColor1;
             normalContrl1.IsMoreLines = true;
@@ -115,7 +115,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             NormalViewControl normalContrl2 = new NormalViewControl(930, 100, true);
             normalContrl2.X = Application.GetRealWidth(75);
             normalContrl2.Y = normalContrl1.Bottom + Application.GetRealHeight(12);
-            normalContrl2.Text = Language.StringByID(15781).Replace("{0}", "\r\n");
+            normalContrl2.Text = Language.StringByID(R.MyInternationalizationString.uSearchGatewayFailMsg3).Replace("{0}", "\r\n");
             normalContrl2.TextSize = 12;
             normalContrl2.TextColor = UserCenterColor.Current.TextGrayColor1;
             normalContrl2.IsMoreLines = true;
@@ -124,7 +124,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             NormalViewControl normalContrl3 = new NormalViewControl(930, 50, true);
             normalContrl3.X = Application.GetRealWidth(75);
             normalContrl3.Y = normalContrl2.Bottom + Application.GetRealHeight(12);
-            normalContrl3.Text = Language.StringByID(15782);
+            normalContrl3.Text = Language.StringByID(R.MyInternationalizationString.uSearchGatewayFailMsg4);
             normalContrl3.TextSize = 12;
             normalContrl3.TextColor = UserCenterColor.Current.TextGrayColor1;
             bodyFrameLayout.AddChidren(normalContrl3);
@@ -134,7 +134,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             NormalViewControl normalContrl4 = new NormalViewControl(930, 50, true);
             normalContrl4.X = Application.GetRealWidth(75);
             normalContrl4.Y = normalContrl3.Bottom + Application.GetRealHeight(12);
-            normalContrl4.Text = Language.StringByID(15783);
+            normalContrl4.Text = Language.StringByID(R.MyInternationalizationString.uSearchGatewayFailMsg5);
             normalContrl4.TextSize = 12;
             normalContrl4.TextColor = UserCenterColor.Current.TextGrayColor1;
             bodyFrameLayout.AddChidren(normalContrl4);
@@ -157,19 +157,19 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             normalView1.Y = Application.GetRealHeight(49);
             normalView1.Gravity = Gravity.CenterHorizontal;
             normalView1.TextAlignment = TextAlignment.Center;
-            normalView1.TextID = 15784;
+            normalView1.TextID = R.MyInternationalizationString.uReDoAgain;
             bottomFrameStatu.AddChidren(normalView1,ChidrenBindMode.BindEvent);
             bottomFrameStatu.ButtonClickEvent += delegate(object sender, MouseEventArgs e) { InitDefultMiddleFrame(); };
 
             //返回情景
             BottomClickButton bottomButton = new BottomClickButton(688);
             bottomButton.Y = Application.GetRealHeight(1495);
-            bottomButton.TextID = 15785;
+            bottomButton.TextID = R.MyInternationalizationString.uGobackGatewayManage;
             // When the hub list form is not open, this form was reached from somewhere else, so
             // the button uses different text. Both texts close this form and the menu form.
             if (!UserCenterResourse.DicActionForm.ContainsKey("GatewayListForm"))
             {
-                bottomButton.TextID = 15901;
+                bottomButton.TextID = R.MyInternationalizationString.uGobackToHomePage;
             }
             bodyFrameLayout.AddChidren(bottomButton);
             bottomButton.ButtonClickEvent += delegate(Button sender, MouseEventArgs e) 
@@ -193,7 +193,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             // The countdown is appended to the original message, so the base text is captured once
             // before the loop.
             NormalViewControl btnMsg = new NormalViewControl(bodyFrameLayout.Width, false);
-            btnMsg.TextID = 15051;
+            btnMsg.TextID = R.MyInternationalizationString.uGatewaySearching;
             btnMsg.Y = picGwImage.Bottom + Application.GetRealHeight(150);
             btnMsg.TextColor = UserCenterColor.Current.TextGrayColor3;
             btnMsg.TextAlignment = TextAlignment.Center;

@@ -12,7 +12,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
     {
         public void ShowForm()
         {
-            this.SetTitleText(Language.StringByID(15610));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddWirelessGateway));
             this.InitMiddleFrame();
         }
         void InitMiddleFrame()
@@ -29,14 +29,14 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             this.bodyFrameLayout.AddChidren(btnDirImage);
             //标题
             var msg1 = new NormalViewControl(300, 60, true);
-            msg1.TextID = 16194;
+            msg1.TextID = R.MyInternationalizationString.uGatewayPowerDistributionNetwork;
             msg1.X = Application.GetRealWidth(75);
             msg1.Y = btnDirImage.Bottom + Application.GetRealHeight(213);
             msg1.IsBold = true;
             msg1.TextSize = 14;
             this.bodyFrameLayout.AddChidren(msg1);
             //6行内容
-            string[] listDescption = Language.StringByID(16225).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] listDescption = Language.StringByID(R.MyInternationalizationString.uAddWirelessApGatewayMsg1).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             int sumY = msg1.Bottom + Application.GetRealHeight(23);
             foreach (var descText in listDescption)
             {
@@ -63,7 +63,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             };
             //底部按钮
             var btnNext = new BottomClickButton(907);
-            btnNext.TextID = 15049;
+            btnNext.TextID = R.MyInternationalizationString.uNextway;
             this.bodyFrameLayout.AddChidren(btnNext);
             btnNext.ButtonClickEvent += (sender, e) =>
             {

@@ -14,7 +14,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
         {
             // Shows the page where the user joins the gateway's own hotspot; Next leads on to
             // choosing the home network.
-            SetTitleText(Language.StringByID(15610));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddWirelessGateway));
             InitMiddleFrame();
         }
 
@@ -24,7 +24,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             ClearBodyFrame();
 
             BottomClickButton btnNext = new BottomClickButton(907);
-            btnNext.TextID = 15049;
+            btnNext.TextID = R.MyInternationalizationString.uNextway;
            
             bodyFrameLayout.AddChidren(btnNext);
             btnNext.ButtonClickEvent += (sender, e) =>
@@ -33,7 +33,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
                 // button was made visible by the settings link.
                 if (!RenvetoWifiLogic.Current.IsGatewayHotspot)
                 {
-                    ShowMassage(ShowMsgType.Error, Language.StringByID(15981));
+                    ShowMassage(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uPleaseSelectGatewayXXNet));
                     return;
                 }
 
@@ -67,7 +67,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
 
             //确认热点连接成功，点击“下一步”
             NormalViewControl btnGenText = new NormalViewControl(400, 60, true);
-            btnGenText.TextID = 16195;
+            btnGenText.TextID = R.MyInternationalizationString.uMobileConnectionGatewayHotspot;
             btnGenText.X = Application.GetRealWidth(75);
             btnGenText.Y = btnInfoImage.Bottom + Application.GetRealHeight(107);
             btnGenText.IsBold = true;
@@ -77,7 +77,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
 
             // The instruction text is split on "{0}" into one line per entry; empty pieces are
             // dropped, so the line count depends on the text.
-            string[] strArraryMsg = Language.StringByID(15909).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] strArraryMsg = Language.StringByID(R.MyInternationalizationString.uAddApWirelessGatewayMsg2).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             int top3 = btnGenText.Bottom + Application.GetRealHeight(23);
             for (int i = 0; i < strArraryMsg.Length; i++)
             {
@@ -118,7 +118,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
                     btnWifiSetting.TextSize = 12;
                     btnWifiSetting.TextAlignment = TextAlignment.Center;
                     btnWifiSetting.TextColor = 0xFF0075FF;
-                    btnWifiSetting.Text = Language.StringByID(15611);
+                    btnWifiSetting.Text = Language.StringByID(R.MyInternationalizationString.uGotoSettion);
                     btnWifiSetting.Width = btnWifiSetting.GetRealWidthByText();
                     bodyFrameLayout.AddChidren(btnWifiSetting);
 

@@ -15,7 +15,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
         {
             // Shows the fast-setup page where the phone should be back on the home network before
             // searching.
-            SetTitleText(Language.StringByID(15610));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddWirelessGateway));
             InitMiddleFrame();
         }
 
@@ -28,7 +28,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             ClearBodyFrame();
 
             BottomClickButton btnNext = new BottomClickButton(907);
-            btnNext.TextID = 15049;
+            btnNext.TextID = R.MyInternationalizationString.uNextway;
             
             bodyFrameLayout.AddChidren(btnNext);
             btnNext.ButtonClickEvent += (sender, e) =>
@@ -37,7 +37,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
                 // because the search runs on the home network.
                 if (RenvetoWifiLogic.Current.IsGatewayHotspot)
                 {
-                    ShowMassage(ShowMsgType.Error, Language.StringByID(15982));
+                    ShowMassage(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uPleaseLinkHomeWifi));
                     return;
                 }
 
@@ -62,7 +62,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
 
             //第三步： 确认热点连接成功，点击“下一步”
             NormalViewControl btnGenText = new NormalViewControl(400, 60, true);
-            btnGenText.TextID = 16199;
+            btnGenText.TextID = R.MyInternationalizationString.uGatewayConnectionRouter;
             btnGenText.X = Application.GetRealWidth(75);
             btnGenText.Y = btnInfoImage.Bottom + Application.GetRealHeight(210);
             btnGenText.IsBold = true;
@@ -72,7 +72,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
 
 
             // Split on "{0}" into lines; empty pieces are dropped.
-            string[] strArraryMsg = Language.StringByID(16227).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] strArraryMsg = Language.StringByID(R.MyInternationalizationString.uAddWirelessApGatewayMsg3).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             int top3 = btnGenText.Bottom + Application.GetRealHeight(23);
             for (int i = 0; i < strArraryMsg.Length; i++)
             {
@@ -111,7 +111,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
                     btnWifiSetting.TextSize = 12;
                     btnWifiSetting.TextAlignment = TextAlignment.Center;
                     btnWifiSetting.TextColor = 0xFF0075FF;
-                    btnWifiSetting.Text = Language.StringByID(15611);
+                    btnWifiSetting.Text = Language.StringByID(R.MyInternationalizationString.uGotoSettion);
                     btnWifiSetting.Width = btnWifiSetting.GetRealWidthByText();
                     bodyFrameLayout.AddChidren(btnWifiSetting);
 

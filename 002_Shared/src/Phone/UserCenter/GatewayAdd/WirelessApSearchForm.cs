@@ -18,7 +18,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
         /// </summary>
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15610));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddWirelessGateway));
             InitDefultMiddleFrame();
         }
 
@@ -48,7 +48,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
         {
             ClearBodyFrame();
             NormalViewControl lbDefultMiddleText = new NormalViewControl(400, 60, true);
-            lbDefultMiddleText.TextID = 16201;
+            lbDefultMiddleText.TextID = R.MyInternationalizationString.uMobileConnectionGateway;
             lbDefultMiddleText.X = Application.GetRealWidth(75);
             lbDefultMiddleText.Y = Application.GetRealHeight(939);
             lbDefultMiddleText.IsBold = true;
@@ -56,7 +56,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             bodyFrameLayout.AddChidren(lbDefultMiddleText);
 
 
-            string[] strArraryMsg = Language.StringByID(16202).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] strArraryMsg = Language.StringByID(R.MyInternationalizationString.uAddMiniGatewayMsg4).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             int top3 = lbDefultMiddleText.Bottom + Application.GetRealHeight(23);
             foreach (string ms in strArraryMsg)
             {
@@ -110,21 +110,21 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             msgLabFail.Y = btnGwImageFail.Bottom - Application.GetRealHeight(15);
             msgLabFail.Gravity = Gravity.CenterHorizontal;
             msgLabFail.TextColor = UserCenterColor.Current.TextGrayColor3;
-            msgLabFail.TextID = 15786;
+            msgLabFail.TextID = R.MyInternationalizationString.uSearchFail;
             bodyFrameLayout.AddChidren(msgLabFail);
 
             NormalViewControl line1Fail = new NormalViewControl(930, 60, true);
             line1Fail.X = Application.GetRealWidth(75);
             line1Fail.Y = btnGwImageFail.Bottom + Application.GetRealHeight(112);
 
-            line1Fail.TextID = 15779;
+            line1Fail.TextID = R.MyInternationalizationString.uSearchGatewayFailMsg1;
             bodyFrameLayout.AddChidren(line1Fail);
 
             NormalViewControl lb1Fail = new NormalViewControl(930, 100, true);
             lb1Fail.X = Application.GetRealWidth(75);
             lb1Fail.Y = line1Fail.Bottom + Application.GetRealHeight(35);
             // "{0}" in these hint texts marks a line break.
-            lb1Fail.Text = Language.StringByID(15780).Replace("{0}", "\r\n");
+            lb1Fail.Text = Language.StringByID(R.MyInternationalizationString.uSearchGatewayFailMsg2).Replace("{0}", "\r\n");
             lb1Fail.TextSize = 12;
             lb1Fail.TextColor = UserCenterColor.Current.TextGrayColor1;
             lb1Fail.IsMoreLines = true;
@@ -133,7 +133,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             NormalViewControl lb2Fail = new NormalViewControl(930, 100, true);
             lb2Fail.X = Application.GetRealWidth(75);
             lb2Fail.Y = lb1Fail.Bottom + Application.GetRealHeight(12);
-            lb2Fail.Text = Language.StringByID(15781).Replace("{0}", "\r\n");
+            lb2Fail.Text = Language.StringByID(R.MyInternationalizationString.uSearchGatewayFailMsg3).Replace("{0}", "\r\n");
             lb2Fail.TextSize = 12;
             lb2Fail.TextColor = UserCenterColor.Current.TextGrayColor1;
             lb2Fail.IsMoreLines = true;
@@ -143,7 +143,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             NormalViewControl lb3Fail = new NormalViewControl(930, 50, true);
             lb3Fail.X = Application.GetRealWidth(75);
             lb3Fail.Y = lb2Fail.Bottom + Application.GetRealHeight(12);
-            lb3Fail.Text = Language.StringByID(15782);
+            lb3Fail.Text = Language.StringByID(R.MyInternationalizationString.uSearchGatewayFailMsg4);
             lb3Fail.TextSize = 12;
             lb3Fail.TextColor = UserCenterColor.Current.TextGrayColor1;
             bodyFrameLayout.AddChidren(lb3Fail);
@@ -151,7 +151,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             NormalViewControl lb4Fail = new NormalViewControl(930, 50, true);
             lb4Fail.X = Application.GetRealWidth(75);
             lb4Fail.Y = lb3Fail.Bottom + Application.GetRealHeight(12);
-            lb4Fail.Text = Language.StringByID(15783);
+            lb4Fail.Text = Language.StringByID(R.MyInternationalizationString.uSearchGatewayFailMsg5);
             lb4Fail.TextSize = 12;
             lb4Fail.TextColor = UserCenterColor.Current.TextGrayColor1;
             bodyFrameLayout.AddChidren(lb4Fail);
@@ -173,7 +173,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             lbFailRestartMsg.Gravity = Gravity.CenterHorizontal;
 
             lbFailRestartMsg.TextAlignment = TextAlignment.Center;
-            lbFailRestartMsg.TextID = 15784;
+            lbFailRestartMsg.TextID = R.MyInternationalizationString.uReDoAgain;
             btnRestartDefault.AddChidren(lbFailRestartMsg, ChidrenBindMode.BindEvent);
             btnRestartDefault.ButtonClickEvent += (sender, e) =>
             {
@@ -183,12 +183,12 @@ namespace Shared.Phone.UserCenter.GatewayAdd
 
             BottomClickButton btnResult = new BottomClickButton(688);
             btnResult.Y = Application.GetRealHeight(1495);
-            btnResult.TextID = 15785;
+            btnResult.TextID = R.MyInternationalizationString.uGobackGatewayManage;
             // When no gateway list page is open, the button text changes; either way it closes
             // this page and the menu page.
             if (!UserCenterResourse.DicActionForm.ContainsKey("GatewayListForm"))
             {
-                btnResult.TextID = 15901;
+                btnResult.TextID = R.MyInternationalizationString.uGobackToHomePage;
             }
             bodyFrameLayout.AddChidren(btnResult);
             btnResult.ButtonClickEvent += (sender, e) =>
@@ -215,7 +215,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
 
 
             NormalViewControl btnMsg = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
-            btnMsg.TextID = 15051;
+            btnMsg.TextID = R.MyInternationalizationString.uGatewaySearching;
             btnMsg.Y = Application.GetRealHeight(821);
             btnMsg.TextColor = UserCenterColor.Current.TextGrayColor3;
             btnMsg.TextAlignment = TextAlignment.Center;

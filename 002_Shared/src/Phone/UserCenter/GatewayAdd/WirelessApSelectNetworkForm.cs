@@ -25,7 +25,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
         /// </summary>
         public void ShowForm()
         {
-            this.SetTitleText(Language.StringByID(15610));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddWirelessGateway));
 
             this.InitMiddleFrame();
         }
@@ -46,7 +46,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             lblConnetMsg.X = ControlCommonResourse.XXLeft;
             lblConnetMsg.Y = Application.GetRealHeight(30);
             lblConnetMsg.TextSize = 15;
-            lblConnetMsg.TextID = 16196;
+            lblConnetMsg.TextID = R.MyInternationalizationString.uPleaseInputWifiAndPassword;
             frameConnetion.AddChidren(lblConnetMsg);
 
             FrameCaptionInputControl rowWifi = new FrameCaptionInputControl("WiFi", "", 0);
@@ -54,7 +54,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             frameConnetion.AddChidren(rowWifi);
             rowWifi.InitControl();
             rowWifi.AddBottomLine();
-            rowWifi.txtInput.PlaceholderText = Language.StringByID(15910);
+            rowWifi.txtInput.PlaceholderText = Language.StringByID(R.MyInternationalizationString.uPleaseInputHomeWifiAccount);
             // A negative right offset pulls the drop-down icon 18 scaled units toward the edge of
             // the row.
             rowWifi.RightOffset = 0 - Application.GetRealWidth(18);
@@ -70,7 +70,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             };
 
 
-            FrameCaptionInputControl rowPsw = new FrameCaptionInputControl(Language.StringByID(15124), string.Empty, 0);
+            FrameCaptionInputControl rowPsw = new FrameCaptionInputControl(Language.StringByID(R.MyInternationalizationString.uPassword), string.Empty, 0);
             rowPsw.Y = rowWifi.Bottom + Application.GetRealHeight(9);
             frameConnetion.AddChidren(rowPsw);
             rowPsw.InitControl();
@@ -78,7 +78,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             // The password starts masked; the eye icon below flips masking and the icon image
             // together, so the two always match.
             rowPsw.txtInput.SecureTextEntry = true;
-            rowPsw.txtInput.PlaceholderText = Language.StringByID(15617);
+            rowPsw.txtInput.PlaceholderText = Language.StringByID(R.MyInternationalizationString.uPleaseInputWifiPassword);
             MostRightIconControl btnView = rowPsw.AddMostRightEmptyIcon(81, 81);
             btnView.UnSelectedImagePath = "Item/HidenPWD.png";
             btnView.SelectedImagePath = "Item/UnHidenPWD.png";
@@ -101,7 +101,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
 
 
             NormalViewControl lblAddMsg = new NormalViewControl(500, 60, true);
-            lblAddMsg.TextID = 16197;
+            lblAddMsg.TextID = R.MyInternationalizationString.uSendLanAccountAndPassword;
             lblAddMsg.X = ControlCommonResourse.XXLeft;
             lblAddMsg.Y = frameConnetion.Bottom + Application.GetRealHeight(369);
             lblAddMsg.IsBold = true;
@@ -111,7 +111,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             // The tip text uses "{0}" as a line separator, and each piece becomes its own row.
             // RemoveEmptyEntries drops empty pieces, so a leading, trailing or doubled separator
             // adds no blank row.
-            string[] strAdddGatewayMsgs = Language.StringByID(16226).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] strAdddGatewayMsgs = Language.StringByID(R.MyInternationalizationString.uAddWirelessApGatewayMsg2).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             int CurrentBottom = lblAddMsg.Bottom + Application.GetRealHeight(23);
             foreach (string msg in strAdddGatewayMsgs)
             {
@@ -136,7 +136,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             };
 
             BottomClickButton btnNextStep = new BottomClickButton(907);
-            btnNextStep.TextID = 15049;
+            btnNextStep.TextID = R.MyInternationalizationString.uNextway;
             this.bodyFrameLayout.AddChidren(btnNextStep);
             // This handler uses the mouse-up event rather than the click event. The checks run in
             // order, SSID then password, and only the first missing field is reported.
@@ -146,13 +146,13 @@ namespace Shared.Phone.UserCenter.GatewayAdd
                 
                 if (rowWifi.Text == string.Empty)
                 {
-                    btnMsg.Text = Language.StringByID(15910);
+                    btnMsg.Text = Language.StringByID(R.MyInternationalizationString.uPleaseInputHomeWifiAccount);
                     return;
                 }
 
                 if (rowPsw.Text == string.Empty)
                 {
-                    btnMsg.Text = Language.StringByID(15617);
+                    btnMsg.Text = Language.StringByID(R.MyInternationalizationString.uPleaseInputWifiPassword);
                     return;
                 }
 
@@ -161,7 +161,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
                 bool isSend = RenvetoWifiLogic.Current.SendApHomeWifiPassword(rowWifi.Text, rowPsw.Text);
                 if (!isSend)
                 {
-                    ShowMassage(ShowMsgType.Error, Language.StringByID(15980));
+                    ShowMassage(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uSendPasswordFail));
                     return;
                 }
 

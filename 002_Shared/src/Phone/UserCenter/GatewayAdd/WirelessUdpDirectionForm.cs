@@ -22,7 +22,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
     {
         public void ShowForm()
         {
-            this.SetTitleText(Language.StringByID(15610));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddWirelessGateway));
 
             this.InitMiddleFrame();
         }
@@ -43,7 +43,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
 
             // The tip text uses "{0}" as a line separator. Each non-empty piece becomes one
             // centered row stacked under the image.
-            string[] strAdddGatewayMsgs = Language.StringByID(15984).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] strAdddGatewayMsgs = Language.StringByID(R.MyInternationalizationString.uAddUdpWirelessGatewayMsg2).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             int CurrentBottom = btnGwImage.Bottom + Application.GetRealHeight(128);
             for (var i = 0; i < strAdddGatewayMsgs.Length; i++)
             {
@@ -62,7 +62,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             btnWifiSeting.TextSize = 12;
             btnWifiSeting.TextAlignment = TextAlignment.Center;
             btnWifiSeting.TextColor = 0xFF0075FF;
-            btnWifiSeting.Text = Language.StringByID(15611);
+            btnWifiSeting.Text = Language.StringByID(R.MyInternationalizationString.uGotoSettion);
             btnWifiSeting.ButtonClickEvent += (sender, e) =>
             {
                 // Opens the phone's Wi-Fi settings so the user can join the home network before
@@ -89,7 +89,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             };
 
             BottomClickButton btnNextStep = new BottomClickButton(907);
-            btnNextStep.TextID = 15049;
+            btnNextStep.TextID = R.MyInternationalizationString.uNextway;
             this.bodyFrameLayout.AddChidren(btnNextStep);
             btnNextStep.ButtonClickEvent += (sender, e) => 
             {

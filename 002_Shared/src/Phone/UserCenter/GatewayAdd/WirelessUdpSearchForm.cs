@@ -31,7 +31,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
 
         public void ShowForm()
         {
-            this.SetTitleText(Language.StringByID(15610));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddWirelessGateway));
             this.InitDefultMiddleFrame();
         }
 
@@ -41,7 +41,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             // Called again by "try again", so the body is cleared and the animation and check
             // threads restart.
             this.ClearBodyFrame();
-            string[] strAdddGatewayMsgs = Language.StringByID(15907).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] strAdddGatewayMsgs = Language.StringByID(R.MyInternationalizationString.uAddUdpWirelessGatewayMsg1).Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
             int CurrentBottom = Application.GetRealHeight(1037);
             foreach (string gatewayTip in strAdddGatewayMsgs)
             {
@@ -85,19 +85,19 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             lblAddFail.Y = GetPictrueRealSize(305);
             lblAddFail.Gravity = Gravity.CenterHorizontal;
             lblAddFail.TextColor = UserCenterColor.Current.TextGrayColor3;
-            lblAddFail.TextID = 15786;
+            lblAddFail.TextID = R.MyInternationalizationString.uSearchFail;
             btnGwImage.AddChidren(lblAddFail);
 
             NormalViewControl lblAddFailMsg = new NormalViewControl(930, 60, true);
             lblAddFailMsg.X = Application.GetRealWidth(75);
             lblAddFailMsg.Y = btnGwImage.Bottom + Application.GetRealHeight(112);
-            lblAddFailMsg.TextID = 15779;
+            lblAddFailMsg.TextID = R.MyInternationalizationString.uSearchGatewayFailMsg1;
             this.bodyFrameLayout.AddChidren(lblAddFailMsg);
 
             NormalViewControl lblAddFailMsg1 = new NormalViewControl(930, 100, true);
             lblAddFailMsg1.X = Application.GetRealWidth(75);
             lblAddFailMsg1.Y = lblAddFailMsg.Bottom + Application.GetRealHeight(35);
-            lblAddFailMsg1.Text = Language.StringByID(15780).Replace("{0}","\r\n");
+            lblAddFailMsg1.Text = Language.StringByID(R.MyInternationalizationString.uSearchGatewayFailMsg2).Replace("{0}","\r\n");
             lblAddFailMsg1.TextSize = 12;
             lblAddFailMsg1.TextColor = UserCenterColor.Current.TextGrayColor1;
             lblAddFailMsg1.IsMoreLines = true;
@@ -106,7 +106,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             NormalViewControl lblAddFailMsg2 = new NormalViewControl(930, 100, true);
             lblAddFailMsg2.X = Application.GetRealWidth(75);
             lblAddFailMsg2.Y = lblAddFailMsg1.Bottom + Application.GetRealHeight(12);
-            lblAddFailMsg2.Text = Language.StringByID(15781).Replace("{0}", "\r\n");
+            lblAddFailMsg2.Text = Language.StringByID(R.MyInternationalizationString.uSearchGatewayFailMsg3).Replace("{0}", "\r\n");
             lblAddFailMsg2.TextSize = 12;
             lblAddFailMsg2.TextColor = UserCenterColor.Current.TextGrayColor1;
             lblAddFailMsg2.IsMoreLines = true;
@@ -116,7 +116,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             NormalViewControl lblAddFailMsg3 = new NormalViewControl(930, 50, true);
             lblAddFailMsg3.X = Application.GetRealWidth(75);
             lblAddFailMsg3.Y = lblAddFailMsg2.Bottom + Application.GetRealHeight(12);
-            lblAddFailMsg3.Text = Language.StringByID(15782);
+            lblAddFailMsg3.Text = Language.StringByID(R.MyInternationalizationString.uSearchGatewayFailMsg4);
             lblAddFailMsg3.TextSize = 12;
             lblAddFailMsg3.TextColor = UserCenterColor.Current.TextGrayColor1;
             this.bodyFrameLayout.AddChidren(lblAddFailMsg3);
@@ -124,7 +124,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             NormalViewControl lblAddFailMsg4 = new NormalViewControl(930, 50, true);
             lblAddFailMsg4.X = Application.GetRealWidth(75);
             lblAddFailMsg4.Y = lblAddFailMsg3.Bottom + Application.GetRealHeight(12);
-            lblAddFailMsg4.Text = Language.StringByID(15783);
+            lblAddFailMsg4.Text = Language.StringByID(R.MyInternationalizationString.uSearchGatewayFailMsg5);
             lblAddFailMsg4.TextSize = 12;
             lblAddFailMsg4.TextColor = UserCenterColor.Current.TextGrayColor1;
             this.bodyFrameLayout.AddChidren(lblAddFailMsg4);
@@ -147,7 +147,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             lblTryAagain.Y = Application.GetRealHeight(49);
             lblTryAagain.Gravity = Gravity.CenterHorizontal;
             lblTryAagain.TextAlignment = TextAlignment.Center;
-            lblTryAagain.TextID = 15784;
+            lblTryAagain.TextID = R.MyInternationalizationString.uReDoAgain;
             btnTryAagain.AddChidren(lblTryAagain, ChidrenBindMode.BindEvent);
             btnTryAagain.ButtonClickEvent += (sender, e) =>
             {
@@ -156,12 +156,12 @@ namespace Shared.Phone.UserCenter.GatewayAdd
 
             BottomClickButton btnCancel = new BottomClickButton(688);
             btnCancel.Y = Application.GetRealHeight(1495);
-            btnCancel.TextID = 15785;
+            btnCancel.TextID = R.MyInternationalizationString.uGobackGatewayManage;
             // Picks the cancel text by whether the gateway list form is open. In both cases the
             // handler closes this form and the menu-select form.
             if (!UserCenterResourse.DicActionForm.ContainsKey("GatewayListForm"))
             {
-                btnCancel.TextID = 15901;
+                btnCancel.TextID = R.MyInternationalizationString.uGobackToHomePage;
             }
 
             this.bodyFrameLayout.AddChidren(btnCancel);
@@ -183,7 +183,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             this.bodyFrameLayout.AddChidren(btnGwImage);
 
             NormalViewControl btnMsg = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60), false);
-            btnMsg.TextID = 15051;
+            btnMsg.TextID = R.MyInternationalizationString.uGatewaySearching;
             btnMsg.Y = Application.GetRealHeight(821);
             btnMsg.TextColor = UserCenterColor.Current.TextGrayColor3;
             btnMsg.TextAlignment = TextAlignment.Center;

@@ -20,7 +20,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
     {
         public void ShowForm()
         {
-            this.SetTitleText(Language.StringByID(15610));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddWirelessGateway));
             // Reads the SSID off the UI thread. When it is null, a tip and a reload option are
             // shown and the form is not built.
             RenvetoThreadLogic.Current.RunThread(() =>
@@ -29,7 +29,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
                 var ssid = RenvetoWifiLogic.Current.SSID;
                 if (ssid == null)
                 {
-                    string Errortip = Language.StringByID(15979);
+                    string Errortip = Language.StringByID(R.MyInternationalizationString.uGetSsidFail);
                     this.ShowMassage(ShowMsgType.Tip, Errortip);
                     this.CloseProgressBar(ShowReLoadMode.YES);
                     return;
@@ -55,7 +55,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             lblConnetMsg.X = ControlCommonResourse.XXLeft;
             lblConnetMsg.Y = Application.GetRealHeight(30);
             lblConnetMsg.TextSize = 15;
-            lblConnetMsg.TextID = 15614;
+            lblConnetMsg.TextID = R.MyInternationalizationString.uPleaseSelectNetwork;
             frameConnetion.AddChidren(lblConnetMsg);
 
             // The SSID is shown read-only, so only the password can be edited.
@@ -66,13 +66,13 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             rowWifi.InitControl();
             rowWifi.AddBottomLine();
 
-            FrameCaptionInputControl rowPsw = new FrameCaptionInputControl(Language.StringByID(15124), string.Empty, 0);
+            FrameCaptionInputControl rowPsw = new FrameCaptionInputControl(Language.StringByID(R.MyInternationalizationString.uPassword), string.Empty, 0);
             rowPsw.Y = rowWifi.Bottom + Application.GetRealHeight(9);
             frameConnetion.AddChidren(rowPsw);
             rowPsw.InitControl();
 
             rowPsw.txtInput.SecureTextEntry = true;
-            rowPsw.txtInput.PlaceholderText = Language.StringByID(15617);
+            rowPsw.txtInput.PlaceholderText = Language.StringByID(R.MyInternationalizationString.uPleaseInputWifiPassword);
             MostRightIconControl btnView = rowPsw.AddMostRightEmptyIcon(81, 81);
             btnView.UnSelectedImagePath = "Item/HidenPWD.png";
             btnView.SelectedImagePath = "Item/UnHidenPWD.png";
@@ -100,7 +100,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
             };
 
             BottomClickButton btnNextStep = new BottomClickButton(907);
-            btnNextStep.TextID = 15049;
+            btnNextStep.TextID = R.MyInternationalizationString.uNextway;
             this.bodyFrameLayout.AddChidren(btnNextStep);
 
             btnNextStep.MouseUpEventHandler += (sender, e) =>
@@ -111,7 +111,7 @@ namespace Shared.Phone.UserCenter.GatewayAdd
                 // and is not checked here.
                 if (rowPsw.Text == string.Empty)
                 {
-                    btnMsg.Text = Language.StringByID(15617);
+                    btnMsg.Text = Language.StringByID(R.MyInternationalizationString.uPleaseInputWifiPassword);
                     return;
                 }
 

@@ -26,7 +26,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
         {
 
             this.realGateway = i_zbGateway;
-            this.SetTitleText(Language.StringByID(15934));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uDwonloadData));
             this.InitMiddleFrame();
         }
 
@@ -112,7 +112,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
                 if (pageData.Count > 0 || pageAuto.Count > 0)
                 {
                     this.btnDownload = new BottomClickButton(907);
-                    btnDownload.TextID = 15935;
+                    btnDownload.TextID = R.MyInternationalizationString.uDownLoad;
 
                     this.bodyFrameLayout.AddChidren(this.btnDownload);
                     btnDownload.ButtonClickEvent += (sender, e) =>
@@ -121,7 +121,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
                           {
                               return;
                           }
-                          var msg = Language.StringByID(15221);
+                          var msg = Language.StringByID(R.MyInternationalizationString.uDownLoadAndRecoverMsg);
                           this.ShowMassage(ShowMsgType.Confirm, msg, () =>
                           {
                               RenvetoThreadLogic.Current.RunThread(() =>
@@ -132,7 +132,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
                                   var result = RenvetoGatewayBackupLogic.Current.RecoverGateway(realGateway, nowSelectBackId, (autoID == nowSelectBackId) ? 1 : 0, true);
                                   if (result)
                                   {
-                                      msg = Language.StringByID(15959);
+                                      msg = Language.StringByID(R.MyInternationalizationString.uRestoreGatewayDataSuccess);
                                       this.ShowMassage(ShowMsgType.Tip, msg);
 
                                       RenvetoThreadLogic.Current.RunMain(() =>
@@ -166,7 +166,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             if (isAuto)
             {
                 // The automatic backup always shows a fixed label instead of its stored name.
-                txtEditor.TextID = 15925;
+                txtEditor.TextID = R.MyInternationalizationString.uAutoBackup;
             }
 
 
@@ -222,7 +222,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
                 var btnDelete = btnBg.AddDeleteControl();
                 btnDelete.ButtonClickEvent += (Button sender, MouseEventArgs e) =>
                   {
-                      var msg = Language.StringByID(15222);
+                      var msg = Language.StringByID(R.MyInternationalizationString.uDoDeleteBackupMsg);
                       this.ShowMassage(ShowMsgType.Confirm, msg, () =>
                        {
                            this.DeleteBackInfo(fileInfo.Id);
@@ -282,8 +282,8 @@ namespace Shared.Phone.UserCenter.GatewayManage
         void ShowEditorBackupForm(BackupListNameInfo fileInfo)
         {
             var dialogForm = new DialogInputControl(36);
-            dialogForm.SetTitleText(Language.StringByID(15224));
-            dialogForm.SetTipText(Language.StringByID(15226));
+            dialogForm.SetTitleText(Language.StringByID(R.MyInternationalizationString.uEditorBackup));
+            dialogForm.SetTipText(Language.StringByID(R.MyInternationalizationString.uPleaseInpuBackupName));
 
             dialogForm.Text = fileInfo.BackupName;
 

@@ -10,7 +10,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
     {
         public void ShowForm(ZbGateway i_gateway)
         {
-            this.SetTitleText(Language.StringByID(15655));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uGeneralInformation));
             this.InitMiddleFrame(i_gateway);
         }
 
@@ -25,14 +25,14 @@ namespace Shared.Phone.UserCenter.GatewayManage
             FrameRowControl rowLayout = new FrameRowControl(listView.rowSpace / 2);
             rowLayout.UseClickStatu = false;
             listView.AddChidren(rowLayout);
-            rowLayout.AddLeftCaption(Language.StringByID(15087), 300, true);
+            rowLayout.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uDeviceName), 300, true);
             rowLayout.AddMostRightView(RenvetoGatewayLogic.Current.GetGatewayName(i_gateway), 600, true);
             rowLayout.AddBottomLine();
 
             FrameRowControl rowLayout2 = new FrameRowControl(listView.rowSpace / 2);
             rowLayout2.UseClickStatu = false;
             listView.AddChidren(rowLayout2);
-            rowLayout2.AddLeftCaption(Language.StringByID(15575), 300, true);
+            rowLayout2.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uModelIdentifier), 300, true);
             NormalViewControl btnType = rowLayout2.AddMostRightView("",700,true);
             RenvetoGatewayLogic.Current.SetGatewayImageText(btnType, i_gateway);
             rowLayout2.AddBottomLine();
@@ -40,7 +40,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             FrameRowControl rowLayout5 = new FrameRowControl(listView.rowSpace / 2);
             rowLayout5.UseClickStatu = false;
             listView.AddChidren(rowLayout5);
-            rowLayout5.AddLeftCaption(Language.StringByID(15576), 300, true);
+            rowLayout5.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uSerialNumber), 300, true);
             // Twelve zeros are shown when the serial number is null or empty, so the row is never
             // blank.
             rowLayout5.AddMostRightView(!string.IsNullOrEmpty(i_gateway.GwSerialNum) ? i_gateway.GwSerialNum : "000000000000", 600, true);
@@ -49,21 +49,21 @@ namespace Shared.Phone.UserCenter.GatewayManage
             FrameRowControl rowLayout6 = new FrameRowControl(listView.rowSpace / 2);
             rowLayout6.UseClickStatu = false;
             listView.AddChidren(rowLayout6);
-            rowLayout6.AddLeftCaption(Language.StringByID(15791), 300, true);
+            rowLayout6.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uGatewayID), 300, true);
             rowLayout6.AddMostRightView(i_gateway.GwId, 600, true);
             rowLayout6.AddBottomLine();
 
             FrameRowControl rowLayout3 = new FrameRowControl(listView.rowSpace / 2);
             rowLayout3.UseClickStatu = false;
             listView.AddChidren(rowLayout3);
-            rowLayout3.AddLeftCaption(Language.StringByID(15511), 300, true);
+            rowLayout3.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uGatewayIP), 300, true);
             rowLayout3.AddMostRightView(i_gateway.GwIP, 600, true);
             rowLayout3.AddBottomLine();
 
             FrameRowControl rowLayout7 = new FrameRowControl(listView.rowSpace / 2);
             rowLayout7.UseClickStatu = false;
             listView.AddChidren(rowLayout7);
-            rowLayout7.AddLeftCaption(Language.StringByID(15792), 300, true);
+            rowLayout7.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uCoordinatorMac), 300, true);
             // The MAC row starts empty and is filled later by GetGatewayData; in template or
             // virtual homes it stays empty.
             NormalViewControl btnMac = rowLayout7.AddMostRightView("",600,true);
@@ -76,21 +76,21 @@ namespace Shared.Phone.UserCenter.GatewayManage
                 FrameRowControl rowLayout8 = new FrameRowControl(listView.rowSpace / 2);
                 rowLayout8.UseClickStatu = false;
                 listView.AddChidren(rowLayout8);
-                rowLayout8.AddLeftCaption(Language.StringByID(15793), 300, true);
+                rowLayout8.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uCoordinatorChannel), 300, true);
                 NormalViewControl btnChannel = rowLayout8.AddMostRightView("", 600, true);
                 rowLayout8.AddBottomLine();
 
                 FrameRowControl rowLayout9 = new FrameRowControl(listView.rowSpace / 2);
                 rowLayout9.UseClickStatu = false;
                 listView.AddChidren(rowLayout9);
-                rowLayout9.AddLeftCaption(Language.StringByID(15794), 300, true);
+                rowLayout9.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uCoordinatorPanid), 300, true);
                 NormalViewControl btnPanId = rowLayout9.AddMostRightView("", 600, true);
                 rowLayout9.AddBottomLine();
 
                 FrameRowControl rowLayout11 = new FrameRowControl(listView.rowSpace / 2);
                 rowLayout11.UseClickStatu = false;
                 listView.AddChidren(rowLayout11);
-                rowLayout11.AddLeftCaption(Language.StringByID(15574), 300, true);
+                rowLayout11.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uManufacturerName), 300, true);
                 // This row's value is a fixed text, not read from the gateway.
                 rowLayout11.AddMostRightView("Example Devices", 600, true);
 

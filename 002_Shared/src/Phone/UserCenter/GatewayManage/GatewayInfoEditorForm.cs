@@ -25,7 +25,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
         public void ShowForm(ZbGateway i_zbGateway)
         {
             zbGateway = i_zbGateway;
-            SetTitleText(Language.StringByID(15789));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uDeviceSettion));
             InitTopRightMenu();
             InitMiddleFrame();
         }
@@ -44,7 +44,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             InformationEditorControl ieControl = new InformationEditorControl();
             // Every row below is added to this listview, so it must exist before any row is
             // created.
-            listview = ieControl.InitControl(verticalFrame.frameTable, Language.StringByID(15649), 1368);
+            listview = ieControl.InitControl(verticalFrame.frameTable, Language.StringByID(R.MyInternationalizationString.uInfoEditor), 1368);
 
             var iconControl = new DeviceInfoIconControl();
             iconControl.Y = Application.GetRealHeight(92);
@@ -53,7 +53,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             iconControl.InitControl(zbGateway);
 
             //网关名称
-            string strTitle = Language.StringByID(15654);
+            string strTitle = Language.StringByID(R.MyInternationalizationString.uDeviceNote);
             string gatewayName = RenvetoGatewayLogic.Current.GetGatewayName(zbGateway);
             FrameCaptionInputControl btnNote = new FrameCaptionInputControl(strTitle, gatewayName, listview.rowSpace / 2);
             // Limits the name by byte count rather than character count, so multi-byte names get
@@ -88,7 +88,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             }
 
             //型号
-            strTitle = Language.StringByID(15085);
+            strTitle = Language.StringByID(R.MyInternationalizationString.uDeviceType);
             // The model row always looks up the fixed key "1", whatever this hub is. A null result
             // shows an empty string.
             DeviceNameContent jsq=  LocalDevice.Current.GetDeviceModelIdNameInfo("1");
@@ -101,7 +101,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             //房间         
             BelongAreaControl belongAreaControl = new BelongAreaControl(listview.rowSpace / 2);
             listview.AddChidren(belongAreaControl);
-            belongAreaControl.InitControl(Language.StringByID(16075), zbGateway);
+            belongAreaControl.InitControl(Language.StringByID(R.MyInternationalizationString.uInstallationLocation), zbGateway);
             belongAreaControl.AddBottomLine();
             belongAreaControl.SelectRoomEvent += (roomKeys) =>
             {
@@ -115,7 +115,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             }
 
             //家
-            strTitle = Language.StringByID(16076);
+            strTitle = Language.StringByID(R.MyInternationalizationString.uBelongResidence);
             FrameCaptionViewControl homeControl = new FrameCaptionViewControl(strTitle, Config.Instance.Home.Name, listview.rowSpace / 2);
             homeControl.UseClickStatu = false;
             listview.AddChidren(homeControl);
@@ -141,7 +141,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
                 {
                     RowLayoutControl nightFunctionSettingControl = new RowLayoutControl(listview.rowSpace / 2);
                     listview.AddChidren(nightFunctionSettingControl);
-                    nightFunctionSettingControl.frameTable.AddLeftCaption(Language.StringByID(15094), 700);
+                    nightFunctionSettingControl.frameTable.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uFunctionSettingUp), 700);
                     nightFunctionSettingControl.frameTable.AddRightArrow();
                     nightFunctionSettingControl.frameTable.AddBottomLine();
                     if (!Config.Instance.Home.IsShowTemplate)
@@ -157,7 +157,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             //界面模板
             RowLayoutControl templateRow = new RowLayoutControl(listview.rowSpace / 2);
             listview.AddChidren(templateRow);
-            templateRow.frameTable.AddLeftCaption(Language.StringByID(15790), 700);
+            templateRow.frameTable.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uDataUploadAndDownLoad), 700);
             templateRow.frameTable.AddRightArrow();
             templateRow.frameTable.AddBottomLine();
             if (!Config.Instance.Home.IsShowTemplate)
@@ -171,7 +171,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             //产品信息
             FrameRowControl infoControl = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(infoControl);
-            infoControl.AddLeftCaption(Language.StringByID(15655), 600);
+            infoControl.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uGeneralInformation), 600);
             infoControl.AddRightArrow();
             infoControl.AddBottomLine();
             // Product info stays clickable even in template mode, unlike the rows above.
@@ -184,7 +184,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             //固件升级
             FrameRowControl updateControl = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(updateControl);
-            updateControl.AddLeftCaption(Language.StringByID(15088), 600);
+            updateControl.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uFirmwareUpdate), 600);
             updateControl.AddRightArrow();
             updateControl.AddBottomLine();
             // The new-version badge starts hidden. CheckNewVersion shows it later, off the UI
@@ -212,7 +212,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
 
             //添加解绑网关按钮
             BottomClickButton btnDelete = new BottomClickButton(907);
-            btnDelete.TextID = 15657;
+            btnDelete.TextID = R.MyInternationalizationString.uSave;
             this.bodyFrameLayout.AddChidren(btnDelete);
             if (Config.Instance.Home.IsShowTemplate)
             {
@@ -295,7 +295,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             // menuNumber must match the number of AddRowMenu calls below.
             TopRightMenuControl rightMenu = new TopRightMenuControl(menuNumber, 1);
             //绑定设备
-            string strName = Language.StringByID(15681);
+            string strName = Language.StringByID(R.MyInternationalizationString.uFixedPosition);
             rightMenu.AddRowMenu(strName, "Item/FixedPosition.png", "Item/FixedPositionSelected.png", () =>
             {
                 RenvetoGatewayLogic.Current.SetFixedPositionCommand(zbGateway);
@@ -303,21 +303,21 @@ namespace Shared.Phone.UserCenter.GatewayManage
             //切换网关
             if (!isShowDeleteGateway)
             {
-                strName = Language.StringByID(15753);
+                strName = Language.StringByID(R.MyInternationalizationString.uSwitch1);
                 string strWayId = zbGateway.GwId;
                 // When this hub is already the selected one, the label and confirmation use the
                 // other string IDs.
                 if (strWayId == GatewayResourse.AppOldSelectGatewayId)
                 {
-                    strName = Language.StringByID(15198);
+                    strName = Language.StringByID(R.MyInternationalizationString.uRefresh);
                 }
                 rightMenu.AddRowMenu(strName, "Item/GwSwitchIcon.png", "Item/GwSwitchIconSelected.png", () =>
                 {
                     string currentName = RenvetoGatewayLogic.Current.GetGatewayName(zbGateway);
-                    string strMass = string.Format(Language.StringByID(15387), "[" + currentName + "]");
+                    string strMass = string.Format(Language.StringByID(R.MyInternationalizationString.uConfirmWantToSwitchTheGateway), "[" + currentName + "]");
                     if (strWayId == GatewayResourse.AppOldSelectGatewayId)
                     {
-                        strMass = string.Format(Language.StringByID(15391), "[" + currentName + "]");
+                        strMass = string.Format(Language.StringByID(R.MyInternationalizationString.uConfirmWantToRefreshTheGateway), "[" + currentName + "]");
                     }
                     ShowMassage(ShowMsgType.Confirm, strMass, new Action(() =>
                     {
@@ -327,11 +327,11 @@ namespace Shared.Phone.UserCenter.GatewayManage
                     }));
                 });
                 //删除网关
-                strName = Language.StringByID(15101);
+                strName = Language.StringByID(R.MyInternationalizationString.uDelete);
                 rightMenu.AddRowMenu(strName, "Item/DeleteIcon2.png", "Item/DeleteIcon2Selected.png", () =>
                 {
 
-                    string strMass = Language.StringByID(15258);
+                    string strMass = Language.StringByID(R.MyInternationalizationString.uUnBindedMsg);
                     // The format is applied only if the localized text has a {0} placeholder,
                     // which becomes a line break. Otherwise string.Format is skipped.
                     if (strMass.Contains("{0}"))
@@ -350,7 +350,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             if (containReplaceGateay && !Config.Instance.Home.IsVirtually)
             {
                 //更换网关
-                strName = Language.StringByID(16168);
+                strName = Language.StringByID(R.MyInternationalizationString.uReplace);
                 rightMenu.AddRowMenu(strName, null, "Item/ReplaceIconSelected.png", () =>
                 {
                     GatewayReplaceForm replaceForm = new GatewayReplaceForm();

@@ -28,7 +28,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
         Dictionary<string, GatewayRowControl> dicRowContr = new Dictionary<string, GatewayRowControl>();
         public void ShowForm()
         {
-            this.SetTitleText(Language.StringByID(15385));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uGatewayManagement));
             if (Shared.Common.Config.Instance.Home.IsShowTemplate == false)
             {
                 MostRightIconControl btnMore = new MostRightIconControl(69, 69);
@@ -73,7 +73,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             // An empty list shows the no-data image and skips the online check.
             if (listGateway.Count == 0)
             {
-                ShowNotDataImage(bodyFrameLayout, Language.StringByID(15778), "Item/NoFunction.png", 683, 392);
+                ShowNotDataImage(bodyFrameLayout, Language.StringByID(R.MyInternationalizationString.uHadNotBindGatewayMsg), "Item/NoFunction.png", 683, 392);
                 return;
             }
 
@@ -137,21 +137,21 @@ namespace Shared.Phone.UserCenter.GatewayManage
                 btnSelect.TextAlignment = TextAlignment.Center;
                 btnSelect.TextColor = UserCenterColor.Current.White;
                 btnSelect.TextSize = 12.0f;
-                btnSelect.TextID = 15753;
+                btnSelect.TextID = R.MyInternationalizationString.uSwitch1;
                 // The selected gateway gets different button text and a different confirmation
                 // message.
                 if (strWayId == GatewayResourse.AppOldSelectGatewayId)
                 {
-                    btnSelect.TextID = 15198;
+                    btnSelect.TextID = R.MyInternationalizationString.uRefresh;
                 }
 
                 gatewayRow.AddRightView(btnSelect);
                 btnSelect.ButtonClickEvent += (Button sender, MouseEventArgs e) =>
                 {
-                    string strMsg = string.Format(Language.StringByID(15387), "["+gatewayRow.btnName.Text+"]");
+                    string strMsg = string.Format(Language.StringByID(R.MyInternationalizationString.uConfirmWantToSwitchTheGateway), "["+gatewayRow.btnName.Text+"]");
                     if (strWayId == GatewayResourse.AppOldSelectGatewayId)
                     {
-                        strMsg = string.Format(Language.StringByID(15391), "[" + gatewayRow.btnName.Text + "]");
+                        strMsg = string.Format(Language.StringByID(R.MyInternationalizationString.uConfirmWantToRefreshTheGateway), "[" + gatewayRow.btnName.Text + "]");
 
                     }
                     this.ShowMassage(ShowMsgType.Confirm, strMsg, () =>
@@ -165,7 +165,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             }
 
             NormalViewControl btnEditpos = gatewayRow.AddEditorControl(false);
-            btnEditpos.TextID = 15681;
+            btnEditpos.TextID = R.MyInternationalizationString.uFixedPosition;
             btnEditpos.ButtonClickEvent += (Button sender, MouseEventArgs e) =>
             {
                 RenvetoGatewayLogic.Current.SetFixedPositionCommand(gateway);
@@ -176,11 +176,11 @@ namespace Shared.Phone.UserCenter.GatewayManage
             readDelete.TextAlignment = TextAlignment.Center;
             readDelete.TextColor = UserCenterColor.Current.White;
             readDelete.TextSize = 12.0f;
-            readDelete.TextID = 15101;
+            readDelete.TextID = R.MyInternationalizationString.uDelete;
             gatewayRow.AddLeftView(readDelete);
             readDelete.ButtonClickEvent += (Button sender, MouseEventArgs e) =>
             {
-                string strMsg = Language.StringByID(15258);
+                string strMsg = Language.StringByID(R.MyInternationalizationString.uUnBindedMsg);
                 if (strMsg.Contains("{0}"))
                 {
                     strMsg = string.Format(strMsg, "\r\n");

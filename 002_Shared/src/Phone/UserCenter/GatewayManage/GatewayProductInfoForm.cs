@@ -13,7 +13,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
         public void ShowForm(ZigBee.Device.ZbGateway i_zbGateway)
         {
             this.zbGateway = i_zbGateway;
-            this.SetTitleText(Language.StringByID(15045));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddGateway));
             this.InitMiddleFrame();
         }
 
@@ -66,10 +66,10 @@ namespace Shared.Phone.UserCenter.GatewayManage
             var infoControl = new InformationEditorControl();
             string key = "";
             string value = "";
-            var listGatewayInfo = infoControl.InitControl(vfc.frameTable, Language.StringByID(15621),
+            var listGatewayInfo = infoControl.InitControl(vfc.frameTable, Language.StringByID(R.MyInternationalizationString.uDeviceEditor),
                 1028, true);
 
-            key = Language.StringByID(15654);
+            key = Language.StringByID(R.MyInternationalizationString.uDeviceNote);
             value = RenvetoGatewayLogic.Current.GetGatewayName(this.zbGateway);
 
             FrameCaptionInputControl btnGateName = null;
@@ -115,7 +115,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
                 btnGateName1.AddBottomLine();
             }
 
-            key = Language.StringByID(15085);
+            key = Language.StringByID(R.MyInternationalizationString.uDeviceType);
             // The type text comes from model id "1"; it stays empty when no info is found.
             var deviceNameInfo = Shared.Common.LocalDevice.Current.GetDeviceModelIdNameInfo("1");
             var btnType = new FrameCaptionViewControl(key,
@@ -129,7 +129,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
 
             var btnBel = new BelongAreaControl(listGatewayInfo.rowSpace / 2);
             listGatewayInfo.AddChidren(btnBel);
-            var title = Language.StringByID(16075);
+            var title = Language.StringByID(R.MyInternationalizationString.uInstallationLocation);
             btnBel.InitControl(title, this.zbGateway);
             btnBel.AddBottomLine();
             btnBel.SelectRoomEvent += (roomKeys) =>
@@ -151,7 +151,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
                 c1.TextSize = 12f;
                 c1.TextAlignment = TextAlignment.Center;
                 c1.TextColor = UserCenterColor.Current.TextOrangeColor;
-                c1.Text = Language.StringByID(15090);
+                c1.Text = Language.StringByID(R.MyInternationalizationString.uMoreSettion);
 
                 c1.ButtonClickEvent += (sender, e) =>
                 {
@@ -173,7 +173,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
 
 
             var btnConfirm = new BottomClickButton(907);
-            btnConfirm.TextID = 15056;
+            btnConfirm.TextID = R.MyInternationalizationString.uFinish;
             this.bodyFrameLayout.AddChidren(btnConfirm);
             // btnGateName exists only when the hub is in the cloud; otherwise the button just
             // closes the form.
@@ -198,7 +198,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             // An empty name is rejected with a message before any request.
             if (string.IsNullOrEmpty(gwName))
             {
-                var msg = Language.StringByID(15107);
+                var msg = Language.StringByID(R.MyInternationalizationString.uGatewayNameMastInput);
                 this.ShowMassage(ShowMsgType.Error, msg);
                 return;
             }

@@ -14,7 +14,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
     {
         public void ShowForm(ZbGateway i_gateway, Dictionary<string, int> i_dicZbGatewayDiv)
         {
-            this.SetTitleText(Language.StringByID(15045));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddGateway));
             LoadingControl loadingControl = new LoadingControl();
             loadingControl.Y = Application.GetRealHeight(656);
             loadingControl.Gravity = Gravity.CenterHorizontal;
@@ -24,7 +24,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             btnMsg.Y = Application.GetRealHeight(979);
             btnMsg.TextAlignment = TextAlignment.Center;
             btnMsg.TextColor = UserCenterColor.Current.TextGrayColor3;
-            btnMsg.TextID = 15788;
+            btnMsg.TextID = R.MyInternationalizationString.uIsReBindingPleaseWaiting;
             this.bodyFrameLayout.AddChidren(btnMsg);
 
             RenvetoThreadLogic.Current.RunThread(() =>
@@ -47,7 +47,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
                 }
                 else if(result == 0)
                 {
-                    string strNetError = Language.StringByID(15486);
+                    string strNetError = Language.StringByID(R.MyInternationalizationString.uTheGatewayInOtherResidenceMsg);
                     // The text only takes a line break if it has a {0} placeholder, so
                     // string.Format is never called on a text that lacks one.
                     if (strNetError.Contains("{0}"))

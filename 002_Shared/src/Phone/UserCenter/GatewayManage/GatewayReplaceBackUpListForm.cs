@@ -24,7 +24,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
 
             this.realGateway = i_realGateway;
             this.targetGwId = i_targetGwId;
-            this.SetTitleText(Language.StringByID(16182));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uSelectUseBackup));
             this.InitMiddleFrame();
         }
 
@@ -73,7 +73,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             // With no backups at all, an error is shown and the list stays empty.
             if (pageAuto.Count == 0 && pageData.Count == 0)
             {
-                RenvetoMessageLogic.Current.ShowMassage(ShowMsgType.Error, Language.StringByID(16179));
+                RenvetoMessageLogic.Current.ShowMassage(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uTaegetGatewayNotHadBackupAndDoNotReplace));
                 return;
             }
 
@@ -98,7 +98,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
                 if (pageData.Count > 0 || pageAuto.Count > 0)
                 {
                     var btnBottom = new BottomClickButton(907);
-                    btnBottom.TextID = 16168;
+                    btnBottom.TextID = R.MyInternationalizationString.uReplace;
 
                     this.bodyFrameLayout.AddChidren(btnBottom);
 
@@ -109,7 +109,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
                               return;
                           }
 
-                          var msg = Language.StringByID(16183);
+                          var msg = Language.StringByID(R.MyInternationalizationString.uSelectUseBackupConfirmMsg);
                           // MainKey holds the row's shown text, filled in when the row is
                           // selected, and goes into the confirmation text.
                           msg = msg.Replace("{0}", nowbtnSelect.MainKey);
@@ -137,7 +137,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
 
             if (isAuto)
             {
-                txtText.TextID = 15925;
+                txtText.TextID = R.MyInternationalizationString.uAutoBackup;
             }
 
 
@@ -226,7 +226,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             var btnTitle = new NormalViewControl(492, 65, true);
             btnTitle.Y = Application.GetRealHeight(68);
             btnTitle.Gravity = Gravity.CenterHorizontal;
-            btnTitle.TextID = 15061;
+            btnTitle.TextID = R.MyInternationalizationString.NormalTip;
             btnTitle.TextAlignment = TextAlignment.Center;
             btnTitle.TextColor = 0xFF333443;
             btnFrame.AddChidren(btnTitle);
@@ -235,7 +235,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             btnMsg.Y = Application.GetRealHeight(166);
             btnMsg.TextAlignment = TextAlignment.Center;
             btnMsg.TextColor = UserCenterColor.Current.TextGrayColor1;
-            btnMsg.TextID = 16181;
+            btnMsg.TextID = R.MyInternationalizationString.uReplacegatewaySuccess;
             btnFrame.AddChidren(btnMsg);
 
             RenvetoThreadLogic.Current.RunThread(() =>

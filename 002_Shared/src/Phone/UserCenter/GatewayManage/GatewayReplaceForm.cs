@@ -18,7 +18,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
         public void ShowForm(ZigBee.Device.ZbGateway i_zbGateway)
         {
             this.nowZbGateway = i_zbGateway;
-            this.SetTitleText(Language.StringByID(16169));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uReplaceGateway));
             this.InitMiddleFrame();
         }
 
@@ -28,7 +28,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             this.ClearBodyFrame();
 
             btnConfirm = new BottomClickButton(907);
-            btnConfirm.TextID = 15708;
+            btnConfirm.TextID = R.MyInternationalizationString.uConfirm1;
             btnConfirm.oldBackgroundColor = UserCenterColor.Current.ClickButtonDefultColor;
             bodyFrameLayout.AddChidren(btnConfirm);
             // Stays disabled until a hub row is tapped.
@@ -46,7 +46,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             txtAdvice.TextColor = UserCenterColor.Current.TextGrayColor1;
             txtAdvice.TextAlignment = TextAlignment.Center;
 
-            txtAdvice.TextID = 16170;
+            txtAdvice.TextID = R.MyInternationalizationString.uPleaseSelectGatewayToBeReplaced;
 
             bodyFrameLayout.AddChidren(txtAdvice);
 
@@ -110,7 +110,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             // An unnamed hub is shown with a default name.
             if (gatewayName == string.Empty)
             {
-                gatewayName = Language.StringByID(15502);
+                gatewayName = Language.StringByID(R.MyInternationalizationString.uUnDistinguishTheGatewayDevice);
             }
             var btnEditor = btnFrame.AddTopView(gatewayName, 700, true);
 
@@ -165,12 +165,12 @@ namespace Shared.Phone.UserCenter.GatewayManage
             // proceeds.
             if (!RenvetoGatewayLogic.Current.GetRealGateway(ref realGateway, this.nowZbGateway.GwId))
             {
-                RenvetoMessageLogic.Current.ShowMassage(ShowMsgType.Tip, Language.StringByID(15494));
+                RenvetoMessageLogic.Current.ShowMassage(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.uErrorGatewayLostMsg));
                 return;
             }
             var oldGateway = RenvetoGatewayLogic.Current.GetLocalGateway(btnSelectIcon.MainKey);
 
-            var msg = Language.StringByID(16177);
+            var msg = Language.StringByID(R.MyInternationalizationString.uReplaceGatewayConfirmMsg);
             msg = msg.Replace("{0}", RenvetoGatewayLogic.Current.GetGatewayName(oldGateway));
             this.ShowMassage(ShowMsgType.Confirm, msg, () =>
             {

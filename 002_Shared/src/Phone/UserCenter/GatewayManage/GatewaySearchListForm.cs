@@ -21,7 +21,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
         {
             this.listZbGateway = i_listZbGateway;
             this.dicZbGatewayDiv = i_dicZbGatewayDiv;
-            this.SetTitleText(Language.StringByID(15045));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddGateway));
             this.InitMiddleFrame();
         }
 
@@ -73,12 +73,12 @@ namespace Shared.Phone.UserCenter.GatewayManage
             string strGatewayName = RenvetoGatewayLogic.Current.GetGatewayName(gateway);
             if (strGatewayName == string.Empty)
             {
-                strGatewayName = Language.StringByID(15502);
+                strGatewayName = Language.StringByID(R.MyInternationalizationString.uUnDistinguishTheGatewayDevice);
             }
             // Code 0 gets an extra text appended to its name to set it apart from the other codes.
             if (dicZbGatewayDiv[strWayId] == 0)
             {
-                strGatewayName += Language.StringByID(15787);
+                strGatewayName += Language.StringByID(R.MyInternationalizationString.uNewTip1);
             }
             NormalViewControl btnName = rowLayout.frameTable.AddLeftCaption(strGatewayName, 700, true);
             btnName.TextSize = 15;
@@ -91,7 +91,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             // before opening the rebind form instead of the product info form.
             if (dicZbGatewayDiv[strWayId] == 2)
             {
-                rowLayout.frameTable.AddMostRightView(Language.StringByID(16136),300,true);
+                rowLayout.frameTable.AddMostRightView(Language.StringByID(R.MyInternationalizationString.uNeedToRebind),300,true);
             }
             rowLayout.frameTable.ButtonClickEvent += (sender, e) =>
             {
@@ -99,7 +99,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
                 // written by the rebind form takes effect here even before the list is redrawn.
                 if (dicZbGatewayDiv[strWayId] == 2)
                 {
-                    string strMsg = Language.StringByID(15492);
+                    string strMsg = Language.StringByID(R.MyInternationalizationString.uRebindGatewayMsg);
                     this.ShowMassage(ShowMsgType.Confirm, strMsg, () => 
                     {
                         GatewayRebindForm rebindForm = new GatewayRebindForm();
@@ -114,7 +114,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             };
 
             NormalViewControl btnEditpos = rowLayout.AddEditorControl(false);
-            btnEditpos.TextID = 15681;
+            btnEditpos.TextID = R.MyInternationalizationString.uFixedPosition;
             btnEditpos.ButtonClickEvent += (Button sender, MouseEventArgs e) =>
             {
                 RenvetoGatewayLogic.Current.SetFixedPositionCommand(gateway);

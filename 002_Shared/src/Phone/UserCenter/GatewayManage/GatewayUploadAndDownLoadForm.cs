@@ -17,7 +17,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             // realGateway may stay null after this lookup, so both taps that need it check for
             // null first.
             RenvetoGatewayLogic.Current.GetRealGateway( ref realGateway, gatewayId);
-            this.SetTitleText(Language.StringByID(15790));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uDataUploadAndDownLoad));
             this.InitMiddleFrame();
         }
 
@@ -39,7 +39,7 @@ namespace Shared.Phone.UserCenter.GatewayManage
             FrameRowControl rowLayout = new FrameRowControl(listView.rowSpace / 2);
             rowLayout.UseClickStatu = false;
             listView.AddChidren(rowLayout);
-            rowLayout.AddLeftCaption(Language.StringByID(15925), 700, true);
+            rowLayout.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uAutoBackup), 700, true);
             rowLayout.AddBottomLine();
             MostRightIconControl btnSwicth = rowLayout.AddMostRightSwitchIcon();
             btnSwicth.ButtonClickEvent += (sender, e) =>
@@ -54,22 +54,22 @@ namespace Shared.Phone.UserCenter.GatewayManage
 
             FrameRowControl rowLayout2 = new FrameRowControl(listView.rowSpace / 2);
             listView.AddChidren(rowLayout2);
-            rowLayout2.AddLeftCaption(Language.StringByID(15930), 700, true);
+            rowLayout2.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uUploadDataToDb), 700, true);
             rowLayout2.AddRightArrow();
             rowLayout2.AddBottomLine();
             rowLayout2.ButtonClickEvent += (sender, e) =>
             {
                 if (realGateway == null)
                 {
-                    string strMsg = Language.StringByID(15494);
+                    string strMsg = Language.StringByID(R.MyInternationalizationString.uErrorGatewayLostMsg);
                     this.ShowMassage(ShowMsgType.Error,strMsg);
                     return;
                 }
                 // The input is limited to 36 characters; the text entered is passed to the backup
                 // as its name.
                 DialogInputControl dialogForm = new DialogInputControl(36);
-                dialogForm.SetTitleText(Language.StringByID(15932));
-                dialogForm.SetTipText(Language.StringByID(15226));
+                dialogForm.SetTitleText(Language.StringByID(R.MyInternationalizationString.uUploadData));
+                dialogForm.SetTipText(Language.StringByID(R.MyInternationalizationString.uPleaseInpuBackupName));
                 dialogForm.ComfirmClickEvent += (textValue) =>
                 {
                     // The dialog is closed before the backup starts on a worker thread, so the
@@ -84,13 +84,13 @@ namespace Shared.Phone.UserCenter.GatewayManage
 
             FrameRowControl rowLayout3 = new FrameRowControl(listView.rowSpace / 2);
             listView.AddChidren(rowLayout3);
-            rowLayout3.AddLeftCaption(Language.StringByID(15931), 700, true);
+            rowLayout3.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uDwonloadDataFromDb), 700, true);
             rowLayout3.AddRightArrow();
             rowLayout3.ButtonClickEvent += (sender, e) =>
             {
                 if (realGateway == null)
                 {
-                    string strMsg = Language.StringByID(15494);
+                    string strMsg = Language.StringByID(R.MyInternationalizationString.uErrorGatewayLostMsg);
                     this.ShowMassage(ShowMsgType.Error,strMsg);
                     return;
                 }

@@ -14,7 +14,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
             // InitMiddleFrame builds them.
             this.zbGateway = RenvetoGatewayLogic.Current.GetLocalGateway(gateid);
            
-            this.SetTitleText(Language.StringByID(15514));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uCoordinator));
            
             this.InitMiddleFrame();
         }
@@ -53,7 +53,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
             FrameRowControl row = new FrameRowControl(listView.rowSpace / 2);
             row.UseClickStatu = false;
             this.listView.AddChidren(row);
-            row.AddLeftCaption(Language.StringByID(15528), 300, true);
+            row.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uImageId), 300, true);
             row.AddMostRightView(zbGateway.CoordinatorImageId.ToString(),400,true);
             row.AddBottomLine();
         }
@@ -63,7 +63,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
             FrameRowControl row = new FrameRowControl(listView.rowSpace / 2);
             row.UseClickStatu = false;
             this.listView.AddChidren(row);
-            row.AddLeftCaption(Language.StringByID(15377), 300, true);
+            row.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uFirmwareVersion), 300, true);
             row.AddMostRightView(Shared.Common.LocalDevice.Current.AppendVersion(zbGateway.CoordinatorFirmwareVersion), 400, true);
             row.AddBottomLine();
         }
@@ -73,7 +73,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
             FrameRowControl row = new FrameRowControl(listView.rowSpace / 2);
             row.UseClickStatu = false;
             this.listView.AddChidren(row);
-            row.AddLeftCaption(Language.StringByID(15548), 300, true);
+            row.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uHardwareDate), 300, true);
             row.AddMostRightView(zbGateway.GwVersionDate.ToString(),400,true);
             row.AddBottomLine();
         }
@@ -83,7 +83,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
             FrameRowControl row = new FrameRowControl(listView.rowSpace / 2);
             row.UseClickStatu = false;
             this.listView.AddChidren(row);
-            row.AddLeftCaption(Language.StringByID(15521), 300, true);
+            row.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uHardwareVersion), 300, true);
             // Unlike the rows above, the last row draws no bottom line, so no divider appears
             // under the end of the list.
             row.AddMostRightView(zbGateway.CoordinatorHardVersion.ToString(), 400, true);

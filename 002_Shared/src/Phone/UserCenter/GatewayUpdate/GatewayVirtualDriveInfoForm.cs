@@ -15,7 +15,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
             // entry; an empty list gives an empty list view.
             this.listCode = i_listCode;
            
-            this.SetTitleText(Language.StringByID(15515));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uVirtualDrive));
            
             this.InitMiddleFrame();
         }
@@ -80,7 +80,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
                 row1.LeftOffset = Application.GetRealWidth(167) - ControlCommonResourse.XXLeft;
                 row1.UseClickStatu = false;
                 frameTable.AddChidren(row1);
-                row1.AddLeftCaption(Language.StringByID(15528), 300, true);
+                row1.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uImageId), 300, true);
                 row1.AddMostRightView(this.listCode[i].DriveImageType.ToString(), 400, true);
                 row1.AddBottomLine();
                
@@ -88,7 +88,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
                 row2.LeftOffset = Application.GetRealWidth(167) - ControlCommonResourse.XXLeft;
                 row2.UseClickStatu = false;
                 frameTable.AddChidren(row2);
-                row2.AddLeftCaption(Language.StringByID(15377), 300, true);
+                row2.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uFirmwareVersion), 300, true);
                 row2.AddMostRightView(Shared.Common.LocalDevice.Current.AppendVersion(this.listCode[i].DriveFwVersion), 400, true);
                 row2.AddBottomLine();
 
@@ -96,7 +96,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
                 row3.LeftOffset = Application.GetRealWidth(167) - ControlCommonResourse.XXLeft;
                 row3.UseClickStatu = false;
                 frameTable.AddChidren(row3);
-                row3.AddLeftCaption(Language.StringByID(15548), 300, true);
+                row3.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uHardwareDate), 300, true);
                 // The hardware date row is given an empty value because the driver entry provides
                 // no date field here.
                 row3.AddMostRightView("", 400, true);
@@ -106,7 +106,7 @@ namespace Shared.Phone.UserCenter.GatewayUpdate
                 row4.LeftOffset = Application.GetRealWidth(167) - ControlCommonResourse.XXLeft;
                 row4.UseClickStatu = false;
                 frameTable.AddChidren(row4);
-                row4.AddLeftCaption(Language.StringByID(15521), 300, true);
+                row4.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uHardwareVersion), 300, true);
                 row4.AddMostRightView(this.listCode[i].DriveHwVersion.ToString(), 400, true);
                 row4.AddBottomLine();
 

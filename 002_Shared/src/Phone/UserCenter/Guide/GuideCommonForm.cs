@@ -41,7 +41,7 @@ namespace Shared.Phone.UserCenter.Guide
 			btnHouse.TextSize = 24;
 			btnHouse.X = ControlCommonResourse.XXLeft;
 			btnHouse.Y = Application.GetRealHeight(161);
-			btnHouse.TextID = 16028;
+			btnHouse.TextID = MyInternationalizationString.uMyResidence;
 			AddChidren(btnHouse);
 
 			var btnAllContr = new FrameLayout();

@@ -22,7 +22,7 @@ namespace Shared.Phone.UserCenter.Guide
 
             //正上方文本
             NormalViewControl btnHint = new NormalViewControl(300, 75, true);
-            btnHint.TextID = 16033;
+            btnHint.TextID = R.MyInternationalizationString.uSlideRightToRoomList;
             btnHint.TextSize = 18;
             btnHint.IsBold = true;
             btnHint.TextColor = UserCenterColor.Current.White;

@@ -42,7 +42,7 @@ namespace Shared.Phone.UserCenter.Guide
             Hint2.TextAlignment = TextAlignment.Center;
             Hint2.TextColor = UserCenterColor.Current.White;
             Hint2.TextSize = 18;
-            Hint2.TextID = 16035;
+            Hint2.TextID = R.MyInternationalizationString.uTheContentsOfTheRoomAreShownHere;
             Hint2.Y = Arrows1.Bottom;
             mainFrame.AddChidren(Hint2);
 

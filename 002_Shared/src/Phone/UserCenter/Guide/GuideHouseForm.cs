@@ -22,7 +22,7 @@ namespace Shared.Phone.UserCenter.Guide
             //左上选中
             NormalViewControl addDevice = new NormalViewControl(100,100,true);
             addDevice.TextSize = 24;
-            addDevice.TextID = 16058;
+            addDevice.TextID = R.MyInternationalizationString.uMyHome;
             addDevice.IsBold = true;
             // The pill is sized to its text plus 20 of padding, and the radius of half its 100
             // height rounds both ends.
@@ -44,7 +44,7 @@ namespace Shared.Phone.UserCenter.Guide
             NormalViewControl stepHint = new NormalViewControl(387,150,true);
             // The string resource marks its line break as {0}; replacing it with CRLF lets the
             // hint wrap in two lines, which needs IsMoreLines set below.
-            stepHint.Text = Language.StringByID(16059).Replace("{0}","\r\n");
+            stepHint.Text = Language.StringByID(R.MyInternationalizationString.uLongClickMyHomeCanChangedHome).Replace("{0}","\r\n");
             stepHint.TextAlignment = TextAlignment.Center;
             stepHint.TextColor = UserCenterColor.Current.White;
             stepHint.TextSize = 18;
@@ -70,7 +70,7 @@ namespace Shared.Phone.UserCenter.Guide
             row1.UseClickStatu = false;
             frame1.AddChidren(row1);
 
-            NormalViewControl caption1 = row1.AddLeftCaption(Language.StringByID(13102), 350, true);
+            NormalViewControl caption1 = row1.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.ChangeHome), 350, true);
             caption1.IsBold = true;
             caption1.X = Application.GetRealWidth(81);
             caption1.Y = Application.GetRealHeight(12);
@@ -86,7 +86,7 @@ namespace Shared.Phone.UserCenter.Guide
             IconViewControl icon2 = row2.AddLeftIcon(81);
             icon2.UnSelectedImagePath = "Item/HouseSelected.png";
 
-            NormalViewControl caption2 = row2.AddLeftCaption(Language.StringByID(16058), 300, true);
+            NormalViewControl caption2 = row2.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uMyHome), 300, true);
             caption2.IsBold = true;
             caption2.X = Application.GetRealWidth(173);
 
@@ -105,7 +105,7 @@ namespace Shared.Phone.UserCenter.Guide
             IconViewControl icon3 = row3.AddLeftIcon(81);
             icon3.UnSelectedImagePath = "Guide/WorkRoomIcon.png";
 
-            NormalViewControl caption3 = row3.AddLeftCaption(Language.StringByID(16060), 300, true);
+            NormalViewControl caption3 = row3.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uWorkRoom), 300, true);
             caption3.X = Application.GetRealWidth(173);
             // The grey text marks this entry as unselected, in contrast to the bold selected house
             // above it.

@@ -41,7 +41,7 @@ namespace Shared.Phone.UserCenter.Guide
             //中间选中
             NormalViewControl middleCtr = new NormalViewControl(650, 75,true);
             middleCtr.Y = (Application.GetRealHeight(175));
-            middleCtr.TextID = 16032;
+            middleCtr.TextID = R.MyInternationalizationString.uSlideLeftAndRightToSwitchRoomCards;
             middleCtr.TextColor = UserCenterColor.Current.White;
             middleCtr.TextAlignment = TextAlignment.Center;
             middleCtr.TextSize = 18;

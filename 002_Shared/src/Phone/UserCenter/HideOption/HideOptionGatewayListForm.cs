@@ -97,7 +97,7 @@ namespace Shared.Phone.UserCenter.HideOption
             gatewayRow.frameTable.AddChidren(btnConnectStatus, ChidrenBindMode.BindEvent);
 
             var btnEditorIp = gatewayRow.AddEditorControl(false);
-            btnEditorIp.TextID = 15681;
+            btnEditorIp.TextID = R.MyInternationalizationString.uFixedPosition;
             btnEditorIp.ButtonClickEvent += (sender, e) =>
             {
                 // Sends the set-position command to this row's gateway.

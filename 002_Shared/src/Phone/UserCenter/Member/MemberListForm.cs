@@ -32,7 +32,7 @@ namespace Shared.Phone.UserCenter.Member
         public void ShowForm()
         {
             //初始化标题
-            this.SetTitleText(Language.StringByID(15006));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.MenberManagement));
 
             MostRightIconControl btnTopIcon = new MostRightIconControl(69, 69);
 
@@ -43,7 +43,7 @@ namespace Shared.Phone.UserCenter.Member
             {
                 TopRightMenuControl topRightMenu = new TopRightMenuControl(2, 2);
 
-                string scanMenu = Language.StringByID(15172);
+                string scanMenu = Language.StringByID(R.MyInternationalizationString.uScanQRcode);
                 topRightMenu.AddRowMenu(scanMenu, "Item/ScanQRcodeIcon.png",
                 "Item/ScanQRcodeIconSelected.png",
                 () =>
@@ -57,11 +57,11 @@ namespace Shared.Phone.UserCenter.Member
                         {
                             SearchMemberInfo(qrCode);
                         }, ShowErrorMode.YES);
-                    }, Language.StringByID(15016), Language.StringByID(16034), scanMenu);
+                    }, Language.StringByID(R.MyInternationalizationString.uCancel), Language.StringByID(R.MyInternationalizationString.uFlashlamp), scanMenu);
                 }, true
                 );
 
-                string inputMenu = Language.StringByID(15173);
+                string inputMenu = Language.StringByID(R.MyInternationalizationString.uInputAccount);
                 topRightMenu.AddRowMenu(inputMenu, "Item/InputAccountIcon.png",
                 "Item/InputAccountIconSelected.png",
                 () =>
@@ -128,7 +128,7 @@ namespace Shared.Phone.UserCenter.Member
             lblTwoMenber.X = ControlCommonResourse.XXLeft;
             lblTwoMenber.Y = Application.GetRealHeight(480);
             lblTwoMenber.TextColor = UserCenterColor.Current.TextColor1;
-            lblTwoMenber.TextID = 15007;
+            lblTwoMenber.TextID = R.MyInternationalizationString.MenberList;
             lblTwoMenber.TextSize = 15;
             this.bodyFrameLayout.AddChidren(lblTwoMenber);
 
@@ -414,7 +414,7 @@ namespace Shared.Phone.UserCenter.Member
                 RenvetoThreadLogic.Current.RunMain(() =>
                 {
                     MemberNotEsixtForm memberNotExist = new MemberNotEsixtForm();
-                    memberNotExist.AddForm(Language.StringByID(15178));
+                    memberNotExist.AddForm(Language.StringByID(R.MyInternationalizationString.uMemberInformation));
                 }, ShowErrorMode.YES);
                 return;
             }

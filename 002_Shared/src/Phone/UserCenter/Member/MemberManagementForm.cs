@@ -61,12 +61,12 @@ namespace Shared.Phone.UserCenter.Member
             btnTopIcon.InitControl();
             btnTopIcon.ButtonClickEvent += (object sender, MouseEventArgs e) =>
             {
-                string fMsg = Language.StringByID(15193);
+                string fMsg = Language.StringByID(R.MyInternationalizationString.uDownSubAccountLevel);
                 // Message 15193 is used when the member already has AccountType 1, 15192
                 // otherwise; {0} becomes the user name, or the account when the name is empty.
                 if (memberInfo.AccountType != 1)
                 {
-                    fMsg = Language.StringByID(15192);
+                    fMsg = Language.StringByID(R.MyInternationalizationString.uUpSubAccountLevel);
                 }
                 fMsg = fMsg.Replace("{0}", string.IsNullOrEmpty(memberInfo.UserName)?memberInfo.Account:memberInfo.UserName);
                 this.ShowMassage(ShowMsgType.Confirm, fMsg, () =>
@@ -128,12 +128,12 @@ namespace Shared.Phone.UserCenter.Member
             btnAuthority.Y = btnUserIcon.Bottom + Application.GetRealHeight(23);
             btnAuthority.Gravity = Gravity.CenterHorizontal;
             btnAuthority.TextColor = UserCenterColor.Current.TextGrayColor1;
-            btnAuthority.TextID = 15109;
+            btnAuthority.TextID = R.MyInternationalizationString.uMember;
             // Authority label: 15145 for AccountType 1, else 15109; UpOrDownSubAccountLevel uses
             // the same mapping.
             if(memberInfo.AccountType == 1)
             {
-                btnAuthority.TextID = 15145;
+                btnAuthority.TextID = R.MyInternationalizationString.uMemberHadActionAuthority;
             }
             frameIcon.AddChidren(btnAuthority);
         }
@@ -145,7 +145,7 @@ namespace Shared.Phone.UserCenter.Member
             lblHeadInfo.X = ControlCommonResourse.XXLeft;
             lblHeadInfo.Y = Application.GetRealHeight(418);
             lblHeadInfo.TextColor = UserCenterColor.Current.TextColor2;
-            lblHeadInfo.TextID = 15008;
+            lblHeadInfo.TextID = R.MyInternationalizationString.MenberAuthority;
             lblHeadInfo.TextSize = 15;
             this.bodyFrameLayout.AddChidren(lblHeadInfo);
 
@@ -180,7 +180,7 @@ namespace Shared.Phone.UserCenter.Member
             lblSecondarySecurity.X = Application.GetRealWidth(248);
             lblSecondarySecurity.Y = Application.GetRealHeight(1327);
             lblSecondarySecurity.TextSize = 12;
-            lblSecondarySecurity.TextID = 15013;
+            lblSecondarySecurity.TextID = R.MyInternationalizationString.RemoveMenberAndDonotUserBindGatewayDevice;
             lblSecondarySecurity.IsMoreLines = true;
             lblSecondarySecurity.TextColor = UserCenterColor.Current.TextGrayColor1;
             lblSecondarySecurity.TextAlignment = TextAlignment.Center;
@@ -194,12 +194,12 @@ namespace Shared.Phone.UserCenter.Member
 
 
             BottomClickButton lblDelete = new BottomClickButton(907);
-            lblDelete.TextID = 15012;
+            lblDelete.TextID = R.MyInternationalizationString.RemoveBotton;
             lblDelete.BackgroundColor = 0xFFF75858;
             this.bodyFrameLayout.AddChidren(lblDelete);
             lblDelete.ButtonClickEvent += (Button sender, MouseEventArgs e) =>
             {
-                string fMsg = Language.StringByID(15197);
+                string fMsg = Language.StringByID(R.MyInternationalizationString.uConfirmRemoveMember);
                 this.ShowMassage(ShowMsgType.Confirm, fMsg, () =>
                 {
                     RenvetoThreadLogic.Current.RunThread(()=> { 
@@ -218,8 +218,8 @@ namespace Shared.Phone.UserCenter.Member
             IconViewControl lblIcon = row.AddLeftIcon(81);
             lblIcon.UnSelectedImagePath = "Item/Remote.png";
 
-            NormalViewControl lblLeft = row.AddLeftCaption(Language.StringByID(15009), 500, true);
-            lblLeft.TextID = 15009;
+            NormalViewControl lblLeft = row.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.RemoteManipulation), 500, true);
+            lblLeft.TextID = R.MyInternationalizationString.RemoteManipulation;
             lblLeft.TextSize = 15;
 
             //开关
@@ -281,8 +281,8 @@ namespace Shared.Phone.UserCenter.Member
             IconViewControl lblIcon = row.AddLeftIcon(81);
             lblIcon.UnSelectedImagePath = "Item/ShardMenu.png";
 
-            NormalViewControl lblLeft = row.AddLeftCaption(Language.StringByID(15011), 500, true);
-            lblLeft.TextID = 15011;
+            NormalViewControl lblLeft = row.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uShared2), 500, true);
+            lblLeft.TextID = R.MyInternationalizationString.uShared2;
             lblLeft.TextSize = 15;
             row.AddRightArrow();
             // One shared-info object is created per row and reused on every open of the shared

@@ -14,7 +14,7 @@ namespace Shared.Phone.UserCenter.OtherParty
     {
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15731));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uOtherPartyAccount));
             InitMiddleData();
         }
 
@@ -82,14 +82,14 @@ namespace Shared.Phone.UserCenter.OtherParty
             listView.BackgroundColor = UserCenterColor.Current.White;
             bodyFrameLayout.AddChidren(listView);
 
-            string txtUserName = Language.StringByID(15733);
-            string txtBindStautName = Language.StringByID(15734);
+            string txtUserName = Language.StringByID(R.MyInternationalizationString.uNotAuthentication);
+            string txtBindStautName = Language.StringByID(R.MyInternationalizationString.uPleaseBind);
 
             // Without a "Wechat" entry the row keeps the default name and status texts and a tap
             // starts a new bind.
             if (dicBindData.ContainsKey("Wechat"))
             {
-                txtBindStautName = Language.StringByID(15257);
+                txtBindStautName = Language.StringByID(R.MyInternationalizationString.uUnBinded);
                 txtUserName = dicBindData["Wechat"].UserName;
             }
 
@@ -97,7 +97,7 @@ namespace Shared.Phone.UserCenter.OtherParty
             contentFrame.Y = Application.GetRealHeight(11);
             listView.AddChidren(contentFrame);
 
-            NormalViewControl wxCaption = contentFrame.AddLeftCaption(Language.StringByID(15732), 400, 60, true);
+            NormalViewControl wxCaption = contentFrame.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uWebChat), 400, 60, true);
             wxCaption.Y = Application.GetRealHeight(12 + 0) + contentFrame.chidrenYaxis;
             wxCaption.TextSize = 15;
             contentFrame.AddChidren(wxCaption, ChidrenBindMode.BindEvent);
@@ -116,8 +116,8 @@ namespace Shared.Phone.UserCenter.OtherParty
             {
                 if (dicBindData.ContainsKey("Wechat"))
                 {
-                    string msg = Language.StringByID(15968);
-                    msg = msg.Replace("{0}", Language.StringByID(15732));
+                    string msg = Language.StringByID(R.MyInternationalizationString.uComfirmUnBindedMsg);
+                    msg = msg.Replace("{0}", Language.StringByID(R.MyInternationalizationString.uWebChat));
                     ShowMassage(ShowMsgType.Confirm, msg, delegate
                     {
                         UnBindOtherParty(dicBindData["Wechat"]);
@@ -189,10 +189,10 @@ namespace Shared.Phone.UserCenter.OtherParty
 
             if (result)
             {
-                var msgStr = Language.StringByID(16024);
+                var msgStr = Language.StringByID(R.MyInternationalizationString.uBindWebchatSuccessMsg);
                 // The message text contains a {0} placeholder that becomes a line break.
                 msgStr = msgStr.Replace("{0}", "\r\n");
-                ShowMassage(ShowMsgType.Normal, msgStr, null, Language.StringByID(16025));
+                ShowMassage(ShowMsgType.Normal, msgStr, null, Language.StringByID(R.MyInternationalizationString.uWell));
                 InitMiddleData();
             }
         }

@@ -42,7 +42,7 @@ namespace Shared.Phone.UserCenter.Password
         /// </summary>
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15166));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uEditorPhoneNumber));
             InitMiddleFrame();
         }
 
@@ -67,7 +67,7 @@ namespace Shared.Phone.UserCenter.Password
             pControl.AddChidren(btnArea);
             TextInputControl txtValue = new TextInputControl(Application.GetRealWidth(510), pControl.Height - ControlCommonResourse.BottomLineHeight, false);
             txtValue.X = btnArea.Right + Application.GetRealWidth(35);
-            txtValue.PlaceholderText = Language.StringByID(15634);
+            txtValue.PlaceholderText = Language.StringByID(R.MyInternationalizationString.uPleaseInputNewPhoneNumber);
             pControl.AddChidren(txtValue);
 
             //分割线
@@ -84,7 +84,7 @@ namespace Shared.Phone.UserCenter.Password
                 btnTitle.Y = pControl.Bottom + Application.GetRealHeight(40);
                 btnTitle.TextSize = 12;
                 btnTitle.TextColor = UserCenterColor.Current.TextGrayColor1;
-                btnTitle.TextID = 15726;
+                btnTitle.TextID = R.MyInternationalizationString.uAuthenticationSuccessAndBindNewPhone;
                 bodyFrameLayout.AddChidren(btnTitle);
             }
 
@@ -115,14 +115,14 @@ namespace Shared.Phone.UserCenter.Password
             btnErrorMsg.TextAlignment = TextAlignment.Center;
             btnErrorMsg.TextColor = 0xFFF75858;
             btnErrorMsg.IsBold = true;
-            btnErrorMsg.TextID = 15022;
+            btnErrorMsg.TextID = R.MyInternationalizationString.uVerificationCodeErrorInputAgain;
             bodyFrameLayout.AddChidren(btnErrorMsg);
             btnErrorMsg.Visible = false;
 
             //底部确定按钮
             BottomClickButton btnOk = new BottomClickButton(688);
             btnOk.Y = Application.GetRealHeight(792);
-            btnOk.TextID = 15628;
+            btnOk.TextID = R.MyInternationalizationString.uGetVerificationCode;
             bodyFrameLayout.AddChidren(btnOk);
             btnOk.oldBackgroundColor = UserCenterColor.Current.ClickButtonDefultColor;
             // Disabled until the phone box has text.
@@ -177,7 +177,7 @@ namespace Shared.Phone.UserCenter.Password
             newPhone = phoneNum;
 
             btnNext.CanClick = false;
-            string repeat = Language.StringByID(15023);
+            string repeat = Language.StringByID(R.MyInternationalizationString.RepeatSend1);
             int waitime = 60;
             btnNext.Text = waitime.ToString() + "s" + repeat;
             RenvetoThreadLogic.Current.RunThread(() =>
@@ -195,7 +195,7 @@ namespace Shared.Phone.UserCenter.Password
                         {
                             if (btnNext != null)
                             {
-                                btnNext.TextID = 15628;
+                                btnNext.TextID = R.MyInternationalizationString.uGetVerificationCode;
                                 btnNext.CanClick = true;
                             }
                         });
@@ -224,7 +224,7 @@ namespace Shared.Phone.UserCenter.Password
             if (!canCheckCode)
             {
                 btnErrorMsg.Visible = true;
-                btnErrorMsg.TextID = 15022;
+                btnErrorMsg.TextID = R.MyInternationalizationString.uVerificationCodeErrorInputAgain;
                 return false;
             }
 
@@ -236,7 +236,7 @@ namespace Shared.Phone.UserCenter.Password
             if (!isOk)
             {
                 btnErrorMsg.Visible = true;
-                btnErrorMsg.TextID = 15022;
+                btnErrorMsg.TextID = R.MyInternationalizationString.uVerificationCodeErrorInputAgain;
                 return false;
             }
             SaveNewPhoneNumber();
@@ -252,10 +252,10 @@ namespace Shared.Phone.UserCenter.Password
             bool isOk = UserCenterLogic.GetResultStatuByRequestHttps("ZigbeeUsers/BindAccount", false, pra, null, true);
             if (!isOk)
             {
-                ShowMassage(ShowMsgType.Tip, Language.StringByID(15635));
+                ShowMassage(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.uBindPhoneFail));
                 return ;
             }
-            string msgText = Language.StringByID(15169);
+            string msgText = Language.StringByID(R.MyInternationalizationString.uBindPhoneNumberSuccess);
 
             ShowMassage(ShowMsgType.Normal, msgText, ()=>
             {
@@ -288,14 +288,14 @@ namespace Shared.Phone.UserCenter.Password
             if (phoneNum == string.Empty)
             {
                 btnErrorMsg.Visible = true;
-                btnErrorMsg.TextID = 15634;
+                btnErrorMsg.TextID = R.MyInternationalizationString.uPleaseInputNewPhoneNumber;
                 return false;
             }
 
             if (!RenvetoCheckLogic.Current.CheckPhoneNumber(phoneNum, areaCode))
             {
                 btnErrorMsg.Visible = true;
-                btnErrorMsg.TextID = 15168;
+                btnErrorMsg.TextID = R.MyInternationalizationString.uThisIsNotPhoneNumberType;
                 return false;
             }
 

@@ -34,7 +34,7 @@ namespace Shared.Phone.UserCenter.Password
         /// </summary>
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15166));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uEditorPhoneNumber));
             InitMiddleFrame();
         }
 
@@ -46,7 +46,7 @@ namespace Shared.Phone.UserCenter.Password
             btnTitle1.TextAlignment = TextAlignment.Center;
             btnTitle1.TextSize = 16;
             btnTitle1.TextColor = UserCenterColor.Current.TextGrayColor3;
-            btnTitle1.TextID = 15724;
+            btnTitle1.TextID = R.MyInternationalizationString.uHadBindPhoneNumber;
             bodyFrameLayout.AddChidren(btnTitle1);
 
             NormalViewControl btnTitle2 = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(55), false);
@@ -79,7 +79,7 @@ namespace Shared.Phone.UserCenter.Password
             btnTitle3.TextAlignment = TextAlignment.Center;
             btnTitle3.TextSize = 12;
             btnTitle3.TextColor = UserCenterColor.Current.TextGrayColor1;
-            btnTitle3.TextID = 15725;
+            btnTitle3.TextID = R.MyInternationalizationString.uCheckAuthenticationBeforeEditorPhoneNumber;
             bodyFrameLayout.AddChidren(btnTitle3);
 
             //验证码手机输入框
@@ -108,7 +108,7 @@ namespace Shared.Phone.UserCenter.Password
             btnErrorMsg.Y = (Application.GetRealHeight(677));
             btnErrorMsg.TextAlignment = TextAlignment.Center;
             btnErrorMsg.TextColor = 0xFFF75858;
-            btnErrorMsg.TextID = 15022;
+            btnErrorMsg.TextID = R.MyInternationalizationString.uVerificationCodeErrorInputAgain;
             btnErrorMsg.IsBold = true;
             bodyFrameLayout.AddChidren(btnErrorMsg);
             btnErrorMsg.Visible = false;
@@ -116,7 +116,7 @@ namespace Shared.Phone.UserCenter.Password
             //底部确定按钮
             BottomClickButton btnNext = new BottomClickButton(688);
             btnNext.Y = Application.GetRealHeight(792);
-            btnNext.TextID = 15628;
+            btnNext.TextID = R.MyInternationalizationString.uGetVerificationCode;
             bodyFrameLayout.AddChidren(btnNext);
             btnNext.ButtonClickEvent += new Action<Button, MouseEventArgs>((sender, e) =>
             {
@@ -136,7 +136,7 @@ namespace Shared.Phone.UserCenter.Password
             // Codes are only checked after a send has succeeded.
             canCheckCode = true;
             btnNext.CanClick = false;
-            string repeat = Language.StringByID(15023);
+            string repeat = Language.StringByID(R.MyInternationalizationString.RepeatSend1);
             int waitime = 60;
             btnNext.Text = waitime.ToString() + "s" + repeat;
             RenvetoThreadLogic.Current.RunThread(() =>
@@ -151,7 +151,7 @@ namespace Shared.Phone.UserCenter.Password
                         {
                             if (btnNext != null)
                             {
-                                btnNext.TextID = 15628;
+                                btnNext.TextID = R.MyInternationalizationString.uGetVerificationCode;
                                 btnNext.CanClick = true;
                             }
                         },ShowErrorMode.YES);

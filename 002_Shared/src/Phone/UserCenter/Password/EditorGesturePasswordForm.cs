@@ -122,7 +122,7 @@ namespace Shared.Phone.UserCenter.Password
                 // confirmation without restarting.
                 if (firstPssword != i_Psw)
                 {
-                    pswControl.SetErrorMsg(Language.StringByID(15879));
+                    pswControl.SetErrorMsg(Language.StringByID(R.MyInternationalizationString.uGestureNotEqual));
                     return;
                 }
                 SaveSecondaryPassword(pswControl, i_Psw);
@@ -176,7 +176,7 @@ namespace Shared.Phone.UserCenter.Password
             {
                 if (firstPssword != i_Psw)
                 {
-                    pswControl.SetErrorMsg(Language.StringByID(15879));
+                    pswControl.SetErrorMsg(Language.StringByID(R.MyInternationalizationString.uGestureNotEqual));
                     return;
                 }
                 SaveSecondaryPassword(pswControl, i_Psw);

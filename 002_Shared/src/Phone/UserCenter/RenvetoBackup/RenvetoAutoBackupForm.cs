@@ -59,7 +59,7 @@ namespace Shared.Phone.UserCenter.RenvetoBackup
             textView.Y=Application.GetRealHeight(49);
             textView.Gravity=Gravity.CenterHorizontal;
             textView.TextAlignment = TextAlignment.Center;
-            textView.Text=Language.StringByID(15433)+"("+Language.StringByID(MyInternationalizationString.AfterSucceed)+")";
+            textView.Text=Language.StringByID(MyInternationalizationString.uImmediatelyBackup)+"("+Language.StringByID(MyInternationalizationString.AfterSucceed)+")";
             btnUpLoad.AddChidren(textView, ChidrenBindMode.BindEvent);
             // The upload waits on the network, so it runs off the UI thread; closing the form is
             // sent back to the main thread afterwards.

@@ -302,7 +302,7 @@ namespace Shared.Phone.UserCenter.RenvetoBackup
                     ShowMassage(ShowMsgType.Error, text);
                     return;
                 }
-                string text2 = Language.StringByID(15405);
+                string text2 = Language.StringByID(MyInternationalizationString.uSynchronizeDataToServiceSuccessMsg);
                 ShowMassage(ShowMsgType.Normal, text2);
                 RenvetoThreadLogic.Current.RunThread(() =>
                 {

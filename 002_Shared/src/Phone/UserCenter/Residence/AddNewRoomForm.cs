@@ -34,7 +34,7 @@ namespace Shared.Phone.UserCenter.Residence
             // An empty string means no default floor. In that case the floor row is not shown and
             // duplicate names are checked across all rooms.
             floorKeys = i_floorKeys;
-            this.SetTitleText(Language.StringByID(15765));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uCreatRoom));
             InitMiddleFrame();
         }
 
@@ -89,7 +89,7 @@ namespace Shared.Phone.UserCenter.Residence
 
             //table控件
             InformationEditorControl tableContr = new InformationEditorControl();
-            listview = tableContr.InitControl(middleFrameTable.frameTable, Language.StringByID(15649),
+            listview = tableContr.InitControl(middleFrameTable.frameTable, Language.StringByID(R.MyInternationalizationString.uInfoEditor),
                 this.bodyFrameLayout.Height - roomIcon.Bottom, false);
             AddAllMenuRow(tableContr, btnPic);
         }
@@ -97,9 +97,9 @@ namespace Shared.Phone.UserCenter.Residence
         private void AddAllMenuRow(InformationEditorControl tableContr, ImageView btnPic)
         {
             //房间名称
-            FrameCaptionInputControl txtRoomName = new FrameCaptionInputControl(Language.StringByID(15766), String.Empty,
+            FrameCaptionInputControl txtRoomName = new FrameCaptionInputControl(Language.StringByID(R.MyInternationalizationString.uRoomName), String.Empty,
                 listview.rowSpace / 2);
-            txtRoomName.txtInput.PlaceholderText = Language.StringByID(15770);
+            txtRoomName.txtInput.PlaceholderText = Language.StringByID(R.MyInternationalizationString.uPleaseInputRoomName);
             // Limits the name by byte count rather than character count, so multi-byte characters
             // use up the limit faster.
             txtRoomName.txtInput.MaxByte = 48;
@@ -110,7 +110,7 @@ namespace Shared.Phone.UserCenter.Residence
             //楼层
             if (floorKeys != string.Empty)
             {
-                FrameCaptionViewControl btnBelone = new FrameCaptionViewControl(Language.StringByID(15767),
+                FrameCaptionViewControl btnBelone = new FrameCaptionViewControl(Language.StringByID(R.MyInternationalizationString.uBelongeFloor),
                     Shared.Common.Config.Instance.Home.FloorDics[floorKeys],
                     listview.rowSpace / 2);
                 listview.AddChidren(btnBelone);
@@ -127,9 +127,9 @@ namespace Shared.Phone.UserCenter.Residence
             //时间温湿度选择
             FrameRowControl rowTempbler = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(rowTempbler);
-            rowTempbler.AddLeftCaption(Language.StringByID(15768), 600, true);
+            rowTempbler.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uTemperature), 600, true);
             rowTempbler.AddRightArrow();
-            NormalViewControl btnTemper = rowTempbler.AddMostRightView(Language.StringByID(15318), 300, true);
+            NormalViewControl btnTemper = rowTempbler.AddMostRightView(Language.StringByID(R.MyInternationalizationString.uNothing), 300, true);
             rowTempbler.AddBottomLine();
             rowTempbler.ButtonClickEvent += (object sender, MouseEventArgs e) => {
                 ShowTemperatrueDevice(btnTemper);
@@ -137,9 +137,9 @@ namespace Shared.Phone.UserCenter.Residence
 
             FrameRowControl rowHumbler = new FrameRowControl(listview.rowSpace / 2);
             listview.AddChidren(rowHumbler);
-            rowHumbler.AddLeftCaption(Language.StringByID(15769), 600, true);
+            rowHumbler.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uHumidity), 600, true);
             rowHumbler.AddRightArrow();
-            NormalViewControl btnHumi = rowHumbler.AddMostRightView(Language.StringByID(15318), 300, true);
+            NormalViewControl btnHumi = rowHumbler.AddMostRightView(Language.StringByID(R.MyInternationalizationString.uNothing), 300, true);
             rowHumbler.AddBottomLine();
             rowHumbler.ButtonClickEvent += (sender, e) => {
                 ShowHumidityDevice(btnHumi);
@@ -150,7 +150,7 @@ namespace Shared.Phone.UserCenter.Residence
 
             //确定按钮
             BottomClickButton btnSave = new BottomClickButton(907);
-            btnSave.TextID = 15657;
+            btnSave.TextID = R.MyInternationalizationString.uSave;
             this.bodyFrameLayout.AddChidren(btnSave);
             btnSave.ButtonClickEvent += (Button sender, MouseEventArgs e) =>
             {
@@ -210,7 +210,7 @@ namespace Shared.Phone.UserCenter.Residence
             {
                 control.txtView.Text = listName[value];
                 floorKeys = listKeys[value];
-            }, index, Language.StringByID(15767), Language.StringByID(15056), Language.StringByID(15016));
+            }, index, Language.StringByID(R.MyInternationalizationString.uBelongeFloor), Language.StringByID(R.MyInternationalizationString.uFinish), Language.StringByID(R.MyInternationalizationString.uCancel));
         }
 
         //显示温度设备
@@ -241,7 +241,7 @@ namespace Shared.Phone.UserCenter.Residence
                 if (list.Count == 0)
                 {
                     newRoom.TemperatrueDevice = String.Empty;
-                    btnTemper.Text = Language.StringByID(15318);
+                    btnTemper.Text = Language.StringByID(R.MyInternationalizationString.uNothing);
                 }
                 else
                 {
@@ -263,7 +263,7 @@ namespace Shared.Phone.UserCenter.Residence
             {
                 return;
             }
-            btnTemper.Text = Language.StringByID(13603);
+            btnTemper.Text = Language.StringByID(R.MyInternationalizationString.Getting);
             bool receiveData = false;
             // Removes any listener from an earlier selection first, so one key holds exactly one
             // listener. Otherwise a re-pick would stack callbacks for the old and new devices.
@@ -385,7 +385,7 @@ namespace Shared.Phone.UserCenter.Residence
                 if (list.Count == 0)
                 {
                     newRoom.HumidityDevice = String.Empty;
-                    btnHumi.Text = Language.StringByID(15318);
+                    btnHumi.Text = Language.StringByID(R.MyInternationalizationString.uNothing);
                 }
                 else
                 {
@@ -404,7 +404,7 @@ namespace Shared.Phone.UserCenter.Residence
             {
                 return;
             }
-            btnHumi.Text = Language.StringByID(13603);
+            btnHumi.Text = Language.StringByID(R.MyInternationalizationString.Getting);
             bool receiveData = false;
             // Same single-listener rule as for temperature, under its own key, so the two sensors
             // never remove each other's listener.
@@ -488,7 +488,7 @@ namespace Shared.Phone.UserCenter.Residence
             BottomMenuSelectForm bottomForm = new BottomMenuSelectForm();
             // Three menus follow: preset picture, camera and album.
             bottomForm.AddForm(3);
-            bottomForm.AddMenu(Language.StringByID(13146), () => {
+            bottomForm.AddMenu(Language.StringByID(R.MyInternationalizationString.LocalPicture), () => {
                 SelectLocalRoomImageForm pictriueForm = new SelectLocalRoomImageForm();
                 pictriueForm.AddForm();
                 pictriueForm.FinishSelectEvent = (imgPath) =>
@@ -507,7 +507,7 @@ namespace Shared.Phone.UserCenter.Residence
                     imageContr.ImageBytes = FileUtils.ReadFile(imgPath);
                 };
             }, true);
-            bottomForm.AddMenu(Language.StringByID(13147), () => {
+            bottomForm.AddMenu(Language.StringByID(R.MyInternationalizationString.Photograph), () => {
                 CropImage.TakePicture(imagePath =>
                 {
                     if (string.IsNullOrEmpty(imagePath))
@@ -522,7 +522,7 @@ namespace Shared.Phone.UserCenter.Residence
                     File.Delete(imagePath);
                 }, "RenvetoPic" , 2, 1, 200);
             }, true);
-            bottomForm.AddMenu(Language.StringByID(13148), () => {
+            bottomForm.AddMenu(Language.StringByID(R.MyInternationalizationString.MyAblums), () => {
                 CropImage.SelectPicture(imagePath =>
                 {
                     if (string.IsNullOrEmpty(imagePath))
@@ -559,7 +559,7 @@ namespace Shared.Phone.UserCenter.Residence
             //判断不能保存的情况
             if (newRoom.Name == String.Empty)
             {
-                ShowMassage(ShowMsgType.Error, Language.StringByID(15770));
+                ShowMassage(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uPleaseInputRoomName));
                 return false;
             }
             //检验是否重名
@@ -570,7 +570,7 @@ namespace Shared.Phone.UserCenter.Residence
                 // every existing room.
                 if (listRoom.Find((obj) => { return obj.Name == newRoom.Name && obj.Id != newRoom.Id; }) != null)
                 {
-                    ShowMassage(ShowMsgType.Error, Language.StringByID(15845));
+                    ShowMassage(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uRoomNameIsExist));
                     return false;
                 }
             }
@@ -579,7 +579,7 @@ namespace Shared.Phone.UserCenter.Residence
                 List<Room> listRoom = RenvetoRoomLogic.Current.GetFloorSortRoom(floorKeys, true);
                 if (listRoom.Find((obj) => { return obj.Name == newRoom.Name && obj.Id != newRoom.Id; }) != null)
                 {
-                    ShowMassage(ShowMsgType.Error, Language.StringByID(15845));
+                    ShowMassage(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uRoomNameIsExist));
                     return false;
                 }
             }

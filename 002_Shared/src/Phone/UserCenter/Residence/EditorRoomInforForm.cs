@@ -36,7 +36,7 @@ namespace Shared.Phone.UserCenter.Residence
         {
             this.editorRoom = i_editorRoom;
             this.cloneRoom = RenvetoRoomLogic.Current.CloneRoomClass(i_editorRoom);
-            this.SetTitleText(Language.StringByID(15771));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uEditorRoom));
             this.InitMiddleFrame();
         }
 
@@ -103,7 +103,7 @@ namespace Shared.Phone.UserCenter.Residence
 
             var inforContr = new InformationEditorControl();
             // The list fills the space left below the picture frame.
-            this.listview = inforContr.InitControl(verticalContr.frameTable, Language.StringByID(15649), this.bodyFrameLayout.Height - pictrueView.Bottom, false);
+            this.listview = inforContr.InitControl(verticalContr.frameTable, Language.StringByID(R.MyInternationalizationString.uInfoEditor), this.bodyFrameLayout.Height - pictrueView.Bottom, false);
 
             this.AddAllMenuRow(inforContr, btnPic);
         }
@@ -115,8 +115,8 @@ namespace Shared.Phone.UserCenter.Residence
             // stays null, and save keeps the clone's name.
             if (this.editorRoom.IsLove == false)
             {
-                rowEditorRoomName = new FrameCaptionInputControl(Language.StringByID(15766), this.cloneRoom.Name, this.listview.rowSpace / 2);
-                rowEditorRoomName.txtInput.PlaceholderText = Language.StringByID(15770);
+                rowEditorRoomName = new FrameCaptionInputControl(Language.StringByID(R.MyInternationalizationString.uRoomName), this.cloneRoom.Name, this.listview.rowSpace / 2);
+                rowEditorRoomName.txtInput.PlaceholderText = Language.StringByID(R.MyInternationalizationString.uPleaseInputRoomName);
                 // The limit counts bytes, not characters, so multibyte text fits fewer characters.
                 rowEditorRoomName.txtInput.MaxByte = 48; // 只能输入48个字节
                 this.listview.AddChidren(rowEditorRoomName);
@@ -125,7 +125,7 @@ namespace Shared.Phone.UserCenter.Residence
             }
             else
             {
-                var rowEditorRoomName1 = new FrameCaptionViewControl(Language.StringByID(15766), this.cloneRoom.Name, this.listview.rowSpace / 2);
+                var rowEditorRoomName1 = new FrameCaptionViewControl(Language.StringByID(R.MyInternationalizationString.uRoomName), this.cloneRoom.Name, this.listview.rowSpace / 2);
                 this.listview.AddChidren(rowEditorRoomName1);
                 rowEditorRoomName1.UseClickStatu = false;
                 rowEditorRoomName1.InitControl();
@@ -137,7 +137,7 @@ namespace Shared.Phone.UserCenter.Residence
             if (!this.editorRoom.IsLove && !string.IsNullOrEmpty(this.cloneRoom.FloorId))
             {
                 // 如果不是虚拟房间，和不是喜爱房间的情况才可以选择楼层
-                var rowBoloneToFloor = new FrameCaptionViewControl(Language.StringByID(15767), Shared.Common.Config.Instance.Home.FloorDics[this.cloneRoom.FloorId], this.listview.rowSpace / 2);
+                var rowBoloneToFloor = new FrameCaptionViewControl(Language.StringByID(R.MyInternationalizationString.uBelongeFloor), Shared.Common.Config.Instance.Home.FloorDics[this.cloneRoom.FloorId], this.listview.rowSpace / 2);
                 // Only reached when the room has a FloorId. That id is looked up in FloorDics,
                 // which throws if the key is absent.
                 this.listview.AddChidren(rowBoloneToFloor);
@@ -156,9 +156,9 @@ namespace Shared.Phone.UserCenter.Residence
             // 配置温度湿度
             var rowTemperatrue = new FrameRowControl(this.listview.rowSpace / 2);
             this.listview.AddChidren(rowTemperatrue);
-            rowTemperatrue.AddLeftCaption(Language.StringByID(15768), 600, true);
+            rowTemperatrue.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uTemperature), 600, true);
             rowTemperatrue.AddRightArrow();
-            var txtTemperatrue = rowTemperatrue.AddMostRightView(Language.StringByID(15318), 300, true);
+            var txtTemperatrue = rowTemperatrue.AddMostRightView(Language.StringByID(R.MyInternationalizationString.uNothing), 300, true);
             rowTemperatrue.AddBottomLine();
             // Choosing a sensor is also blocked in a virtual home, but a sensor that is already
             // bound is still read below.
@@ -179,9 +179,9 @@ namespace Shared.Phone.UserCenter.Residence
 
             var rowHumidity = new FrameRowControl(this.listview.rowSpace / 2);
             this.listview.AddChidren(rowHumidity);
-            rowHumidity.AddLeftCaption(Language.StringByID(15769), 600, true);
+            rowHumidity.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uHumidity), 600, true);
             rowHumidity.AddRightArrow();
-            var txtHumidity = rowHumidity.AddMostRightView(Language.StringByID(15318), 300, true);
+            var txtHumidity = rowHumidity.AddMostRightView(Language.StringByID(R.MyInternationalizationString.uNothing), 300, true);
             rowHumidity.AddBottomLine();
             if (this.editorRoom.IsSharedRoom == false && Shared.Common.Config.Instance.Home.IsVirtually == false && Shared.Common.Config.Instance.Home.IsShowTemplate == false)
             {
@@ -210,7 +210,7 @@ namespace Shared.Phone.UserCenter.Residence
 
 
             var saveButton = new BottomClickButton(907);
-            saveButton.TextID = 15657;
+            saveButton.TextID = R.MyInternationalizationString.uSave;
             this.bodyFrameLayout.AddChidren(saveButton);
             saveButton.ButtonClickEvent += (sender, e) =>
             {
@@ -313,7 +313,7 @@ namespace Shared.Phone.UserCenter.Residence
                 //  点击确定过后
                 control.txtView.Text = listName[value];
                 this.cloneRoom.FloorId = listKeys[value];
-            }, currentIndex, Language.StringByID(15767), Language.StringByID(15056), Language.StringByID(15016));
+            }, currentIndex, Language.StringByID(R.MyInternationalizationString.uBelongeFloor), Language.StringByID(R.MyInternationalizationString.uFinish), Language.StringByID(R.MyInternationalizationString.uCancel));
         }
 
 
@@ -349,7 +349,7 @@ namespace Shared.Phone.UserCenter.Residence
                 if (list.Count == 0)
                 {
                     this.cloneRoom.TemperatrueDevice = string.Empty;
-                    btnTemper.Text = Language.StringByID(15318);
+                    btnTemper.Text = Language.StringByID(R.MyInternationalizationString.uNothing);
                     return;
                 }
 
@@ -372,7 +372,7 @@ namespace Shared.Phone.UserCenter.Residence
                 return;
             }
 
-            btnTemper.Text = Language.StringByID(13603);
+            btnTemper.Text = Language.StringByID(R.MyInternationalizationString.Getting);
 
             bool receiveData = false;
             // The handler is registered under a fixed name and removed first, so choosing sensors
@@ -502,7 +502,7 @@ namespace Shared.Phone.UserCenter.Residence
                 if (list.Count == 0)
                 {
                     this.cloneRoom.HumidityDevice = string.Empty;
-                    btnHumi.Text = Language.StringByID(15318);
+                    btnHumi.Text = Language.StringByID(R.MyInternationalizationString.uNothing);
                     return;
                 }
 
@@ -523,7 +523,7 @@ namespace Shared.Phone.UserCenter.Residence
                 return;
             }
 
-            btnHumi.Text = Language.StringByID(13603);
+            btnHumi.Text = Language.StringByID(R.MyInternationalizationString.Getting);
             bool receiveData = false;
             // The handler is removed first under its fixed name, so only one humidity listener
             // exists at a time.
@@ -617,7 +617,7 @@ namespace Shared.Phone.UserCenter.Residence
             var tempRoomIfno = this.cloneRoom;
             var bottomForm = new BottomMenuSelectForm();
             bottomForm.AddForm(3);
-            bottomForm.AddMenu(Language.StringByID(13146), () =>
+            bottomForm.AddMenu(Language.StringByID(R.MyInternationalizationString.LocalPicture), () =>
             {
                 // 本地预置（本地图片）
                 var userPictrueForm = new SelectLocalRoomImageForm();
@@ -638,7 +638,7 @@ namespace Shared.Phone.UserCenter.Residence
                 };
             }, true);
 
-            bottomForm.AddMenu(Language.StringByID(13147), () =>
+            bottomForm.AddMenu(Language.StringByID(R.MyInternationalizationString.Photograph), () =>
             {
                 // 照相选择图片
                 CropImage.TakePicture((imagePath) =>
@@ -659,7 +659,7 @@ namespace Shared.Phone.UserCenter.Residence
                 }, "RenvetoPic", 2, 1, 200);
             }, true);
 
-            bottomForm.AddMenu(Language.StringByID(13148), () =>
+            bottomForm.AddMenu(Language.StringByID(R.MyInternationalizationString.MyAblums), () =>
             {
                 // 打开相册选择图片
                 CropImage.SelectPicture((imagePath) =>
@@ -700,7 +700,7 @@ namespace Shared.Phone.UserCenter.Residence
             // Only an exactly empty name is rejected.
             if (this.cloneRoom.Name == string.Empty)
             {
-                this.ShowMassage(ShowMsgType.Error, Language.StringByID(15770));
+                this.ShowMassage(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uPleaseInputRoomName));
                 return false;
             }
 
@@ -713,7 +713,7 @@ namespace Shared.Phone.UserCenter.Residence
                 var repeatRoom = RenvetoRoomLogic.Current.GetAllListRooms().Find((obj) => { return obj.Name == this.cloneRoom.Name && obj.Id != this.cloneRoom.Id; });
                 if (repeatRoom != null)
                 {
-                    this.ShowMassage(ShowMsgType.Error, Language.StringByID(10150));
+                    this.ShowMassage(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.HadSameRoom));
                     return false;
                 }
             }
@@ -724,7 +724,7 @@ namespace Shared.Phone.UserCenter.Residence
                 var repeatRoom = listFloor.Find((obj) => { return obj.Name == this.cloneRoom.Name && obj.Id != this.cloneRoom.Id; });
                 if (repeatRoom != null)
                 {
-                    this.ShowMassage(ShowMsgType.Error, Language.StringByID(10150));
+                    this.ShowMassage(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.HadSameRoom));
                     return false;
                 }
             }

@@ -116,14 +116,14 @@ namespace Shared.Phone.UserCenter.Residence
             // added.
             if (Shared.Common.Config.Instance.Home.IsShowTemplate)
             {
-                editorButton.Text = Language.StringByID(16158);
+                editorButton.Text = Language.StringByID(R.MyInternationalizationString.uSearch1);
                 return;
             }
 
             var deleteButton = frameRow.AddDeleteControl();
             deleteButton.ButtonClickEvent += (sender, e) =>
             {
-                this.ShowMassage(ShowMsgType.Confirm, Language.StringByID(15764), () =>
+                this.ShowMassage(ShowMsgType.Confirm, Language.StringByID(R.MyInternationalizationString.uDeleteRoomMsg), () =>
                 {
                     // The room is removed from the data before its row, then the list height is
                     // recalculated to close the gap.

@@ -64,8 +64,8 @@ namespace Shared.Phone.UserCenter.Residence
             });
 
             List<string> listTabText = new List<string>();
-            listTabText.Add(Language.StringByID(15287));
-            listTabText.Add(Language.StringByID(15070));
+            listTabText.Add(Language.StringByID(R.MyInternationalizationString.uScence));
+            listTabText.Add(Language.StringByID(R.MyInternationalizationString.uFunction));
             // Passing 0 selects the scene tab at start, which is expected to raise SelectTabEvent
             // and draw the first list.
             btnSwitch.InitControl(listTabText, 0);
@@ -79,7 +79,7 @@ namespace Shared.Phone.UserCenter.Residence
             {
                 if (lookRoom.ListSceneId.Count == 0)
                 {
-                    ShowNotDataImage(frameTable, Language.StringByID(15843), "Item/NoFunction.png", 683, 392);
+                    ShowNotDataImage(frameTable, Language.StringByID(R.MyInternationalizationString.uDoNotHadAddScenceMsg), "Item/NoFunction.png", 683, 392);
                     return;
                 }
 
@@ -109,7 +109,7 @@ namespace Shared.Phone.UserCenter.Residence
                 Dictionary<string, DeviceRowInfo> dicData = GetAllGroupDevice();
                 if (dicData.Count == 0)
                 {
-                    ShowNotDataImage(frameTable, Language.StringByID(15844), "Item/NoFunction.png", 683, 392);
+                    ShowNotDataImage(frameTable, Language.StringByID(R.MyInternationalizationString.uDoNotHadAddDeviceMsg), "Item/NoFunction.png", 683, 392);
                     return;
                 }
                 FrameLayout pControl = new FrameLayout();

@@ -19,7 +19,7 @@ namespace Shared.Phone.UserCenter.Residence
 
         public void ShowForm()
         {
-            this.SetTitleText(Language.StringByID(15039));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.ResidenceManagement));
             if (!Config.Instance.Home.IsVirtually)
             {
                 MostRightIconControl rigntIcon = new MostRightIconControl(69, 69);
@@ -140,7 +140,7 @@ namespace Shared.Phone.UserCenter.Residence
                 btnHome.Y = Application.GetRealHeight(12) + rowLayout.chidrenYaxis;
                 rowLayout.frameTable.AddChidren(btnHome, ChidrenBindMode.BindEvent);
 
-                NormalViewControl lblHome = rowLayout.frameTable.AddLeftCaption(Language.StringByID(15752), 800, 49, true);
+                NormalViewControl lblHome = rowLayout.frameTable.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uNowResidence), 800, 49, true);
                 lblHome.Y = Application.GetRealHeight(72) + rowLayout.chidrenYaxis;
                 lblHome.TextSize = 12f;
                 lblHome.TextColor = UserCenterColor.Current.TextGrayColor1;
@@ -163,7 +163,7 @@ namespace Shared.Phone.UserCenter.Residence
             {
                 if (info.Id != Config.Instance.Home.Id)
                 {
-                    string msg = Language.StringByID(15756);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uSwitchResidenceMsg);
 
                     if (msg.Contains("{0}"))
                     {
@@ -216,7 +216,7 @@ namespace Shared.Phone.UserCenter.Residence
             if (info.Id == Config.Instance.Home.Id && RenvetoGatewayLogic.Current.GetAllLocalGateway().Count > 0)
             {
                 NormalViewControl btnDelete = rowLayout.AddDeleteControl();
-                btnDelete.TextID = 16148;
+                btnDelete.TextID = R.MyInternationalizationString.uTransfer;
                 btnDelete.ButtonClickEvent += (sender, e) =>
                 {
                     rowLayout.HideMenu();
@@ -230,7 +230,7 @@ namespace Shared.Phone.UserCenter.Residence
                     {
                         // The "{0}" placeholder in this text is used as a line break, not as a
                         // format argument.
-                        string msg = Language.StringByID(15864).Replace("{0}", "\r\n"); ;
+                        string msg = Language.StringByID(R.MyInternationalizationString.uGotoCenterAndSetSecondAuthentication).Replace("{0}", "\r\n"); ;
                         this.ShowMassage(ShowMsgType.Confirm, msg, () =>
                         {
                            var form = new SecondAuthenticationForm();
@@ -241,7 +241,7 @@ namespace Shared.Phone.UserCenter.Residence
             }
 
             NormalViewControl btnEditor = rowLayout.AddEditorControl(true);
-            btnEditor.TextID = 15754;
+            btnEditor.TextID = R.MyInternationalizationString.uChanged1;
             btnEditor.ButtonClickEvent += (sender, e) =>
             {
                 this.ShowEditorNameForm(info, null, btnHome);
@@ -287,7 +287,7 @@ namespace Shared.Phone.UserCenter.Residence
                 btnHome.Y = Application.GetRealHeight(12) + rowLayout.chidrenYaxis;
                 rowLayout.frameTable.AddChidren(btnHome, ChidrenBindMode.BindEvent);
 
-                NormalViewControl lblHome = rowLayout.frameTable.AddLeftCaption(Language.StringByID(15752), 800, 49, true);
+                NormalViewControl lblHome = rowLayout.frameTable.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uNowResidence), 800, 49, true);
                 lblHome.Y = Application.GetRealHeight(72) + rowLayout.chidrenYaxis;
                 lblHome.TextSize = 12f;
                 lblHome.TextColor = UserCenterColor.Current.TextGrayColor1;
@@ -310,7 +310,7 @@ namespace Shared.Phone.UserCenter.Residence
             {
                 if (i_home.Id != Config.Instance.Home.Id)
                 {
-                    string msg = Language.StringByID(15756);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uSwitchResidenceMsg);
 
                     if (msg.Contains("{0}"))
                     {
@@ -355,15 +355,15 @@ namespace Shared.Phone.UserCenter.Residence
             // info wins if both are given.
             string oldName = info != null ? info.Name : i_house.Name;
             var dialogForm = new DialogInputControl(36);
-            dialogForm.SetTitleText(Language.StringByID(15755));
-            dialogForm.SetTipText(Language.StringByID(15202));
+            dialogForm.SetTitleText(Language.StringByID(R.MyInternationalizationString.uChangedName));
+            dialogForm.SetTipText(Language.StringByID(R.MyInternationalizationString.uPleaseInputResidenceName));
             dialogForm.Text = oldName;
             dialogForm.ComfirmClickEvent += (textValue) =>
             {
                 // Only an exactly empty string is refused; a name of spaces is passed on.
                 if (textValue == string.Empty)
                 {
-                    string msg = Language.StringByID(15202);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uPleaseInputResidenceName);
                     this.ShowMassage(ShowMsgType.Error, msg);
                     return;
                 }
@@ -426,13 +426,13 @@ namespace Shared.Phone.UserCenter.Residence
         private void ShowAddNameForm()
         {
             var dialogForm = new DialogInputControl(36);
-            dialogForm.SetTitleText(Language.StringByID(15200));
-            dialogForm.SetTipText(Language.StringByID(15202));
+            dialogForm.SetTitleText(Language.StringByID(R.MyInternationalizationString.uCreatResidence));
+            dialogForm.SetTipText(Language.StringByID(R.MyInternationalizationString.uPleaseInputResidenceName));
             dialogForm.ComfirmClickEvent += (textValue) =>
             {
                 if (textValue == string.Empty)
                 {
-                    string msg = Language.StringByID(15202);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uPleaseInputResidenceName);
                     this.ShowMassage(ShowMsgType.Error, msg);
                     return;
                 }
@@ -515,8 +515,8 @@ namespace Shared.Phone.UserCenter.Residence
                     }
                     else
                     {
-                        this.ShowMassage(ShowMsgType.Tip, Language.StringByID(16167));
-                        this.ShowDialogInputForm(Language.StringByID(15223), Config.Instance.Home.Name, Language.StringByID(15226), (dialogForm, textValue) =>
+                        this.ShowMassage(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.uIsNotHadBackupByCheckPleaseBackup));
+                        this.ShowDialogInputForm(Language.StringByID(R.MyInternationalizationString.uAddBackup), Config.Instance.Home.Name, Language.StringByID(R.MyInternationalizationString.uPleaseInpuBackupName), (dialogForm, textValue) =>
                         {
                             dialogForm.CloseDialog();
                             RenvetoThreadLogic.Current.RunThread(() =>
@@ -524,7 +524,7 @@ namespace Shared.Phone.UserCenter.Residence
                                 string backupFilePath = RenvetoBackupLogic.Current.CreatNewBackupNameToDB(textValue, 0, null);
                                 if (backupFilePath == null)
                                 {
-                                    string msg = Language.StringByID(15367);
+                                    string msg = Language.StringByID(R.MyInternationalizationString.uCreatBackupNameFail);
                                     this.ShowMassage(ShowMsgType.Error, msg);
                                     return;
                                 }
@@ -532,7 +532,7 @@ namespace Shared.Phone.UserCenter.Residence
                                 bool result = RenvetoBackupLogic.Current.UpLoadBackupFileToDB(backupFilePath, 0, string.Empty, true);
                                 if (!result)
                                 {
-                                    string msg = Language.StringByID(15368);
+                                    string msg = Language.StringByID(R.MyInternationalizationString.uFileUpLoadFail);
                                     this.ShowMassage(ShowMsgType.Error, msg);
                                     // The local backup record is dropped when the upload fails, so
                                     // no entry remains for a backup the cloud never got.

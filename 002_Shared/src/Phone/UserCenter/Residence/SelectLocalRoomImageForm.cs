@@ -19,7 +19,7 @@ namespace Shared.Phone.UserCenter.Residence
         public void ShowForm()
         {
             InitMiddleFrame();
-            SetTitleText(Language.StringByID(13146));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.LocalPicture));
         }
 
         void InitMiddleFrame()

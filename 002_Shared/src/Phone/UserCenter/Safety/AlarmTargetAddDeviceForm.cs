@@ -65,7 +65,7 @@ namespace Shared.Phone.UserCenter.Safety
             this.bodyFrameLayout.AddChidren(this.listView);
 
             BottomClickButton btnNext = new BottomClickButton(907);
-            btnNext.TextID = 15056;
+            btnNext.TextID = R.MyInternationalizationString.uFinish;
             this.bodyFrameLayout.AddChidren(btnNext);
             btnNext.ButtonClickEvent += (sender, e) =>
                 {

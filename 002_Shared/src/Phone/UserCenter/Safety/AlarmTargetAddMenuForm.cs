@@ -25,7 +25,7 @@ namespace Shared.Phone.UserCenter.Safety
         public void ShowForm(int i_zoonID)
         {
             this.zoonID = i_zoonID;
-            this.SetTitleText(Language.StringByID(15250));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddAlarmTarget));
             // The floor menu has to be built first because it sets nowSelectFloorId, which
             // GetAllListData reads.
             this.InitTopRightMenuControl();
@@ -52,7 +52,7 @@ namespace Shared.Phone.UserCenter.Safety
                 {
                     RenvetoThreadLogic.Current.RunMain(() =>
                         {
-                            this.ShowNotDataImage(this.bodyFrameLayout, Language.StringByID(15829), "Item/NoFunction.png", 683, 392);
+                            this.ShowNotDataImage(this.bodyFrameLayout, Language.StringByID(R.MyInternationalizationString.uNotHadAddTarget), "Item/NoFunction.png", 683, 392);
                         }, ShowErrorMode.YES);
                     return;
                 }
@@ -136,7 +136,7 @@ namespace Shared.Phone.UserCenter.Safety
 
             menuIcon.ButtonClickEvent += (sender, e) =>
                 {
-                    TopRightFloorMenuControl rightMenuControl = new TopRightFloorMenuControl(dicFloor.Count, 2, this.nowSelectFloorId, Language.StringByID(13101));
+                    TopRightFloorMenuControl rightMenuControl = new TopRightFloorMenuControl(dicFloor.Count, 2, this.nowSelectFloorId, Language.StringByID(R.MyInternationalizationString.SelectFloor));
                     foreach (var floorId in dicFloor.Keys)
                     {
                         // Each floor choice reloads the whole body, because rooms, devices and
@@ -298,7 +298,7 @@ namespace Shared.Phone.UserCenter.Safety
 
 
 
-            string strMemberKey = Language.StringByID(15287);
+            string strMemberKey = Language.StringByID(R.MyInternationalizationString.uScence);
             for (int i = 0; i < i_room.ListSceneId.Count; i++)
             {
                 // Scenes found in dicScene, the scenes of this zone, are skipped as already added.
@@ -338,7 +338,7 @@ namespace Shared.Phone.UserCenter.Safety
             {
                 this.dicAllData.Remove(this.nowSelectRoom.Id);
                 this.ClearBodyFrame();
-                this.ShowNotDataImage(this.bodyFrameLayout, Language.StringByID(15829), "Item/NoFunction.png", 683, 392);
+                this.ShowNotDataImage(this.bodyFrameLayout, Language.StringByID(R.MyInternationalizationString.uNotHadAddTarget), "Item/NoFunction.png", 683, 392);
                 return 1;
             }
 

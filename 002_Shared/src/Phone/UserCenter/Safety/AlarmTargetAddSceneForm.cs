@@ -24,7 +24,7 @@ namespace Shared.Phone.UserCenter.Safety
         public void ShowForm(int i_zoonID, List<SceneUI> i_listScene)
         {
             zoonID = i_zoonID;
-            SetTitleText(Language.StringByID(15287));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uScence));
             InitMiddleFrame(i_listScene);
         }
         #endregion
@@ -71,7 +71,7 @@ namespace Shared.Phone.UserCenter.Safety
 
 
             BottomClickButton posButton = new BottomClickButton(907);
-            posButton.TextID = 15056;
+            posButton.TextID = R.MyInternationalizationString.uFinish;
             bodyFrameLayout.AddChidren(posButton);
             posButton.ButtonClickEvent += (Button sender, MouseEventArgs e) => {
                 // Confirming with nothing selected just closes the form without calling the

@@ -20,7 +20,7 @@ namespace Shared.Phone.UserCenter.Safety
         public void ShowForm(int i_zoonID)
         {
             zoonID = i_zoonID;
-            SetTitleText(Language.StringByID(15246));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAlarmTargetSettion));
             MostRightIconControl posButton = new MostRightIconControl(69, 69);
             posButton.UnSelectedImagePath = "Item/Add.png";
             topFrameLayout.AddChidren(posButton);
@@ -49,7 +49,7 @@ namespace Shared.Phone.UserCenter.Safety
             // An empty zone shows a placeholder image instead of the list, and no list control is
             // created.
             if (listData.Count == 0){
-                ShowNotDataImage(bodyFrameLayout, Language.StringByID(15871), "Item/NoFunction.png", 683, 392);
+                ShowNotDataImage(bodyFrameLayout, Language.StringByID(R.MyInternationalizationString.uDoNotHadSettionTargetMsg), "Item/NoFunction.png", 683, 392);
                 return;
             }
 
@@ -92,7 +92,7 @@ namespace Shared.Phone.UserCenter.Safety
             if (data.TaskList.Count > 0){
                 btnStatu.Text = RenvetoSafeguardLogic.Current.GetAdjustTargetStatuText(data.TaskList);
             }else{
-                btnStatu.TextID = 15303;
+                btnStatu.TextID = R.MyInternationalizationString.uNotAction;
             }
 
             
@@ -110,7 +110,7 @@ namespace Shared.Phone.UserCenter.Safety
 
             NormalViewControl btnDel = row.AddDeleteControl();
             btnDel.ButtonClickEvent += (Button sender, MouseEventArgs e) => {
-                string msg = Language.StringByID(15102);
+                string msg = Language.StringByID(R.MyInternationalizationString.uShowDoDeleteMsg);
                 ShowMassage(ShowMsgType.Confirm, msg, () => {
                     DeleteAlarmTarget(row, data);
                 });
@@ -132,7 +132,7 @@ namespace Shared.Phone.UserCenter.Safety
             NormalViewControl btnDel = row.AddDeleteControl();
             btnDel.ButtonClickEvent += (Button sender, MouseEventArgs e) =>
             {
-                string msg = Language.StringByID(15102);
+                string msg = Language.StringByID(R.MyInternationalizationString.uShowDoDeleteMsg);
                 ShowMassage(ShowMsgType.Confirm, msg, () => {
                     DeleteAlarmTarget(row, data);
                 });

@@ -58,7 +58,7 @@ namespace Shared.Phone.UserCenter.Safety
             btnCancelClick.X = Application.GetRealWidth(81);
             btnCancelClick.Y = Application.GetRealHeight(39);
             btnCancelClick.TextColor = UserCenterColor.Current.TextGrayColor1;
-            btnCancelClick.TextID = 15016;
+            btnCancelClick.TextID = R.MyInternationalizationString.uCancel;
             frameTitle.AddChidren(btnCancelClick);
             btnCancelClick.ButtonClickEvent+=(sender,e)=>
             {
@@ -69,7 +69,7 @@ namespace Shared.Phone.UserCenter.Safety
             btnSureClick.Y = Application.GetRealHeight(39);
             btnSureClick.TextAlignment = TextAlignment.CenterRight;
             btnSureClick.TextColor = 0xFFFB744A;
-            btnSureClick.TextID = 15056;
+            btnSureClick.TextID = R.MyInternationalizationString.uFinish;
             frameTitle.AddChidren(btnSureClick);
             NormalViewControl line = new NormalViewControl(frameTitle.Width, ControlCommonResourse.BottomLineHeight);
             line.Y = Application.GetRealHeight(138);
@@ -80,7 +80,7 @@ namespace Shared.Phone.UserCenter.Safety
             btnOpen.LeftOffset = Application.GetRealWidth(81) - ControlCommonResourse.XXLeft;
             btnOpen.RightOffset = ControlCommonResourse.XXLeft - Application.GetRealWidth(81);
             frameTitle.AddChidren(btnOpen);
-            var openCaption = btnOpen.AddLeftCaption(Language.StringByID(15304),400,true);
+            var openCaption = btnOpen.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uSimpleOpen),400,true);
             openCaption.TextColor = UserCenterColor.Current.TextGrayColor3;
             var openCaptionUnSelect = btnOpen.AddMostRightEmptyIcon(58, 58);
             openCaptionUnSelect.UnSelectedImagePath = "Item/ItemSelected.png";
@@ -109,15 +109,15 @@ namespace Shared.Phone.UserCenter.Safety
             // The mode codes must stay in the same order as the labels in list2, because the
             // picker returns indexes into both lists.
             List<int> listMode = new List<int>() { 1, 3, 4, 7, 8 };
-            List<string> list2 = new List<string> {Language.StringByID(13131),
-                                                   Language.StringByID(13132),
-                                                   Language.StringByID(13133),
-                                                   Language.StringByID(13135),
-                                                   Language.StringByID(13134) };
+            List<string> list2 = new List<string> {Language.StringByID(R.MyInternationalizationString.Mode_Auto),
+                                                   Language.StringByID(R.MyInternationalizationString.Mode_Cool),
+                                                   Language.StringByID(R.MyInternationalizationString.Mode_Heat),
+                                                   Language.StringByID(R.MyInternationalizationString.Mode_FanOnly),
+                                                   Language.StringByID(R.MyInternationalizationString.Mode_Dry) };
             List<int> listFan = new List<int>() { 1, 2, 3 };
-            List<string> list3 = new List<string> {Language.StringByID(13127),
-                                                   Language.StringByID(13128),
-                                                   Language.StringByID(13129)
+            List<string> list3 = new List<string> {Language.StringByID(R.MyInternationalizationString.Fan_Low),
+                                                   Language.StringByID(R.MyInternationalizationString.Fan_Middle),
+                                                   Language.StringByID(R.MyInternationalizationString.Fan_Height)
            };
             pickerView.setNPicker(list1, list2, list3);
             pickerView.setTextColorCenter(UserCenterColor.Current.TextGrayColor1, 0);//设置选中项的颜色
@@ -144,7 +144,7 @@ namespace Shared.Phone.UserCenter.Safety
             btnClose.LeftOffset = Application.GetRealWidth(81) - ControlCommonResourse.XXLeft;
             btnClose.RightOffset = ControlCommonResourse.XXLeft - Application.GetRealWidth(81);
             frameTitle.AddChidren(btnClose);
-            var closeCaption = btnClose.AddLeftCaption(Language.StringByID(15305), 400,true);
+            var closeCaption = btnClose.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uSimpleClose), 400,true);
             closeCaption.TextColor = UserCenterColor.Current.TextGrayColor3;
             var closeCaptionUnSelect = btnClose.AddMostRightEmptyIcon(58, 58);
             closeCaptionUnSelect.UnSelectedImagePath = "Item/ItemSelected.png";

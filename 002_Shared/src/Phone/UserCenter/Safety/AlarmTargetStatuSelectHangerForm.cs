@@ -68,10 +68,10 @@ namespace Shared.Phone.UserCenter.Safety
 
             // In every picker column, index 0 is string 15303 and means "no change":
             // CreatTaskListInfo emits no task for a column left at 0.
-            List<string> list1 = new List<string>() { Language.StringByID(15303), Language.StringByID(16184), Language.StringByID(16185) };
+            List<string> list1 = new List<string>() { Language.StringByID(R.MyInternationalizationString.uNotAction), Language.StringByID(R.MyInternationalizationString.uTheHighestPoint), Language.StringByID(R.MyInternationalizationString.uTheLowestPoint) };
             // Index 1 and 2 map to endpoint 3 with Data1 1 and 0; index 3 and 4 map to endpoint 4
             // with Data1 1 and 0.
-            List<string> list2 = new List<string>() { Language.StringByID(15303), Language.StringByID(16192), Language.StringByID(16193), Language.StringByID(16186), Language.StringByID(16187)};
+            List<string> list2 = new List<string>() { Language.StringByID(R.MyInternationalizationString.uNotAction), Language.StringByID(R.MyInternationalizationString.uOpenAirdry), Language.StringByID(R.MyInternationalizationString.uCloseAirdry), Language.StringByID(R.MyInternationalizationString.uOpenDry), Language.StringByID(R.MyInternationalizationString.uCloseDry)};
 
             UIPickerView pikView1 = new UIPickerView();
             pikView1.Y = Application.GetRealHeight(100);
@@ -83,8 +83,8 @@ namespace Shared.Phone.UserCenter.Safety
 
             // The two columns of pikView2 map to endpoint 5 and endpoint 2 in CreatTaskListInfo,
             // with index 1 giving Data1 1 and index 2 giving Data1 0.
-            List<string> list3 = new List<string>() { Language.StringByID(15303), Language.StringByID(16188), Language.StringByID(16189) };
-            List<string> list4 = new List<string>() { Language.StringByID(15303), Language.StringByID(16190), Language.StringByID(16191) };
+            List<string> list3 = new List<string>() { Language.StringByID(R.MyInternationalizationString.uNotAction), Language.StringByID(R.MyInternationalizationString.uOpenDisinfect), Language.StringByID(R.MyInternationalizationString.uCloseDisinfect) };
+            List<string> list4 = new List<string>() { Language.StringByID(R.MyInternationalizationString.uNotAction), Language.StringByID(R.MyInternationalizationString.uOpenLighting), Language.StringByID(R.MyInternationalizationString.uCloseLighting) };
 
             UIPickerView pikView2 = new UIPickerView();
             pikView2.Y = Application.GetRealHeight(100);
@@ -129,7 +129,7 @@ namespace Shared.Phone.UserCenter.Safety
             NormalViewControl btnCanel = new NormalViewControl(Application.GetRealWidth(200), lineBackFrame.Height);
             btnCanel.X = Application.GetRealWidth(81);
             btnCanel.TextColor = UserCenterColor.Current.TextGrayColor1;
-            btnCanel.TextID = 15016;
+            btnCanel.TextID = R.MyInternationalizationString.uCancel;
             lineBackFrame.AddChidren(btnCanel);
             btnCanel.ButtonClickEvent += (sender, e) =>
             {
@@ -142,7 +142,7 @@ namespace Shared.Phone.UserCenter.Safety
             btnDone.X = lineBackFrame.Width - btnCanel.X - Application.GetRealWidth(200);
             btnDone.TextAlignment = TextAlignment.CenterRight;
             btnDone.TextColor = 0xFFFB744A;
-            btnDone.TextID = 15056;
+            btnDone.TextID = R.MyInternationalizationString.uFinish;
             lineBackFrame.AddChidren(btnDone);
             btnDone.ButtonClickEvent += (sender, e) =>
             {

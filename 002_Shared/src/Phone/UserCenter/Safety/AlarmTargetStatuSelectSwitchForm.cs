@@ -77,7 +77,7 @@ namespace Shared.Phone.UserCenter.Safety
             btnCancel.X = Application.GetRealWidth(81);
             btnCancel.Y = Application.GetRealHeight(38);
             btnCancel.TextColor = UserCenterColor.Current.TextGrayColor1;
-            btnCancel.TextID = 15016;
+            btnCancel.TextID = R.MyInternationalizationString.uCancel;
             arcFrame.AddChidren(btnCancel);
             btnCancel.ButtonClickEvent += (sender, e) =>
             {
@@ -89,7 +89,7 @@ namespace Shared.Phone.UserCenter.Safety
             btnConfirm.Y = Application.GetRealHeight(38);
             btnConfirm.TextAlignment = TextAlignment.CenterRight;
             btnConfirm.TextColor = 0xFFFB744A;
-            btnConfirm.TextID = 15056;
+            btnConfirm.TextID = R.MyInternationalizationString.uFinish;
             arcFrame.AddChidren(btnConfirm);
 
             NormalViewControl btnLine = new NormalViewControl(maskFrame.Width, ControlCommonResourse.BottomLineHeight, false);
@@ -116,7 +116,7 @@ namespace Shared.Phone.UserCenter.Safety
             rowOpen.LeftOffset = Application.GetRealWidth(81) - ControlCommonResourse.XXLeft;
             rowOpen.RightOffset = ControlCommonResourse.XXLeft - Application.GetRealWidth(81);
             rowFrame.AddChidren(rowOpen);
-            NormalViewControl btnOpen = rowOpen.AddLeftCaption(Language.StringByID(15304), 400, true);
+            NormalViewControl btnOpen = rowOpen.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uSimpleOpen), 400, true);
             btnOpen.TextColor = UserCenterColor.Current.TextGrayColor3;
             MostRightIconControl btnOpenSelect = rowOpen.AddMostRightEmptyIcon(58, 58);
             btnOpenSelect.UnSelectedImagePath = "Item/ItemSelected.png";
@@ -127,7 +127,7 @@ namespace Shared.Phone.UserCenter.Safety
             rowClose.LeftOffset = Application.GetRealWidth(81) - ControlCommonResourse.XXLeft;
             rowClose.RightOffset = ControlCommonResourse.XXLeft - Application.GetRealWidth(81);
             rowFrame.AddChidren(rowClose);
-            NormalViewControl btnClose = rowClose.AddLeftCaption(Language.StringByID(15305), 400, true);
+            NormalViewControl btnClose = rowClose.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uSimpleClose), 400, true);
             btnClose.TextColor = UserCenterColor.Current.TextGrayColor3;
             MostRightIconControl btnCloseSelect = rowClose.AddMostRightEmptyIcon(58, 58);
             btnCloseSelect.UnSelectedImagePath = "Item/ItemSelected.png";

@@ -28,7 +28,7 @@ namespace Shared.Phone.UserCenter.Safety
         public void ShowForm(List<PushTargetInfo> listData)
         {
             this.listPhoneData = listData;
-            this.SetTitleText(Language.StringByID(15359));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddContactPersion));
 
             MostRightIconControl btnAdd = new MostRightIconControl(69, 69);
             btnAdd.UnSelectedImagePath = "Item/PhoneBook.png";
@@ -90,7 +90,7 @@ namespace Shared.Phone.UserCenter.Safety
             TextInputControl txtPhone = new TextInputControl(Application.GetRealWidth(634), btnArea.Height, false);
             txtPhone.X = btnArea.Right + Application.GetRealWidth(35);
             txtPhone.Y = btnArea.Y;
-            txtPhone.PlaceholderText = Language.StringByID(15136); ;
+            txtPhone.PlaceholderText = Language.StringByID(R.MyInternationalizationString.uPleaseInputPhoneNumber); ;
             frameInputPhone.AddChidren(txtPhone);
 
 
@@ -120,7 +120,7 @@ namespace Shared.Phone.UserCenter.Safety
             TextInputControl txtNote = new TextInputControl(Application.GetRealWidth(740), txtPhone.Height, false);
             txtNote.X = ControlCommonResourse.XXLeft;
             txtNote.Y = btnLinePhone.Bottom + Application.GetRealHeight(60);
-            txtNote.PlaceholderText = Language.StringByID(15891);
+            txtNote.PlaceholderText = Language.StringByID(R.MyInternationalizationString.uPlesaeInputNoteInformation);
             frameInputPhone.AddChidren(txtNote);
 
 
@@ -154,7 +154,7 @@ namespace Shared.Phone.UserCenter.Safety
 
 
             BottomClickButton btnNext = new BottomClickButton(907);
-            btnNext.TextID = 15056;
+            btnNext.TextID = R.MyInternationalizationString.uFinish;
             this.bodyFrameLayout.AddChidren(btnNext);
 
             btnNext.ButtonClickEvent += (sender, e) =>
@@ -202,20 +202,20 @@ namespace Shared.Phone.UserCenter.Safety
         {
             if (phone == string.Empty)
             {
-                btnErrorMsg.Text = Language.StringByID(15136);
+                btnErrorMsg.Text = Language.StringByID(R.MyInternationalizationString.uPleaseInputPhoneNumber);
                 return false;
             }
 
             if (strNote == string.Empty)
             {
-                btnErrorMsg.Text = Language.StringByID(15891);
+                btnErrorMsg.Text = Language.StringByID(R.MyInternationalizationString.uPlesaeInputNoteInformation);
                 return false;
             }
 
 
             if (!RenvetoCheckLogic.Current.CheckPhoneNumber(phone, areaCode))
             {
-                btnErrorMsg.Text = Language.StringByID(15168);
+                btnErrorMsg.Text = Language.StringByID(R.MyInternationalizationString.uThisIsNotPhoneNumberType);
                 return false;
             }
 
@@ -227,7 +227,7 @@ namespace Shared.Phone.UserCenter.Safety
                 if (v.PushNumber == areaCode + "-" + phone)
                 {
                     //电话号码已存在
-                    btnErrorMsg.Text = Language.StringByID(15365);
+                    btnErrorMsg.Text = Language.StringByID(R.MyInternationalizationString.uThePhoneNumIsRepeat);
                     return false;
                 }
             }

@@ -27,7 +27,7 @@ namespace Shared.Phone.UserCenter.Safety
         /// <param name="i_pswTip"></param>
         public void ShowForm(string i_pswTip)
         {
-            SetTitleText(Language.StringByID(15121));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uCoercePassword));
             InitMiddleFrame(i_pswTip);
         }
 
@@ -35,7 +35,7 @@ namespace Shared.Phone.UserCenter.Safety
         {
             ClearBodyFrame();
             // The input takes 4 digits.
-            pswControl = new PswNumberInputControl(Language.StringByID(15895), 4);
+            pswControl = new PswNumberInputControl(Language.StringByID(R.MyInternationalizationString.uPleaseInputNewCoercePassword), 4);
             pswControl.NumberIconBackColor = UserCenterColor.Current.White;
             pswControl.Gravity = Gravity.CenterHorizontal;
             pswControl.Y = Application.GetRealHeight(102);
@@ -62,7 +62,7 @@ namespace Shared.Phone.UserCenter.Safety
                 else
                 {
                     firstPsw = pssword;
-                    pswControl.ResetControlInfo(Language.StringByID(15896)); //再次确认
+                    pswControl.ResetControlInfo(Language.StringByID(R.MyInternationalizationString.uPleaseRepeatInputNewCoercePassword)); //再次确认
                 }
             });
         }
@@ -81,11 +81,11 @@ namespace Shared.Phone.UserCenter.Safety
             {
                 // On failure the flow goes back to the first-entry step.
                 firstPsw = string.Empty;
-                pswControl.ResetControlInfo(Language.StringByID(15895));
+                pswControl.ResetControlInfo(Language.StringByID(R.MyInternationalizationString.uPleaseInputNewCoercePassword));
             }
             else
             {
-                string tip = Language.StringByID(15897);
+                string tip = Language.StringByID(R.MyInternationalizationString.uSetCoercePasswordSuccess);
                 ShowMassage(ShowMsgType.Tip, tip);
 
                 CloseForm();
@@ -110,15 +110,15 @@ namespace Shared.Phone.UserCenter.Safety
             string retMsg;
             if (pswValue1 == string.Empty)
             {
-                retMsg = Language.StringByID(15128);
+                retMsg = Language.StringByID(R.MyInternationalizationString.uPleaseInputNewPassword);
             }
             else if (pswValue2 == string.Empty)
             {
-                retMsg = Language.StringByID(15033);
+                retMsg = Language.StringByID(R.MyInternationalizationString.PleaseInputConfirmPsw);
             }
             else if (pswValue1 != pswValue2)
             {
-                retMsg = Language.StringByID(15034);
+                retMsg = Language.StringByID(R.MyInternationalizationString.SecondPswNotEqual1);
             }
             else
             {

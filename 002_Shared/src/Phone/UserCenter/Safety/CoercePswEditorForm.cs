@@ -36,7 +36,7 @@ namespace Shared.Phone.UserCenter.Safety
             passwordTip = i_passwordTip;
             ScrollEnabled = false;
 
-            SetTitleText(Language.StringByID(15121));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uCoercePassword));
             InitMiddleFrame(i_password);
         }
 
@@ -61,7 +61,7 @@ namespace Shared.Phone.UserCenter.Safety
             txtPswBackTitle.TextSize = 12;
             txtPswBackTitle.TextAlignment = TextAlignment.Center;
             txtPswBackTitle.TextColor = UserCenterColor.Current.TextGrayColor3;
-            txtPswBackTitle.TextID = 15889;
+            txtPswBackTitle.TextID = R.MyInternationalizationString.uNowUsePassword;
             frameBackPsw.AddChidren(txtPswBackTitle);
 
             btnPassword = new NormalViewControl(frameBackPsw.Width, Application.GetRealHeight(90));
@@ -79,11 +79,11 @@ namespace Shared.Phone.UserCenter.Safety
         private void InitListViewControl(VerticalFrameControl listBackControl)
         {
             tableContr = new InformationEditorControl();
-            var listTableView = tableContr.InitControl(listBackControl.frameTable, Language.StringByID(15649), 1025, true);
+            var listTableView = tableContr.InitControl(listBackControl.frameTable, Language.StringByID(R.MyInternationalizationString.uInfoEditor), 1025, true);
 
-            string title1 = Language.StringByID(15890);
+            string title1 = Language.StringByID(R.MyInternationalizationString.uNoteInformation);
             FrameCaptionInputControl rowNote = new FrameCaptionInputControl(title1, passwordTip, listTableView.rowSpace / 2);
-            rowNote.txtInput.PlaceholderText = Language.StringByID(15891);
+            rowNote.txtInput.PlaceholderText = Language.StringByID(R.MyInternationalizationString.uPlesaeInputNoteInformation);
             rowNote.txtInput.MaxByte = 90;
             listTableView.AddChidren(rowNote);
             rowNote.InitControl();
@@ -106,7 +106,7 @@ namespace Shared.Phone.UserCenter.Safety
             //修改密码
             FrameRowControl rowPassword = new FrameRowControl(listTableView.rowSpace / 2);
             listTableView.AddChidren(rowPassword);
-            rowPassword.AddLeftCaption(Language.StringByID(15025), 300);
+            rowPassword.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uChangedPassword), 300);
             rowPassword.AddRightArrow();
             rowPassword.AddBottomLine();
             rowPassword.ButtonClickEvent += (sender, e) =>
@@ -186,7 +186,7 @@ namespace Shared.Phone.UserCenter.Safety
                     FrameRowControl rowMain = new FrameRowControl(this.listPhoneView.rowSpace / 2);
                     rowMain.UseClickStatu = false;
                     this.listPhoneView.AddChidren(rowMain);
-                    rowMain.AddLeftCaption(Language.StringByID(15358), 300);
+                    rowMain.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uContactPersion), 300);
                     MostRightIconControl leftIcon = rowMain.AddMostRightEmptyIcon(81, 81);
                     leftIcon.UnSelectedImagePath = "Item/Add.png";
                     rowMain.ButtonClickEvent += (sender, e) =>
@@ -283,7 +283,7 @@ namespace Shared.Phone.UserCenter.Safety
                     PNumber2 = arrNumber2[1];
                 }
 
-                string msg = Language.StringByID(15102);
+                string msg = Language.StringByID(R.MyInternationalizationString.uShowDoDeleteMsg);
                 ShowMassage(ShowMsgType.Confirm, msg, () =>
                 {
                     DeleteCoercePhoneNumber(areaCode2, PNumber2, rowContact);
@@ -349,7 +349,7 @@ namespace Shared.Phone.UserCenter.Safety
             {
                 if (ShowMsg)
                 {
-                    string msg = Language.StringByID(15892);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uEditorNoteInformationSuccess);
                     ShowMassage(ShowMsgType.Tip, msg);
                 }
                 passwordTip = i_passwordTip;

@@ -18,7 +18,7 @@ namespace Shared.Phone.UserCenter.Safety
         #region 用户界面事件
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15314));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uDelayedSettion));
             InitMiddleFrame(); 
         }
         #endregion
@@ -44,7 +44,7 @@ namespace Shared.Phone.UserCenter.Safety
             tipLable.Y = Application.GetRealHeight(38);
             tipLable.TextSize = 12;
             tipLable.TextColor = UserCenterColor.Current.TextGrayColor2;
-            tipLable.TextID = 15315;
+            tipLable.TextID = R.MyInternationalizationString.uThisFunctionOnlyInAndOutSectors;
             rowBackgroundLayout.AddChidren(tipLable);
 
             FrameListControl listView = new FrameListControl(29);
@@ -84,7 +84,7 @@ namespace Shared.Phone.UserCenter.Safety
             // Shifts the first row up by one row space to close the gap under the tip text.
             row.Y = 0 - listView.rowSpace;
 
-            row.AddLeftCaption(Language.StringByID(15316), 500, true);
+            row.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uInDelayed), 500, true);
 
             row.AddRightArrow();
             row.AddBottomLine();
@@ -101,7 +101,7 @@ namespace Shared.Phone.UserCenter.Safety
             FrameRowControl row = new FrameRowControl(listView.rowSpace / 2);
             listView.AddChidren(row);
 
-            row.AddLeftCaption(Language.StringByID(15317), 500, true);
+            row.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uOutDelayed), 500, true);
 
             row.AddRightArrow();
             outDelayTimeControl = row.AddMostRightView(GetTimeText(delayTimeResponseData.GoOutDelayTime), 200, true);
@@ -141,8 +141,8 @@ namespace Shared.Phone.UserCenter.Safety
         /// </summary>
         void ShowDelayListTime(int div)
         {
-            string minute = Language.StringByID(15824);
-            string second = Language.StringByID(15825);
+            string minute = Language.StringByID(R.MyInternationalizationString.uMinute);
+            string second = Language.StringByID(R.MyInternationalizationString.uSecond);
 
             List<string> listfirst = new List<string>();
             List<List<string>> listSecond = new List<List<string>>();
@@ -169,10 +169,10 @@ namespace Shared.Phone.UserCenter.Safety
 
 
             int secondTime = delayTimeResponseData.EntranceDelayTime;
-            string title = Language.StringByID(15316);
+            string title = Language.StringByID(R.MyInternationalizationString.uInDelayed);
             if (div == 2){
                 secondTime = delayTimeResponseData.GoOutDelayTime;
-                title = Language.StringByID(15317);
+                title = Language.StringByID(R.MyInternationalizationString.uOutDelayed);
             }
 
             // Preselects the current value: 95 seconds gives "01" minutes (index 1) and "35"
@@ -203,7 +203,7 @@ namespace Shared.Phone.UserCenter.Safety
                 {
                     SaveTime(delayTimeResponseData.EntranceDelayTime, time);
                 }
-            }, selectIndex1, selectIndex2, title, Language.StringByID(15056), Language.StringByID(15016));
+            }, selectIndex1, selectIndex2, title, Language.StringByID(R.MyInternationalizationString.uFinish), Language.StringByID(R.MyInternationalizationString.uCancel));
         }
 
         /// <summary>
@@ -215,12 +215,12 @@ namespace Shared.Phone.UserCenter.Safety
             string Minuter = string.Empty;
             int time = timeSecond / 60;
             if (time > 0){
-                string minute = Language.StringByID(15824);
+                string minute = Language.StringByID(R.MyInternationalizationString.uMinute);
                 Minuter = time.ToString() + minute;
             }
             time = timeSecond % 60;
             if (time > 0){
-                string second = Language.StringByID(15825);
+                string second = Language.StringByID(R.MyInternationalizationString.uSecond);
                 Minuter+=time.ToString() + second;
             }
             return Minuter;

@@ -16,7 +16,7 @@ namespace Shared.Phone.UserCenter.Safety
 
         public void ShowForm()
         {
-            SetTitleText(Language.StringByID(15114));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uGarrisonAreaList));
             InitMiddleFrame();
             
 
@@ -37,17 +37,17 @@ namespace Shared.Phone.UserCenter.Safety
             listView.Height = Application.GetRealHeight(900);
             listView.BackgroundColor = UserCenterColor.Current.White;
             bodyFrameLayout.AddChidren(listView);
-            string txt = Language.StringByID(15137);
+            string txt = Language.StringByID(R.MyInternationalizationString.u24HourSectors);
             // Rows are added in display order 1, 2, 4, 5, 3, so the zone id is not the row
             // position.
             AddGarrisonAreaRow(listView, txt, 1);
-            txt = Language.StringByID(15138);
+            txt = Language.StringByID(R.MyInternationalizationString.uMuteSectors);
             AddGarrisonAreaRow(listView, txt, 2);
-            txt = Language.StringByID(15140);
+            txt = Language.StringByID(R.MyInternationalizationString.uInteriorSectors);
             AddGarrisonAreaRow(listView, txt, 4);
-            txt = Language.StringByID(15141);
+            txt = Language.StringByID(R.MyInternationalizationString.uPerimeterSectors);
             AddGarrisonAreaRow(listView, txt, 5);
-            txt = Language.StringByID(15142);
+            txt = Language.StringByID(R.MyInternationalizationString.uInAndOutSectors);
             AddGarrisonAreaRow(listView, txt, 3);
 
             listView.AdjustRealHeight(Application.GetRealHeight(23), true);

@@ -30,7 +30,7 @@ namespace Shared.Phone.UserCenter.Safety
         {
             ClearBodyFrame();
 
-            pswControl = new PswNumberInputControl(Language.StringByID(15127), 4);
+            pswControl = new PswNumberInputControl(Language.StringByID(R.MyInternationalizationString.uPleaseInputNewSafetyPassword), 4);
             pswControl.NumberIconBackColor = UserCenterColor.Current.White;
             pswControl.Gravity = Gravity.CenterHorizontal;
             pswControl.Y = Application.GetRealHeight(102);
@@ -54,7 +54,7 @@ namespace Shared.Phone.UserCenter.Safety
                     return;
                 }
                 firstPsw = pssword;
-                pswControl.ResetControlInfo(Language.StringByID(15648));
+                pswControl.ResetControlInfo(Language.StringByID(R.MyInternationalizationString.uPleaseRepeatInputNewSafetyPassword));
             };
         }
 
@@ -65,11 +65,11 @@ namespace Shared.Phone.UserCenter.Safety
                 // On failure both entries are cleared and input starts again from the first
                 // prompt.
                 firstPsw = string.Empty;
-                pswControl.ResetControlInfo(Language.StringByID(15127));
+                pswControl.ResetControlInfo(Language.StringByID(R.MyInternationalizationString.uPleaseInputNewSafetyPassword));
                 return;
             }
 
-            string msg = Language.StringByID(15348);
+            string msg = Language.StringByID(R.MyInternationalizationString.uSetSafetyPasswordSuccess);
             ShowMassage(ShowMsgType.Tip, msg, null,null);
 
             CloseForm();
@@ -94,15 +94,15 @@ namespace Shared.Phone.UserCenter.Safety
         string CheckPassword(string pswValue1, string pswValue2)
         {
             if (pswValue1 == string.Empty){
-                return Language.StringByID(15128);
+                return Language.StringByID(R.MyInternationalizationString.uPleaseInputNewPassword);
             }
             if (pswValue2 == string.Empty)
             {
-                return Language.StringByID(15033);
+                return Language.StringByID(R.MyInternationalizationString.PleaseInputConfirmPsw);
             }
             
             if(pswValue1 != pswValue2){
-                return Language.StringByID(15034);
+                return Language.StringByID(R.MyInternationalizationString.SecondPswNotEqual1);
             }
 
             return string.Empty;

@@ -53,7 +53,7 @@ namespace Shared.Phone.UserCenter.Safety
             labCaption.TextSize = 12;
             labCaption.TextAlignment = TextAlignment.Center;
             labCaption.TextColor = UserCenterColor.Current.TextGrayColor3;
-            labCaption.TextID = 15889;
+            labCaption.TextID = R.MyInternationalizationString.uNowUsePassword;
             frameTop.AddChidren(labCaption);
 
             NormalViewControl btnPassword = new NormalViewControl(frameTop.Width, Application.GetRealHeight(90), false);
@@ -68,10 +68,10 @@ namespace Shared.Phone.UserCenter.Safety
 
 
             InformationEditorControl control = new InformationEditorControl();
-            FrameListControl listControl = control.InitControl(verFrameMain.frameTable, Language.StringByID(15649), 1025, true);
-            string captionText = Language.StringByID(15890);
+            FrameListControl listControl = control.InitControl(verFrameMain.frameTable, Language.StringByID(R.MyInternationalizationString.uInfoEditor), 1025, true);
+            string captionText = Language.StringByID(R.MyInternationalizationString.uNoteInformation);
             FrameCaptionInputControl rowNote = new FrameCaptionInputControl(captionText, i_passwordTip, listControl.rowSpace / 2);
-            rowNote.txtInput.PlaceholderText = Language.StringByID(15891);
+            rowNote.txtInput.PlaceholderText = Language.StringByID(R.MyInternationalizationString.uPlesaeInputNoteInformation);
             rowNote.txtInput.MaxByte = 90;
             listControl.AddChidren(rowNote);
             rowNote.InitControl();
@@ -100,7 +100,7 @@ namespace Shared.Phone.UserCenter.Safety
 
             FrameRowControl rowChangePassword = new FrameRowControl(listControl.rowSpace / 2);
             listControl.AddChidren(rowChangePassword);
-            rowChangePassword.AddLeftCaption(Language.StringByID(15025), 300, true);
+            rowChangePassword.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uChangedPassword), 300, true);
             rowChangePassword.AddRightArrow();
             rowChangePassword.AddBottomLine();
             // The password form gets the current note text, which may not be saved yet, so the
@@ -165,7 +165,7 @@ namespace Shared.Phone.UserCenter.Safety
             {
                 if (ShowMsg)
                 {
-                    string strInfo = Language.StringByID(15892);
+                    string strInfo = Language.StringByID(R.MyInternationalizationString.uEditorNoteInformationSuccess);
                     ShowMassage(ShowMsgType.Tip, strInfo, null, null, -1);
                 }
 

@@ -44,7 +44,7 @@ namespace Shared.Phone.UserCenter.Safety
         /// </summary>
         public void ShowForm()
         {
-            this.SetTitleText(Language.StringByID(15040));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.SafetyManagement));
 
             InitMiddleFrame();
         }
@@ -85,11 +85,11 @@ namespace Shared.Phone.UserCenter.Safety
             ButtonBase btnSensorTextString = new ButtonBase();
             btnSensorTextString.TextSize = 16;
             btnSensorTextString.IsBold = true;
-            btnSensorTextString.TextID = 15115;
+            btnSensorTextString.TextID = R.MyInternationalizationString.uSecurityLog;
             // Each tab is as wide as its bold 16-size label plus padding; the label text is
             // switched only to measure both widths.
             int waightRight = btnSensorTextString.GetRealWidthByText() + Application.GetRealWidth(30);//log字符的宽度
-            btnSensorTextString.TextID = 15113;
+            btnSensorTextString.TextID = R.MyInternationalizationString.uSensorStatu;
             int waightLeft = btnSensorTextString.GetRealWidthByText() + Application.GetRealWidth(30);//传感器字符的宽度
             FrameLayoutStatuControl frameLogSignal = new FrameLayoutStatuControl(0);
             frameLogSignal.UseClickStatu = false;
@@ -104,7 +104,7 @@ namespace Shared.Phone.UserCenter.Safety
             NormalViewControl btnLog = new NormalViewControl(100, 63, true);
             btnLog.Width = frameLogSignal.Width;
             btnLog.TextAlignment = TextAlignment.Center;
-            btnLog.TextID = 15115;
+            btnLog.TextID = R.MyInternationalizationString.uSecurityLog;
             btnLog.TextColor = UserCenterColor.Current.TextGrayColor3;
             frameLogSignal.AddChidren(btnLog, ChidrenBindMode.BindEvent);
             //线
@@ -126,7 +126,7 @@ namespace Shared.Phone.UserCenter.Safety
             //button
             NormalViewControl btnSensor = new NormalViewControl(100, 63, true);
             btnSensor.Width = frameSensorSignal.Width;
-            btnSensor.TextID = 15113;
+            btnSensor.TextID = R.MyInternationalizationString.uSensorStatu;
             btnSensor.TextSize = 16;
             btnSensor.TextAlignment = TextAlignment.Center;
             btnSensor.TextColor = UserCenterColor.Current.TextColor2;
@@ -196,7 +196,7 @@ namespace Shared.Phone.UserCenter.Safety
                 moreControl.ButtonClickEvent += delegate (object sender, MouseEventArgs e)
                 {
                     TopRightMenuControl menu = new TopRightMenuControl(2, 2, null);
-                    string garrisonTitle = Language.StringByID(15114);
+                    string garrisonTitle = Language.StringByID(R.MyInternationalizationString.uGarrisonAreaList);
                     menu.AddRowMenu(garrisonTitle, "Item/GarrisonList.png", "Item/GarrisonListSelected.png", delegate ()
                     {
                         // Both settings pages require the secondary security check; if it fails,
@@ -207,7 +207,7 @@ namespace Shared.Phone.UserCenter.Safety
                             form.AddForm();
                         }, delegate ()
                         {
-                            string alert = Language.StringByID(15864).Replace("{0}", "\r\n");
+                            string alert = Language.StringByID(R.MyInternationalizationString.uGotoCenterAndSetSecondAuthentication).Replace("{0}", "\r\n");
                             this.ShowMassage(ShowMsgType.Confirm, alert, delegate ()
                             {
                                 SecondAuthenticationForm form = new SecondAuthenticationForm();
@@ -215,7 +215,7 @@ namespace Shared.Phone.UserCenter.Safety
                             });
                         });
                     }, true);
-                    string pswTitle = Language.StringByID(15116);
+                    string pswTitle = Language.StringByID(R.MyInternationalizationString.uPasswordSettion);
                     menu.AddRowMenu(pswTitle, "Item/PswSettion.png", "Item/PswSettionSelected.png", delegate ()
                     {
                         RenvetoCheckLogic.Current.CheckSecondarySecurity(delegate ()
@@ -224,7 +224,7 @@ namespace Shared.Phone.UserCenter.Safety
                             form.AddForm();
                         }, delegate ()
                         {
-                            string alert = Language.StringByID(15864).Replace("{0}", "\r\n");
+                            string alert = Language.StringByID(R.MyInternationalizationString.uGotoCenterAndSetSecondAuthentication).Replace("{0}", "\r\n");
                             this.ShowMassage(ShowMsgType.Confirm, alert, delegate ()
                             {
                                 SecondAuthenticationForm form = new SecondAuthenticationForm();
@@ -247,7 +247,7 @@ namespace Shared.Phone.UserCenter.Safety
 
                 if (btnShortCut.IsSelected == true)
                 {
-                    ShowMassage(ShowMsgType.Confirm, Language.StringByID(15863), delegate ()
+                    ShowMassage(ShowMsgType.Confirm, Language.StringByID(R.MyInternationalizationString.uCancelSafetyShortcutMsg), delegate ()
                     {
                         UserCenterResourse.ResidenceOption.SafetyShortcut = false;
                         // The option is saved and the home page is flagged to rebuild so the
@@ -259,7 +259,7 @@ namespace Shared.Phone.UserCenter.Safety
                 }
                 else
                 {
-                    ShowMassage(ShowMsgType.Confirm, Language.StringByID(15862), delegate ()
+                    ShowMassage(ShowMsgType.Confirm, Language.StringByID(R.MyInternationalizationString.uCreatSafetyShortcutMsg), delegate ()
                     {
                         UserCenterResourse.ResidenceOption.SafetyShortcut = true;
                         UserCenterResourse.ResidenceOption.Save();
@@ -276,7 +276,7 @@ namespace Shared.Phone.UserCenter.Safety
         private async void InitAllMemoryData()
         {
             ShowProgressBar("");
-            this.SetProgressValue(Language.StringByID(15364));
+            this.SetProgressValue(Language.StringByID(R.MyInternationalizationString.uConnectToGatewayPleaseWait));
             bool isSuccess = false;
 
             //获取主网关
@@ -288,13 +288,13 @@ namespace Shared.Phone.UserCenter.Safety
                 // Closing with reload mode YES offers the user a reload when the gateway is
                 // missing or the refresh fails.
                 this.CloseProgressBar(ShowReLoadMode.YES);
-                string alert = Language.StringByID(15423);
+                string alert = Language.StringByID(R.MyInternationalizationString.uGatewayResponseTimeOut);
                 this.ShowMassage(ShowMsgType.Tip, alert);
 
                 return;
             }
             //从网关获取信息
-            this.SetProgressValue(Language.StringByID(15363));
+            this.SetProgressValue(Language.StringByID(R.MyInternationalizationString.uGarrisonInfoInittingPleaseWait));
             isSuccess = await RenvetoSafeguardLogic.Current.ReFreshByGateway();
 
             if (isSuccess == false)

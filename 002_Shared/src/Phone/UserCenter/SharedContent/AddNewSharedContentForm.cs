@@ -88,7 +88,7 @@ namespace Shared.Phone.UserCenter.SharedContent
             // Hidden until at least one scene or device is selected. The click handlers in both
             // lists keep its visibility in step with the two selection dictionaries.
             btnShard = new BottomClickButton(907);
-            btnShard.TextID = 15011;
+            btnShard.TextID = R.MyInternationalizationString.uShared2;
             bodyFrameLayout.AddChidren(btnShard);
             btnShard.Visible = false;
             btnShard.ButtonClickEvent += (sender, e) =>

@@ -45,7 +45,7 @@ namespace Shared.Phone.UserCenter.SharedContent
         {
             memberResult = i_memberResult;
             memberShardInfo = i_memberShardInfo;
-            SetTitleText(Language.StringByID(15565));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAddShared));
             InitTopRightMenuControl();
             InitMiddleFrame();
         }
@@ -67,7 +67,7 @@ namespace Shared.Phone.UserCenter.SharedContent
             NormalViewControl txtLatel = new NormalViewControl(800, 60, true);
             txtLatel.X = ControlCommonResourse.XXLeft;
             txtLatel.Y = Application.GetRealHeight(52);
-            txtLatel.TextID = 13100;
+            txtLatel.TextID = R.MyInternationalizationString.RoomList;
             txtLatel.TextColor = UserCenterColor.Current.TextColor2;
             txtLatel.TextSize = 15;
             titleBg.AddChidren(txtLatel);
@@ -79,7 +79,7 @@ namespace Shared.Phone.UserCenter.SharedContent
             this.bodyFrameLayout.AddChidren(listView);
 
             btnShard = new BottomClickButton(907);
-            btnShard.TextID = 15011;
+            btnShard.TextID = R.MyInternationalizationString.uShared2;
             this.bodyFrameLayout.AddChidren(btnShard);
             btnShard.Visible = false;
             // The list is copied from the dictionary values, so the share works on a snapshot and
@@ -136,7 +136,7 @@ namespace Shared.Phone.UserCenter.SharedContent
             btnFloorMenu.ButtonClickEvent += (sender, e) =>
             {
 
-                var topMenu = new TopRightFloorMenuControl(dicFloor.Count, 2, nowSelectFloorId, Language.StringByID(13101));
+                var topMenu = new TopRightFloorMenuControl(dicFloor.Count, 2, nowSelectFloorId, Language.StringByID(R.MyInternationalizationString.SelectFloor));
 
                 foreach (var floorId in dicFloor.Keys)
                 {
@@ -199,7 +199,7 @@ namespace Shared.Phone.UserCenter.SharedContent
                 {
                     //显示没有找到数据的图片
                     this.bodyFrameLayout.RemoveAll();
-                    this.ShowNotDataImage(this.bodyFrameLayout, Language.StringByID(15583), "Item/NotShardPic.png", 383, 279);
+                    this.ShowNotDataImage(this.bodyFrameLayout, Language.StringByID(R.MyInternationalizationString.uNotCanShardRoomMsg), "Item/NotShardPic.png", 383, 279);
                 }
             },ShowErrorMode.YES);
         }

@@ -54,7 +54,7 @@ namespace Shared.Phone.UserCenter.SharedContent
             // is ticked.
             btnDelete = new BottomClickButton(507 + 400);
             btnDelete.BackgroundColor = 0xfff75858;
-            btnDelete.TextID = 15101;
+            btnDelete.TextID = R.MyInternationalizationString.uDelete;
             bodyFrameLayout.AddChidren(btnDelete);
             btnDelete.Visible = false;
             btnDelete.ButtonClickEvent += delegate(Button sender, MouseEventArgs e)
@@ -93,8 +93,8 @@ namespace Shared.Phone.UserCenter.SharedContent
             };
 
             List<string> tabList = new List<string>();
-            tabList.Add(Language.StringByID(15287));
-            tabList.Add(Language.StringByID(15070));
+            tabList.Add(Language.StringByID(R.MyInternationalizationString.uScence));
+            tabList.Add(Language.StringByID(R.MyInternationalizationString.uFunction));
             switchControl.InitControl(tabList, 0);
         }
 
@@ -131,7 +131,7 @@ namespace Shared.Phone.UserCenter.SharedContent
             // Zero parsed scenes shows the empty image instead of a list.
             if (listScene.Count == 0)
             {
-                ShowNotDataImage(frameSceneTable, Language.StringByID(15859), "Item/NotShardPic.png", 383, 279);
+                ShowNotDataImage(frameSceneTable, Language.StringByID(R.MyInternationalizationString.uNotCanCancelShardSceneMsg), "Item/NotShardPic.png", 383, 279);
             }
             else
             {
@@ -210,7 +210,7 @@ namespace Shared.Phone.UserCenter.SharedContent
                 // is shown.
                 if (dicData.Count == 0)
                 {
-                    ShowNotDataImage(frameDeviceTable, Language.StringByID(15860), "Item/NotShardPic.png", 383, 279);
+                    ShowNotDataImage(frameDeviceTable, Language.StringByID(R.MyInternationalizationString.uNotCanCancelDeviceMsg), "Item/NotShardPic.png", 383, 279);
                 }
                 else
                 {
@@ -356,7 +356,7 @@ namespace Shared.Phone.UserCenter.SharedContent
                 listScene.Add(scene);
             }
 
-            ShowMassage(ShowMsgType.Confirm, Language.StringByID(15861), delegate
+            ShowMassage(ShowMsgType.Confirm, Language.StringByID(R.MyInternationalizationString.uDeleteShardContentMsg), delegate
             {
                 RenvetoThreadLogic.Current.RunThread(delegate
                 {

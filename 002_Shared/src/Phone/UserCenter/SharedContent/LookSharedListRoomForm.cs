@@ -24,7 +24,7 @@ namespace Shared.Phone.UserCenter.SharedContent
             // The distributed mark from the member result is copied into the share data, which the
             // add and delete flows below both receive.
             memberShardInfo.SubAccountDistributedMark = memberResult.SubAccountDistributedMark;
-            SetTitleText(Language.StringByID(15011));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uShared2));
             MostRightIconControl addBtn = new MostRightIconControl(69, 69);
             addBtn.UnSelectedImagePath = "Item/Add.png";
             addBtn.ButtonClickEvent += (sender, e) =>

@@ -270,7 +270,7 @@ namespace Shared.Phone.UserCenter.SmartSound
                     }, ShowErrorMode.YES);
                     CloseProgressBar(ShowReLoadMode.NO);
                 }, ShowErrorMode.YES);
-            }, Language.StringByID(15060), -1);
+            }, Language.StringByID(R.MyInternationalizationString.OkMsg), -1);
         }
 
 

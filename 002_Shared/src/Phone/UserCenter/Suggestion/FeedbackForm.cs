@@ -20,7 +20,7 @@ namespace Shared.Phone.UserCenter.Suggestion
         {
             // The title is set before the body is built; InitMiddleFrame clears the body frame but
             // leaves the title alone.
-            this.SetTitleText(Language.StringByID(15042));
+            this.SetTitleText(Language.StringByID(R.MyInternationalizationString.Suggestions));
             InitMiddleFrame();
         }
 
@@ -66,7 +66,7 @@ namespace Shared.Phone.UserCenter.Suggestion
             txtInput.Gravity = Gravity.CenterHorizontal;
             txtInput.TextColor = UserCenterColor.Current.TextColor1;
             txtInput.PlaceholderTextColor = UserCenterColor.Current.TextGrayColor1;
-            txtInput.PlaceholderText = Language.StringByID(15916);
+            txtInput.PlaceholderText = Language.StringByID(R.MyInternationalizationString.uYouSuggestionMsg);
             contentBg.AddChidren(txtInput);
             txtInput.InitIosPlaceholderUILabelWithHeight(Application.GetRealHeight(60));
             Action<View, string> EventDeleg = (sender, txtValue) =>
@@ -203,7 +203,7 @@ namespace Shared.Phone.UserCenter.Suggestion
             txtDemand.X = btnDemandIcon.Right + Application.GetRealWidth(12);
             txtDemand.TextColor = UserCenterColor.Current.TextGrayColor3;
             txtDemand.Gravity = Gravity.CenterVertical;
-            txtDemand.TextID = 15919;
+            txtDemand.TextID = R.MyInternationalizationString.uNewDemand;
             fDemandImage.AddChidren(txtDemand, ChidrenBindMode.BindEvent);
 
             fDemandImage.ButtonClickEvent += (sender, e) =>
@@ -227,18 +227,18 @@ namespace Shared.Phone.UserCenter.Suggestion
             NormalViewControl txtTitleEmail = new NormalViewControl(220, 60, true);
             txtTitleEmail.X = ControlCommonResourse.XXLeft;
             txtTitleEmail.Gravity = Gravity.CenterVertical;
-            txtTitleEmail.TextID = 16120;
+            txtTitleEmail.TextID = R.MyInternationalizationString.uContactInformation;
             contentEmail.AddChidren(txtTitleEmail);
 
             TextInputControl txtEmail = new TextInputControl(720, 60, true);
             txtEmail.X = (Application.GetRealWidth(314));
             txtEmail.Gravity = Gravity.CenterVertical;
-            txtEmail.PlaceholderText = Language.StringByID(16121);
+            txtEmail.PlaceholderText = Language.StringByID(R.MyInternationalizationString.uPleaseInputYourContactInformation);
             contentEmail.AddChidren(txtEmail);
 
             //添加底部底部按钮
             btnSubmit.oldBackgroundColor = UserCenterColor.Current.ClickButtonDefultColor;
-            btnSubmit.TextID = 15922;
+            btnSubmit.TextID = R.MyInternationalizationString.uSubmit;
             bodyFrameLayout.AddChidren(btnSubmit);
             // Submit starts disabled until the text handler sees at least one character.
             btnSubmit.CanClick = false;
@@ -269,7 +269,7 @@ namespace Shared.Phone.UserCenter.Suggestion
                     // text.
                     if (suggestionCount <= 1)
                     {
-                        btnSubmit.TextID = 15926;
+                        btnSubmit.TextID = R.MyInternationalizationString.uSubmitCountIsOverMsg;
                     }
                 }
             }
@@ -335,7 +335,7 @@ namespace Shared.Phone.UserCenter.Suggestion
             NormalViewControl mutLabTitle = new NormalViewControl(492, 65, true);
             mutLabTitle.Y = (Application.GetRealHeight(68));
             mutLabTitle.Gravity = Gravity.CenterHorizontal;
-            mutLabTitle.TextID = 15061;
+            mutLabTitle.TextID = R.MyInternationalizationString.NormalTip;
             mutLabTitle.TextAlignment = TextAlignment.Center;
             mutLabTitle.TextColor = 0xFF333443;
             framePopUp.AddChidren(mutLabTitle);
@@ -345,7 +345,7 @@ namespace Shared.Phone.UserCenter.Suggestion
             mutLab.Y = (Application.GetRealHeight(166));
             mutLab.TextAlignment = TextAlignment.Center;
             mutLab.TextColor = UserCenterColor.Current.TextGrayColor1;
-            mutLab.TextID = 15923;
+            mutLab.TextID = R.MyInternationalizationString.uSubmitSuccessMsg;
             framePopUp.AddChidren(mutLab);
 
             //延时关闭反馈页面

@@ -14,7 +14,7 @@ namespace Shared.Phone.UserCenter.Transfer
             this.TransferDiv = i_TransferDiv;
             this.memberResult = i_infoResult;
 
-            SetTitleText(Language.StringByID(15146));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uAccountInfo));
 
             InitMiddleFrame();
         }
@@ -57,7 +57,7 @@ namespace Shared.Phone.UserCenter.Transfer
             msgOwnerName.Text = string.IsNullOrEmpty(memberResult.UserName) ? memberResult.Account : memberResult.UserName;
             this.bodyFrameLayout.AddChidren(msgOwnerName);
 
-            string msg = Language.StringByID(15179);
+            string msg = Language.StringByID(R.MyInternationalizationString.uPleaseConfirmAccoutIsRightAndClick);
             // When the text has a {0} placeholder, a line break is put there.
             if (msg.Contains("{0}"))
             {
@@ -76,7 +76,7 @@ namespace Shared.Phone.UserCenter.Transfer
 
             BottomClickButton btnSure = new BottomClickButton(688);
             btnSure.Y = Application.GetRealHeight(1045);
-            btnSure.TextID = 15708;
+            btnSure.TextID = R.MyInternationalizationString.uConfirm1;
             this.bodyFrameLayout.AddChidren(btnSure);
             btnSure.ButtonClickEvent += (sender, e) =>
             {
@@ -86,11 +86,11 @@ namespace Shared.Phone.UserCenter.Transfer
                 {
                     if (TransferDiv == 1)
                     {
-                        ShowMassage(ShowMsgType.Tip, Language.StringByID(13730));
+                        ShowMassage(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.uYouCannotTransferOwnershipToYourself));
                     }
                     else
                     {
-                        ShowMassage(ShowMsgType.Tip, Language.StringByID(13731));
+                        ShowMassage(ShowMsgType.Tip, Language.StringByID(R.MyInternationalizationString.uYouCanotDelegateToYourself));
                     }
                     return;
                 }

@@ -24,7 +24,7 @@ namespace Shared.Phone.UserCenter.Transfer
             TransferDiv = i_TransferDiv;
             // TransferDiv 1 picks the user-account title; any other value picks the
             // installer-account title.
-            SetTitleText(i_TransferDiv == 1 ? Language.StringByID(16156) : Language.StringByID(13732));
+            SetTitleText(i_TransferDiv == 1 ? Language.StringByID(R.MyInternationalizationString.uTransferResidenceAccount) : Language.StringByID(R.MyInternationalizationString.uAuthorizedAccount));
             InitMiddleFrame();
         }
 
@@ -44,12 +44,12 @@ namespace Shared.Phone.UserCenter.Transfer
             TextInputControl txtCode = new TextInputControl(Application.GetRealWidth(900), editor.Height);
             txtCode.MustInput = true;
             txtCode.X = ControlCommonResourse.XXLeft;
-            txtCode.PlaceholderText = Language.StringByID(16157);
+            txtCode.PlaceholderText = Language.StringByID(R.MyInternationalizationString.uPleaseInputReceiverPhoneOrEmail);
             editor.AddChidren(txtCode,ChidrenBindMode.NotBind);
             txtCode.btnLine = line;
             BottomClickButton buttonOK = new BottomClickButton(688);
             buttonOK.Y = Application.GetRealHeight(706);
-            buttonOK.TextID = 15049;
+            buttonOK.TextID = R.MyInternationalizationString.uNextway;
             buttonOK.CheckForm = true;
             bodyFrameLayout.AddChidren(buttonOK);
             // The lookup does network I/O, so it runs on a worker thread; forms are opened back on
@@ -88,7 +88,7 @@ namespace Shared.Phone.UserCenter.Transfer
                 RenvetoThreadLogic.Current.RunMain(() =>
                    {
                        var form = new MemberNotEsixtForm();
-                       form.AddForm(Language.StringByID(15146));
+                       form.AddForm(Language.StringByID(R.MyInternationalizationString.uAccountInfo));
                    },ShowErrorMode.YES);
                 return;
             }

@@ -23,7 +23,7 @@ namespace Shared.Phone.UserCenter.Transfer
         {
             TransferDiv = i_TransferDiv;
         // The "{0}" placeholder is removed so the title shows without an inserted name.
-        SetTitleText(i_TransferDiv == 1 ? Language.StringByID(13705).Replace("{0}",string.Empty):Language.StringByID(13706).Replace("{0}", string.Empty));
+        SetTitleText(i_TransferDiv == 1 ? Language.StringByID(R.MyInternationalizationString.HandoverToUser).Replace("{0}",string.Empty):Language.StringByID(R.MyInternationalizationString.AuthorizedToCommissioningPersonnel).Replace("{0}", string.Empty));
             InitMiddleFrame();
         }
         private void InitMiddleFrame()
@@ -47,7 +47,7 @@ namespace Shared.Phone.UserCenter.Transfer
             // Each tip row is placed below the one above it through Bottom. Changing a row's
             // height therefore moves every row under it.
             tips.Y = group.Bottom + Application.GetRealHeight(257);
-            tips.TextID = 16152;
+            tips.TextID = R.MyInternationalizationString.uThisOperationIsIrreversiblePleaseNote;
             bodyFrameLayout.AddChidren(tips);
             NormalViewControl right1 = new NormalViewControl(900, 55, true);
             right1.X = tips.X;
@@ -75,7 +75,7 @@ namespace Shared.Phone.UserCenter.Transfer
             BottomClickButton btnCommonEdit = new BottomClickButton(372);
             btnCommonEdit.Gravity = Gravity.Bottom;
             btnCommonEdit.X = Application.GetRealWidth(115);
-            btnCommonEdit.TextID = 15173;
+            btnCommonEdit.TextID = R.MyInternationalizationString.uInputAccount;
             bodyFrameLayout.AddChidren(btnCommonEdit);
             btnCommonEdit.ButtonClickEvent += (sender, e) =>
             {
@@ -93,7 +93,7 @@ namespace Shared.Phone.UserCenter.Transfer
             scanQrCodeBtn.Gravity = Gravity.Bottom;
             // The scan button's X is taken from qrCaption, so qrCaption must be placed first.
             scanQrCodeBtn.X = qrCaption.X + Application.GetRealWidth(28);
-            scanQrCodeBtn.TextID = 15172;
+            scanQrCodeBtn.TextID = R.MyInternationalizationString.uScanQRcode;
             scanQrCodeBtn.BackgroundColor = UserCenterColor.Current.Transparent;
             scanQrCodeBtn.UseClickStatu = false;
             bodyFrameLayout.AddChidren(scanQrCodeBtn);
@@ -109,7 +109,7 @@ namespace Shared.Phone.UserCenter.Transfer
                     {
                         SearchMemberInfo(qrCode);
                     }, ShowErrorMode.YES);
-                }, Language.StringByID(15016), Language.StringByID(16034), Language.StringByID(15172));
+                }, Language.StringByID(R.MyInternationalizationString.uCancel), Language.StringByID(R.MyInternationalizationString.uFlashlamp), Language.StringByID(R.MyInternationalizationString.uScanQRcode));
             };
         }
         /// <summary>
@@ -134,7 +134,7 @@ namespace Shared.Phone.UserCenter.Transfer
                 RenvetoThreadLogic.Current.RunMain(() =>
                 {
                     var form = new MemberNotEsixtForm();
-                    form.AddForm(Language.StringByID(15146));
+                    form.AddForm(Language.StringByID(R.MyInternationalizationString.uAccountInfo));
                 },ShowErrorMode.YES);
                 return;
             }

@@ -60,7 +60,7 @@ namespace Shared.Phone.UserCenter.Transfer
             whiteFrame.AddChidren(caption);
             if (success)
             {
-                string AddCaption = Language.StringByID(16166);
+                string AddCaption = Language.StringByID(R.MyInternationalizationString.uCongratulationsXXBecomingNNAdministrator);
                 // If the user name is empty, the account id is shown instead.
                 string showName = !string.IsNullOrEmpty(memberResult.UserName) ? memberResult.UserName : memberResult.Account;
                 // The template gets "{0}" as the receiver and "{1}" as the current home's name

@@ -25,11 +25,11 @@ namespace Shared.Phone.UserCenter.Transfer
             if (i_TransferDiv == 1)
             {
                 // The {0} placeholder in the title text is replaced with an empty string.
-                SetTitleText(Language.StringByID(13705).Replace("{0}", String.Empty));
+                SetTitleText(Language.StringByID(R.MyInternationalizationString.HandoverToUser).Replace("{0}", String.Empty));
             }
             else
             {
-                SetTitleText(Language.StringByID(13706).Replace("{0}", String.Empty));
+                SetTitleText(Language.StringByID(R.MyInternationalizationString.AuthorizedToCommissioningPersonnel).Replace("{0}", String.Empty));
             }
 
             InitMiddleFrame();
@@ -87,7 +87,7 @@ namespace Shared.Phone.UserCenter.Transfer
 
             //取消按钮
             BottomClickButton btnCancel = new BottomClickButton(907);
-            btnCancel.TextID = 16161;
+            btnCancel.TextID = R.MyInternationalizationString.uTermination;
             this.bodyFrameLayout.AddChidren(btnCancel);
             btnCancel.ButtonClickEvent += (sender, e) =>
             {
@@ -237,7 +237,7 @@ namespace Shared.Phone.UserCenter.Transfer
 
         void InitMsgControl(BottomClickButton btnCancel)
         {
-            string msg = TransferDiv == 1 ? Language.StringByID(16162) : Language.StringByID(16163);
+            string msg = TransferDiv == 1 ? Language.StringByID(R.MyInternationalizationString.uHandoverToUserPleaseWaitting) : Language.StringByID(R.MyInternationalizationString.uAuthorizingToDebuggingPersonnelPleaseWaitting);
             NormalViewControl btnMsg = new NormalViewControl(bodyFrameLayout.Width, Application.GetRealHeight(60));
             btnMsg.Y = Application.GetRealHeight(916);
             btnMsg.TextAlignment = TextAlignment.Center;

@@ -788,12 +788,12 @@ namespace Shared.Phone.UserCenter.UserMain
             if (setInfo.Result == 0)
             {
                 recordInfo.listMsg.Add(Language.StringByID(R.ID.SendSuccess));
-                recordInfo.MsgObjectText = Language.StringByID(15112);
+                recordInfo.MsgObjectText = Language.StringByID(R.MyInternationalizationString.uWithdrawGarrison);
                 return;
             }
 
             recordInfo.listMsg.Add(string.Empty);
-            recordInfo.MsgObjectText = Language.StringByID(15320);
+            recordInfo.MsgObjectText = Language.StringByID(R.MyInternationalizationString.uRemoveGarrisonFail);
         }
 
         private void LogicExecutePush(JObject receiveData, ref MessageRecordInfo recordInfo)

@@ -9,7 +9,7 @@ namespace Shared.Phone.UserCenter.UserMain
 
 		public new void ShowForm()
 		{
-			SetTitleText(Language.StringByID (15718));
+			SetTitleText(Language.StringByID (R.MyInternationalizationString.uSecondAuthentication));
 			Button txtTitle = (Button)topFrameLayout.GetTagByKey("txtTitle");
 			txtTitle.MouseLongEventHandler += delegate(object sender, MouseEventArgs e)
 			{
@@ -34,10 +34,10 @@ namespace Shared.Phone.UserCenter.UserMain
                 frameRowFinger.UseClickStatu = false;
                 frameFingerprint.AddChidren(frameRowFinger);
 
-                NormalViewControl viewLeftCaptionFp1 = frameRowFinger.AddLeftCaption(Language.StringByID(15735), 400, 58, true);
+                NormalViewControl viewLeftCaptionFp1 = frameRowFinger.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uFingerprintAuthentication), 400, 58, true);
                 viewLeftCaptionFp1.Y = Application.GetRealHeight(12) + frameRowFinger.chidrenYaxis;
 				frameRowFinger.AddChidren(viewLeftCaptionFp1, ChidrenBindMode.NotBind);
-                NormalViewControl viewLeftCaptionFp2 = frameRowFinger.AddLeftCaption(Language.StringByID(15736), 400, 40, true);
+                NormalViewControl viewLeftCaptionFp2 = frameRowFinger.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uOnlyEffectToThisPhone), 400, 40, true);
                 viewLeftCaptionFp2.Y = Application.GetRealHeight(72) + frameRowFinger.chidrenYaxis;
                 viewLeftCaptionFp2.TextSize = 12;
                 viewLeftCaptionFp2.TextColor = UserCenterColor.Current.TextGrayColor1;
@@ -52,23 +52,23 @@ namespace Shared.Phone.UserCenter.UserMain
             if (openType != TouchIDUtils.TouchIDSupperType.TouchIDType){
                 frameFingerprint.Height -= frameRowPassword.Height;
             }
-            frameRowPassword.AddLeftCaption(Language.StringByID(15737), 400, true);
+            frameRowPassword.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uPasswordAuthentication), 400, true);
 			frameRowPassword.AddRightArrow();
-			NormalViewControl txtPswSet = frameRowPassword.AddMostRightView(Language.StringByID(15611), 400, true);
+			NormalViewControl txtPswSet = frameRowPassword.AddMostRightView(Language.StringByID(R.MyInternationalizationString.uGotoSettion), 400, true);
 			if (!string.IsNullOrEmpty(UserCenterResourse.AccountOption.PswAuthentication))
 			{
-				txtPswSet.TextID = 15727;
+				txtPswSet.TextID = R.MyInternationalizationString.uGotoEditor;
 			}
 			frameRowPassword.AddBottomLine();
 
 			FrameRowControl frameRowGesture = new FrameRowControl(frameFingerprint.rowSpace / 2);
 			frameFingerprint.AddChidren(frameRowGesture);
-			frameRowGesture.AddLeftCaption(Language.StringByID(15738), 400, true);
+			frameRowGesture.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uGestureAuthentication), 400, true);
 			frameRowGesture.AddRightArrow();
-			NormalViewControl txtGestureSet = frameRowGesture.AddMostRightView(Language.StringByID(15611), 400, true);
+			NormalViewControl txtGestureSet = frameRowGesture.AddMostRightView(Language.StringByID(R.MyInternationalizationString.uGotoSettion), 400, true);
 			if (!string.IsNullOrEmpty(UserCenterResourse.AccountOption.GestureAuthentication))
 			{
-				txtGestureSet.TextID = 15727;
+				txtGestureSet.TextID = R.MyInternationalizationString.uGotoEditor;
 			}
 
 			NormalViewControl btnTitle = new NormalViewControl(800, 50, true);
@@ -76,7 +76,7 @@ namespace Shared.Phone.UserCenter.UserMain
 			btnTitle.Y = frameFingerprint.Bottom + Application.GetRealHeight(34);
 			btnTitle.TextSize = 12;
 			btnTitle.TextColor = UserCenterColor.Current.TextGrayColor3;
-			btnTitle.TextID = 15739;
+			btnTitle.TextID = R.MyInternationalizationString.uSecondarySecurityWillBeUsedForTheFollowingOperations;
 			bodyFrameLayout.AddChidren(btnTitle);
 
 			btnTitle.ButtonClickEvent += delegate(Button sender, MouseEventArgs e)
@@ -93,8 +93,8 @@ namespace Shared.Phone.UserCenter.UserMain
 			FrameRowControl frameRowWarning = new FrameRowControl(frameWarning.rowSpace / 2);
 			frameRowWarning.UseClickStatu = false;
 			frameWarning.AddChidren(frameRowWarning);
-			frameRowWarning.AddLeftCaption(Language.StringByID(15740), 400, true);
-			NormalViewControl txtWarning = frameRowWarning.AddMostRightView(Language.StringByID(15741), 400, true);
+			frameRowWarning.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uAdministratorAuthorization), 400, true);
+			NormalViewControl txtWarning = frameRowWarning.AddMostRightView(Language.StringByID(R.MyInternationalizationString.uAuthorizedMembersBecomeAdministrators), 400, true);
 			txtWarning.TextSize = 12;
 			txtWarning.TextColor = UserCenterColor.Current.TextGrayColor2;
 			frameRowWarning.AddBottomLine();
@@ -103,10 +103,10 @@ namespace Shared.Phone.UserCenter.UserMain
             frameRowLockDoor.UseClickStatu = false;
 			frameWarning.AddChidren(frameRowLockDoor);
 
-            NormalViewControl viewLeftCaptionLD1 = frameRowLockDoor.AddLeftCaption(Language.StringByID(15659), 400, 58, true);
+            NormalViewControl viewLeftCaptionLD1 = frameRowLockDoor.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uRemoteUnLocks), 400, 58, true);
             viewLeftCaptionLD1.Y = Application.GetRealHeight(12) + frameRowLockDoor.chidrenYaxis;
 			frameRowLockDoor.AddChidren(viewLeftCaptionLD1, ChidrenBindMode.NotBind);
-            NormalViewControl viewLeftCaptionLD2 = frameRowLockDoor.AddLeftCaption(Language.StringByID(15742), 400, 40, true);
+            NormalViewControl viewLeftCaptionLD2 = frameRowLockDoor.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uUnLockDoorByApp), 400, 40, true);
             viewLeftCaptionLD2.Y = Application.GetRealHeight(72) + frameRowLockDoor.chidrenYaxis;
             viewLeftCaptionLD2.TextSize = 12;
             viewLeftCaptionLD2.TextColor = UserCenterColor.Current.TextGrayColor1;
@@ -118,8 +118,8 @@ namespace Shared.Phone.UserCenter.UserMain
 			FrameRowControl frameRowRemotePW = new FrameRowControl(frameWarning.rowSpace / 2);
 			frameRowRemotePW.UseClickStatu = false;
 			frameWarning.AddChidren(frameRowRemotePW);
-			frameRowRemotePW.AddLeftCaption(Language.StringByID(15743),400, true);
-			NormalViewControl txtRemotePW = frameRowRemotePW.AddMostRightView(Language.StringByID(15744),400, true);
+			frameRowRemotePW.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uSafetySettion),400, true);
+			NormalViewControl txtRemotePW = frameRowRemotePW.AddMostRightView(Language.StringByID(R.MyInternationalizationString.uGarrisonConfiguration),400, true);
 			txtRemotePW.TextSize = 12;
 			txtRemotePW.TextColor = UserCenterColor.Current.TextGrayColor2;
 
@@ -128,12 +128,12 @@ namespace Shared.Phone.UserCenter.UserMain
                     if (!btnFingerSwicth.IsSelected){
                         TouchIDUtils.TouchIDSupperType type = TouchIDUtils.getTouchIDSupperType();
                         if(type == TouchIDUtils.TouchIDSupperType.NotSupportType) {
-                            string str = Language.StringByID(15745);
+                            string str = Language.StringByID(R.MyInternationalizationString.uUseFingerprintAuthenticationFailMsg);
                             str = str.Replace("{0}", "\r\n");
                             ShowMassage(ShowMsgType.Normal, str);
                             return;
                         }
-                        string str2 = Language.StringByID(15746);
+                        string str2 = Language.StringByID(R.MyInternationalizationString.uUseFingerprintAuthenticationMsg);
                         str2 = str2.Replace("{0}", "\r\n");
                         ShowMassage(ShowMsgType.Confirm, str2, delegate () {
                                 RenvetoCheckLogic.Current.CheckSecondarySecurity(delegate () {
@@ -203,7 +203,7 @@ namespace Shared.Phone.UserCenter.UserMain
                 TouchIDUtils.TouchIDSupperType type = TouchIDUtils.getTouchIDSupperType();
                 if (type == TouchIDUtils.TouchIDSupperType.NotSupportType)
                 {
-                    string str = Language.StringByID(15745);
+                    string str = Language.StringByID(R.MyInternationalizationString.uUseFingerprintAuthenticationFailMsg);
                     if (str.Contains("{0}"))
                     {
                         str = string.Format(str, "\r\n");
@@ -238,7 +238,7 @@ namespace Shared.Phone.UserCenter.UserMain
                 {
                     TouchIDUtils.TouchIDSupperType type = TouchIDUtils.getTouchIDSupperType();
                     if(type == TouchIDUtils.TouchIDSupperType.NotSupportType || !UserCenterResourse.AccountOption.FingerprintAuthentication) {
-                        string str = Language.StringByID(15747);
+                        string str = Language.StringByID(R.MyInternationalizationString.uUseUnLockByRemoteFailMsg);
                         if(str.Contains("{0}")) {
                             str = string.Format(str, "\r\n");
                         }

@@ -17,7 +17,7 @@ namespace Shared.Phone.UserCenter.UserMain
             // field is built and starts raising change events.
             UserCenterResourse.UserInfo.OldUserName = UserCenterResourse.UserInfo.UserName;
             ClearBodyFrame();
-            SetTitleText(Language.StringByID(15144));
+            SetTitleText(Language.StringByID(R.MyInternationalizationString.uPersonalInfo));
             InitTopBodyFrame();
             InitMiddleBodyFrame();
 
@@ -77,7 +77,7 @@ namespace Shared.Phone.UserCenter.UserMain
             row_Name.UseClickStatu = false;
             frameList.AddChidren(row_Name);
             NormalViewControl imgLine3 = row_Name.AddBottomLine();
-            row_Name.AddLeftCaption(Language.StringByID(15637), 350, true);
+            row_Name.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uName), 350, true);
             TextInputControl txtName = new TextInputControl(700, true);
             txtName.MaxByte = 36;
 
@@ -115,7 +115,7 @@ namespace Shared.Phone.UserCenter.UserMain
             FrameRowControl row_QRCode = new FrameRowControl(frameList.rowSpace/2);
             frameList.AddChidren(row_QRCode);
             row_QRCode.AddBottomLine();
-            row_QRCode.AddLeftCaption(Language.StringByID(15720), 350, true);
+            row_QRCode.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uQRCode), 350, true);
             MostRightIconControl btnQRCode = row_QRCode.AddMostRightEmptyIcon(92, 92);
             btnQRCode.UnSelectedImagePath = "Item/QRCode.png";
             row_QRCode.ButtonClickEvent += (sender, e) =>
@@ -127,14 +127,14 @@ namespace Shared.Phone.UserCenter.UserMain
             FrameRowControl row_Email = new FrameRowControl(frameList.rowSpace/2);
             frameList.AddChidren(row_Email);
             row_Email.AddBottomLine();
-            row_Email.AddLeftCaption(Language.StringByID(15148), 350, true);
+            row_Email.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uEmail), 350, true);
             row_Email.AddRightArrow();
             NormalViewControl txtEmail = row_Email.AddMostRightView(UserCenterResourse.UserInfo.Email, 500, true);
             // With no email linked, a placeholder text is shown, and a tap opens the form for
             // linking a new email instead of the form that checks the old one.
             if (string.IsNullOrEmpty(UserCenterResourse.UserInfo.Email))
             {
-                txtEmail.TextID = 15715;
+                txtEmail.TextID = R.MyInternationalizationString.uNotSettionAndPleaseBind;
             }
             row_Email.ButtonClickEvent += (sender, e) =>
             {
@@ -153,14 +153,14 @@ namespace Shared.Phone.UserCenter.UserMain
             FrameRowControl row_Phone = new FrameRowControl(frameList.rowSpace/2);
             frameList.AddChidren(row_Phone);
             row_Phone.AddBottomLine();
-            row_Phone.AddLeftCaption(Language.StringByID(15149), 350, true);
+            row_Phone.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uPhone), 350, true);
             row_Phone.AddRightArrow();
             NormalViewControl txtPhone = row_Phone.AddMostRightView(UserCenterResourse.UserInfo.Phone, 500, true);
             // The same rule as email: no phone shows the placeholder, and a tap picks the
             // new-phone or old-phone form.
             if (string.IsNullOrEmpty(UserCenterResourse.UserInfo.Phone))
             {
-                txtPhone.TextID = 15715;
+                txtPhone.TextID = R.MyInternationalizationString.uNotSettionAndPleaseBind;
             }
             else
             {
@@ -198,10 +198,10 @@ namespace Shared.Phone.UserCenter.UserMain
 
             FrameRowControl row_ThirdPartyAccount = new FrameRowControl(frameList.rowSpace / 2);
             frameList.AddChidren(row_ThirdPartyAccount);
-            row_ThirdPartyAccount.AddLeftCaption(Language.StringByID(15638), 400,true);
+            row_ThirdPartyAccount.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uAuthenticatedOtherPartyAccount), 400,true);
             row_ThirdPartyAccount.AddBottomLine();
             row_ThirdPartyAccount.AddRightArrow();
-            var txtThirdPartyAccount = row_ThirdPartyAccount.AddMostRightView(Language.StringByID(15732), 500, true);
+            var txtThirdPartyAccount = row_ThirdPartyAccount.AddMostRightView(Language.StringByID(R.MyInternationalizationString.uWebChat), 500, true);
             row_ThirdPartyAccount.ButtonClickEvent += (sender, e) =>
             {
                 OtherParty.OtherPartyAccountMenuForm nForm = new OtherParty.OtherPartyAccountMenuForm();
@@ -212,9 +212,9 @@ namespace Shared.Phone.UserCenter.UserMain
             FrameRowControl row_Password = new FrameRowControl(frameList.rowSpace/2);
             frameList.AddChidren(row_Password);
             row_Password.AddBottomLine();
-            row_Password.AddLeftCaption(Language.StringByID(15717), 350, true);
+            row_Password.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uSystemPassword), 350, true);
             row_Password.AddRightArrow();
-            NormalViewControl txtPassword = row_Password.AddMostRightView(Language.StringByID(15727), 350, true);
+            NormalViewControl txtPassword = row_Password.AddMostRightView(Language.StringByID(R.MyInternationalizationString.uGotoEditor), 350, true);
             row_Password.ButtonClickEvent += (sender, e) =>
             {
                 Password.EditorAccountPasswordForm nForm = new Password.EditorAccountPasswordForm();
@@ -223,9 +223,9 @@ namespace Shared.Phone.UserCenter.UserMain
 
             FrameRowControl row_SecondAuthentication = new FrameRowControl(frameList.rowSpace/2);
             frameList.AddChidren(row_SecondAuthentication);
-            row_SecondAuthentication.AddLeftCaption(Language.StringByID(15718), 350, true);
+            row_SecondAuthentication.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uSecondAuthentication), 350, true);
             row_SecondAuthentication.AddRightArrow();
-            NormalViewControl txtSecondAuthentication = row_SecondAuthentication.AddMostRightView(Language.StringByID(15719), 400, true);
+            NormalViewControl txtSecondAuthentication = row_SecondAuthentication.AddMostRightView(Language.StringByID(R.MyInternationalizationString.uPasswordGestureFingerPrint), 400, true);
             row_SecondAuthentication.ButtonClickEvent += (sender, e) =>
             {
                 SecondAuthenticationForm nForm = new SecondAuthenticationForm();
@@ -245,14 +245,14 @@ namespace Shared.Phone.UserCenter.UserMain
 
             NormalClickButton btnLogout = new NormalClickButton(logoutFrameLayout.Width, logoutFrameLayout.Height);
             btnLogout.clickStatuColor = 0xFFFBFBFB;
-            btnLogout.TextID = 15505;
+            btnLogout.TextID = R.MyInternationalizationString.uLogoutAccount;
             btnLogout.TextColor = 0xFF666666;
             btnLogout.BackgroundColor = UserCenterColor.Current.White;
             logoutFrameLayout.AddChidren(btnLogout);
             btnLogout.ButtonClickEvent += (sender, e) =>
             {
                 string msg;
-                msg = Language.StringByID(15506);
+                msg = Language.StringByID(R.MyInternationalizationString.uLogoutAccountMsg);
                 // Logging out needs confirmation; only the confirm callback calls ReLoginAgain
                 // with the current account.
                 ShowMassage(ShowMsgType.Confirm, msg, () =>
@@ -291,7 +291,7 @@ namespace Shared.Phone.UserCenter.UserMain
 
             if (showMsg)
             {
-                string msg = Language.StringByID(15255);
+                string msg = Language.StringByID(R.MyInternationalizationString.uUserNameSaveSuccess);
                 ShowMassage(ShowMsgType.Tip, msg);
             }
             // OldUserName moves forward only after the server accepts the change; on failure it
@@ -303,7 +303,7 @@ namespace Shared.Phone.UserCenter.UserMain
         {
             BottomMenuSelectForm dForm = new BottomMenuSelectForm();
             dForm.AddForm(2);
-            dForm.AddMenu(Language.StringByID(15873), () =>
+            dForm.AddMenu(Language.StringByID(R.MyInternationalizationString.uTakePictrue), () =>
             {
                 // Both menu entries pass the same crop settings, a 1:1 aspect at size 200, so
                 // camera and album icons come out alike.
@@ -321,7 +321,7 @@ namespace Shared.Phone.UserCenter.UserMain
                     UpLoadUserIconFile(btnUser, UserCenterResourse.UserInfo.UserIconFile);
                 }, "RenvetoPicture", 1, 1, 200);
             });
-            dForm.AddMenu(Language.StringByID(15874), () =>
+            dForm.AddMenu(Language.StringByID(R.MyInternationalizationString.uGetPictrueFromAlbum), () =>
             {
                 CropImage.SelectPicture((imagePath) =>
                 {
@@ -361,7 +361,7 @@ namespace Shared.Phone.UserCenter.UserMain
             }
             catch (Exception ex)
             {
-                ShowMsgControl msgControl = new ShowMsgControl(ShowMsgType.Error, Language.StringByID(15875));
+                ShowMsgControl msgControl = new ShowMsgControl(ShowMsgType.Error, Language.StringByID(R.MyInternationalizationString.uUnKnownError));
                 msgControl.Show();
                 RenvetoLogLogic.Current.WriteLog(ex, "");
             }

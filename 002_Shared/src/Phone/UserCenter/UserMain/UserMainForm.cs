@@ -56,7 +56,7 @@ namespace Shared.Phone.UserCenter.UserMain
             btnMenu.TextColor = UserCenterColor.Current.White;
             btnMenu.TextSize = 24;
             btnMenu.IsBold = true;
-            btnMenu.TextID = 15038;
+            btnMenu.TextID = R.MyInternationalizationString.UserCenter;
             this.bodyFrameLayout.AddChidren(btnMenu);
 
             //信息区域背景
@@ -126,7 +126,7 @@ namespace Shared.Phone.UserCenter.UserMain
                 // instead of opening the user's details.
                 if (Config.Instance.Home.IsVirtually)
                 {
-                    string msg = Language.StringByID(15506);
+                    string msg = Language.StringByID(R.MyInternationalizationString.uLogoutAccountMsg);
                     ShowMassage(ShowMsgType.Confirm, msg, () =>
                     {
                         UserCenterLogic.ReLoginAgain(Config.Instance.Account, true);
@@ -205,7 +205,7 @@ namespace Shared.Phone.UserCenter.UserMain
 
             NormalViewControl btnMessage = new NormalViewControl(500, 60, true);
             btnMessage.Gravity = Gravity.CenterVertical;
-            btnMessage.TextID = 15072;
+            btnMessage.TextID = R.MyInternationalizationString.uManagement;
             frame.AddChidren(btnMessage);
 
             NormalViewControl btnLine = new NormalViewControl(frame.Width, 1);
@@ -362,7 +362,7 @@ namespace Shared.Phone.UserCenter.UserMain
                 icon1.UnSelectedImagePath = "Center/Backup.png";
                 NormalViewControl btnline = btn.AddBottomLine();
                 btnline.X = btnline.X - (ControlCommonResourse.XXLeft / 2);
-                NormalViewControl LeftMsg = btn.AddLeftCaption(Language.StringByID(15041), 300, true);
+                NormalViewControl LeftMsg = btn.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uDataBackup), 300, true);
                 LeftMsg.X = LeftMsg.X - (ControlCommonResourse.XXLeft / 2);
                 btn.ButtonClickEvent += (sender, e) =>
                 {
@@ -383,7 +383,7 @@ namespace Shared.Phone.UserCenter.UserMain
             icon3.UnSelectedImagePath = "Center/Opinion.png";
             NormalViewControl btn1line = btn1.AddBottomLine();
             btn1line.X = btn1line.X - (ControlCommonResourse.XXLeft / 2);
-            NormalViewControl LeftMsg1 = btn1.AddLeftCaption(Language.StringByID(15042), 300, true);
+            NormalViewControl LeftMsg1 = btn1.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.Suggestions), 300, true);
             LeftMsg1.X = LeftMsg1.X - (ControlCommonResourse.XXLeft / 2);
             btn1.ButtonClickEvent += (sender, e) =>
             {
@@ -400,7 +400,7 @@ namespace Shared.Phone.UserCenter.UserMain
             icon5.UnSelectedImagePath = "Center/Abount.png";
             NormalViewControl btn2line = btn2.AddBottomLine();
             btn2line.X = btn2line.X - (ControlCommonResourse.XXLeft / 2);
-            NormalViewControl LeftMsg2 = btn2.AddLeftCaption(Language.StringByID(15043), 300, true);
+            NormalViewControl LeftMsg2 = btn2.AddLeftCaption(Language.StringByID(R.MyInternationalizationString.uAboutMe), 300, true);
             LeftMsg2.X = LeftMsg2.X - (ControlCommonResourse.XXLeft / 2);
             btn2.ButtonClickEvent += (sender, e) =>
             {

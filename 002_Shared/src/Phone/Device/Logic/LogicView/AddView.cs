@@ -134,7 +134,7 @@ namespace Shared.Phone.Device.Logic.LogicView
         /// <summary>
         /// Radius comes from a height value cast to uint, so the corners scale with the screen.
         /// </summary>
-        public Button saveBtn = new Button { X = Application.GetRealWidth(0x55), Height = Application.GetRealHeight(130), Width = Application.GetRealWidth(0x38e), Radius = (uint)Application.GetRealHeight(60), BackgroundColor = ZigbeeColor.Current.LogicBtnSaveBackgroundColor, TextID = 11021, TextColor = ZigbeeColor.Current.LogicBtnSaveTextColor, TextSize = 16f };
+        public Button saveBtn = new Button { X = Application.GetRealWidth(0x55), Height = Application.GetRealHeight(130), Width = Application.GetRealWidth(0x38e), Radius = (uint)Application.GetRealHeight(60), BackgroundColor = ZigbeeColor.Current.LogicBtnSaveBackgroundColor, TextID = R.MyInternationalizationString.Save, TextColor = ZigbeeColor.Current.LogicBtnSaveTextColor, TextSize = 16f };
 
         public FrameLayout Show()
         {

@@ -71,7 +71,7 @@ namespace Shared.Phone.Device.Logic.LogicView
 
             Button btn_tipText = new Button
             {
-                Text = Language.StringByID(241).Replace("{0}", "\r\n"),
+                Text = Language.StringByID(Shared.R.MyInternationalizationString.SetDoorLockNomallyOpen).Replace("{0}", "\r\n"),
                 TextAlignment = TextAlignment.Center,
                 TextColor = Shared.Common.ZigbeeColor.Current.LogicTipTextColor,
                 TextSize = 14,

@@ -433,7 +433,7 @@ namespace Shared.Phone.UserCenter.Device.Bind
 		/// </summary>
 		public static string MatchTypeBindTextTip(int curBindType, int countDynamic = 0)
 		{
-			string[] array = Language.StringByID(328).Split(new string[1]
+			string[] array = Language.StringByID(R.MyInternationalizationString.AddMoreTip).Split(new string[1]
 			{
 				"{0}"
 			}, StringSplitOptions.RemoveEmptyEntries);
@@ -444,23 +444,23 @@ namespace Shared.Phone.UserCenter.Device.Bind
 				text = text + (20 - countDynamic).ToString() + array[1] + Language.StringByID(R.MyInternationalizationString.scene);
 				break;
 			case 1:
-				text = text + (10 - countDynamic).ToString() + array[1] + Language.StringByID(40014);
+				text = text + (10 - countDynamic).ToString() + array[1] + Language.StringByID(R.MyInternationalizationString.uDeviceBelongId13);
 				break;
 			case 2:
-				text = text + (10 - countDynamic).ToString() + array[1] + Language.StringByID(40015);
+				text = text + (10 - countDynamic).ToString() + array[1] + Language.StringByID(R.MyInternationalizationString.uDeviceBelongId14);
 				break;
 			case 3:
 				// 17 light slots = 10 relay keys (52..61) + 7 dimmable keys (22..28).
-				text = text + (17 - countDynamic).ToString() + array[1] + Language.StringByID(40016);
+				text = text + (17 - countDynamic).ToString() + array[1] + Language.StringByID(R.MyInternationalizationString.uDeviceBelongId15);
 				break;
 			case 4:
-				text = text + (8 - countDynamic).ToString() + array[1] + Language.StringByID(40000);
+				text = text + (8 - countDynamic).ToString() + array[1] + Language.StringByID(R.MyInternationalizationString.uDeviceBelongId100);
 				break;
 			case 5:
-				text = text + (3 - countDynamic).ToString() + array[1] + Language.StringByID(40006);
+				text = text + (3 - countDynamic).ToString() + array[1] + Language.StringByID(R.MyInternationalizationString.uDeviceBelongId3600);
 				break;
 			case 6:
-				text = text + (1 - countDynamic).ToString() + array[1] + Language.StringByID(40018);
+				text = text + (1 - countDynamic).ToString() + array[1] + Language.StringByID(R.MyInternationalizationString.uDeviceBelongId2310);
 				break;
 			}
 			return text;

@@ -101,22 +101,22 @@ namespace Shared.Phone.UserCenter.Device.Bind
 			switch (curDeviceBindType)
 			{
 				case Shared.Phone.UserCenter.DeviceBind.BindInfo.BindType.FreshAir:
-					title = Language.StringByID(16069);
+					title = Language.StringByID(MyInternationalizationString.uNewWindTarget);
 					break;
 				case Shared.Phone.UserCenter.DeviceBind.BindInfo.BindType.Temperature:
-					title = Language.StringByID(303);
+					title = Language.StringByID(MyInternationalizationString.TemperatureSource);
 					break;
 				case Shared.Phone.UserCenter.DeviceBind.BindInfo.BindType.Humidity:
-					title = Language.StringByID(304);
+					title = Language.StringByID(MyInternationalizationString.HumiditySource);
 					break;
 				case Shared.Phone.UserCenter.DeviceBind.BindInfo.BindType.PM:
-					title = Language.StringByID(305);
+					title = Language.StringByID(MyInternationalizationString.PM25Source);
 					break;
 				case Shared.Phone.UserCenter.DeviceBind.BindInfo.BindType.AC:
-					title = Language.StringByID(332);
+					title = Language.StringByID(MyInternationalizationString.AcTargets);
 					break;
                 case Shared.Phone.UserCenter.DeviceBind.BindInfo.BindType.Fh:
-                    title = Language.StringByID(16068);
+                    title = Language.StringByID(MyInternationalizationString.uFloorHeatingTarget);
                     break;
             }
 			TopFrameLayout(this, title);
@@ -200,7 +200,7 @@ namespace Shared.Phone.UserCenter.Device.Bind
 				Height = Application.GetRealHeight(74),
 				X = Application.GetMinReal(58),
 				Width = Application.GetMinReal(634),
-				TextID = 333,
+				TextID = MyInternationalizationString.BindEmptyTargets,
 				TextColor = ZigbeeColor.Current.XMGray3,
 				TextSize = 12,
 				TextAlignment = TextAlignment.Left,
@@ -246,7 +246,7 @@ namespace Shared.Phone.UserCenter.Device.Bind
 				Y = Application.GetRealHeight(84),
 				Gravity = Gravity.CenterHorizontal,
 				Radius = (uint)Application.GetRealHeight(127) / 2,
-				TextID = 11021,
+				TextID = MyInternationalizationString.Save,
 				BackgroundColor = ZigbeeColor.Current.XMBlack,
 				TextColor = ZigbeeColor.Current.XMWhite,
 				IsBold = true,
@@ -522,22 +522,22 @@ namespace Shared.Phone.UserCenter.Device.Bind
 						{
 							// A PM sensor can appear in the Temperature and Humidity lists, so the
 							// suffix shows which reading is bound.
-							btnDevName.Text = LocalDevice.Current.GetDeviceEpointName(device) + "-" + Language.StringByID(12110);
+							btnDevName.Text = LocalDevice.Current.GetDeviceEpointName(device) + "-" + Language.StringByID(MyInternationalizationString.TemperatureSensor);
 						}
 						if (enumInfo.ConcreteType == DeviceConcreteType.AirQualitySensor)
 						{
-							btnDevName.Text = LocalDevice.Current.GetDeviceEpointName(device) + "-" + Language.StringByID(12110);
+							btnDevName.Text = LocalDevice.Current.GetDeviceEpointName(device) + "-" + Language.StringByID(MyInternationalizationString.TemperatureSensor);
 						}
 						break;
 					case Shared.Phone.UserCenter.DeviceBind.BindInfo.BindType.Humidity:
 						btnDevIcom.UnSelectedImagePath = "Device/SensorHumidity.png";
 						if (device.Type == DeviceType.PMSensor)
 						{
-							btnDevName.Text = LocalDevice.Current.GetDeviceEpointName(device) + "-" + Language.StringByID(12111);
+							btnDevName.Text = LocalDevice.Current.GetDeviceEpointName(device) + "-" + Language.StringByID(MyInternationalizationString.HumiditySensor);
 						}
 						if (enumInfo.ConcreteType == DeviceConcreteType.AirQualitySensor)
 						{
-							btnDevName.Text = LocalDevice.Current.GetDeviceEpointName(device) + "-" + Language.StringByID(12111);
+							btnDevName.Text = LocalDevice.Current.GetDeviceEpointName(device) + "-" + Language.StringByID(MyInternationalizationString.HumiditySensor);
 						}
 						break;
 					case Shared.Phone.UserCenter.DeviceBind.BindInfo.BindType.PM:
@@ -845,7 +845,7 @@ namespace Shared.Phone.UserCenter.Device.Bind
                                         case Shared.Phone.UserCenter.DeviceBind.BindInfo.BindType.Temperature:
                                             if (dev.Type == DeviceType.PMSensor)
                                             {
-                                                bindName = bindName + "-" + Language.StringByID(12110);
+                                                bindName = bindName + "-" + Language.StringByID(MyInternationalizationString.TemperatureSensor);
                                             }
 
                                             if (dev.Type == DeviceType.TemperatureSensor)
@@ -853,14 +853,14 @@ namespace Shared.Phone.UserCenter.Device.Bind
                                                 DeviceEnumInfo enumInfo = LocalDevice.Current.GetMyDeviceEnumInfo(new List<CommonDevice>() { dev });
                                                 if (enumInfo.ConcreteType == DeviceConcreteType.AirQualitySensor)
                                                 {
-                                                    bindName = bindName + "-" + Language.StringByID(12110);
+                                                    bindName = bindName + "-" + Language.StringByID(MyInternationalizationString.TemperatureSensor);
                                                 }
                                             }
                                             break;
                                         case Shared.Phone.UserCenter.DeviceBind.BindInfo.BindType.Humidity:
                                             if (dev.Type == DeviceType.PMSensor)
                                             {
-                                                bindName = bindName + "-" + Language.StringByID(12111);
+                                                bindName = bindName + "-" + Language.StringByID(MyInternationalizationString.HumiditySensor);
                                             }
 
                                             if (dev.Type == DeviceType.TemperatureSensor)
@@ -868,7 +868,7 @@ namespace Shared.Phone.UserCenter.Device.Bind
                                                 DeviceEnumInfo enumInfo = LocalDevice.Current.GetMyDeviceEnumInfo(new List<CommonDevice>() { dev });
                                                 if (enumInfo.ConcreteType == DeviceConcreteType.AirQualitySensor)
                                                 {
-                                                    bindName = bindName + "-" + Language.StringByID(12111);
+                                                    bindName = bindName + "-" + Language.StringByID(MyInternationalizationString.HumiditySensor);
                                                 }
                                             }
                                             break;
@@ -1264,24 +1264,24 @@ namespace Shared.Phone.UserCenter.Device.Bind
 									if (cd.Type == DeviceType.PMSensor)
 									{
 
-										addData.BindName = LocalDevice.Current.GetDeviceEpointName(cd) + "-" + Language.StringByID(12110);
+										addData.BindName = LocalDevice.Current.GetDeviceEpointName(cd) + "-" + Language.StringByID(MyInternationalizationString.TemperatureSensor);
 									}
 
 									if (enumInfo.ConcreteType == DeviceConcreteType.AirQualitySensor)
 									{
-										addData.BindName = LocalDevice.Current.GetDeviceEpointName(cd) + "-" + Language.StringByID(12110);
+										addData.BindName = LocalDevice.Current.GetDeviceEpointName(cd) + "-" + Language.StringByID(MyInternationalizationString.TemperatureSensor);
 									}
 
 									break;
 								case Shared.Phone.UserCenter.DeviceBind.BindInfo.BindType.Humidity:
 									if (cd.Type == DeviceType.PMSensor)
 									{
-										addData.BindName = LocalDevice.Current.GetDeviceEpointName(cd) + "-" + Language.StringByID(12111);
+										addData.BindName = LocalDevice.Current.GetDeviceEpointName(cd) + "-" + Language.StringByID(MyInternationalizationString.HumiditySensor);
 									}
 
 									if (enumInfo.ConcreteType == DeviceConcreteType.AirQualitySensor)
 									{
-										addData.BindName = LocalDevice.Current.GetDeviceEpointName(cd) + "-" + Language.StringByID(12111);
+										addData.BindName = LocalDevice.Current.GetDeviceEpointName(cd) + "-" + Language.StringByID(MyInternationalizationString.HumiditySensor);
 									}
 									break;
 							}

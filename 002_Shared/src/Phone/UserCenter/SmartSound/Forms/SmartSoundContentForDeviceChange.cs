@@ -24,7 +24,7 @@ namespace Shared.Phone.UserCenter.SmartSound.Forms
         /// The order here must match the CurrentSelectIndex cases in RefreshFunctionListView: entry
         /// 0 is case 0, and so on.
         /// </summary>
-        private List<string> TabList = new List<string> { Language.StringByID(15071), Language.StringByID(40000), Language.StringByID(R.MyInternationalizationString.AC) };
+        private List<string> TabList = new List<string> { Language.StringByID(R.MyInternationalizationString.uLight), Language.StringByID(R.MyInternationalizationString.uDeviceBelongId100), Language.StringByID(R.MyInternationalizationString.AC) };
         private int CurrentSelectIndex;
         private int imageWith = 683;
         private int imageHeight = 392;
@@ -58,8 +58,8 @@ namespace Shared.Phone.UserCenter.SmartSound.Forms
 
             List<string> tabList = new List<string>();
 
-            tabList.Add(Language.StringByID(15287));
-            tabList.Add(Language.StringByID(15070));
+            tabList.Add(Language.StringByID(R.MyInternationalizationString.uScence));
+            tabList.Add(Language.StringByID(R.MyInternationalizationString.uFunction));
             monthTabControl.SetDefultIndex(0);
             // Index 0 loads the scene list, and any other index loads the three-kind device view.
             monthTabControl.SelectTabEvent += (selectIndex) => {
@@ -119,7 +119,7 @@ namespace Shared.Phone.UserCenter.SmartSound.Forms
                 this.frameTable.AddBottomLine();
 
                 btnDelect = AddDeleteControl();
-                btnDelect.Text = Language.StringByID(13124);
+                btnDelect.Text = Language.StringByID(R.MyInternationalizationString.Delete);
                 btnDelect.ButtonClickEvent += (sender, e) =>
                 {
                     // Delete is routed to the form because the form owns the room lists and the
@@ -477,7 +477,7 @@ namespace Shared.Phone.UserCenter.SmartSound.Forms
                     }, ShowErrorMode.YES);
                 }, ShowErrorMode.YES);
 
-            }, Language.StringByID(15060), -1);
+            }, Language.StringByID(R.MyInternationalizationString.OkMsg), -1);
         }
         private void ShowDeviceDelectDialog(SmartSound.Device device)
         {
@@ -503,7 +503,7 @@ namespace Shared.Phone.UserCenter.SmartSound.Forms
                     }, ShowErrorMode.YES);
                 }, ShowErrorMode.YES);
 
-            }, Language.StringByID(15060), -1);
+            }, Language.StringByID(R.MyInternationalizationString.OkMsg), -1);
         }
 
         /// <summary>

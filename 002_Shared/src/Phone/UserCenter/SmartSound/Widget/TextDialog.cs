@@ -67,7 +67,7 @@ namespace Shared.Phone.UserCenter.SmartSound.Widget
 
             this.btnCancel = new BottomLeftClickButton(Application.GetRealWidth(396), Application.GetRealHeight(127), 17);
             frameBack.AddChidren(this.btnCancel);
-            this.btnCancel.InitControl(Language.StringByID(15016));
+            this.btnCancel.InitControl(Language.StringByID(R.MyInternationalizationString.uCancel));
             this.btnCancel.ButtonClickEvent += delegate (object sender, MouseEventArgs e)
             {
                 CloseDialog();
