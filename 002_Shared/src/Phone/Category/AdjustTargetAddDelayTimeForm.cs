@@ -92,9 +92,8 @@ namespace Shared.Phone.Category
             // The last first-wheel entry, 60, allows only 00 below it, so the largest delay is
             // 3600 minutes.
             listfirst.Add("60" + m_day);
-            var list2 = new List<string>();
-            list2.Add("00" + m_month);
-            var list = list2;
+            var list = new List<string>();
+            list.Add("00" + m_month);
             listSecond.Add(list);
             var firstIdex = selectTime / 60;
             var secondIdex = selectTime % 60;

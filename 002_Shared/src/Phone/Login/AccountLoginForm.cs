@@ -757,11 +757,10 @@ namespace Shared.Phone.Login
             if (stateCode == "SUCCESS")
             {
                 UserLoginRes loginRevertObj = JsonConvert.DeserializeObject<UserLoginRes>(authRevertObj.ResponseData.ToString());
-                UserLoginRes tempUserLoginRes = loginRevertObj;
-                Config.Instance.TheSameLoginAccount = (Config.Instance.Guid == tempUserLoginRes.Guid);
-                Config.Instance.Account = tempUserLoginRes.Account;
-                Config.Instance.MD5PWD = tempUserLoginRes.MD5PWD;
-                Config.Instance.Guid = tempUserLoginRes.Guid;
+                Config.Instance.TheSameLoginAccount = (Config.Instance.Guid == loginRevertObj.Guid);
+                Config.Instance.Account = loginRevertObj.Account;
+                Config.Instance.MD5PWD = loginRevertObj.MD5PWD;
+                Config.Instance.Guid = loginRevertObj.Guid;
                 Config.Instance.LoginDateTime = System.DateTime.Now;
                 Config.Instance.Save();
                 return true;
@@ -898,15 +897,14 @@ namespace Shared.Phone.Login
             {
                 UserLoginRes loginRevertObj = JsonConvert.DeserializeObject<UserLoginRes>(revertObj.ResponseData.ToString());
                 
-                UserLoginRes tempUserLoginRes = loginRevertObj;
                 Config.ReFresh();
-                Config.Instance.TheSameLoginAccount = (Config.Instance.Guid == tempUserLoginRes.Guid);
-                Config.Instance.Account = tempUserLoginRes.Account;
+                Config.Instance.TheSameLoginAccount = (Config.Instance.Guid == loginRevertObj.Guid);
+                Config.Instance.Account = loginRevertObj.Account;
                 Config.Instance.Password = i_psw;
-                Config.Instance.MD5PWD = tempUserLoginRes.MD5PWD;
-                Config.Instance.Guid = tempUserLoginRes.Guid;
+                Config.Instance.MD5PWD = loginRevertObj.MD5PWD;
+                Config.Instance.Guid = loginRevertObj.Guid;
                 Config.Instance.LoginDateTime = System.DateTime.Now;
-                Config.Instance.LoginToken = tempUserLoginRes.Token;
+                Config.Instance.LoginToken = loginRevertObj.Token;
                 Config.Instance.Save();
                 string pushRegId= CommonPage.Instance.PushRegID();
                 var homeObjectList = RenvetoResidenceLogic.Current.GetHomeListsFromDb(false);

@@ -134,10 +134,9 @@ namespace Shared.Phone.UserCenter
                     }
                 }
             };
-            var gateway = gatewayAssistant;
             // Subscribe before sending so a fast reply is not missed.
-            gateway.Actions += receiptAction;
-            gateway.Send(sendTopic, sendData, false);
+            gatewayAssistant.Actions += receiptAction;
+            gatewayAssistant.Send(sendTopic, sendData, false);
 
             int waitLength = 0;
             // The poll sleeps 50 ms, so 20 polls make one second; the default of 5 gives 100
@@ -147,7 +146,7 @@ namespace Shared.Phone.UserCenter
             {
                 System.Threading.Thread.Sleep(50);
             }
-            gateway.Actions -= receiptAction;
+            gatewayAssistant.Actions -= receiptAction;
             int receipCount = listCheckTopic.Count;
             // listCheckTopic is already a set, so this second pass gives the same count.
             if (receipCount > 1)
@@ -258,9 +257,8 @@ namespace Shared.Phone.UserCenter
                     }
                 }
             };
-            var gateway = gatewayAssistant;
-            gateway.Actions += receiptAction;
-            gateway.Send("ClientDataPassthrough", sendData, false);
+            gatewayAssistant.Actions += receiptAction;
+            gatewayAssistant.Send("ClientDataPassthrough", sendData, false);
 
             int waitLength = 0;
             waitTime = 20 * waitTime;
@@ -269,7 +267,7 @@ namespace Shared.Phone.UserCenter
             {
                 System.Threading.Thread.Sleep(50);
             }
-            gateway.Actions -= receiptAction;
+            gatewayAssistant.Actions -= receiptAction;
             if (reResult.ReceiptData == null)
             {
                 reResult.ErrorMsgDiv = 0;

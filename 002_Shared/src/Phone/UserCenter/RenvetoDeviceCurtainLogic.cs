@@ -177,7 +177,6 @@ namespace Shared.Phone.UserCenter
         public string GetCurtainDirectionCommadText(string DeviceAddr, int DeviceEpoint, bool isDirectionReversed)
         {
             int isReversed = isDirectionReversed ? 1 : 0;
-            int intValue = isReversed;
             JObject jsonSendData = new JObject();
             jsonSendData.Add("DeviceAddr", DeviceAddr);
             jsonSendData.Add("Epoint", DeviceEpoint);
@@ -187,7 +186,7 @@ namespace Shared.Phone.UserCenter
             waterValve.Add("Undivided", 0);
             waterValve.Add("AttributeId", 23);
             waterValve.Add("AttributeDataType", 24);
-            waterValve.Add("AttributeData", intValue);
+            waterValve.Add("AttributeData", isReversed);
             jsonSendData.Add("Data", waterValve);
             return jsonSendData.ToString();
         }

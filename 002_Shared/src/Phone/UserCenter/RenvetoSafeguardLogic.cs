@@ -132,8 +132,7 @@ namespace Shared.Phone.UserCenter
                 var jsCmd = new JObject();
                 jsCmd.Add("Cluster_ID", 0);
                 jsCmd.Add("Command", 0x0FC4);
-                JObject jsObj = jsCmd;
-                mainGateway.Send("Security/GetSecurityInfo", jsObj.ToString(), false);
+                mainGateway.Send("Security/GetSecurityInfo", jsCmd.ToString(), false);
             }
             catch
             {
@@ -1604,8 +1603,7 @@ namespace Shared.Phone.UserCenter
                 jsData.Add("Password", password);
                 jsCmd.Add("Data", jsData);
 
-                JObject jsObj = jsCmd;
-                realWay.Send("Security/AdminSetNewPassword", jsObj.ToString(), false);
+                realWay.Send("Security/AdminSetNewPassword", jsCmd.ToString(), false);
             }
             catch
             {

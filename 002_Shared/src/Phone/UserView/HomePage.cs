@@ -158,18 +158,17 @@ namespace Shared.Phone.UserView
             if (state == "SUCCESS")
             {
                 Shared.Common.ResponseEntity.UserLoginRes User = JsonConvert.DeserializeObject<Shared.Common.ResponseEntity.UserLoginRes>(pack.ResponseData.ToString());
-                Shared.Common.ResponseEntity.UserLoginRes data = User;
                 // Compared before Guid is overwritten below, so this records whether the same
                 // account as the previous session signed in.
-                Config.Instance.TheSameLoginAccount = Config.Instance.Guid == data.Guid;
-                Config.Instance.Account = data.Account;
+                Config.Instance.TheSameLoginAccount = Config.Instance.Guid == User.Guid;
+                Config.Instance.Account = User.Account;
                 // The plain password is kept so the next start can sign in again automatically.
                 Config.Instance.Password = password;
-                Config.Instance.MD5PWD = data.MD5PWD;
-                Config.Instance.Guid = data.Guid;
+                Config.Instance.MD5PWD = User.MD5PWD;
+                Config.Instance.Guid = User.Guid;
                 //更新本地登录时间
                 Config.Instance.LoginDateTime = System.DateTime.Now;
-                Config.Instance.LoginToken = data.Token;
+                Config.Instance.LoginToken = User.Token;
                 //因为登录等操作，register要重新发送(如果需要的话)
                 CommonPage.Instance.PushRegID();
                 ret = 1;

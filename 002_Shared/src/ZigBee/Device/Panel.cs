@@ -212,12 +212,10 @@ namespace ZigBee.Device
                     dataContext.Add("Epoint", 0xc8);
                     dataContext.Add("Cluster_ID", 0xfc01);
                     dataContext.Add("Command", 0x0000);
-                    var clientDataPassthroughAA = dataContext;
                     var dataAA = new JObject();
                     dataAA.Add("PassData", hexString);
-                    var dataRequven = dataAA;
-                    clientDataPassthroughAA.Add("Data", dataRequven);
-                    Gateway.Send("ClientDataPassthrough", clientDataPassthroughAA.ToString());
+                    dataContext.Add("Data", dataAA);
+                    Gateway.Send("ClientDataPassthrough", dataContext.ToString());
                 }
                 catch
                 {
@@ -536,12 +534,10 @@ namespace ZigBee.Device
                     dataContext.Add("Epoint", 0xc8);
                     dataContext.Add("Cluster_ID", 0xfc01);
                     dataContext.Add("Command", 0x0000);
-                    var clientDataPassthroughAA = dataContext;
                     var dataAA = new JObject();
                     dataAA.Add("PassData", hexString);
-                    var dataRequven = dataAA;
-                    clientDataPassthroughAA.Add("Data", dataRequven);
-                    Gateway.Send("ClientDataPassthrough", clientDataPassthroughAA.ToString());
+                    dataContext.Add("Data", dataAA);
+                    Gateway.Send("ClientDataPassthrough", dataContext.ToString());
                 }
                 catch
                 {
@@ -738,12 +734,10 @@ namespace ZigBee.Device
                     dataContext.Add("Epoint", 0xc8);
                     dataContext.Add("Cluster_ID", 0xfc01);
                     dataContext.Add("Command", 0x0000);
-                    var clientDataPassthroughAA = dataContext;
                     var dataAA = new JObject();
                     dataAA.Add("PassData", hexString);
-                    var dataRequven = dataAA;
-                    clientDataPassthroughAA.Add("Data", dataRequven);
-                    Gateway.Send("ClientDataPassthrough", clientDataPassthroughAA.ToString());
+                    dataContext.Add("Data", dataAA);
+                    Gateway.Send("ClientDataPassthrough", dataContext.ToString());
                 }
                 catch
                 {
@@ -884,12 +878,10 @@ namespace ZigBee.Device
                     dataContext.Add("Epoint", 0xc8);
                     dataContext.Add("Cluster_ID", 0xfc01);
                     dataContext.Add("Command", 0x0000);
-                    var clientDataPassthroughAA = dataContext;
                     var dataAA = new JObject();
                     dataAA.Add("PassData", hexString);
-                    var dataRequven = dataAA;
-                    clientDataPassthroughAA.Add("Data", dataRequven);
-                    Gateway.Send("ClientDataPassthrough", clientDataPassthroughAA.ToString());
+                    dataContext.Add("Data", dataAA);
+                    Gateway.Send("ClientDataPassthrough", dataContext.ToString());
                 }
                 catch
                 {
@@ -1082,12 +1074,10 @@ namespace ZigBee.Device
                     dataContext.Add("Epoint", 0xc8);
                     dataContext.Add("Cluster_ID", 0xfc01);
                     dataContext.Add("Command", 0x0000);
-                    var clientDataPassthroughAA = dataContext;
                     var dataAA = new JObject();
                     dataAA.Add("PassData", hexString);
-                    var dataRequven = dataAA;
-                    clientDataPassthroughAA.Add("Data", dataRequven);
-                    Gateway.Send("ClientDataPassthrough", clientDataPassthroughAA.ToString());
+                    dataContext.Add("Data", dataAA);
+                    Gateway.Send("ClientDataPassthrough", dataContext.ToString());
                 }
                 catch
                 {
@@ -1246,8 +1236,7 @@ namespace ZigBee.Device
                 // The payload carries Cluster_ID 0 and Command 805. The reply is matched by topic
                 // only, not by these fields.
                 payloadObj.Add("Command", 805);
-                var scenesChange = payloadObj;
-                await ZbGateway.MainGateWay.Send("Scene/GetInfo", Encoding.UTF8.GetBytes(scenesChange.ToString()));
+                await ZbGateway.MainGateWay.Send("Scene/GetInfo", Encoding.UTF8.GetBytes(payloadObj.ToString()));
                 var startDatetime = DateTime.Now;
                 while ((DateTime.Now - startDatetime).TotalMilliseconds < WaitReceiveDataTime)
                 {

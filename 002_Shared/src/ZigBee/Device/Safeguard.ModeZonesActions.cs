@@ -152,8 +152,7 @@ namespace ZigBee.Device
                          {
                              JObject jObject2 = new JObject();
                              jObject2.Add("ZoneId", item.ZoneId);
-                             JObject jObject3 = jObject2;
-                             jArray.Add(jObject3);
+                             jArray.Add(jObject2);
 
                          }
                          JObject jObject4 = new JObject();
@@ -324,8 +323,7 @@ namespace ZigBee.Device
                          {
                              JObject jObject2 = new JObject();
                              jObject2.Add("ZoneId", item.ZoneId);
-                             JObject jObject3 = jObject2;
-                             jArray.Add(jObject3);
+                             jArray.Add(jObject2);
 
                          }
                          JObject jObject4 = new JObject();
@@ -507,10 +505,9 @@ namespace ZigBee.Device
                                      jObject4.Add("TaskType", task.TaskType);
                                      jObject4.Add("Data1", task.Data1);
                                      jObject4.Add("Data2", task.Data2);
-                                     JObject jObject5 = jObject4;
 
 
-                                     jArray2.Add(jObject5);
+                                     jArray2.Add(jObject4);
 
                                  }
 
@@ -520,16 +517,14 @@ namespace ZigBee.Device
                                  jObject6.Add("Epoint", item.Epoint);
                                  jObject6.Add("TaskList", jArray2);
 
-                                 JObject jObject7 = jObject6;
-                                 jArray.Add(jObject7);
+                                 jArray.Add(jObject6);
                              }
                              else if (item.Type == 1)
                              {
                                  JObject jObject6 = new JObject();
                                  jObject6.Add("Type", item.Type);
                                  jObject6.Add("ScenesId", item.ScenesId);
-                                 JObject jObject7 = jObject6;
-                                 jArray.Add(jObject7);
+                                 jArray.Add(jObject6);
                              }
 
 
@@ -697,16 +692,14 @@ namespace ZigBee.Device
                                  jObject6.Add("Type", item.Type);
                                  jObject6.Add("DeviceAddr", item.DeviceAddr);
                                  jObject6.Add("Epoint", item.Epoint);
-                                 JObject jObject7 = jObject6;
-                                 jArray.Add(jObject7);
+                                 jArray.Add(jObject6);
                              }
                              else if (item.Type == 1)
                              {
                                  JObject jObject6 = new JObject();
                                  jObject6.Add("Type", item.Type);
                                  jObject6.Add("ScenesId", item.ScenesId);
-                                 JObject jObject7 = jObject6;
-                                 jArray.Add(jObject7);
+                                 jArray.Add(jObject6);
                              }
 
 

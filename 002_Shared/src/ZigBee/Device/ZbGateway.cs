@@ -170,10 +170,9 @@ namespace ZigBee.Device
 
                 try
                 {
-                    JObject payloadJObject1 = new JObject();
-                    payloadJObject1.Add("Cluster_ID", 0);
-                    payloadJObject1.Add("Command", 92);
-                    JObject payloadJObject = payloadJObject1;
+                    JObject payloadJObject = new JObject();
+                    payloadJObject.Add("Cluster_ID", 0);
+                    payloadJObject.Add("Command", 92);
                     this.Send("GetZbGwVersion", payloadJObject.ToString());
                 }
                 catch
@@ -234,10 +233,9 @@ namespace ZigBee.Device
                 this.Actions += actionListener;
                 DebugPrintLog("GetGwData_Actions 启动_" + System.DateTime.Now.ToString());
 
-                JObject payloadJObject1 = new JObject();
-                payloadJObject1.Add("Cluster_ID", 0);
-                payloadJObject1.Add("Command", 95);
-                JObject payloadJObject = payloadJObject1;
+                JObject payloadJObject = new JObject();
+                payloadJObject.Add("Cluster_ID", 0);
+                payloadJObject.Add("Command", 95);
                 this.Send("GetZbGwInfo", payloadJObject.ToString());
                 var dateTime1 = System.DateTime.Now;
                 while ((System.DateTime.Now - dateTime1).TotalMilliseconds < WaitReceiveDataTime)
@@ -306,10 +304,9 @@ namespace ZigBee.Device
                 };
                 this.Actions += actionListener;
 
-                Newtonsoft.Json.Linq.JObject payloadJObject1 = new Newtonsoft.Json.Linq.JObject();
-                payloadJObject1.Add("Cluster_ID", 64512);
-                payloadJObject1.Add("Command", 13);
-                Newtonsoft.Json.Linq.JObject payloadJObject = payloadJObject1;
+                Newtonsoft.Json.Linq.JObject payloadJObject = new Newtonsoft.Json.Linq.JObject();
+                payloadJObject.Add("Cluster_ID", 64512);
+                payloadJObject.Add("Command", 13);
                 this.Send("ZbGw/GetMac", payloadJObject.ToString());
                 var dateTime1 = System.DateTime.Now;
                 while ((System.DateTime.Now - dateTime1).TotalMilliseconds < WaitReceiveDataTime)
@@ -391,14 +388,12 @@ namespace ZigBee.Device
                     byte[] gwNameBytes = System.Text.Encoding.UTF8.GetBytes(gwName);
                     System.Array.Copy(gwNameBytes, 0, dataBytes, 0, 32 < gwNameBytes.Length ? 32 : gwNameBytes.Length);
                     gwName = System.Text.Encoding.UTF8.GetString(dataBytes);//驱动不会返回全是00数组数据，而是空的字符串
-                    JObject payloadJObject1 = new JObject();
-                    payloadJObject1.Add("Cluster_ID", 0);
-                    payloadJObject1.Add("Command", 91);
-                    JObject payloadJObject = payloadJObject1;
+                    JObject payloadJObject = new JObject();
+                    payloadJObject.Add("Cluster_ID", 0);
+                    payloadJObject.Add("Command", 91);
 
-                    JObject jObject1 = new JObject();
-                    jObject1.Add("GwName", gwName);//如果要带转义字符需要double转义
-                    JObject jObject = jObject1;
+                    JObject jObject = new JObject();
+                    jObject.Add("GwName", gwName);//如果要带转义字符需要double转义
                
                     payloadJObject.Add("Data", jObject);
                     this.Send("GwReName", payloadJObject.ToString());
@@ -497,14 +492,12 @@ namespace ZigBee.Device
                             accountId = Config.Instance.Home.MainUserDistributedMark;
                         }
                     }
-                    JObject payloadJObject1 = new JObject();
-                    payloadJObject1.Add("Cluster_ID", 0);
-                    payloadJObject1.Add("Command", 82);
-                    JObject payloadJObject = payloadJObject1;
-                    JObject jObject1 = new JObject();
-                    jObject1.Add("HomeId", homeId);
-                    jObject1.Add("AccountId", accountId);
-                    JObject jObject = jObject1;
+                    JObject payloadJObject = new JObject();
+                    payloadJObject.Add("Cluster_ID", 0);
+                    payloadJObject.Add("Command", 82);
+                    JObject jObject = new JObject();
+                    jObject.Add("HomeId", homeId);
+                    jObject.Add("AccountId", accountId);
 
                     payloadJObject.Add("Data", jObject);
                     this.SendLocation("GwSetHomeId", System.Text.Encoding.UTF8.GetBytes(payloadJObject.ToString()));
@@ -548,13 +541,11 @@ namespace ZigBee.Device
                 {
                 };
                 this.Actions += actionListener;
-                JObject payloadJObject1 = new JObject();
-                payloadJObject1.Add("Cluster_ID", 0);
-                payloadJObject1.Add("Command", 94);
-                JObject payloadJObject = payloadJObject1;
-                JObject jObject1 = new JObject();
-                jObject1.Add("Time", time);
-                JObject jObject = jObject1;
+                JObject payloadJObject = new JObject();
+                payloadJObject.Add("Cluster_ID", 0);
+                payloadJObject.Add("Command", 94);
+                JObject jObject = new JObject();
+                jObject.Add("Time", time);
                 payloadJObject.Add("Data", jObject);
                 this.Send("SearchNewDevice", payloadJObject.ToString());
                 this.Actions -= actionListener;
@@ -572,13 +563,11 @@ namespace ZigBee.Device
             this.Actions += actionListener;
             try
             {
-                JObject payloadJObject1 = new JObject();
-                payloadJObject1.Add("Cluster_ID", 0);
-                payloadJObject1.Add("Command", 160);
-                JObject payloadJObject = payloadJObject1;
-                JObject jObject1 = new JObject();
-                jObject1.Add("DelAllInfo", delAllInfo);
-                JObject jObject = jObject1;
+                JObject payloadJObject = new JObject();
+                payloadJObject.Add("Cluster_ID", 0);
+                payloadJObject.Add("Command", 160);
+                JObject jObject = new JObject();
+                jObject.Add("DelAllInfo", delAllInfo);
 
                 payloadJObject.Add("Data", jObject);
                 this.Send("ZbGwOperation/Reset", payloadJObject.ToString());
@@ -639,11 +628,10 @@ namespace ZigBee.Device
 
                 try
                 {
-                    JObject payloadJObject1 = new JObject();
+                    JObject payloadJObject = new JObject();
 
-                    payloadJObject1.Add("Cluster_ID", 0);
-                    payloadJObject1.Add("Command", 84);
-                    JObject payloadJObject = payloadJObject1;
+                    payloadJObject.Add("Cluster_ID", 0);
+                    payloadJObject.Add("Command", 84);
                     this.Send("GwLinuxReset", payloadJObject.ToString());
                 }
                 catch
@@ -722,10 +710,9 @@ namespace ZigBee.Device
 
                 try
                 {
-                    JObject payloadJObject1 = new JObject();
-                    payloadJObject1.Add("Cluster_ID", 0);
-                    payloadJObject1.Add("Command", 83);
-                    JObject payloadJObject = payloadJObject1;
+                    JObject payloadJObject = new JObject();
+                    payloadJObject.Add("Cluster_ID", 0);
+                    payloadJObject.Add("Command", 83);
                     this.Send("GwReboot", payloadJObject.ToString());
                 }
                 catch
@@ -811,16 +798,14 @@ namespace ZigBee.Device
                 DebugPrintLog("ZbGwOperation/SaveNVFile Actions 启动" + System.DateTime.Now.ToString());
                 try
                 {
-                    JObject payloadJObject1 = new JObject();
-                    payloadJObject1.Add("Cluster_ID", 0);
-                    payloadJObject1.Add("Command", 500);
-                    JObject payloadJObject = payloadJObject1;
+                    JObject payloadJObject = new JObject();
+                    payloadJObject.Add("Cluster_ID", 0);
+                    payloadJObject.Add("Command", 500);
 
 
-                    JObject jObject1 = new JObject();
-                    jObject1.Add("ImageName", imageName);
-                    jObject1.Add("ImagePath", imagePath);
-                    JObject jObject = jObject1;
+                    JObject jObject = new JObject();
+                    jObject.Add("ImageName", imageName);
+                    jObject.Add("ImagePath", imagePath);
 
                     payloadJObject.Add("Data", jObject);
                     this.Send("ZbGwOperation/SaveNVFile", payloadJObject.ToString());
@@ -909,16 +894,14 @@ namespace ZigBee.Device
                 DebugPrintLog("ZbGwOperation/RestoreNV Actions 启动" + System.DateTime.Now.ToString());
                 try
                 {
-                    JObject payloadJObject1 = new JObject();
-                    payloadJObject1.Add("Cluster_ID", 0);
-                    payloadJObject1.Add("Command", 501);
-                    JObject payloadJObject = payloadJObject1;
+                    JObject payloadJObject = new JObject();
+                    payloadJObject.Add("Cluster_ID", 0);
+                    payloadJObject.Add("Command", 501);
 
 
-                    JObject jObject1 = new JObject();
-                    jObject1.Add("ImageName", imageName);
-                    jObject1.Add("ImagePath", imagePath);
-                    JObject jObject = jObject1;
+                    JObject jObject = new JObject();
+                    jObject.Add("ImageName", imageName);
+                    jObject.Add("ImagePath", imagePath);
 
                     payloadJObject.Add("Data", jObject);
                     this.Send("ZbGwOperation/RestoreNV", payloadJObject.ToString());
@@ -998,10 +981,9 @@ namespace ZigBee.Device
                 DebugPrintLog("ZbGw/GetChannel Actions 启动" + System.DateTime.Now.ToString());
                 try
                 {
-                    JObject payloadJObject1 = new JObject();
-                    payloadJObject1.Add("Cluster_ID", 64512);
-                    payloadJObject1.Add("Command", 8);
-                    JObject payloadJObject = payloadJObject1;
+                    JObject payloadJObject = new JObject();
+                    payloadJObject.Add("Cluster_ID", 64512);
+                    payloadJObject.Add("Command", 8);
                     this.Send("ZbGw/GetChannel", payloadJObject.ToString());
                 }
                 catch
@@ -1086,13 +1068,11 @@ namespace ZigBee.Device
                 this.Actions += actionListener;
                 try
                 {
-                    JObject payloadJObject1 = new JObject();
-                    payloadJObject1.Add("Cluster_ID", 64512);
-                    payloadJObject1.Add("Command", 9);
-                    JObject payloadJObject = payloadJObject1;
-                    JObject jObject1 = new JObject();
-                    jObject1.Add("Channel", channel);
-                    JObject jObject = jObject1;
+                    JObject payloadJObject = new JObject();
+                    payloadJObject.Add("Cluster_ID", 64512);
+                    payloadJObject.Add("Command", 9);
+                    JObject jObject = new JObject();
+                    jObject.Add("Channel", channel);
 
                     payloadJObject.Add("Data", jObject);
                     this.Send("ZbGw/ChangeChannel", payloadJObject.ToString());
@@ -1138,12 +1118,11 @@ namespace ZigBee.Device
                 this.Actions += actionListener;
                 try
                 {
-                    JObject payloadJObject1 = new JObject();
-                    payloadJObject1.Add("DeviceAddr", deviceAddr);
-                    payloadJObject1.Add("Epoint", devicePoint);
-                    payloadJObject1.Add("Cluster_ID", 64513);
-                    payloadJObject1.Add("Command", 0);
-                    JObject payloadJObject = payloadJObject1;
+                    JObject payloadJObject = new JObject();
+                    payloadJObject.Add("DeviceAddr", deviceAddr);
+                    payloadJObject.Add("Epoint", devicePoint);
+                    payloadJObject.Add("Cluster_ID", 64513);
+                    payloadJObject.Add("Command", 0);
                     this.Send("ClientDataPassthrough", payloadJObject.ToString());
                 }
                 catch
@@ -1318,10 +1297,9 @@ namespace ZigBee.Device
                 DebugPrintLog("ZbDataPassthrough_Actions 启动_" + System.DateTime.Now.ToString());
                 try
                 {
-                    JObject payloadJObject1 = new JObject();
-                    payloadJObject1.Add("Cluster_ID", 64513);
-                    payloadJObject1.Add("Command", 1);
-                    JObject payloadJObject = payloadJObject1;
+                    JObject payloadJObject = new JObject();
+                    payloadJObject.Add("Cluster_ID", 64513);
+                    payloadJObject.Add("Command", 1);
                     this.Send("ClientDataPassthrough", payloadJObject.ToString());
                 }
                 catch
@@ -1409,17 +1387,15 @@ namespace ZigBee.Device
                 {
 
 
-                    JObject payloadJObject1 = new JObject();
+                    JObject payloadJObject = new JObject();
 
-                    payloadJObject1.Add("Cluster_ID", 0);
-                    payloadJObject1.Add("Command", 503);
-                    JObject payloadJObject = payloadJObject1;
-                    JObject jObject1 = new JObject();
-                    jObject1.Add("IsForce", 0);
-                    jObject1.Add("SaveChange", 1);
-                    jObject1.Add("ImageName", imageName);
-                    jObject1.Add("ImagePath", "/tmp");
-                    JObject jObject = jObject1;
+                    payloadJObject.Add("Cluster_ID", 0);
+                    payloadJObject.Add("Command", 503);
+                    JObject jObject = new JObject();
+                    jObject.Add("IsForce", 0);
+                    jObject.Add("SaveChange", 1);
+                    jObject.Add("ImageName", imageName);
+                    jObject.Add("ImagePath", "/tmp");
 
                     payloadJObject.Add("Data", jObject);
                     this.Send("ZbGwOperation/LinuxUpgrade", payloadJObject.ToString());
@@ -1512,15 +1488,13 @@ namespace ZigBee.Device
                 {
 
 
-                    JObject payloadJObject1 = new JObject();
+                    JObject payloadJObject = new JObject();
 
-                    payloadJObject1.Add("Cluster_ID", 0);
-                    payloadJObject1.Add("Command", 502);
-                    JObject payloadJObject = payloadJObject1;
-                    JObject jObject1 = new JObject();
-                    jObject1.Add("ImageName", imageName);
-                    jObject1.Add("ImagePath", "/tmp");
-                    JObject jObject = jObject1;
+                    payloadJObject.Add("Cluster_ID", 0);
+                    payloadJObject.Add("Command", 502);
+                    JObject jObject = new JObject();
+                    jObject.Add("ImageName", imageName);
+                    jObject.Add("ImagePath", "/tmp");
 
                     payloadJObject.Add("Data", jObject);
                     this.Send("ZbGwOperation/Upgrade", payloadJObject.ToString());
@@ -1612,16 +1586,14 @@ namespace ZigBee.Device
                 try
                 {
 
-                    JObject payloadJObject1 = new JObject();
+                    JObject payloadJObject = new JObject();
 
-                    payloadJObject1.Add("Cluster_ID", 0);
-                    payloadJObject1.Add("Command", 6000);
-                    JObject payloadJObject = payloadJObject1;
-                    JObject jObject1 = new JObject();
-                    jObject1.Add("DistributeMark", distributedMark);
-                    jObject1.Add("DownloadPath", "/tmp");
-                    jObject1.Add("FileName", imageName);
-                    JObject jObject = jObject1;
+                    payloadJObject.Add("Cluster_ID", 0);
+                    payloadJObject.Add("Command", 6000);
+                    JObject jObject = new JObject();
+                    jObject.Add("DistributeMark", distributedMark);
+                    jObject.Add("DownloadPath", "/tmp");
+                    jObject.Add("FileName", imageName);
 
                     payloadJObject.Add("Data", jObject);
                     this.Send("DownloadFile", payloadJObject.ToString());
@@ -1707,11 +1679,10 @@ namespace ZigBee.Device
                 DebugPrintLog("VirtualDriveDriveCode_Actions 启动_" + System.DateTime.Now.ToString());
                 try
                 {
-                    JObject payloadJObject1 = new JObject();
+                    JObject payloadJObject = new JObject();
 
-                    payloadJObject1.Add("Cluster_ID", 0);
-                    payloadJObject1.Add("Command", 505);
-                    JObject payloadJObject = payloadJObject1;
+                    payloadJObject.Add("Cluster_ID", 0);
+                    payloadJObject.Add("Command", 505);
                     this.Send("VirtualDrive/CatDriveCode", payloadJObject.ToString());
                 }
                 catch
@@ -1798,16 +1769,14 @@ namespace ZigBee.Device
                 DebugPrintLog("VirtualDrive/Upgrade_Actions 启动_" + System.DateTime.Now.ToString());
                 try
                 {
-                    JObject payloadJObject1 = new JObject();
+                    JObject payloadJObject = new JObject();
 
-                    payloadJObject1.Add("Cluster_ID", 0);
-                    payloadJObject1.Add("Command", 504);
-                    JObject payloadJObject = payloadJObject1;
-                    JObject jObject1 = new JObject();
-                    jObject1.Add("ImageName", imageName);
-                    jObject1.Add("ImagePath", "/tmp");
-                    jObject1.Add("DriveCode", driveCode);
-                    JObject jObject = jObject1;
+                    payloadJObject.Add("Cluster_ID", 0);
+                    payloadJObject.Add("Command", 504);
+                    JObject jObject = new JObject();
+                    jObject.Add("ImageName", imageName);
+                    jObject.Add("ImagePath", "/tmp");
+                    jObject.Add("DriveCode", driveCode);
 
                     payloadJObject.Add("Data", jObject);
                     this.Send("VirtualDrive/Upgrade", payloadJObject.ToString());
@@ -1889,15 +1858,13 @@ namespace ZigBee.Device
                 try
                 {
 
-                    JObject payloadJObject1 = new JObject();
+                    JObject payloadJObject = new JObject();
 
-                    payloadJObject1.Add("Cluster_ID", 0);
-                    payloadJObject1.Add("Command", 3000);
-                    JObject payloadJObject = payloadJObject1;
-                    JObject jObject1 = new JObject();
-                    jObject1.Add("FileName", fileName);
-                    jObject1.Add("FilePath", filePath);
-                    JObject jObject = jObject1;
+                    payloadJObject.Add("Cluster_ID", 0);
+                    payloadJObject.Add("Command", 3000);
+                    JObject jObject = new JObject();
+                    jObject.Add("FileName", fileName);
+                    jObject.Add("FilePath", filePath);
 
                     payloadJObject.Add("Data", jObject);
                     this.Send("FileTransfer/CreateFile", payloadJObject.ToString());
@@ -2104,15 +2071,13 @@ namespace ZigBee.Device
                 {
 
 
-                    JObject payloadJObject1 = new JObject();
+                    JObject payloadJObject = new JObject();
 
-                    payloadJObject1.Add("Cluster_ID", 0);
-                    payloadJObject1.Add("Command", 3002);
-                    JObject payloadJObject = payloadJObject1;
+                    payloadJObject.Add("Cluster_ID", 0);
+                    payloadJObject.Add("Command", 3002);
 
-                    JObject jObject1 = new JObject();
-                    jObject1.Add("FilePath", filePath);
-                    JObject jObject = jObject1;
+                    JObject jObject = new JObject();
+                    jObject.Add("FilePath", filePath);
 
                     payloadJObject.Add("Data", jObject);
                     this.Send("FileTransfer/lsDir", payloadJObject.ToString());
@@ -2202,16 +2167,14 @@ namespace ZigBee.Device
                 try
                 {
                     string file = filePath + fileName;
-                    JObject payloadJObject1 = new JObject();
+                    JObject payloadJObject = new JObject();
 
-                    payloadJObject1.Add("Cluster_ID", 0);
-                    payloadJObject1.Add("Command", 3007);
-                    JObject payloadJObject = payloadJObject1;
+                    payloadJObject.Add("Cluster_ID", 0);
+                    payloadJObject.Add("Command", 3007);
 
 
-                    JObject jObject1 = new JObject();
-                    jObject1.Add("File", file);
-                    JObject jObject = jObject1;
+                    JObject jObject = new JObject();
+                    jObject.Add("File", file);
 
                     payloadJObject.Add("Data", jObject);
                     this.Send("FileTransfer/GetFileInfo", payloadJObject.ToString());
@@ -2306,18 +2269,16 @@ namespace ZigBee.Device
                 try
                 {
 
-                    JObject payloadJObject1 = new JObject();
+                    JObject payloadJObject = new JObject();
 
-                    payloadJObject1.Add("Cluster_ID", 0);
-                    payloadJObject1.Add("Command", 3003);
-                    JObject payloadJObject = payloadJObject1;
+                    payloadJObject.Add("Cluster_ID", 0);
+                    payloadJObject.Add("Command", 3003);
 
 
-                    JObject jObject1 = new JObject();
-                    jObject1.Add("FileName", fileName);
-                    jObject1.Add("FilePath", filePath);
-                    jObject1.Add("BlockStartAddress", blockStartAddress);
-                    JObject jObject = jObject1;
+                    JObject jObject = new JObject();
+                    jObject.Add("FileName", fileName);
+                    jObject.Add("FilePath", filePath);
+                    jObject.Add("BlockStartAddress", blockStartAddress);
 
                     payloadJObject.Add("Data", jObject);
                     this.Send("FileTransfer/SetDownloadFile", payloadJObject.ToString());
@@ -2376,16 +2337,14 @@ namespace ZigBee.Device
             }
             try
             {
-                JObject payloadJObject1 = new JObject();
+                JObject payloadJObject = new JObject();
 
-                payloadJObject1.Add("Cluster_ID", 0);
-                payloadJObject1.Add("Command", 3004);
-                JObject payloadJObject = payloadJObject1;
+                payloadJObject.Add("Cluster_ID", 0);
+                payloadJObject.Add("Command", 3004);
 
 
-                JObject jObject1 = new JObject();
-                jObject1.Add("Result", result);
-                JObject jObject = jObject1;
+                JObject jObject = new JObject();
+                jObject.Add("Result", result);
 
                 payloadJObject.Add("Data", jObject);
                 this.Send("FileTransfer/DownloadFile_Respon", payloadJObject.ToString());
@@ -2455,16 +2414,14 @@ namespace ZigBee.Device
                 try
                 {
 
-                    JObject payloadJObject1 = new JObject();
+                    JObject payloadJObject = new JObject();
 
-                    payloadJObject1.Add("Cluster_ID", 0);
-                    payloadJObject1.Add("Command", 3005);
-                    JObject payloadJObject = payloadJObject1;
+                    payloadJObject.Add("Cluster_ID", 0);
+                    payloadJObject.Add("Command", 3005);
 
 
-                    JObject jObject1 = new JObject();
-                    jObject1.Add("Path", path);
-                    JObject jObject = jObject1;
+                    JObject jObject = new JObject();
+                    jObject.Add("Path", path);
 
                     payloadJObject.Add("Data", jObject);
                     this.Send("FileTransfer/DelFileOrDir", payloadJObject.ToString());
@@ -2558,15 +2515,13 @@ namespace ZigBee.Device
                 try
                 {
 
-                    JObject payloadJObject1 = new JObject();
+                    JObject payloadJObject = new JObject();
 
-                    payloadJObject1.Add("Cluster_ID", 0);
-                    payloadJObject1.Add("Command", 3006);
-                    JObject payloadJObject = payloadJObject1;
+                    payloadJObject.Add("Cluster_ID", 0);
+                    payloadJObject.Add("Command", 3006);
 
-                    JObject jObject1 = new JObject();
-                    jObject1.Add("Path", path);
-                    JObject jObject = jObject1;
+                    JObject jObject = new JObject();
+                    jObject.Add("Path", path);
 
                     payloadJObject.Add("Data", jObject);
                     this.Send("FileTransfer/CreateDir", payloadJObject.ToString());
@@ -2622,14 +2577,12 @@ namespace ZigBee.Device
                 DebugPrintLog("SendAESKey_Actions 启动_" + System.DateTime.Now.ToString());
                 try
                 {
-                    JObject payloadJObject1 = new JObject();
-                    payloadJObject1.Add("Cluster_ID", 0);
-                    payloadJObject1.Add("Command", 100);
-                    JObject payloadJObject = payloadJObject1;
+                    JObject payloadJObject = new JObject();
+                    payloadJObject.Add("Cluster_ID", 0);
+                    payloadJObject.Add("Command", 100);
 
-                    JObject jObject1 = new JObject();
-                    jObject1.Add("AesKey", aesKey);
-                    JObject jObject = jObject1;
+                    JObject jObject = new JObject();
+                    jObject.Add("AesKey", aesKey);
 
                     payloadJObject.Add("Data", jObject);
 

@@ -183,11 +183,10 @@ namespace Shared.Phone.Device.Logic
                                     JArray se = JArray.Parse(item["TaskList"].ToString());
                                     foreach (var jToken in se)
                                     {
-                                        var js = jToken;
                                         Dictionary<string, string> dictionarqy = new Dictionary<string, string>();
-                                        dictionarqy.Add("TaskType", js["TaskType"].ToString());
-                                        dictionarqy.Add("Data1", js["Data1"].ToString());
-                                        dictionarqy.Add("Data2", js["Data2"].ToString());
+                                        dictionarqy.Add("TaskType", jToken["TaskType"].ToString());
+                                        dictionarqy.Add("Data1", jToken["Data1"].ToString());
+                                        dictionarqy.Add("Data2", jToken["Data2"].ToString());
                                         listx.Add(dictionarqy);
                                     }
                                     dictionaryt.Add("TaskList", listx);
@@ -835,11 +834,10 @@ namespace Shared.Phone.Device.Logic
                                     JArray se = JArray.Parse(item["TaskList"].ToString());
                                     foreach (var jToken in se)
                                     {
-                                        var js = jToken;
                                         Dictionary<string, string> dictionarqy = new Dictionary<string, string>();
-                                        dictionarqy.Add("TaskType", js["TaskType"].ToString());
-                                        dictionarqy.Add("Data1", js["Data1"].ToString());
-                                        dictionarqy.Add("Data2", js["Data2"].ToString());
+                                        dictionarqy.Add("TaskType", jToken["TaskType"].ToString());
+                                        dictionarqy.Add("Data1", jToken["Data1"].ToString());
+                                        dictionarqy.Add("Data2", jToken["Data2"].ToString());
                                         listx.Add(dictionarqy);
                                     }
                                     dictionaryt.Add("TaskList", listx);

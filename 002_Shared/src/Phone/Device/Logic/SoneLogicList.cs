@@ -93,19 +93,18 @@ namespace Shared.Phone.Device.Logic
 				// The timed logic is looked up only when the lock already reports always-open
 				// mode. Its id and times drive the end-time label.
 				Logic logic = await SkipView.GetLogicIfon(Send.CurrentDoorLock);
-                Logic logic1 = logic;
-				if (logic1 != null)
+				if (logic != null)
 				{
 					// If the condition is missing or does not parse, the exception is swallowed.
 					// logicId is set before the parses, so it can stay set while timeValue and
 					// timeLong keep their earlier values.
 					try
 					{
-						this.logicId = logic1.LogicId;
+						this.logicId = logic.LogicId;
 						// The delay is stored in seconds and shown in whole hours. For example,
 						// 7200 / 60 / 60 = 2. Integer division truncates, so 5400 gives 1.
-						this.timeValue = int.Parse(logic1.Conditions[0]["DoorLockOpenDelayTime"]) / 60 / 60;
-						this.timeLong = int.Parse(logic1.Conditions[0]["TriggerTime"]);
+						this.timeValue = int.Parse(logic.Conditions[0]["DoorLockOpenDelayTime"]) / 60 / 60;
+						this.timeLong = int.Parse(logic.Conditions[0]["TriggerTime"]);
 					}
 					catch
 					{
@@ -435,11 +434,10 @@ namespace Shared.Phone.Device.Logic
 							pendingLogic = true;
 							SkipView.DelAllLogic(Send.CurrentDoorLock);
 							int num = await SkipView.LockAddModifyLogic(int.Parse(str), Send.CurrentDoorLock);
-							int num1 = num;
 							pendingLogic = false;
 							// A logic id of 0 means creation failed. Always-open mode is turned
 							// off again, so the lock does not stay open with no end time.
-							if (num1 == 0)
+							if (num == 0)
 							{
 								DoorLockCommonInfo.DelNormallyOpenMode(Send.CurrentDoorLock, null);
 								LogicView.TipView.ShowFlashTip(Language.StringByID(MyInternationalizationString.addFailed), 1);
@@ -448,7 +446,7 @@ namespace Shared.Phone.Device.Logic
 							{
 								// The new id and hours are kept so that closing the mode can
 								// delete this logic and the label can show its end time.
-								this.logicId = num1;
+								this.logicId = num;
 								this.timeValue = int.Parse(str);
 								Send.CurrentDoorLock.IsDoorLockNormallyMode = true;
 								this.ModeView();
@@ -502,14 +500,12 @@ namespace Shared.Phone.Device.Logic
 					if (Logic.SoneLogicList.Count == 0)
 					{
 						List<int> logicId = await Send.GetLogicId(2);
-						List<int> nums = logicId;
-						if (nums.Count != 0)
+						if (logicId.Count != 0)
 						{
-							List<Logic> logics = await Send.ReadList(nums.Count, 2);
-							List<Logic> logics1 = logics;
-							for (int i = 0; i < logics1.Count; i++)
+							List<Logic> logics = await Send.ReadList(logicId.Count, 2);
+							for (int i = 0; i < logics.Count; i++)
 							{
-								Logic item = logics1[i];
+								Logic item = logics[i];
 								// The gateway returns every type-2 logic. Only those tied to the
 								// current lock are kept.
 								if (item.LogicType != 2 || !SkipView.ExistLogic(item, Send.CurrentDoorLock))
@@ -562,16 +558,15 @@ namespace Shared.Phone.Device.Logic
 				// Every row gets a unique tag from the counter. The counter starts at 1, so the
 				// initial selectedRow with tag "0" never matches a real row.
 				rowLayout.Tag = this.a.ToString();
-				RowLayout rowLayout1 = rowLayout;
-				frameLayout.AddChidren(rowLayout1);
-				rowLayout1.OpenMenuAction += () => {
+				frameLayout.AddChidren(rowLayout);
+				rowLayout.OpenMenuAction += () => {
 					// Only one swipe menu stays open at a time. Opening a row's menu hides the
 					// menu of the previously opened row.
-					if (this.selectedRow.Tag.ToString() != rowLayout1.Tag.ToString())
+					if (this.selectedRow.Tag.ToString() != rowLayout.Tag.ToString())
 					{
 						this.selectedRow.HideMenu();
 					}
-					this.selectedRow = rowLayout1;
+					this.selectedRow = rowLayout;
 				};
 				int num = this.a;
 				this.a = num + 1;
@@ -586,7 +581,7 @@ namespace Shared.Phone.Device.Logic
 					TextColor = ZigbeeColor.Current.LogicTextBlackColor,
 					TextSize = 14f
 				};
-				rowLayout1.AddChidren(button);
+				rowLayout.AddChidren(button);
 				FrameLayout frameLayout1 = new FrameLayout()
 				{
 					Width = Application.GetRealWidth(82),
@@ -596,7 +591,7 @@ namespace Shared.Phone.Device.Logic
 					Radius = (uint)Application.GetMinRealAverage(41),
 					BackgroundColor = ZigbeeColor.Current.LogicMiddleBackgroundColor
 				};
-				rowLayout1.AddChidren(frameLayout1);
+				rowLayout.AddChidren(frameLayout1);
 				Button button1 = new Button()
 				{
 					Width = Application.GetRealWidth(58),
@@ -613,7 +608,7 @@ namespace Shared.Phone.Device.Logic
 					X = Application.GetRealWidth(815),
 					Y = Application.GetRealHeight(92)
 				};
-				rowLayout1.AddChidren(button2);
+				rowLayout.AddChidren(button2);
 				if (logic.IsEnable == 1)
 				{
 					button2.IsSelected = true;
@@ -632,14 +627,14 @@ namespace Shared.Phone.Device.Logic
 					Text = Language.StringByID(MyInternationalizationString.edit),
 					TextColor = ZigbeeColor.Current.LogicBtnSaveTextColor
 				};
-				rowLayout1.AddRightView(button3);
+				rowLayout.AddRightView(button3);
 				Button button4 = new Button()
 				{
 					BackgroundColor = ZigbeeColor.Current.LogicDelBlackColor1,
 					Text = Language.StringByID(MyInternationalizationString.del),
 					TextColor = ZigbeeColor.Current.LogicBtnSaveTextColor
 				};
-				rowLayout1.AddRightView(button4);
+				rowLayout.AddRightView(button4);
 				Button button5 = new Button()
 				{
 					Y = frameLayout.Height - 1,

@@ -208,12 +208,11 @@ namespace Shared.Phone.Device.VideoIntercom
 
             string reqUrl = VideoIntercomCloudAddress + "/VideoIntercom/CheckBindRecord";
             var response = await Send.HttpWebRequest(reqUrl, pramJobject.ToString(), "POST", 3, true);
-            var resultString = response;
-            if (!string.IsNullOrEmpty(resultString))
+            if (!string.IsNullOrEmpty(response))
             {
                 try
                 {
-                    var dataJobj = JObject.Parse(resultString);
+                    var dataJobj = JObject.Parse(response);
                     if (dataJobj != null)
                     {
                         var stateCode = dataJobj["StateCode"].ToString();
@@ -264,10 +263,9 @@ namespace Shared.Phone.Device.VideoIntercom
             pramJobject.Add("method", "getUUIDList");
             string reqUrl = VideoIntercomServerAddress + "/api.php/Device/getmonitorUUID";
             var response = await Send.HttpWebRequest(reqUrl, pramJobject.ToString(), "POST", 3, false);
-            var resultString = response;
-            if (string.IsNullOrEmpty(resultString))
+            if (string.IsNullOrEmpty(response))
                 return eSVideoInfosList;
-            var resultJobj = JObject.Parse(resultString);
+            var resultJobj = JObject.Parse(response);
             if (resultJobj == null)
                 return eSVideoInfosList;
             var resCode = resultJobj["resCode"].ToString();

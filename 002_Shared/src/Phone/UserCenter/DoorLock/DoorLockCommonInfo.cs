@@ -72,13 +72,12 @@ namespace Shared.Phone.UserCenter.DoorLock
             bool? IsDoorLockNormallyMode = null;
 
             DoorLock.OpenModeResponseAllData responseData = await doorLock.ReadNormallyOpenModeFuncAsync();
-            var nr = responseData;
 
-            var message = RenvetoCheckLogic.Current.CheckCommonErrorCode(nr);
+            var message = RenvetoCheckLogic.Current.CheckCommonErrorCode(responseData);
             // This null assignment does not end the method. A response that failed or is null
             // leaves command unmatched, so the result stays null; only command "10" or "11" sets
             // true or false.
-            if (nr == null || nr.errorMessageBase != null || nr.errorResponData != null)
+            if (responseData == null || responseData.errorMessageBase != null || responseData.errorResponData != null)
             {
                 IsDoorLockNormallyMode = null;
             }
@@ -86,12 +85,12 @@ namespace Shared.Phone.UserCenter.DoorLock
 
             // Command "10" means always-open is on and "11" means it is off; any other value
             // returns null as unknown.
-            if (nr?.command == "10")
+            if (responseData?.command == "10")
             {
                 IsDoorLockNormallyMode = true;
             }
 
-            if (nr?.command == "11")
+            if (responseData?.command == "11")
             {
                 IsDoorLockNormallyMode = false;
             }
@@ -219,9 +218,8 @@ namespace Shared.Phone.UserCenter.DoorLock
                     });
 
                     var sendResult = await doorLock.SetNormallyOpenModeFuncAsync(true);
-                    var response = sendResult;
 
-                    if (response == null || response.defaultControlResponseData == null)
+                    if (sendResult == null || sendResult.defaultControlResponseData == null)
                     {
                         Application.RunOnMainThread(() =>
                         {
@@ -247,7 +245,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                         return;
                     }
 
-                    if (response.defaultControlResponseData.status != 0)
+                    if (sendResult.defaultControlResponseData.status != 0)
                     {
                         Application.RunOnMainThread(() =>
                         {
@@ -325,9 +323,8 @@ namespace Shared.Phone.UserCenter.DoorLock
                     });
 
                     var sendResult = await doorLock.SetNormallyOpenModeFuncAsync(false);
-                    var response = sendResult;
 
-                    if (response == null || response.defaultControlResponseData == null)
+                    if (sendResult == null || sendResult.defaultControlResponseData == null)
                     {
                         Application.RunOnMainThread(() =>
                         {
@@ -348,7 +345,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                         return;
                     }
 
-                    if (response.defaultControlResponseData.status != 0)
+                    if (sendResult.defaultControlResponseData.status != 0)
                     {
                         Application.RunOnMainThread(() =>
                         {
@@ -412,16 +409,15 @@ namespace Shared.Phone.UserCenter.DoorLock
             // The callback runs on both success and failure. The cache is updated only when the
             // status is 0.
             DoorLock.DefaultControlResponseAllData sendResult = await doorLock.SetNormallyOpenModeFuncAsync(false);
-            var response = sendResult;
 
             // Any status other than 0 counts as failure, and the cached mode is left unchanged.
-            if (response == null || response.defaultControlResponseData == null || response.defaultControlResponseData.status != 0)
+            if (sendResult == null || sendResult.defaultControlResponseData == null || sendResult.defaultControlResponseData.status != 0)
             {
                 action?.Invoke();
                 return false;
             }
 
-            if (response.defaultControlResponseData.status == 0)
+            if (sendResult.defaultControlResponseData.status == 0)
             {
                 NormallyOpenModeValue(doorLock, false);
 
@@ -440,14 +436,13 @@ namespace Shared.Phone.UserCenter.DoorLock
         public async static Task<bool> SetNormallyOpenModeFuncAsync(DoorLock doorLock)
         {
             DoorLock.DefaultControlResponseAllData sendPwdResult = await doorLock.SetNormallyOpenModeFuncAsync(true);
-            var response = sendPwdResult;
 
-            if (response == null || response.defaultControlResponseData == null || response.defaultControlResponseData.status != 0)
+            if (sendPwdResult == null || sendPwdResult.defaultControlResponseData == null || sendPwdResult.defaultControlResponseData.status != 0)
             {
                 return false;
             }
 
-            if (response.defaultControlResponseData.status == 0)
+            if (sendPwdResult.defaultControlResponseData.status == 0)
             {
                 // This sends "open" to the lock and stores true in the cache after a success.
                 NormallyOpenModeValue(doorLock, true);
@@ -515,9 +510,8 @@ namespace Shared.Phone.UserCenter.DoorLock
                 });
 
                 var sendPwdResult = await doorLock.SetNormallyOpenModeFuncAsync(true);
-                var response = sendPwdResult;
 
-                if (response == null || response.defaultControlResponseData == null)
+                if (sendPwdResult == null || sendPwdResult.defaultControlResponseData == null)
                 {
                     Application.RunOnMainThread(() =>
                     {
@@ -532,7 +526,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                     return;
                 }
 
-                if (response.defaultControlResponseData.status != 0)
+                if (sendPwdResult.defaultControlResponseData.status != 0)
                 {
                     Application.RunOnMainThread(() =>
                     {

@@ -45,20 +45,19 @@ namespace Shared.Phone.UserCenter.DoorLock
                 try
                 {
                     var UserList = await DoorLockCommonInfo.LocalAccountList();
-                    List<MemberInfoRes> array = UserList;
-                    if (array != null)
+                    if (UserList != null)
                     {
                         // Clears the old list before the reference is replaced. Anything still
                         // holding the old reference, such as localAllAccountListTemp before the
                         // next line, sees it empty.
                         doorLock.localAllAccountList.Clear();
-                        doorLock.localAllAccountList = array;
+                        doorLock.localAllAccountList = UserList;
 
                         //这里需要初始赋值
                         localAllAccountListTemp = doorLock.localAllAccountList;
 
                         /* 本地用来判断是否冻结 */
-                        foreach (var item in array)
+                        foreach (var item in UserList)
                         {
                             // Adds a false default only for accounts not already present. A
                             // refresh keeps any freeze flag already set, and the Add never meets a
