@@ -463,12 +463,12 @@ namespace Shared.Phone.MainPage.ControlForm
             txtTitle.TextID = R.MyInternationalizationString.SelectSwing;
             frameTitle.AddChidren(txtTitle);
 
-            this.InitFanSwingSelectRow(frameFanSwing, AC.FanSwingMode.First, 13502, "AC/Swing_1.png", "AC/Swing_1Selected.png");
-            this.InitFanSwingSelectRow(frameFanSwing, AC.FanSwingMode.Second, 13503, "AC/Swing_2.png", "AC/Swing_2Selected.png");
-            this.InitFanSwingSelectRow(frameFanSwing, AC.FanSwingMode.Thrid, 13504, "AC/Swing_3.png", "AC/Swing_3Selected.png");
-            this.InitFanSwingSelectRow(frameFanSwing, AC.FanSwingMode.Fourth, 13505, "AC/Swing_4.png", "AC/Swing_4Selected.png");
-            this.InitFanSwingSelectRow(frameFanSwing, AC.FanSwingMode.Fifth, 13506, "AC/Swing_5.png", "AC/Swing_5Selected.png");
-            this.InitFanSwingSelectRow(frameFanSwing, AC.FanSwingMode.Auto, 13501, "AC/Swing_Auto.png", "AC/Swing_AutoSelected.png");
+            this.InitFanSwingSelectRow(frameFanSwing, AC.FanSwingMode.First, R.MyInternationalizationString.Swing_First, "AC/Swing_1.png", "AC/Swing_1Selected.png");
+            this.InitFanSwingSelectRow(frameFanSwing, AC.FanSwingMode.Second, R.MyInternationalizationString.Swing_Second, "AC/Swing_2.png", "AC/Swing_2Selected.png");
+            this.InitFanSwingSelectRow(frameFanSwing, AC.FanSwingMode.Thrid, R.MyInternationalizationString.Swing_Thrid, "AC/Swing_3.png", "AC/Swing_3Selected.png");
+            this.InitFanSwingSelectRow(frameFanSwing, AC.FanSwingMode.Fourth, R.MyInternationalizationString.Swing_Fourth, "AC/Swing_4.png", "AC/Swing_4Selected.png");
+            this.InitFanSwingSelectRow(frameFanSwing, AC.FanSwingMode.Fifth, R.MyInternationalizationString.Swing_Fifth, "AC/Swing_5.png", "AC/Swing_5Selected.png");
+            this.InitFanSwingSelectRow(frameFanSwing, AC.FanSwingMode.Auto, R.MyInternationalizationString.Swing_Auto, "AC/Swing_Auto.png", "AC/Swing_AutoSelected.png");
         }
 
         /// <summary>
@@ -618,27 +618,27 @@ namespace Shared.Phone.MainPage.ControlForm
             {
                 // frameMode starts with one child, the title, so ChildrenCount equals menuCount
                 // only when adding the last supported row. That row gets no separator.
-                this.InitAcModelSelectRow(frameMode, AC.AcMode.Auto, 13131, "AC/Mode_Auto.png", "AC/Mode_AutoSelected.png", ZigbeeColor.Current.GXCTextBlackColor, frameMode.ChildrenCount != menuCount);
+                this.InitAcModelSelectRow(frameMode, AC.AcMode.Auto, R.MyInternationalizationString.Mode_Auto, "AC/Mode_Auto.png", "AC/Mode_AutoSelected.png", ZigbeeColor.Current.GXCTextBlackColor, frameMode.ChildrenCount != menuCount);
             }
 
             if (deviceAc.listSupportMode[0] == 1)
             {
-                this.InitAcModelSelectRow(frameMode, AC.AcMode.Cool, 13132, "AC/Mode_Cool.png", "AC/Mode_CoolSelected.png", ZigbeeColor.Current.GXCACSelectedTextColor_Cool, frameMode.ChildrenCount != menuCount);
+                this.InitAcModelSelectRow(frameMode, AC.AcMode.Cool, R.MyInternationalizationString.Mode_Cool, "AC/Mode_Cool.png", "AC/Mode_CoolSelected.png", ZigbeeColor.Current.GXCACSelectedTextColor_Cool, frameMode.ChildrenCount != menuCount);
             }
 
             if (deviceAc.listSupportMode[1] == 1)
             {
-                this.InitAcModelSelectRow(frameMode, AC.AcMode.Heat, 13133, "AC/Mode_Heat.png", "AC/Mode_HeatSelected.png", ZigbeeColor.Current.GXCACSelectedTextColor_Heat, frameMode.ChildrenCount != menuCount);
+                this.InitAcModelSelectRow(frameMode, AC.AcMode.Heat, R.MyInternationalizationString.Mode_Heat, "AC/Mode_Heat.png", "AC/Mode_HeatSelected.png", ZigbeeColor.Current.GXCACSelectedTextColor_Heat, frameMode.ChildrenCount != menuCount);
             }
 
             if (deviceAc.listSupportMode[3] == 1)
             {
-                this.InitAcModelSelectRow(frameMode, AC.AcMode.Dry, 13134, "AC/Mode_Dry.png", "AC/Mode_DrySelected.png", ZigbeeColor.Current.GXCACSelectedTextColor_Dry, frameMode.ChildrenCount != menuCount);
+                this.InitAcModelSelectRow(frameMode, AC.AcMode.Dry, R.MyInternationalizationString.Mode_Dry, "AC/Mode_Dry.png", "AC/Mode_DrySelected.png", ZigbeeColor.Current.GXCACSelectedTextColor_Dry, frameMode.ChildrenCount != menuCount);
             }
 
             if (deviceAc.listSupportMode[2] == 1)
             {
-                this.InitAcModelSelectRow(frameMode, AC.AcMode.FanOnly, 13135, "AC/Mode_Fan.png", "AC/Mode_FanSelected.png", ZigbeeColor.Current.GXCACSelectedTextColor_Fan, frameMode.ChildrenCount != menuCount);
+                this.InitAcModelSelectRow(frameMode, AC.AcMode.FanOnly, R.MyInternationalizationString.Mode_FanOnly, "AC/Mode_Fan.png", "AC/Mode_FanSelected.png", ZigbeeColor.Current.GXCACSelectedTextColor_Fan, frameMode.ChildrenCount != menuCount);
             }
         }
 
@@ -877,9 +877,9 @@ namespace Shared.Phone.MainPage.ControlForm
             txtTitle.TextID = R.MyInternationalizationString.SelectFanMode;
             frameTitle.AddChidren(txtTitle);
 
-            this.InitAcWindSpeedSelectRow(frameMode, AC.FanMode.Low, 13127, "AC/Fan_Low.png", "AC/Fan_LowSelected.png");
-            this.InitAcWindSpeedSelectRow(frameMode, AC.FanMode.Medium, 13128, "AC/Fan_Middle.png", "AC/Fan_MiddleSelected.png");
-            this.InitAcWindSpeedSelectRow(frameMode, AC.FanMode.High, 13129, "AC/Fan_Height.png", "AC/Fan_HeightSelected.png");
+            this.InitAcWindSpeedSelectRow(frameMode, AC.FanMode.Low, R.MyInternationalizationString.Fan_Low, "AC/Fan_Low.png", "AC/Fan_LowSelected.png");
+            this.InitAcWindSpeedSelectRow(frameMode, AC.FanMode.Medium, R.MyInternationalizationString.Fan_Middle, "AC/Fan_Middle.png", "AC/Fan_MiddleSelected.png");
+            this.InitAcWindSpeedSelectRow(frameMode, AC.FanMode.High, R.MyInternationalizationString.Fan_Height, "AC/Fan_Height.png", "AC/Fan_HeightSelected.png");
         }
 
         /// <summary>

@@ -199,14 +199,14 @@ namespace Shared.Phone.UserCenter.Abount
                 var resPack = Common.CommonPage.Instance.RequestHttpsZigbeeAsync("FirmwareMana/DownloadPlatformUploadFirmwarePreLength", byteData, 5);
                 if (resPack == null || resPack.ResponseData == null)
                 {
-                    CommonPage.Instance.ShowErrorInfoAlert(10163);
+                    CommonPage.Instance.ShowErrorInfoAlert(R.MyInternationalizationString.UpdateAppFail);
                     return;
                 }
 
                 long totalLength = Newtonsoft.Json.JsonConvert.DeserializeObject<long>(resPack.ResponseData.ToString());
                 if (totalLength == 0)
                 {
-                    CommonPage.Instance.ShowErrorInfoAlert(10163);
+                    CommonPage.Instance.ShowErrorInfoAlert(R.MyInternationalizationString.UpdateAppFail);
                     return;
                 }
                 ApkBytesTotalLength = totalLength;
@@ -217,12 +217,12 @@ namespace Shared.Phone.UserCenter.Abount
 
                 if (fileData == null)
                 {
-                    CommonPage.Instance.ShowErrorInfoAlert(10163);
+                    CommonPage.Instance.ShowErrorInfoAlert(R.MyInternationalizationString.UpdateAppFail);
                     return;
                 }
                 if (System.Text.Encoding.UTF8.GetString(fileData).Contains("DownloadFail"))
                 {
-                    CommonPage.Instance.ShowErrorInfoAlert(13144);
+                    CommonPage.Instance.ShowErrorInfoAlert(R.MyInternationalizationString.FailedPleaseTryAgain);
                     return;
                 }
 
