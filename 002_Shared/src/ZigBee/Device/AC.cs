@@ -233,8 +233,7 @@ namespace ZigBee.Device
 
                     if (topic == firstTopic + "/SetWritableValue_Respon")
                     {
-                        var epoint = json["Epoint"]?.ToString();
-                        if (json["DeviceAddr"]?.ToString() != DeviceAddr || (epoint != null && epoint != DeviceEpoint.ToString() && epoint != "200"))
+                        if (!IsReplyFor(json, DeviceEpoint))
                         {
                             return;
                         }
@@ -360,8 +359,7 @@ namespace ZigBee.Device
 
                     if (topic == firstTopic + "/SetWritableValue_Respon")
                     {
-                        var epoint = json["Epoint"]?.ToString();
-                        if (json["DeviceAddr"]?.ToString() != DeviceAddr || (epoint != null && epoint != DeviceEpoint.ToString() && epoint != "200"))
+                        if (!IsReplyFor(json, DeviceEpoint))
                         {
                             return;
                         }
@@ -477,8 +475,7 @@ namespace ZigBee.Device
 
                     if (topic == firstTopic + "/SetWritableValue_Respon")
                     {
-                        var epoint = json["Epoint"]?.ToString();
-                        if (json["DeviceAddr"]?.ToString() != DeviceAddr || (epoint != null && epoint != DeviceEpoint.ToString() && epoint != "200"))
+                        if (!IsReplyFor(json, DeviceEpoint))
                         {
                             return;
                         }
@@ -593,8 +590,7 @@ namespace ZigBee.Device
 
                     if (topic == firstTopic + "/SetWritableValue_Respon")
                     {
-                        var epoint = json["Epoint"]?.ToString();
-                        if (json["DeviceAddr"]?.ToString() != DeviceAddr || (epoint != null && epoint != DeviceEpoint.ToString() && epoint != "200"))
+                        if (!IsReplyFor(json, DeviceEpoint))
                         {
                             return;
                         }
@@ -708,8 +704,7 @@ namespace ZigBee.Device
 
                     if (topic == firstTopic + "/SetWritableValue_Respon")
                     {
-                        var epoint = json["Epoint"]?.ToString();
-                        if (json["DeviceAddr"]?.ToString() != DeviceAddr || (epoint != null && epoint != DeviceEpoint.ToString() && epoint != "200"))
+                        if (!IsReplyFor(json, DeviceEpoint))
                         {
                             return;
                         }
@@ -823,8 +818,7 @@ namespace ZigBee.Device
 
                     if (topic == firstTopic + "/SetWritableValue_Respon")
                     {
-                        var epoint = json["Epoint"]?.ToString();
-                        if (json["DeviceAddr"]?.ToString() != DeviceAddr || (epoint != null && epoint != DeviceEpoint.ToString() && epoint != "200"))
+                        if (!IsReplyFor(json, DeviceEpoint))
                         {
                             return;
                         }

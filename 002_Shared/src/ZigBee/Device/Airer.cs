@@ -89,8 +89,7 @@ namespace ZigBee.Device
 					}
 					if (topic == responName + "/SetWritableValue_Respon")
 					{
-						var epoint = m_Json["Epoint"]?.ToString();
-						if (m_Json["DeviceAddr"]?.ToString() != DeviceAddr || (epoint != null && epoint != controlEpoint.ToString() && epoint != "200"))
+						if (!IsReplyFor(m_Json, controlEpoint))
 						{
 							return;
 						}

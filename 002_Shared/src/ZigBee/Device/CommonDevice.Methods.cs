@@ -676,6 +676,16 @@ namespace ZigBee.Device
 
         }
 
+        /// <summary>
+        /// Whether a gateway reply is this device's: its address is this device's, and its endpoint is the
+        /// given one or absent or 200 (a reply for the whole device).
+        /// </summary>
+        protected bool IsReplyFor(JObject reply, int epoint)
+        {
+            var replyEpoint = reply["Epoint"]?.ToString();
+            return reply["DeviceAddr"]?.ToString() == DeviceAddr && (replyEpoint == null || replyEpoint == epoint.ToString() || replyEpoint == "200");
+        }
+
         public async Task<SetWritableValueResponAllData> SetWritableValueAsync(int clusterID, SetWritableValueData setWritableValue)
         {
             if (this.Gateway == null || setWritableValue == null)
@@ -712,8 +722,7 @@ namespace ZigBee.Device
                     }
                     if (topic == (strLists[0] + "/SetWritableValue_Respon"))
                     {
-                        var epoint = json["Epoint"]?.ToString();
-                        if (json["DeviceAddr"]?.ToString() != DeviceAddr || (epoint != null && epoint != DeviceEpoint.ToString() && epoint != "200"))
+                        if (!IsReplyFor(json, DeviceEpoint))
                         {
                             return;
                         }

@@ -412,8 +412,7 @@ namespace ZigBee.Device
 
 					if (topic == funcName + "/SetWritableValue_Respon")
 					{
-						var epoint = obj["Epoint"]?.ToString();
-						if (obj["DeviceAddr"]?.ToString() != DeviceAddr || (epoint != null && epoint != DeviceEpoint.ToString() && epoint != "200"))
+						if (!IsReplyFor(obj, DeviceEpoint))
 						{
 							return;
 						}

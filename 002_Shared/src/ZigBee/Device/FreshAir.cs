@@ -158,9 +158,7 @@ namespace ZigBee.Device
                     }
                     if (topic == gwAddr + "/SetWritableValue_Respon")
                     {
-                        // A reply without an endpoint, or with 200, answers for the whole device.
-                        var epoint = jsonMsg["Epoint"]?.ToString();
-                        if (jsonMsg["DeviceAddr"]?.ToString() != DeviceAddr || (epoint != null && epoint != DeviceEpoint.ToString() && epoint != "200"))
+                        if (!IsReplyFor(jsonMsg, DeviceEpoint))
                         {
                             return;
                         }
