@@ -125,27 +125,25 @@ namespace Home.Tests
                 OpenCard(s, "13800009107", "Air quality sensor");
                 // The light's settings open while it is on.
                 s.Tap("<AirQualitySensor/light.png>");
-                s.WaitFor("[tap] " + Stack.Text(392));
-                s.Tap(Stack.Text(392));
+                s.WaitFor("[tap] " + Stack.Text(R.SetAirQualitySensorLight));
+                s.Tap(Stack.Text(R.SetAirQualitySensorLight));
                 s.Tap("<BindPic/BindAdd.png>");
                 // 8:00 to 10:00; then 9:30 turned on the start's wheels and cancelled.
-                s.Tap(Stack.Text(397));
-                Pick(s, Stack.Text(398) + " 8 0");
-                s.Tap(Stack.Text(10109));
-                s.Tap(Stack.Text(397));
-                Pick(s, Stack.Text(398) + " 10 0");
-                s.Tap(Stack.Text(10109));
+                s.Tap(Stack.Text(R.LEDSetTime));
+                s.Pick(Stack.Text(R.Morning) + " 8 0");
+                s.Tap(Stack.Text(R.Complete));
+                s.Tap(Stack.Text(R.LEDSetTime));
+                s.Pick(Stack.Text(R.Morning) + " 10 0");
+                s.Tap(Stack.Text(R.Complete));
                 s.Tap("8:00");
-                Pick(s, Stack.Text(398) + " 9 30");
-                s.Tap(Stack.Text(11023));
+                s.Pick(Stack.Text(R.Morning) + " 9 30");
+                s.Tap(Stack.Text(R.Cancel));
                 s.WaitFor("8:00");
-                s.Tap(Stack.Text(11021));
+                s.Tap(Stack.Text(R.Save));
                 // slot 0, on, 8:00 to 10:00
                 s.Until(() => ((string)DeviceSettingsTests.Node(s, "00124B00AA00000C")["Kept"]?["LedTime00"])?.StartsWith("000108000A00") == true);
             }
         }
-
-        static void Pick(Stack s, string items) => s.Send("pick " + s.Screen.First(l => l.Contains("[picker]")).Trim().Split('.')[0] + " " + items);
 
         [Fact]
         public void AirerCardShowsItsFunctionsAndItsTimerIsKept()

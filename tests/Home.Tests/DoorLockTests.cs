@@ -77,15 +77,7 @@ namespace Home.Tests
         {
             using (var s = new Stack(gateway: true))
             {
-                LockPage(s, "13800001723");
-                s.WaitFor("<DoorLock/SettingIcon.png>", 30);
-                s.Tap("<DoorLock/SettingIcon.png>");
-                s.Tap(Stack.Text(R.TemporaryPassword));
-                SecondaryPassword(s);
-                s.Tap(Stack.Text(R.TemporaryPassword));
-                s.Pin("1234");
-                s.WaitFor(Stack.Text(R.ClickGenerate));
-                s.Tap(Stack.Text(R.ClickGenerate));
+                GenerateTemporaryPassword(s, "13800001723");
                 string password = s.Screen.First(l => l.Contains("[input, off] '")).Split('\'')[1];
                 s.Tap(Stack.Text(R.Confrim));
                 // The lock keeps it as its user 246 for a day: the password opens it at the lock.
@@ -110,15 +102,7 @@ namespace Home.Tests
         {
             using (var s = new Stack(gateway: true))
             {
-                LockPage(s, "13800001725");
-                s.WaitFor("<DoorLock/SettingIcon.png>", 30);
-                s.Tap("<DoorLock/SettingIcon.png>");
-                s.Tap(Stack.Text(R.TemporaryPassword));
-                SecondaryPassword(s);
-                s.Tap(Stack.Text(R.TemporaryPassword));
-                s.Pin("1234");
-                s.WaitFor(Stack.Text(R.ClickGenerate));
-                s.Tap(Stack.Text(R.ClickGenerate));
+                GenerateTemporaryPassword(s, "13800001725");
                 // The end date's picker is opened and cancelled: the end stays a day after the start.
                 s.Tap(Stack.Text(R.InValidTime));
                 s.Tap(Stack.Text(R.Date));
@@ -240,6 +224,20 @@ namespace Home.Tests
             s.Send("back");
             s.WaitFor(account);
             s.Tap(account);
+        }
+
+        /// <summary>Registers, opens the lock's page and generates a temporary password (setting the secondary password on the way).</summary>
+        static void GenerateTemporaryPassword(Stack s, string phone)
+        {
+            LockPage(s, phone);
+            s.WaitFor("<DoorLock/SettingIcon.png>", 30);
+            s.Tap("<DoorLock/SettingIcon.png>");
+            s.Tap(Stack.Text(R.TemporaryPassword));
+            SecondaryPassword(s);
+            s.Tap(Stack.Text(R.TemporaryPassword));
+            s.Pin("1234");
+            s.WaitFor(Stack.Text(R.ClickGenerate));
+            s.Tap(Stack.Text(R.ClickGenerate));
         }
 
         /// <summary>Asked for the secondary authentication: the owner sets its password (1234) and comes back.</summary>

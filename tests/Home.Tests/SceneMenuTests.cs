@@ -25,7 +25,7 @@ namespace Home.Tests
                 // A delay of 1 minute 30 seconds, then the light on.
                 s.Tap("<Item/Add.png>");
                 s.Tap(Stack.Text(R.Delay));
-                s.Send("pick " + s.Screen.First(l => l.Contains("[picker]")).Trim().Split('.')[0] + " 01 30");
+                s.Pick("01 30");
                 s.Tap(Stack.Text(R.uSave));
                 s.SaveSceneSwitchingOn("On/off light");
                 s.WaitFor("Kitchen");

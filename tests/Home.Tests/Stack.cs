@@ -149,6 +149,9 @@ namespace Home.Tests
 
         public List<string> Type(string text, string value) => Send("type " + Find(text) + " " + value);
 
+        /// <summary>Turns the wheels of the first picker on the screen to the items.</summary>
+        public List<string> Pick(string items) => Send("pick " + Screen.First(l => l.Contains("[picker]")).Trim().Split('.')[0] + " " + items);
+
         /// <summary>Waits (the app's UI runs meanwhile) until the screen shows the text; at most the given seconds.</summary>
         public void WaitFor(string text, double seconds = 15)
         {
