@@ -1099,24 +1099,7 @@ namespace Shared.Phone.MainPage
             int value = (int)Convert.ToDecimal(data.Value);
             if (nowSelectObjType == 1)//温度
             {
-                // Values above 32767 are read as a 16-bit two's-complement reading. For example,
-                // 65436 minus 65536 gives -100, which becomes "-10" and then -1.0.
-                if (value > 32767)
-                {
-                    int shi = value - 65536;
-                    string temp = shi.ToString();
-                    temp = temp.Substring(0, temp.Length - 1);
-
-                    // A single-digit result leaves only the minus sign after the last digit is cut
-                    // off, so it is mapped to 0 instead of being parsed.
-                    data.deValue = (temp == string.Empty || temp == "-") ? 0 : Convert.ToDecimal(temp.Insert(temp.Length - 1, "."));
-                    return;
-                }
-
-                string strValue = value.ToString();
-                strValue = strValue.Substring(0, strValue.Length - 1);
-                // For example, a two-digit raw value 25 becomes "2", then ".2", which is 0.2.
-                data.deValue = strValue == string.Empty ? 0 : Convert.ToDecimal(strValue.Insert(strValue.Length - 1, "."));
+                data.deValue = LocalDevice.Current.AdjustTemperatrueValue(value);
             }
             else if (nowSelectObjType == 2)//湿度
             {
