@@ -235,8 +235,17 @@ namespace AndroidHost
         /// <summary>Turns the wheels of picker N to the items given, one a wheel (an item is found by its text, else by how it begins).</summary>
         void Pick(string[] parts)
         {
-            var picker = Shown(parts) as UIPickerView;
+            var view = Shown(parts);
+            var picker = view as UIPickerView;
             var items = parts.Length > 2 ? parts[2].Split(' ', StringSplitOptions.RemoveEmptyEntries) : new string[0];
+            // A time wheel turns to an hour and a minute (pick N 7 05).
+            if (view is TimeView clock && items.Length == 2 && int.TryParse(items[0], out int hour) && int.TryParse(items[1], out int minute)
+                && hour >= 0 && hour < 24 && minute >= 0 && minute < 60)
+            {
+                clock.Hour = hour;
+                clock.Minute = minute;
+                return;
+            }
             if (picker == null || items.Length == 0 || items.Length > 3)
             {
                 notes.Add("! pick N ITEM [ITEM [ITEM]]: N must be a picker");
@@ -403,7 +412,7 @@ namespace AndroidHost
                 var marks = new List<string>();
                 if (input != null)
                     marks.Add("input");
-                else if (view is UIPickerView)
+                else if (view is UIPickerView || view is TimeView)
                     marks.Add("picker");
                 else if (tap)
                     marks.Add("tap");
@@ -482,6 +491,8 @@ namespace AndroidHost
 
         static string TextOf(View view)
         {
+            if (view is TimeView clock)
+                return clock.Hour + ":" + clock.Minute.ToString("00");
             if (view is UIPickerView picker)
                 return string.Join(" | ", new[] { (picker.Items1, picker.Index1), (picker.Items2, picker.Index2), (picker.Items3, picker.Index3) }
                     .Where(w => w.Item1 != null && w.Item2 >= 0 && w.Item2 < w.Item1.Count).Select(w => w.Item1[w.Item2]));
