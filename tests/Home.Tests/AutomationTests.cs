@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 using R = Shared.R.MyInternationalizationString;
 
@@ -61,7 +62,42 @@ namespace Home.Tests
             }
         }
 
+        [Fact]
+        public void EditingACustomTimeKeepsItsTime()
+        {
+            using (var s = new Stack(gateway: true))
+            {
+                s.Register("13800018003", "abc12345");
+                s.AddGateway();
+                s.Tap(Stack.Text(R.Category));
+                s.Tap(Stack.Text(R.Automation));
+                s.WaitFor("<Item/Add_Category.png>");
+                s.Tap("<Item/Add_Category.png>");
+                Row(s, R.timecondition);
+                Row(s, R.immediateexecution);
+                s.Tap(Stack.Text(R.complete));
+                Row(s, R.sunrise);
+                Row(s, R.logiccustom);
+                // A time half a day from now, where the wheel does not start.
+                string time = (System.DateTime.Now.Hour + 12) % 24 + ":05";
+                s.Pick(time.Replace(':', ' '));
+                LastSave(s);
+                s.On("LogicCommunalPage");
+                Assert.True(s.Shows(time), string.Join("\n", s.Screen));
+
+                // The condition is edited and saved as it is.
+                s.Tap(Stack.Text(R.edit));
+                s.On("TimePoint");
+                LastSave(s);
+                s.On("LogicCommunalPage");
+                Assert.True(s.Shows(time), string.Join("\n", s.Screen));
+            }
+        }
+
         /// <summary>Taps the row (a button after its caption) of the logic pages.</summary>
         static void Row(Stack s, int caption) => s.Send("tap " + (s.Find(Stack.Text(caption)) + 1));
+
+        /// <summary>Taps the time page's Save: each type shown adds its own, over the one before.</summary>
+        static void LastSave(Stack s) => s.Send("tap " + (int.Parse(s.Screen.Last(l => l.EndsWith(" " + Stack.Text(R.Save))).Trim().Split('.')[0]) + 1));
     }
 }

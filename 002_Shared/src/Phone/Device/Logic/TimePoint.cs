@@ -80,6 +80,9 @@ namespace Shared.Phone.Device.Logic
                 timeifon.Add("StartMin", dictionary["StartMin"]);
                 StartHour = dictionary["StartHour"];
                 StartMin = dictionary["StartMin"];
+                // The wheel starts at the stored time, which save reads back.
+                timeview.Hour = int.Parse(StartHour);
+                timeview.Minute = int.Parse(StartMin);
             }
             else
             {
