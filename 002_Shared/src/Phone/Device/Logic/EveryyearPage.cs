@@ -230,7 +230,9 @@ namespace Shared.Phone.Device.Logic
                     // With several months, start comes from the lowest bit of the first entry and
                     // end from the highest bit of the last entry. Months in between are not read.
                     // This relies on enumeration following insertion order, which is ascending
-                    // month.
+                    // month. A range crossing the new year holds January and December with a gap
+                    // between: it starts after the gap and ends before it.
+                    bool newYear = yearDateDic.ContainsKey(1) && yearDateDic.ContainsKey(12) && yearDateDic.Count < 12;
                     int count = 0;
                     foreach (var d in yearDateDic)
                     {
@@ -255,8 +257,8 @@ namespace Shared.Phone.Device.Logic
                         {
                             enddd = m.ToString();
                         }
-                        // Only the first entry sets the start label.
-                        if (count == 0)
+                        // Only the first month of the range sets the start label.
+                        if (newYear ? m != 1 && !yearDateDic.ContainsKey(m - 1) : count == 0)
                         {
                             //获取开始时间
                             for (int j = 0; j < monthDateString1.Length; j++)
@@ -271,8 +273,8 @@ namespace Shared.Phone.Device.Logic
                             startdate.Text = enddd + "/" + (endDay.ToString().Length < 2 ? "0" + endDay.ToString() : endDay.ToString());
                             startdate.Tag = enddd + (endDay.ToString().Length < 2 ? "0" + endDay.ToString() : endDay.ToString());
                         }
-                        // Only the last entry sets the end label.
-                        if (count == yearDateDic.Count - 1)
+                        // Only the last month of the range sets the end label.
+                        if (newYear ? m != 12 && !yearDateDic.ContainsKey(m + 1) : count == yearDateDic.Count - 1)
                         {
                             //获取结束时间
                             for (int j = 0; j < monthDateString1.Length; j++)
@@ -364,8 +366,9 @@ namespace Shared.Phone.Device.Logic
                 for (int k = 1; k < 13; k++)
                 {
                     // Covers the months from start to end inclusive. If the start month is after
-                    // the end month, no month matches and every slot stays 0.
-                    if (k >= startmonth && k <= enmonth)
+                    // the end month, the range crosses the new year: the start month to December
+                    // and January to the end month.
+                    if (startmonth < enmonth ? k >= startmonth && k <= enmonth : k >= startmonth || k <= enmonth)
                     {
                         switch (k)
                         {
