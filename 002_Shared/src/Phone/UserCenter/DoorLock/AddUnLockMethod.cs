@@ -44,7 +44,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 
             // GetSupportType gives the number of rows. Row labels and parameters are assigned by
             // index, so the order is password, fingerprint, card, face ID, then static
-            // fingerprint.
+            // fingerprint (which AT1F and HAT1B send for row 1).
             int supportTypeCount = GetSupportType(doorLock);
 
             for (int i = 0; i < supportTypeCount; i++)
@@ -76,7 +76,7 @@ namespace Shared.Phone.UserCenter.DoorLock
                 else if (i == 1)
                 {
                     // For the AT1F and HAT1B models, row 1 gets text 362 instead of the
-                    // fingerprint label, but it still sends "fingerprint".
+                    // fingerprint label, and it sends "calmFingerprint".
                     if (deviceEnumInfo.ConcreteType == DeviceConcreteType.IntelligentLocks_AT1F)
                     {
                         button.TextID = R.MyInternationalizationString.AddDoorLockCalmFingerprint;
@@ -134,6 +134,10 @@ namespace Shared.Phone.UserCenter.DoorLock
                     {
                         //指纹
                         para = "fingerprint";
+                        if (deviceEnumInfo.ConcreteType == DeviceConcreteType.IntelligentLocks_AT1F || deviceEnumInfo.ConcreteType == DeviceConcreteType.IntelligentLocks_HAT1B)
+                        {
+                            para = "calmFingerprint";
+                        }
                     }
                     else if (currentIndex == 2)
                     {
