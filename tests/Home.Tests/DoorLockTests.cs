@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -180,6 +181,39 @@ namespace Home.Tests
                 s.Tap("<Item/Message.png>");
                 s.WaitFor(Stack.Text(R.uDoorLockAlarmMsg1));
                 Assert.True(s.Shows("Door lock"), string.Join("\n", s.Screen));
+            }
+        }
+
+        [Fact]
+        public void AnAT1FLockEnrolsItsElderFingerprint()
+        {
+            // The stand-in's lock is an AT1F, whose fingerprint row is the elder fingerprint (source 13).
+            var table = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "devices.json")));
+            table["Devices"].Single(d => (string)d["Mac"] == Lock)["Model"] = "SIM-LOCK-AT1F";
+            string devices = Path.Combine(Path.GetTempPath(), "home-test-" + Guid.NewGuid().ToString("N") + "-devices.json");
+            File.WriteAllText(devices, table.ToString());
+            try
+            {
+                using (var s = new Stack(true, "--devices", devices))
+                {
+                    s.Register("13800018006", "abc12345");
+                    s.AddGateway();
+                    UserManagement(s);
+                    s.WaitFor("13800018006");
+                    s.Tap("13800018006");
+                    s.Tap(Stack.Text(R.LockMethod));
+                    s.Tap("<DoorLock/AddIcon.png>");
+                    s.Tap(Stack.Text(R.AddDoorLockCalmFingerprint));
+                    // An elder fingerprint enrolled at the lock (user 3) opens the next step.
+                    s.Gateway("lockuser " + Lock + " 13 3");
+                    s.WaitFor("[tap] " + Stack.Text(R.NextStepXm));
+                    s.Tap(Stack.Text(R.NextStepXm));
+                    s.WaitFor(Stack.Text(R.EntryCalmFingerprintSuccess));
+                }
+            }
+            finally
+            {
+                File.Delete(devices);
             }
         }
 
