@@ -179,9 +179,9 @@ namespace ZigBee.Device
         public class GetSceneAllData : CommonDevice.ErrorResponCommon
         {
             /// <summary>
-            /// 场景类型
+            /// 场景类型 (one entry per scene reply)
             /// </summary>
-            public GetSceneAllInfo getSceneAllInfo;
+            public List<GetSceneAllInfo> getSceneAllInfoList = new List<GetSceneAllInfo>();
         }
 
         /// <summary>
@@ -909,13 +909,17 @@ namespace ZigBee.Device
                             };
                             return;
                         }
-                        // Each reply overwrites the previous one, so only the last scene received
-                        // is returned. There is no timeout replacement here, so with no reply at
-                        // all the result is null.
-                        sceneAllData = new GetSceneAllData
+                        // Each scene's reply is added to the list (a reply after an error starts a
+                        // new result; ScenesSum 0 means no scenes). There is no timeout replacement
+                        // here, so with no reply at all the result is null.
+                        if (sceneAllData == null || sceneAllData.errorMessageBase != null)
                         {
-                            getSceneAllInfo = getSceneAllInfo
-                        };
+                            sceneAllData = new GetSceneAllData();
+                        }
+                        if (getSceneAllInfo.ScenesSum != 0)
+                        {
+                            sceneAllData.getSceneAllInfoList.Add(getSceneAllInfo);
+                        }
                         Console.WriteLine("UI收到通知后的主题_" + topic);
                     }
                 };
