@@ -107,9 +107,21 @@ namespace Shared.Phone.UserCenter.HideOption
                         icon.UnSelectedImagePath = "Item/ItemSelected.png";
                         icon.Gravity = Gravity.BottomLeft;
                         rowContr1.frameTable.AddChidren(icon, ChidrenBindMode.BindEvent);
-                        // The selection icon is created hidden and nothing shown here makes it
-                        // visible.
+                        // The selection icon is created hidden; tapping the row toggles it and
+                        // adds or removes the file from the batch.
                         icon.Visible = false;
+                        rowContr1.frameTable.ButtonClickEvent += (sender, e) =>
+                        {
+                            icon.Visible = !icon.Visible;
+                            if (icon.Visible)
+                            {
+                                listDeleteFile.Add(fileName);
+                            }
+                            else
+                            {
+                                listDeleteFile.Remove(fileName);
+                            }
+                        };
                         // This local btnDelete is the row's own delete control and hides the
                         // batch-delete field of the same name.
                         var btnDelete = rowContr1.AddDeleteControl();
@@ -143,6 +155,7 @@ namespace Shared.Phone.UserCenter.HideOption
                                 // Only the deleted row is removed; the rest of the list is not
                                 // reloaded.
                                 rowContr1.RemoveFromParent();
+                                listDeleteFile.Remove(fileName);
                                 this.ShowMassage(ShowMsgType.Tip, "删除文件成功");
                             });
                         };
