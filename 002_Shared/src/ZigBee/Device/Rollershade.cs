@@ -210,7 +210,7 @@ namespace ZigBee.Device
         }
 
         /// <summary>
-        /// Command 5 is the tilt counterpart of the lift-value command, with the same frame shape
+        /// Command 7 is the tilt counterpart of the lift-value command, with the same frame shape
         /// and no reply awaited.
         /// </summary>
         public void WcdGoToTiltValue(int value)
@@ -220,7 +220,7 @@ namespace ZigBee.Device
                 { "DeviceAddr",DeviceAddr},
                 {"Epoint",DeviceEpoint },
                 {"Cluster_ID",(int)Cluster_ID.WindowCovering},
-                {"Command",5},
+                {"Command",7},
                 {"SendMode",2 }
             };
             JObject frame = new JObject() { { "Value", value } };
@@ -229,7 +229,7 @@ namespace ZigBee.Device
         }
 
         /// <summary>
-        /// Command 7 moves to a lift percentage. The percentage attribute is documented as 0-100,
+        /// Command 5 moves to a lift percentage. The percentage attribute is documented as 0-100,
         /// and the value is passed on unchecked.
         /// </summary>
         public void WcdGoToLiftPercentpage(int value)
@@ -239,7 +239,7 @@ namespace ZigBee.Device
                 { "DeviceAddr",DeviceAddr},
                 {"Epoint",DeviceEpoint },
                 {"Cluster_ID",(int)Cluster_ID.WindowCovering},
-                {"Command",7},
+                {"Command",5},
                 {"SendMode",2 }
             };
             JObject frame = new JObject() { { "Value", value } };

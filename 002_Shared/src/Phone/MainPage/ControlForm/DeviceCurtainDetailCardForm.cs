@@ -210,7 +210,7 @@ namespace Shared.Phone.MainPage.ControlForm
                     if (nowProgressValue!=oldProgressValue)
                     {
                         oldProgressValue = nowProgressValue;
-                        ((ZigBee.Device.Rollershade)this.device).WcdGoToTiltValue(oldProgressValue);
+                        ((ZigBee.Device.Rollershade)this.device).WcdGoToLiftPercentpage(oldProgressValue);
                     }
                 }
             });
@@ -284,7 +284,7 @@ namespace Shared.Phone.MainPage.ControlForm
                     if (nowProgressValue!=oldProgressValue)
                     {
                         oldProgressValue = nowProgressValue;
-                        ((ZigBee.Device.Rollershade)this.device).WcdGoToTiltValue(oldProgressValue);
+                        ((ZigBee.Device.Rollershade)this.device).WcdGoToLiftPercentpage(oldProgressValue);
                     }
                 }
             });

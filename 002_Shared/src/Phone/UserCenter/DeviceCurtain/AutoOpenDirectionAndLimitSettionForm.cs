@@ -340,7 +340,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
                             // sendDiv marks which limit was moved last, so that the next 0x0008
                             // report enables the matching save button in ReceiveLimitData.
                             this.sendDiv = 1;
-                            this.curtainDevice.WcdGoToTiltValue(newProValue);
+                            this.curtainDevice.WcdGoToLiftPercentpage(newProValue);
                             }
                         }
                 }, ShowErrorMode.YES);
@@ -527,7 +527,7 @@ namespace Shared.Phone.UserCenter.DeviceCurtain
                             {
                             oldProValue = newProValue;
                             this.sendDiv = 2;
-                            this.curtainDevice.WcdGoToTiltValue(newProValue);
+                            this.curtainDevice.WcdGoToLiftPercentpage(newProValue);
                             }
                         }
                 }, ShowErrorMode.YES);
