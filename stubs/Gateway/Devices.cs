@@ -122,7 +122,7 @@ namespace GatewayStandIn
                     }
                     break;
                 case 0x0300:   // colour temperature: the app sends kelvin, the attribute holds mireds
-                    if (command == 0x0A) Set(0x300, 0, Value("ColorTemperature") == 0 ? 0 : 1000000 / Value("ColorTemperature"));
+                    if (command == 0x0A) Set(0x300, 7, Value("ColorTemperature") == 0 ? 0 : 1000000 / Value("ColorTemperature"));
                     break;
                 case 0x0102:   // window covering / airer: 0 open(up), 1 close(down), 2 stop, 4/5 lift to value/percent, 7/8 tilt (ZCL)
                     if (command == 0) Set(0x102, 8, 100);

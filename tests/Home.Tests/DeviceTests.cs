@@ -99,6 +99,16 @@ namespace Home.Tests
                 s.OpenCard("Study", "Colour temperature light");
                 s.Send("slide WaveSeekBar 40");
                 s.WaitFor(Status(Stack.Text(R.uBrightness) + "  40%"));
+                // The card opened again shows the colour temperature read from the light (250 mireds); set to 5000K it is
+                // 200 mireds at the light, and the card opened again shows that.
+                s.Send("back");
+                s.OpenCard("Study", "Colour temperature light");
+                s.WaitFor("4000K");
+                s.Send("slide SeekBarControl 50");
+                s.Kept("00124B00AA000003", 1, "768/7", 200);
+                s.Send("back");
+                s.OpenCard("Study", "Colour temperature light");
+                s.WaitFor("5000K");
                 s.Tap("<Item/Switch.png>");
                 s.WaitFor(Status(R.Close));
                 s.Kept("00124B00AA000003", 1, "6/0", 0);

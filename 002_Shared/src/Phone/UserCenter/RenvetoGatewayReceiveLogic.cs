@@ -408,7 +408,7 @@ namespace Shared.Phone.UserCenter
                 else if (receiveCommon.DeviceStatusReport.CluterID == 768)     //灯光颜色温度
                 {
                     receiveDevice.DeviceStatusReport = receiveCommon.DeviceStatusReport;
-                    if (receiveCommon.DeviceStatusReport.AttriBute[0].AttributeId == 0)
+                    if (receiveCommon.DeviceStatusReport.AttriBute[0].AttributeId == 7)
                     {
                         if (receiveDevice.Type == ZigBee.Device.DeviceType.ColorTemperatureLight)
                         {

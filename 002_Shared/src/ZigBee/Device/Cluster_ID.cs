@@ -71,6 +71,10 @@ namespace ZigBee.Device
         /// </summary>
         CurrentX = 0x0003,
         /// <summary>
+        /// 0x0007 色温（Mired）
+        /// </summary>
+        ColorTemperature = 0x0007,
+        /// <summary>
         /// 0x0008 当前提升值百分比
         /// </summary>
         CurrentPositionLiftPercentage = 0x0008,

@@ -55,7 +55,7 @@ namespace ZigBee.Device
         {
             ReadAttri(
                 Cluster_ID.ColorControl,
-                AttriButeId.Switch);
+                AttriButeId.ColorTemperature);
         }
 
         /// <summary>
