@@ -185,9 +185,9 @@ namespace Home.Tests
         }
 
         [Fact]
-        public void AnAT1FLockEnrolsItsElderFingerprint()
+        public void AnAT1FLockEnrolsItsElderFingerprintAndItsFace()
         {
-            // The stand-in's lock is an AT1F, whose fingerprint row is the elder fingerprint (source 13).
+            // The stand-in's lock is an AT1F, whose fingerprint row is the elder fingerprint (source 13) and whose card row is the face (14).
             var table = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "devices.json")));
             table["Devices"].Single(d => (string)d["Mac"] == Lock)["Model"] = "SIM-LOCK-AT1F";
             string devices = Path.Combine(Path.GetTempPath(), "home-test-" + Guid.NewGuid().ToString("N") + "-devices.json");
@@ -209,6 +209,14 @@ namespace Home.Tests
                     s.WaitFor("[tap] " + Stack.Text(R.NextStepXm));
                     s.Tap(Stack.Text(R.NextStepXm));
                     s.WaitFor(Stack.Text(R.EntryCalmFingerprintSuccess));
+                    // Its face row enrols a face (source 14, user 4).
+                    s.Tap(Stack.Text(R.DoorLockComplete));
+                    s.Tap("<DoorLock/AddIcon.png>");
+                    s.Tap(Stack.Text(R.AddDoorLockFaceID));
+                    s.Gateway("lockuser " + Lock + " 14 4");
+                    s.WaitFor("[tap] " + Stack.Text(R.NextStepXm));
+                    s.Tap(Stack.Text(R.NextStepXm));
+                    s.WaitFor(Stack.Text(R.EntryFaceIDSuccess));
                 }
             }
             finally

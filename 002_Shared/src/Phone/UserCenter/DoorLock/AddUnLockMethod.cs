@@ -44,7 +44,7 @@ namespace Shared.Phone.UserCenter.DoorLock
 
             // GetSupportType gives the number of rows. Row labels and parameters are assigned by
             // index, so the order is password, fingerprint, card, face ID, then static
-            // fingerprint (which AT1F and HAT1B send for row 1).
+            // fingerprint (which AT1F and HAT1B send for row 1; AT1F sends face ID for row 2).
             int supportTypeCount = GetSupportType(doorLock);
 
             for (int i = 0; i < supportTypeCount; i++)
@@ -143,6 +143,10 @@ namespace Shared.Phone.UserCenter.DoorLock
                     {
                         //卡
                         para = "proximity";
+                        if (deviceEnumInfo.ConcreteType == DeviceConcreteType.IntelligentLocks_AT1F)
+                        {
+                            para = "faceID";
+                        }
                     }
                     else if (currentIndex == 3)
                     { 
