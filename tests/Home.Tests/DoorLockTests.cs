@@ -59,11 +59,7 @@ namespace Home.Tests
                 s.WaitFor("13800001721");
                 s.Tap("13800001721");
                 s.Tap(Stack.Text(R.LockMethod));
-                s.Tap("<DoorLock/AddIcon.png>");
-                s.Tap(Stack.Text(R.AddPassword));
-                s.Gateway("lockuser " + Lock + " 0 2 654321");
-                s.WaitFor("[tap] " + Stack.Text(R.NextStepXm));
-                s.Tap(Stack.Text(R.NextStepXm));
+                Enrol(s, R.AddPassword, "0 2 654321");
                 s.Type(Stack.Text(R.Password) + "ID2", "Back door");
                 s.Tap(Stack.Text(R.DoorLockComplete));
                 s.WaitFor("'Back door'");
@@ -202,20 +198,12 @@ namespace Home.Tests
                     s.WaitFor("13800018006");
                     s.Tap("13800018006");
                     s.Tap(Stack.Text(R.LockMethod));
-                    s.Tap("<DoorLock/AddIcon.png>");
-                    s.Tap(Stack.Text(R.AddDoorLockCalmFingerprint));
                     // An elder fingerprint enrolled at the lock (user 3) opens the next step.
-                    s.Gateway("lockuser " + Lock + " 13 3");
-                    s.WaitFor("[tap] " + Stack.Text(R.NextStepXm));
-                    s.Tap(Stack.Text(R.NextStepXm));
+                    Enrol(s, R.AddDoorLockCalmFingerprint, "13 3");
                     s.WaitFor(Stack.Text(R.EntryCalmFingerprintSuccess));
                     // Its face row enrols a face (source 14, user 4).
                     s.Tap(Stack.Text(R.DoorLockComplete));
-                    s.Tap("<DoorLock/AddIcon.png>");
-                    s.Tap(Stack.Text(R.AddDoorLockFaceID));
-                    s.Gateway("lockuser " + Lock + " 14 4");
-                    s.WaitFor("[tap] " + Stack.Text(R.NextStepXm));
-                    s.Tap(Stack.Text(R.NextStepXm));
+                    Enrol(s, R.AddDoorLockFaceID, "14 4");
                     s.WaitFor(Stack.Text(R.EntryFaceIDSuccess));
                 }
             }
@@ -223,6 +211,16 @@ namespace Home.Tests
             {
                 File.Delete(devices);
             }
+        }
+
+        /// <summary>On a member's unlock methods: adds the method of that row, which the lock then enrols (lockuser SOURCE USER [PASSWORD]), and goes on.</summary>
+        static void Enrol(Stack s, int row, string lockuser)
+        {
+            s.Tap("<DoorLock/AddIcon.png>");
+            s.Tap(Stack.Text(row));
+            s.Gateway("lockuser " + Lock + " " + lockuser);
+            s.WaitFor("[tap] " + Stack.Text(R.NextStepXm));
+            s.Tap(Stack.Text(R.NextStepXm));
         }
 
         /// <summary>Registers, adds the gateway, puts the lock in a room (Hall) and opens the lock's page from it.</summary>
