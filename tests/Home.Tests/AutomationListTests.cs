@@ -15,11 +15,8 @@ namespace Home.Tests
             {
                 s.Register("13800009501", "abc12345");
                 s.AddGateway();
-                s.Tap(Stack.Text(R.Category));
-                s.Tap(Stack.Text(R.Automation));
                 // The simplest automation: at once, it disarms the security.
-                s.WaitFor("<Item/Add_Category.png>", 30);
-                s.Tap("<Item/Add_Category.png>");
+                s.NewAutomation(30);
                 Button(s, R.timecondition);
                 Button(s, R.immediateexecution);
                 s.Tap(Stack.Text(R.complete));

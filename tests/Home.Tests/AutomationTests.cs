@@ -17,10 +17,7 @@ namespace Home.Tests
                 s.PutInRoom("On/off light", "Hall");
                 s.MoveToRoom("Door/window sensor", "Hall");
                 // If the door opens, the light goes on.
-                s.Tap(Stack.Text(R.Category));
-                s.Tap(Stack.Text(R.Automation));
-                s.WaitFor("<Item/Add_Category.png>");
-                s.Tap("<Item/Add_Category.png>");
+                s.NewAutomation();
                 Row(s, R.device);
                 s.Tap("Door/window sensor");
                 Row(s, R.logicopen);
@@ -48,10 +45,7 @@ namespace Home.Tests
                 s.Register("13800018002", "abc12345");
                 s.AddGateway();
                 s.PutInRoom("Door/window sensor", "Hall");
-                s.Tap(Stack.Text(R.Category));
-                s.Tap(Stack.Text(R.Automation));
-                s.WaitFor("<Item/Add_Category.png>");
-                s.Tap("<Item/Add_Category.png>");
+                s.NewAutomation();
                 Row(s, R.device);
                 s.Tap("Door/window sensor");
                 Row(s, R.logicopen);
@@ -69,10 +63,7 @@ namespace Home.Tests
             {
                 s.Register("13800018003", "abc12345");
                 s.AddGateway();
-                s.Tap(Stack.Text(R.Category));
-                s.Tap(Stack.Text(R.Automation));
-                s.WaitFor("<Item/Add_Category.png>");
-                s.Tap("<Item/Add_Category.png>");
+                s.NewAutomation();
                 Row(s, R.timecondition);
                 Row(s, R.immediateexecution);
                 s.Tap(Stack.Text(R.complete));

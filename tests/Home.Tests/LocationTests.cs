@@ -21,10 +21,7 @@ namespace Home.Tests
 
                 // An automation: at home (the map's point), then the light on (a device the automation lists by its room).
                 s.PutInRoom("On/off light", "Kitchen");
-                s.Tap(Stack.Text(R.Category));
-                s.Tap(Stack.Text(R.Automation));
-                s.WaitFor("<Item/Add_Category.png>");
-                s.Tap("<Item/Add_Category.png>");
+                s.NewAutomation();
                 TapAfter(s, Stack.Text(R.location));
                 TapAfter(s, Stack.Text(R.athome));
                 s.Tap(Stack.Text(R.complete));

@@ -549,6 +549,15 @@ namespace Home.Tests
             Tap(Text(S.uFinish));
         }
 
+        /// <summary>From a page with the navigation bar: opens a new automation on the Category page (its list shown within the seconds given).</summary>
+        public void NewAutomation(double seconds = 15)
+        {
+            Tap(Text(S.Category));
+            Tap(Text(S.Automation));
+            WaitFor("<Item/Add_Category.png>", seconds);
+            Tap("<Item/Add_Category.png>");
+        }
+
         /// <summary>From the gateway list: adds the named new gateway that the wired search finds and goes back to the list.</summary>
         public void AddFromGatewayList(string name)
         {
